@@ -1,0 +1,153 @@
+using System;
+using System.Xml;
+using System.Globalization;
+
+using VELSAFEN.Net;
+using VELSAFEN.Net.Swift;
+
+namespace EBanking.ScreenScraping.DDNetScrProxy
+{
+    #region // +class ExecutionSegmentTurnover
+    public sealed partial class ExecutionSegmentTurnover : ExecutionSegment
+    {
+        #region // Fields: declaration //
+        /// <summary>
+        /// Whether not-yet-booked entries are wanted. The credit-card fallback sets it to true.
+        /// </summary>
+        private Boolean m_bIncludeUnbooked;
+        #endregion
+
+        #region // +<<ctor>> ExecutionSegmentTurnover
+        public ExecutionSegmentTurnover(XmlDocument xmlRequest, Boolean bIncludeUnbooked) : base(xmlRequest)
+        {
+            m_bIncludeUnbooked = bIncludeUnbooked;
+        }
+        public ExecutionSegmentTurnover(XmlDocument xmlRequest) : base(xmlRequest)
+        {
+            m_bIncludeUnbooked = false;
+        }
+        #endregion
+
+        #region // +GetResponseTypeAttr()
+        public override sealed string GetResponseTypeAttr()
+        {
+            return "TRANSACTION_LIST";
+        }
+        #endregion
+
+        #region // +CreateBacSegment()
+        /// <summary>
+        /// Builds a turnover order for the sender account, with a date range taken from the
+        /// request.
+        /// </summary>
+        public override sealed BACSegment CreateBacSegment(BACContact bacContact)
+        {
+            BACSegment resultBacSegment = null;
+
+            // get sender BAC account
+            BACAccount senderBacAccount = FindSenderBacAccount(bacContact, @"//TRANSACTION");
+
+            // create HKKAZ_? segment based upon HIKAZS version
+            resultBacSegment = CreateEmptyBacSegment(senderBacAccount, "HIKAZS");
+            if (null != resultBacSegment) {
+                resultBacSegment.InsertOrderingAccount(senderBacAccount);
+                resultBacSegment["AlleKonten1", "1"] = false;
+
+                // extract DATEFROM & DATETO
+                DateTime DATEFROM = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, @"//TRANSACTION/FROM/DATE", DateTime.MinValue);
+                resultBacSegment["DatumVon1", "1"] = DATEFROM;
+                DateTime DATETO = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, @"//TRANSACTION/TO/DATE", DateTime.MinValue);
+                if (DATETO != DateTime.MinValue) {
+                    resultBacSegment["DatumBis1", "1"] = DATETO;
+                }
+            }
+            return resultBacSegment;
+        }
+
+        #endregion
+        #region // -AddTransaction()
+        /// <summary>
+        /// Appends one TRANSACTION element under the result's TRANSACTIONS node, so that node must
+        /// already exist. Template defaults remain wherever the line supplies no value.
+        /// </summary>
+        private void AddTransaction(BACSwiftStatementLine bacSwiftStatemen, bool bIsUnbooked)
+        {
+            // create TRANSACTION element from template
+            XmlElement xmlSubElement2 = XmlDataHelper.CreateElementFromTemplate(
+                XmlResult.DocumentElement.SelectSingleNode(@"//TRANSACTIONS") as XmlElement,
+                @"<TRANSACTION><PEER><ACCOUNT><ACCOUNTID/><FI/><IBAN/><BIC/></ACCOUNT><NAME/></PEER><TXCODE>0</TXCODE><TYPE/><ENTRY_DATE><DATE YEAR='1970' MONTH='01' DAY='01'/></ENTRY_DATE><VALIDITY_DATE><DATE YEAR='1970' MONTH='01' DAY='01'/></VALIDITY_DATE><AMOUNT><VALUE CURRENCY='EUR' PREFIX='+'>0.00</VALUE></AMOUNT><PURPOSE/></TRANSACTION>");
+
+            // extract ACCOUNT
+            XmlDataHelper.SetNodeText(xmlSubElement2, @"PEER/ACCOUNT/ACCOUNTID", bacSwiftStatemen.AccountNumber);
+             XmlDataHelper.SetNodeText(xmlSubElement2, @"PEER/ACCOUNT/FI", bacSwiftStatemen.BankCode);
+            // IBAN and BIC are filled only for SEPA lines; otherwise they stay empty from the
+            // template.
+            if (bacSwiftStatemen.ContainsSepa)
+            {
+              XmlDataHelper.SetNodeText(xmlSubElement2, @"PEER/ACCOUNT/IBAN", bacSwiftStatemen.IBAN);
+              XmlDataHelper.SetNodeText(xmlSubElement2, @"PEER/ACCOUNT/BIC", bacSwiftStatemen.BIC);
+            }
+
+            // extract NAME
+            XmlDataHelper.SetNodeText(xmlSubElement2, @"PEER/NAME", bacSwiftStatemen.Name);
+
+            // extract TXCODE
+            XmlDataHelper.SetNodeText(xmlSubElement2, @"TXCODE",
+                Convert.ToString(bacSwiftStatemen.BusinessTransactionCode, CultureInfo.InvariantCulture));
+
+            // extract TYPE (needs internal mapping)
+            string strTXTKey = bacSwiftStatemen.BusinessTransactionText;
+            // The bank's own text is preferred. The code table is used only when that text is
+            // empty, and an unknown code gives an empty TYPE.
+            if (string.IsNullOrEmpty(strTXTKey)) {
+                if (!_mapTxnCode2TxnType.TryGetValue(bacSwiftStatemen.BusinessTransactionCode, out strTXTKey)) {
+                    strTXTKey = string.Empty;
+                }
+            }
+            XmlDataHelper.SetNodeText(xmlSubElement2, @"TYPE", strTXTKey);
+
+            // extract ENTRY_DATE//DATE
+            if (bIsUnbooked) {
+                DateTime BUCHTAG = bacSwiftStatemen.ValidityDate;
+                XmlDataHelper.SetNodeDate(xmlSubElement2, @"ENTRY_DATE/DATE", BUCHTAG);
+            } else {
+                DateTime BUCHTAG = bacSwiftStatemen.EntryDate;
+                XmlDataHelper.SetNodeDate(xmlSubElement2, @"ENTRY_DATE/DATE", BUCHTAG);
+            }
+
+            // extract VALIDITY_DATE//DATE
+            DateTime VALUTA = bacSwiftStatemen.ValidityDate;
+            XmlDataHelper.SetNodeDate(xmlSubElement2, @"VALIDITY_DATE/DATE", VALUTA);
+
+            // extract AMOUNT
+            decimal AMOUNT = bacSwiftStatemen.Amount;
+            XmlDataHelper.SetNodeAmount(xmlSubElement2, @"AMOUNT/VALUE", AMOUNT, bacSwiftStatemen.CurrencyCode);
+
+            // extract PURPOSE
+            XmlElement xmlSubElement3 = xmlSubElement2.SelectSingleNode(@"PURPOSE") as XmlElement;
+            foreach (string STRING in bacSwiftStatemen.PurposeLines) {
+                XmlDataHelper.CreatePurposeTextElement(xmlSubElement3, STRING);
+            }
+        }
+        #endregion
+
+        #region // Implementation of IDisposable //
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override sealed void Dispose(bool bDisposing)
+        {
+            if (bDisposing) {
+                // release managed resources //
+                try {
+                } finally {
+                    base.Dispose(true);
+                }
+            }
+            else {
+                // release unmanaged resources //
+                base.Dispose(false);
+            }
+        }
+        #endregion
+    }
+    #endregion
+}

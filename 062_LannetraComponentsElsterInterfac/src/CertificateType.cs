@@ -1,0 +1,23 @@
+namespace Lannetra.Components.Elster.Interfaces
+{
+    /// <summary>
+    /// Possible Types of a certificate
+    /// </summary>
+    public enum CertificateType
+    {
+        /// <summary>
+        /// SoftwareZertifikat, Roh
+        /// </summary>
+        SoftwareCertificate,
+
+        /// <summary>
+        /// Sicherheitsstick
+        /// </summary>
+        SecurityStick,
+
+        /// <summary>
+        /// Unbekannt
+        /// </summary>
+        Unknown
+    }
+}

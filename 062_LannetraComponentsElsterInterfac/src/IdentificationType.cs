@@ -1,0 +1,34 @@
+namespace Lannetra.Components.Elster.Interfaces
+{   
+    /// <summary>
+    /// Possible types of identification credentials for 
+    /// Steuernummer, Steuerliche Identifikationsnummer, BfSt-Nummer, Steuerberater-Steuernummer 
+    /// </summary>
+    public enum IdentificationType
+    {
+        /// <summary>
+        /// Steuernummer
+        /// </summary>
+        TaxNumber,
+
+        /// <summary>
+        /// Steuerliche Identifikationsnummer
+        /// </summary>
+        IdentificationNumber,
+
+        /// <summary>
+        /// BfSt-Nummer
+        /// </summary>
+        BzStNumber,
+        
+        /// <summary>
+        /// Steuerberater-Steuernummer
+        /// </summary>
+        AgentNumber,
+        
+        /// <summary>
+        /// ClientGenerated
+        /// </summary>
+        ClientGenerated
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lannetra.Loge.Elstam.Simulator.Datenabholung {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum AnfrageCTypeEinschraenkung {
+        
+        neue,
+        
+        alle,
+    }
+}

@@ -1,0 +1,16 @@
+namespace Lannetra.Loge.Elstam.Simulator.Datenabholung {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/elo2/datenuebermittler/aenderungsliste/2015")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum HinweisSimple {
+        
+        INFORMATION,
+        
+        ABLEHNUNG,
+        
+        FEHLER,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2006 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema", AnonymousType=true)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    public enum EmpfaengerCTypeID {
+        
+        L,
+    }
+}

@@ -1,0 +1,19 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2009 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    public enum NutzdatenHeaderCTypeVersion {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("10")]
+        Item10,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("000010")]
+        Item000010,
+    }
+}

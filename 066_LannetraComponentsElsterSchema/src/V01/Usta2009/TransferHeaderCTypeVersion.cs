@@ -1,0 +1,19 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2009 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    public enum TransferHeaderCTypeVersion {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("8")]
+        Item8,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("000008")]
+        Item000008,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2010 {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/headerbasis02/XMLSchema")]
+    public enum KompressionSType {
+        
+        GZIP,
+        
+        none,
+        
+        NO_BASE64,
+    }
+}

@@ -1,0 +1,26 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2010 {
+    using CodeDom = System.CodeDom;
+    using Diag = System.Diagnostics;
+    using Ser = System.Xml.Serialization;
+    
+    
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [Diag.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [Ser.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class NutzdatenCType {
+        
+        private usta_AnmeldungssteuernCType anmeldungssteuernField;
+        
+		[Ser.XmlElementAttribute(Order=0)]
+        public usta_AnmeldungssteuernCType Anmeldungssteuern {
+            get {
+                return this.anmeldungssteuernField;
+            }
+            set {
+                this.anmeldungssteuernField = value;
+            }
+        }
+    }
+}

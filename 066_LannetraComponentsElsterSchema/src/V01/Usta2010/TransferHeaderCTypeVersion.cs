@@ -1,0 +1,14 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2010 {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    public enum TransferHeaderCTypeVersion {
+        
+        [System.Xml.Serialization.XmlEnumAttribute("8")]
+        Item8,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("000008")]
+        Item000008,
+    }
+}

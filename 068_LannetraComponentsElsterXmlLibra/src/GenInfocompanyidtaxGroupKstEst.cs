@@ -1,0 +1,57 @@
+namespace Lannetra.Components.ElsterXmlLibrary.EBilanz {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("xsd", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [XmlType(AnonymousType=true, Namespace="http://www.xbrl.de/taxonomies/de-gcd-2013-04-30")]
+    [XmlRoot("genInfo.company.id.taxGroupKstEst", Namespace="http://www.xbrl.de/taxonomies/de-gcd-2013-04-30", IsNullable=true)]
+    public class genInfocompanyidtaxGroupKstEst {
+        
+        private stringItemType itemField;
+        
+        private ItemChoiceType27 itemElementNameField;
+        
+        private string idField;
+        
+        /// <remarks/>
+        [XmlElement("genInfo.company.id.taxGroupKstEst.Parent", typeof(stringItemType), Order=0, IsNullable=true)]
+        [XmlElement("genInfo.company.id.taxGroupKstEst.head", typeof(stringItemType), Order=0, IsNullable=true)]
+        [XmlElement("genInfo.company.id.taxGroupKstEst.intermedParent", typeof(stringItemType), Order=0, IsNullable=true)]
+        [XmlElement("genInfo.company.id.taxGroupKstEst.subComp", typeof(stringItemType), Order=0, IsNullable=true)]
+        [XmlChoiceIdentifier("ItemElementName")]
+        public stringItemType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [XmlElement(Order=1)]
+        [XmlIgnore()]
+        public ItemChoiceType27 ItemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [XmlAttribute(DataType="ID")]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,294 @@
+#pragma warning disable 1591
+
+namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.Xml.Serialization.XmlRootAttribute("TransferHeader", Namespace="http://www.elster.de/2002/XMLSchema", IsNullable=false)]
+    public class TransferHeaderCType : global::Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader {
+        private VerfahrenSType verfahrenField;
+
+        private DatenArtSType datenArtField;
+
+        private VorgangSType vorgangField;
+
+        private string transferTicketField;
+
+        private string eTIDField;
+
+        private TestmerkerSType testmerkerField;
+
+        private bool testmerkerFieldSpecified;
+
+        private TransferHeaderCTypeSigUser sigUserField;
+
+        private EmpfaengerCType empfaengerField;
+
+        private string herstellerIDField;
+
+        private string datenLieferantField;
+
+        private string eingangsDatumField;
+
+        private DateiCType dateiField;
+
+        private RCCType rcField;
+
+        private string versionClientField;
+
+        private TransferHeaderCTypeZusatz zusatzField;
+
+        private TransferHeaderCTypeVersion versionField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public VerfahrenSType Verfahren {
+            get {
+                return this.verfahrenField;
+            }
+            set {
+                this.verfahrenField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public DatenArtSType DatenArt {
+            get {
+                return this.datenArtField;
+            }
+            set {
+                this.datenArtField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public VorgangSType Vorgang {
+            get {
+                return this.vorgangField;
+            }
+            set {
+                this.vorgangField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string TransferTicket {
+            get {
+                return this.transferTicketField;
+            }
+            set {
+                this.transferTicketField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string ETID {
+            get {
+                return this.eTIDField;
+            }
+            set {
+                this.eTIDField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public TestmerkerSType Testmerker {
+            get {
+                return this.testmerkerField;
+            }
+            set {
+                this.testmerkerField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TestmerkerSpecified {
+            get {
+                return this.testmerkerFieldSpecified;
+            }
+            set {
+                this.testmerkerFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public TransferHeaderCTypeSigUser SigUser {
+            get {
+                return this.sigUserField;
+            }
+            set {
+                this.sigUserField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public EmpfaengerCType Empfaenger {
+            get {
+                return this.empfaengerField;
+            }
+            set {
+                this.empfaengerField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public string HerstellerID {
+            get {
+                return this.herstellerIDField;
+            }
+            set {
+                this.herstellerIDField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public string DatenLieferant {
+            get {
+                return this.datenLieferantField;
+            }
+            set {
+                this.datenLieferantField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public string EingangsDatum {
+            get {
+                return this.eingangsDatumField;
+            }
+            set {
+                this.eingangsDatumField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public DateiCType Datei {
+            get {
+                return this.dateiField;
+            }
+            set {
+                this.dateiField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public RCCType RC {
+            get {
+                return this.rcField;
+            }
+            set {
+                this.rcField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public string VersionClient {
+            get {
+                return this.versionClientField;
+            }
+            set {
+                this.versionClientField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public TransferHeaderCTypeZusatz Zusatz {
+            get {
+                return this.zusatzField;
+            }
+            set {
+                this.zusatzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public TransferHeaderCTypeVersion version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+
+        public string HerstellerId {
+            get {
+                return this.HerstellerID;
+            }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterDatei Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Datei {
+            get {
+                return this.Datei;
+            }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Datenart {
+            get {
+                return this.DatenArt;
+            }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterEmpfaenger Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Empfaenger {
+            get {
+                return this.Empfaenger;
+            }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterRc Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Rc {
+            get {
+                return this.RC;
+            }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterSigUser Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.SigUser {
+            get {
+                return this.SigUser;
+            }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Testmerker {
+            get {
+                return this.Testmerker;
+            }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Verfahren {
+            get {
+                return this.Verfahren;
+            }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Vorgang {
+            get {
+                return this.Vorgang;
+            }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Zusatz {
+            get {
+                return this.Zusatz;
+            }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Version {
+            get {
+                return this.version;
+            }
+        }
+
+        public string Etid {
+            get { return string.Empty; }
+        }
+
+        public void SetTestmerker() {
+            this.TestmerkerSpecified = true;
+            this.Testmerker = (TestmerkerSType)global::Lannetra.Components.ElsterObjects.Helper.FromString(typeof(TestmerkerSType), global::Lannetra.Components.ElsterObjects.Helper.GetTestmerker(global::Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType.ELSTAM));
+        }
+    }
+}
+
+#pragma warning restore 1591

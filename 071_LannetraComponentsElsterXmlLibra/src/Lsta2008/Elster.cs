@@ -1,0 +1,1166 @@
+using System;
+using System.Linq;
+
+namespace Lannetra.Components.ElsterXmlLibrary.Lsta2008 {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class TransferHeaderCTypeZusatz : Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz {
+        
+        private string[] infoField;
+        
+        private string[] elsterInfoField;
+
+        [System.Xml.Serialization.XmlElementAttribute("Info", Order=0)]
+        public string[] Info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("ElsterInfo", Order=1)]
+        public string[] ElsterInfo {
+            get {
+                return this.elsterInfoField;
+            }
+            set {
+                this.elsterInfoField = value;
+            }
+        }
+
+        System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.ElsterInfo {
+            get {
+                return elsterInfoField.ToList();
+            }
+        }
+
+        System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.Info {
+            get {
+                return infoField.ToList();
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.elster.de/2002/XMLSchema", IsNullable=false)]
+    public class Elster : Lannetra.Components.ElsterInterfaces.V2.IElsterSchema, Lannetra.Components.ElsterInterfaces.V2.IElsterTaxCase, Lannetra.Components.ElsterInterfaces.V2.IElsterTaxCaseBase, Lannetra.Components.ElsterInterfaces.V2.IElsterMain {
+        
+        private TransferHeaderCType transferHeaderField;
+
+        private NutzdatenblockCType[] datenTeilField;
+
+        Lannetra.Components.ElsterInterfaces.V2.IClientInfo _clientInfo = null;
+
+        Lannetra.Components.ElsterInterfaces.V2.IProductInfo _productInfo = null;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public TransferHeaderCType TransferHeader {
+            get {
+                return this.transferHeaderField;
+            }
+            set {
+                this.transferHeaderField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Nutzdatenblock", IsNullable=false)]
+        public NutzdatenblockCType[] DatenTeil {
+            get {
+                return this.datenTeilField;
+            }
+            set {
+                this.datenTeilField = value;
+            }
+        }
+
+        public Elster() {
+        }
+
+        public Elster(Lannetra.Components.ElsterInterfaces.V2.IClientInfo clientInfo, int nutzdatenBlockCount) {
+            Init(clientInfo, nutzdatenBlockCount,DatenArtSType.LStA);
+        }
+
+        public void Init(Lannetra.Components.ElsterInterfaces.V2.IClientInfo clientInfo, int nutzdatenBlockCount, object datenArtSType) {
+
+            if (clientInfo == null) {
+                throw new ArgumentException("clientInfo");
+            }
+
+            if (clientInfo.ProductInfo == null) {
+                throw new ArgumentException("Elster::Init() missing ProductInfo object in ClientInfo", "clientInfo");
+            }
+
+            if (clientInfo.Provider == null) {
+                throw new ArgumentException("Elster::Init() missing Provider object in ClientInfo", "clientInfo");
+            }
+
+            _clientInfo = clientInfo;
+
+
+            if (clientInfo.ProductInfo != null) {
+                _productInfo = clientInfo.ProductInfo;
+            }
+
+            TransferHeader = new TransferHeaderCType() {
+                Verfahren = VerfahrenSType.ElsterAnmeldung,
+                DatenArt = datenArtSType == null ? DatenArtSType.LStA : (DatenArtSType) datenArtSType,
+                Vorgang = VorgangSType.getSig,
+                Testmerker = GetTestmerker(),
+                TestmerkerSpecified = IsTestmerkerSpecified(),
+                DatenLieferant = clientInfo.Provider.ElsterDataSupplier == null ? string.Empty : clientInfo.Provider.ElsterDataSupplier.ToString(),
+                HerstellerID = _productInfo == null ? string.Empty : _productInfo.HerstellerId,
+                RC = new RCCType()
+            };
+
+            DatenTeil = new NutzdatenblockCType[nutzdatenBlockCount];
+        }
+
+        private TestmerkerSType GetTestmerker() {
+            var testmerkerSType = TestmerkerSType.Item000000000;
+            if (_clientInfo != null && _clientInfo.Provider.TestmerkerSetByApp) {
+                testmerkerSType = (TestmerkerSType)Lannetra.Components.ElsterObjects.Helper.FromString(typeof(TestmerkerSType), Lannetra.Components.ElsterObjects.Helper.GetTestmerker(Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType.Lsta));
+            }
+
+            return testmerkerSType;
+        }
+
+        private bool IsTestmerkerSpecified() {
+            var isTestmerkerSpecified = false;
+            if (_clientInfo != null && _clientInfo.Provider.TestmerkerSetByApp) {
+                isTestmerkerSpecified = _clientInfo.Provider.TestmerkerSetByApp;
+            }
+            return isTestmerkerSpecified;
+        }
+
+        private int _nutzdatenBlockIndex = -1;
+        /// <summary>
+        /// Fuer jeden Datenblock einmal aufrufen.
+        /// </summary>
+        public Lannetra.Components.ElsterInterfaces.V2.INutzdatenBlock AddNutzdatenBlock(object blockMetadata, int dataItemCount) {
+
+            _nutzdatenBlockIndex++;
+
+            if ( (DatenTeil != null) && (_nutzdatenBlockIndex >= DatenTeil.Length) ) {
+                throw new System.ArgumentOutOfRangeException(string.Format("AddNutzdatenblock nutzdatenBlockIndex={0}", _nutzdatenBlockIndex));
+            }
+
+            if (DatenTeil == null) {
+                DatenTeil = new NutzdatenblockCType[1];
+            }
+
+            var neuerNutzdatenBlock = new NutzdatenblockCType {
+                NutzdatenHeader = new NutzdatenHeaderCType {
+                    version = NutzdatenHeaderCTypeVersion.Item10,
+                    NutzdatenTicket =  System.Guid.NewGuid().ToString().Replace("-", string.Empty).Substring(0, 20),
+                    Empfaenger = new NDH_EmpfaengerCType {
+                        id = EmpfaengerIDSType.L,
+                        Value = _clientInfo.Empfaenger
+                    },
+                    Hersteller = new NDH_HerstellerCType {
+                        ProduktName = _productInfo.AppTitle,
+                        ProduktVersion = _productInfo.Version
+                    },
+                    DatenLieferant = _clientInfo.DatenLieferant
+                },
+                Nutzdaten = new NutzdatenCType {
+                    Anmeldungssteuern = new AnmeldungssteuernCType()
+                }
+            };
+
+            DatenTeil[_nutzdatenBlockIndex] = neuerNutzdatenBlock;
+            return DatenTeil[_nutzdatenBlockIndex];
+
+        }
+
+        /// <summary>
+        /// Serialisiert das Steueranmeldungs-Dokument.
+        /// Die XML-Struktur wird anhand der angegeben XSD validiert.
+        /// Wird eine Exception geworfen, ist die gesammte Anmeldung fehlerhaft und kann nicht abgeschickt werden.
+        /// (Serach for &lt;b&gt;...&lt;/b&gt; in the XML below)
+        /// 
+        /// Bemerkung:
+        /// Die Steueranmeldung wird in XML über
+        /// Elster::TransferHeader::NutzdatenHeader::NutzdatenBlock::NutzdatenBlockHeader::Nutzdaten serialisiert.
+        /// 
+        /// 
+        /// &lt;?xml version="1.0" encoding="ISO-8859-15" standalone="no"?&gt;
+        ///
+        /// &lt;Elster xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns="http://www.elster.de/2002/XMLSchema" xsi:noNamespaceSchemaLocation="elster_lsta2008v1.xsd"&gt;
+        /// &lt;TransferHeader version="10"&gt;
+        ///   &lt;Verfahren&gt;ElsterAnmeldung&lt;/Verfahren&gt;
+        ///   &lt;DatenArt&gt;LStA&lt;/DatenArt&gt;
+        ///   &lt;Vorgang&gt;send-Auth&lt;/Vorgang&gt;
+        ///   &lt;Testmerker&gt;700000004&lt;/Testmerker&gt;
+        ///   &lt;HerstellerID&gt;74931&lt;/HerstellerID&gt;
+        /// &lt;/TransferHeader&gt;
+        /// &lt;DatenTeil&gt;
+        ///  &lt;Nutzdatenblock&gt;
+        ///    &lt;NutzdatenHeader version="10"&gt;
+        ///      &lt;NutzdatenTicket&gt;2345ab1234abcd2345ef&lt;/NutzdatenTicket&gt;
+        ///      &lt;Empfaenger id="L"&gt;2200&lt;/Empfaenger&gt;
+        ///      &lt;Hersteller&gt;
+        ///        &lt;ProduktName&gt;Beispielprodukt&lt;/ProduktName&gt;
+        ///        &lt;ProduktVersion&gt;1.00&lt;/ProduktVersion&gt;
+        ///      &lt;/Hersteller&gt;
+        ///    &lt;/NutzdatenHeader&gt;
+        ///    &lt;Nutzdaten&gt;
+        ///      <b> &lt;Anmeldungssteuern art="LStA" version="2008v1"&gt; </b>
+        ///        &lt;-- [...] --&gt;
+        ///      <b> &lt;/Anmeldungssteuern&gt; </b>
+        ///    &lt;/Nutzdaten&gt;
+        ///  &lt;/Nutzdatenblock&gt;
+        /// &lt;/DatenTeil&gt;
+        /// &lt;/Elster&gt;
+        /// 
+        /// </summary>
+        public string SerializeSending(bool validateDataPartOnly) {
+
+            try {
+                var serializer = new Lannetra.Components.ElsterObjects.SerializationService(validateDataPartOnly);
+                string xmlStringToSave = serializer.Serialize(this, true);
+                return xmlStringToSave;
+            } catch (Exception ex) {
+                var sb = new System.Text.StringBuilder(ex.Message);
+                if (ex.InnerException != null) {
+                    sb.AppendLine(ex.InnerException.Message);
+                }
+                throw new System.IO.InvalidDataException(sb.ToString(), ex);
+            }
+        }
+
+        
+
+        public int Code {
+            get {
+                try {
+                    if ( (DatenTeil != null)) {
+                        if (DatenTeil.Length > 0) {
+                            return int.Parse(Lannetra.Components.ElsterObjects.Helper.ToString2(DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Zeitraum));
+                        }
+                    }
+                } catch {
+                }
+                return 0;
+            }
+        }
+
+        public bool IsCorrection {
+            get {
+                try {
+                    if (DatenTeil != null) {
+                        if (DatenTeil.Length > 0) {
+                            return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Kz10Specified;
+                        }
+                    }
+                } catch {
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Siehe Elster::SerializeSending(bool validateDataPartOnly)
+        ///  </summary>
+        public string SerializeSending() {
+
+           
+
+
+            return SerializeSending(true);
+        }
+
+        public string TaxIdentNr {
+            get {
+                try {
+                    if ( (DatenTeil != null)) {
+                        if (DatenTeil.Length > 0) {
+                            return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Mandant.MandantenNr;
+                        }
+                    }
+                } catch {
+                }
+                return string.Empty;
+            }
+        }
+
+        public string TaxNr {
+            get {
+                try {
+                    if ( (DatenTeil != null)) {
+                        if (DatenTeil.Length > 0) {
+                            return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Steuernummer;
+                        }
+                    }
+                } catch {
+                }
+                return string.Empty;
+            }
+        }
+
+        public Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType TaxType {
+            get { return Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType.Lsta; }
+        }
+
+        public int Year {
+            get {
+                try {
+                    if (DatenTeil != null) {
+                        if (DatenTeil.Length > 0) {
+                            return int.Parse(Lannetra.Components.ElsterObjects.Helper.ToString2(DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Jahr));
+                        }
+                    }
+                } catch {
+                }
+                return 0;
+            }
+        }
+        
+
+        public System.Collections.Generic.IList<Lannetra.Components.ElsterInterfaces.V2.IElsterNutzdatenBlock> NutzdatenBlockList {
+            get { return DatenTeil.ToList<Lannetra.Components.ElsterInterfaces.V2.IElsterNutzdatenBlock>(); }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader Lannetra.Components.ElsterInterfaces.V2.IElsterMain.TransferHeader {
+            get { return TransferHeader; }
+        }
+    }
+}
+
+namespace Lannetra.Components.ElsterXmlLibrary.Lsta2008 {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.Xml.Serialization.XmlRootAttribute("TransferHeader", Namespace="http://www.elster.de/2002/XMLSchema", IsNullable=false)]
+    public class TransferHeaderCType : Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader {
+        
+        private VerfahrenSType verfahrenField;
+        
+        private DatenArtSType datenArtField;
+        
+        private VorgangSType vorgangField;
+        
+        private string transferTicketField;
+        
+        private string eTIDField;
+        
+        private TestmerkerSType testmerkerField;
+        
+        private bool testmerkerFieldSpecified;
+        
+        private TransferHeaderCTypeSigUser sigUserField;
+        
+        private EmpfaengerCType empfaengerField;
+        
+        private string herstellerIDField;
+        
+        private string datenLieferantField;
+        
+        private string eingangsDatumField;
+        
+        private DateiCType dateiField;
+        
+        private RCCType rcField;
+        
+        private string versionClientField;
+        
+        private TransferHeaderCTypeZusatz zusatzField;
+        
+        private TransferHeaderCTypeVersion versionField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public VerfahrenSType Verfahren {
+            get {
+                return this.verfahrenField;
+            }
+            set {
+                this.verfahrenField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public DatenArtSType DatenArt {
+            get {
+                return this.datenArtField;
+            }
+            set {
+                this.datenArtField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public VorgangSType Vorgang {
+            get {
+                return this.vorgangField;
+            }
+            set {
+                this.vorgangField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string TransferTicket {
+            get {
+                return this.transferTicketField;
+            }
+            set {
+                this.transferTicketField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string ETID {
+            get {
+                return this.eTIDField;
+            }
+            set {
+                this.eTIDField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public TestmerkerSType Testmerker {
+            get {
+                return this.testmerkerField;
+            }
+            set {
+                this.testmerkerField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TestmerkerSpecified {
+            get {
+                return this.testmerkerFieldSpecified;
+            }
+            set {
+                this.testmerkerFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public TransferHeaderCTypeSigUser SigUser {
+            get {
+                return this.sigUserField;
+            }
+            set {
+                this.sigUserField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public EmpfaengerCType Empfaenger {
+            get {
+                return this.empfaengerField;
+            }
+            set {
+                this.empfaengerField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public string HerstellerID {
+            get {
+                return this.herstellerIDField;
+            }
+            set {
+                this.herstellerIDField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public string DatenLieferant {
+            get {
+                return this.datenLieferantField;
+            }
+            set {
+                this.datenLieferantField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public string EingangsDatum {
+            get {
+                return this.eingangsDatumField;
+            }
+            set {
+                this.eingangsDatumField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public DateiCType Datei {
+            get {
+                return this.dateiField;
+            }
+            set {
+                this.dateiField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public RCCType RC {
+            get {
+                return this.rcField;
+            }
+            set {
+                this.rcField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public string VersionClient {
+            get {
+                return this.versionClientField;
+            }
+            set {
+                this.versionClientField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public TransferHeaderCTypeZusatz Zusatz {
+            get {
+                return this.zusatzField;
+            }
+            set {
+                this.zusatzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public TransferHeaderCTypeVersion version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+
+        public string HerstellerId {
+            get { return HerstellerID; }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterDatei Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Datei {
+            get { return this.Datei; }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Datenart {
+            get { return this.DatenArt; }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterEmpfaenger Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Empfaenger {
+            get { return Empfaenger; }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterRc Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Rc {
+            get { return RC; }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterSigUser Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.SigUser {
+            get { return this.SigUser; }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Testmerker {
+            get { return this.Testmerker; }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Verfahren {
+            get { return this.Verfahren; }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Vorgang {
+            get { return this.Vorgang; }
+        }
+
+        Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Zusatz {
+            get { return Zusatz; }
+        }
+
+        object Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeader.Version {
+            get { return this.version; }
+        }
+
+        public string Etid {
+            get { return ETID; }
+        }
+
+        public void SetTestmerker() {
+            this.Testmerker = (TestmerkerSType)Lannetra.Components.ElsterObjects.Helper.FromString(typeof(TestmerkerSType), Lannetra.Components.ElsterObjects.Helper.GetTestmerker(Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType.Lsta));
+            this.TestmerkerSpecified = true;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class TransferHeaderCTypeSigUser : Lannetra.Components.ElsterInterfaces.V2.IElsterSigUser {
+        
+        private string[] textField;
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string[] Text {
+            get {
+                return this.textField;
+            }
+            set {
+                this.textField = value;
+            }
+        }
+
+        System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterSigUser.Text {
+            get {
+                return Text.ToList();
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class NutzdatenCType {
+        private AnmeldungssteuernCType anmeldungssteuernField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public AnmeldungssteuernCType Anmeldungssteuern {
+            get {
+                return this.anmeldungssteuernField;
+            }
+            set {
+                this.anmeldungssteuernField = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class AnmeldungssteuernCType : Lannetra.Components.ElsterInterfaces.V2.INutzdatenItem, Lannetra.Components.ElsterInterfaces.V2.IElsterTaxCaseBase {
+        
+        private lstaDatenlieferantType datenLieferantField;
+        
+        private string erstellungsdatumField;
+        
+        private lstaSteuerfallType steuerfallField;
+        
+        private string artField;
+        
+        private AnmeldungssteuernCTypeVersion versionField;
+
+        public AnmeldungssteuernCType() {
+            this.artField = "LStA";
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public lstaDatenlieferantType DatenLieferant {
+            get {
+                return this.datenLieferantField;
+            }
+            set {
+                this.datenLieferantField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Erstellungsdatum {
+            get {
+                return this.erstellungsdatumField;
+            }
+            set {
+                this.erstellungsdatumField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public lstaSteuerfallType Steuerfall {
+            get {
+                return this.steuerfallField;
+            }
+            set {
+                this.steuerfallField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string art {
+            get {
+                return this.artField;
+            }
+            set {
+                this.artField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public AnmeldungssteuernCTypeVersion version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+
+        public string TaxNr {
+            get { return Steuerfall.Lohnsteueranmeldung.Steuernummer; }
+        }
+
+        public int Year {
+            get {
+                try {
+                    if ( (Steuerfall != null) && (Steuerfall.Lohnsteueranmeldung != null) ) {
+                        return int.Parse(Lannetra.Components.ElsterObjects.Helper.ToString2(Steuerfall.Lohnsteueranmeldung.Jahr));
+                    }
+                } catch {
+                }
+                return 0;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class lstaDatenlieferantType {
+        
+        private string nameField;
+        
+        private string strasseField;
+        
+        private string pLZField;
+        
+        private string ortField;
+        
+        private string telefonField;
+        
+        private string emailField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Strasse {
+            get {
+                return this.strasseField;
+            }
+            set {
+                this.strasseField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string PLZ {
+            get {
+                return this.pLZField;
+            }
+            set {
+                this.pLZField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string Ort {
+            get {
+                return this.ortField;
+            }
+            set {
+                this.ortField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string Telefon {
+            get {
+                return this.telefonField;
+            }
+            set {
+                this.telefonField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string Email {
+            get {
+                return this.emailField;
+            }
+            set {
+                this.emailField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class lstaSteuerfallType {
+        
+        private AdresseCType beraterField;
+        
+        private MandantCType mandantField;
+        
+        private AdresseCType unternehmerField;
+        
+        private lstaSteuerfallTypeLohnsteueranmeldung lohnsteueranmeldungField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public AdresseCType Berater {
+            get {
+                return this.beraterField;
+            }
+            set {
+                this.beraterField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public MandantCType Mandant {
+            get {
+                return this.mandantField;
+            }
+            set {
+                this.mandantField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public AdresseCType Unternehmer {
+            get {
+                return this.unternehmerField;
+            }
+            set {
+                this.unternehmerField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public lstaSteuerfallTypeLohnsteueranmeldung Lohnsteueranmeldung {
+            get {
+                return this.lohnsteueranmeldungField;
+            }
+            set {
+                this.lohnsteueranmeldungField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class AdresseCType {
+        
+        private string bezeichnungField;
+        
+        private string nameField;
+        
+        private string vornameField;
+        
+        private string namensvorsatzField;
+        
+        private string namenszusatzField;
+        
+        private string strField;
+        
+        private string hausnummerField;
+        
+        private string hNrZusatzField;
+        
+        private string anschriftenZusatzField;
+        
+        private string ortField;
+        
+        private string pLZField;
+        
+        private string auslandsPLZField;
+        
+        private string landField;
+        
+        private string postfachOrtField;
+        
+        private string postfachField;
+        
+        private string postfachPLZField;
+        
+        private string gKPLZField;
+        
+        private string telefonField;
+        
+        private string emailField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Bezeichnung {
+            get {
+                return this.bezeichnungField;
+            }
+            set {
+                this.bezeichnungField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string Vorname {
+            get {
+                return this.vornameField;
+            }
+            set {
+                this.vornameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string Namensvorsatz {
+            get {
+                return this.namensvorsatzField;
+            }
+            set {
+                this.namensvorsatzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public string Namenszusatz {
+            get {
+                return this.namenszusatzField;
+            }
+            set {
+                this.namenszusatzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public string Str {
+            get {
+                return this.strField;
+            }
+            set {
+                this.strField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public string Hausnummer {
+            get {
+                return this.hausnummerField;
+            }
+            set {
+                this.hausnummerField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public string HNrZusatz {
+            get {
+                return this.hNrZusatzField;
+            }
+            set {
+                this.hNrZusatzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public string AnschriftenZusatz {
+            get {
+                return this.anschriftenZusatzField;
+            }
+            set {
+                this.anschriftenZusatzField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public string Ort {
+            get {
+                return this.ortField;
+            }
+            set {
+                this.ortField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public string PLZ {
+            get {
+                return this.pLZField;
+            }
+            set {
+                this.pLZField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public string AuslandsPLZ {
+            get {
+                return this.auslandsPLZField;
+            }
+            set {
+                this.auslandsPLZField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=12)]
+        public string Land {
+            get {
+                return this.landField;
+            }
+            set {
+                this.landField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=13)]
+        public string PostfachOrt {
+            get {
+                return this.postfachOrtField;
+            }
+            set {
+                this.postfachOrtField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=14)]
+        public string Postfach {
+            get {
+                return this.postfachField;
+            }
+            set {
+                this.postfachField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        public string PostfachPLZ {
+            get {
+                return this.postfachPLZField;
+            }
+            set {
+                this.postfachPLZField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=16)]
+        public string GKPLZ {
+            get {
+                return this.gKPLZField;
+            }
+            set {
+                this.gKPLZField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        public string Telefon {
+            get {
+                return this.telefonField;
+            }
+            set {
+                this.telefonField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=18)]
+        public string Email {
+            get {
+                return this.emailField;
+            }
+            set {
+                this.emailField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class MandantCType {
+        
+        private string nameField;
+        
+        private string vornameField;
+        
+        private string mandantenNrField;
+        
+        private string bearbeiterkennzeichenField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string Vorname {
+            get {
+                return this.vornameField;
+            }
+            set {
+                this.vornameField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string MandantenNr {
+            get {
+                return this.mandantenNrField;
+            }
+            set {
+                this.mandantenNrField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public string Bearbeiterkennzeichen {
+            get {
+                return this.bearbeiterkennzeichenField;
+            }
+            set {
+                this.bearbeiterkennzeichenField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,244 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Lsta2011 {
+    using System.Xml.Serialization;
+    using System;
+    using Lannetra.Components.ElsterInterfaces.V2;
+    using Lannetra.Components.ElsterObjects;
+    using System.IO;
+    using System.Text;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.elster.de/2002/XMLSchema")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.elster.de/2002/XMLSchema", IsNullable = false)]
+    public class Elster : Lannetra.Components.ElsterInterfaces.V2.IElsterSchema, IElsterTaxCase, IElsterTaxCaseBase, IElsterMain {
+        
+        private TransferHeaderCType transferHeaderField;
+        
+        private NutzdatenblockCType[] datenTeilField;
+
+        IClientInfo _clientInfo;
+
+        IProductInfo _productInfo;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public TransferHeaderCType TransferHeader {
+            get {
+                return this.transferHeaderField;
+            }
+            set {
+                this.transferHeaderField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Nutzdatenblock", IsNullable=false)]
+        public NutzdatenblockCType[] DatenTeil {
+            get {
+                return this.datenTeilField;
+            }
+            set {
+                this.datenTeilField = value;
+            }
+        }
+
+        int _nutzdatenBlockIndex = -1;
+
+        public Elster()
+        {
+            
+        }
+
+        public Elster(IClientInfo clientInfo, int nutzdatenBlockCount) {
+            Init(clientInfo, nutzdatenBlockCount, DatenArtSType.LStA);
+        }
+
+        public void Init(IClientInfo clientInfo, int nutzdatenBlockCount, object datenArtSType)
+        {
+            if (clientInfo == null) {
+                throw new System.ArgumentException("clientInfo");
+            }
+
+            if (clientInfo.ProductInfo == null) {
+                throw new System.ArgumentException("Elster::Init() missing ProductInfo object in ClientInfo", "clientInfo");
+            }
+
+            if (clientInfo.Provider == null) {
+                throw new System.ArgumentException("Elster::Init() missing Provider object in ClientInfo", "clientInfo");
+            }
+
+            _clientInfo = clientInfo;
+            if (clientInfo.ProductInfo != null) {
+                _productInfo = clientInfo.ProductInfo;
+            }
+
+            TransferHeader = new TransferHeaderCType() {
+                Verfahren = VerfahrenSType.ElsterAnmeldung,
+                DatenArt = datenArtSType == null ? DatenArtSType.LStA : (DatenArtSType)datenArtSType,
+                Vorgang = VorgangSType.getSig,
+                Testmerker = GetTestmerker(),
+                TestmerkerSpecified = IsTestmerkerSpecified(),
+                DatenLieferant = clientInfo.Provider.ElsterDataSupplier == null ? string.Empty : clientInfo.Provider.ElsterDataSupplier.ToString(),
+                HerstellerID = _productInfo == null ? string.Empty : _productInfo.HerstellerId,
+                RC = new RCCType()                
+            };
+
+            DatenTeil = new NutzdatenblockCType[nutzdatenBlockCount];
+        }
+
+        TestmerkerSType GetTestmerker()
+        {
+            var testMerker = TestmerkerSType.Item000000000;
+
+            if (_clientInfo != null && _clientInfo.Provider.TestmerkerSetByApp) {
+                testMerker = (TestmerkerSType)Helper.FromString(typeof(TestmerkerSType), Helper.GetTestmerker(ElsterTaxType.LSt));
+            }
+
+            return testMerker;
+        }
+
+        bool IsTestmerkerSpecified()
+        {
+            var result = false;
+
+            if (_clientInfo != null && _clientInfo.Provider.TestmerkerSetByApp) {
+                result = _clientInfo.Provider.TestmerkerSetByApp;
+            }
+
+            return result;
+        }
+
+        public INutzdatenBlock AddNutzdatenBlock(object blockMetadata, int dataItemCount) {
+
+            _nutzdatenBlockIndex++;
+
+            if (DatenTeil != null && _nutzdatenBlockIndex >= DatenTeil.Length) {
+                throw new System.ArgumentOutOfRangeException(string.Format("AddNutzdatenblock nutzdatenBlockIndex={0}", _nutzdatenBlockIndex));
+            }
+
+            if (DatenTeil == null) {
+                DatenTeil = new NutzdatenblockCType[1];
+            }
+
+            DatenTeil[_nutzdatenBlockIndex] = new NutzdatenblockCType {
+                NutzdatenHeader = new NutzdatenHeaderCType {
+                    version = NutzdatenHeaderCTypeVersion.Item10,
+                    NutzdatenTicket = Guid.NewGuid().ToString().Replace("-", "").Substring(0, 20),
+                    Empfaenger = new NDH_EmpfaengerCType {
+                        id = EmpfaengerIDSType.L,
+                        Value = _clientInfo.Empfaenger,
+                    },
+                    Hersteller = new NDH_HerstellerCType {
+                        ProduktName = _productInfo.AppTitle,
+                        ProduktVersion = _productInfo.Version,
+                    },
+                    DatenLieferant = _clientInfo.DatenLieferant
+                },
+                Nutzdaten = new NutzdatenCType {
+                    Anmeldungssteuern = new AnmeldungssteuernCType {
+                    }
+                }
+            };
+
+            return DatenTeil[_nutzdatenBlockIndex];
+        }
+
+        public string SerializeSending(bool validateDataPartOnly) {
+            try {
+                var result = new SerializationService(validateDataPartOnly)
+                    .Serialize(this, true);
+
+                return result;
+            }
+            catch (Exception e) {
+                var sb = new System.Text.StringBuilder(e.Message);
+
+                if (e.InnerException != null) sb.AppendLine(e.InnerException.Message);
+
+                throw new System.IO.InvalidDataException(sb.ToString(), e);
+            }
+        }
+
+        public int Code {
+            get {
+                try {
+                    if (DatenTeil != null && DatenTeil.Length > 0) return int.Parse(Helper.ToString2(DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Zeitraum));
+                }
+                catch { }
+
+                return 0;
+            }
+        }
+
+        public Boolean IsCorrection {
+            get {
+                try {
+                    if (DatenTeil != null && DatenTeil.Length > 0) return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Kz10Specified;
+                }
+                catch { }
+
+                return false;
+            }
+        }
+
+        public string SerializeSending() {
+            return SerializeSending(true);
+        }
+
+        public String TaxIdentNr {
+            get {
+                try {
+                    if (DatenTeil != null && DatenTeil.Length > 0) return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Mandant.MandantenNr;
+                }
+                catch { }
+
+                return string.Empty;
+            }
+        }
+
+        public String TaxNr {
+            get {
+                try {
+                    if (DatenTeil != null && DatenTeil.Length > 0) return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Steuernummer;
+                }
+                catch { }
+
+                return string.Empty;
+            }
+        }
+
+        public ElsterTaxType TaxType {
+            get { return ElsterTaxType.LSt; }
+        }
+
+        public int Year {
+            get {
+                try {
+                    if (DatenTeil != null && DatenTeil.Length > 0) return int.Parse(Helper.ToString2(DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Lohnsteueranmeldung.Jahr));
+                }
+                catch { }
+
+                return 0;
+            }
+        }
+
+        public IList<IElsterNutzdatenBlock> NutzdatenBlockList
+        {
+            get
+            {
+                return DatenTeil.ToList<IElsterNutzdatenBlock>();
+            }
+        }
+
+        IElsterTransferHeader IElsterMain.TransferHeader
+        {
+            get
+            {
+                return TransferHeader;
+            }
+        }
+    }
+}

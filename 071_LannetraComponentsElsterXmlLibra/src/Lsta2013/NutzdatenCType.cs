@@ -1,0 +1,32 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System.Xml;
+using System.Xml.Schema;
+
+using Lannetra.Components.ElsterObjects;
+using Lannetra.Components.ElsterInterfaces.V2;
+
+namespace Lannetra.Components.ElsterXmlLibrary.Lsta2013 {
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class NutzdatenCType {
+
+        private AnmeldungssteuernCType anmeldungssteuernField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public AnmeldungssteuernCType Anmeldungssteuern {
+            get {
+                return this.anmeldungssteuernField;
+            }
+            set {
+                this.anmeldungssteuernField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Text;
+
+namespace ErrorDetails
+{
+    /// <summary>
+    /// Holds a table of key and value pairs where one row is the selected entry, plus a detail
+    /// text.
+    /// </summary>
+    class DetailedException : ApplicationException
+    {
+        private string[,] errors;
+        private int selectedError;
+        private string detail;
+
+        private void SetError(string key, string value)
+        {
+            // Replaces the whole table with a single row.
+            this.errors = new string[,] { { key, value } };
+        }
+
+        private static string KeyValueToString(string[,] keyValues)
+        {
+            if (keyValues == null || keyValues.Length == 0)
+                return null;
+            else
+            {
+                // The first pair starts the text so that the rest can each add a leading
+                // separator, giving "a:1, b:2".
+                StringBuilder sb = new StringBuilder(keyValues[0, 0] + ":" + keyValues[0, 1]);
+                for (int i = 1; i < keyValues.GetLength(0); i++)
+                    sb.Append(", " + keyValues[i, 0] + ":" + keyValues[i, 1]);
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Returns null when there is no table or it has no rows.
+        /// </summary>
+        public string GetValue() { if (errors != null && errors.Length > 0) return errors[selectedError, 1]; else return null; }
+        public string GetKey() { if (errors != null && errors.Length > 0) return errors[selectedError, 0]; else return null; }
+        public string GetDetail() { return detail; }
+        public string[,] GetPairs() { return errors; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Tallatix.BusinessComponents.Administration
+{
+    /// <summary>
+    /// Defines the different types of banks.
+    /// </summary>
+    public enum BankType
+    {
+        /// <summary>
+        /// Homebank.
+        /// </summary>
+        Homebank = 0
+    }
+}

@@ -1,0 +1,9 @@
+namespace Tallatix.BusinessComponents.Administration.Objects
+{
+    public enum WageTaxRegistrationPeriod
+    {
+        Monthly = 0,
+        Quarterly = 1,
+        Yearly = 2
+    }
+}

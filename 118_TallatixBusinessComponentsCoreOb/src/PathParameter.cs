@@ -1,0 +1,21 @@
+namespace Tallatix.BusinessComponents.Core.Objects
+{
+    /// <summary>
+    /// Parameter for ISessionInstance.Paths.
+    /// </summary>
+    public enum PathParameter
+    {
+        /// <summary>
+        /// Keys for the path indexer of IPathInformation. Each entry names one kind of directory or
+        /// location.
+        /// </summary>
+        Data,
+        Database,
+        Application,
+        Html,
+        Help,
+        Fragment,
+        DatabaseServer,
+        Forms
+    }
+}

@@ -1,0 +1,3 @@
+namespace Tallatix.Faktura.Common.Dsgvo.Misc.Protocol.Entries
+{
+}
