@@ -29,15 +29,10 @@ namespace Tallatix.Std.DatabaseUpdate {
                     // Prefix match ignores case; an argument matching neither prefix is skipped,
                     // and a repeated switch keeps its last value.
                     if (param.StartsWith("/dbPath:", true, CultureInfo.CurrentCulture)) {
-                        // The whole argument is lowercased before the prefix is removed, so the
-                        // path value also arrives in lower case; only the lowercase prefix text
-                        // matches the Replace.
-                        dbPath = param.ToLower(CultureInfo.CurrentCulture)
-                                      .Replace("/dbpath:", "");
+                        dbPath = param.Substring("/dbPath:".Length);
                     }
                     else if (param.StartsWith("/scriptPath:", true, CultureInfo.CurrentCulture)) {
-                        scriptPath = param.ToLower(CultureInfo.CurrentCulture)
-                                          .Replace("/scriptpath:", "");
+                        scriptPath = param.Substring("/scriptPath:".Length);
                     }
                 }
                 // A missing switch leaves the path empty, which is not rooted and so resolves to
