@@ -17,6 +17,22 @@ namespace VELSAFEN.Web.Scraper
   /// </summary>
   public abstract class Target : HtmlAgilityPackExtensions.HtmlWebScraper
   {
+    // Status codes and texts of the replies' Status block, and the element names of a reply.
+    public const string STATUS_OK = "OK";
+    public const string STATUS_ERROR = "Error";
+    public const string MESSAGE_OK = "Datenabruf erfolgreich";
+    public const string MESSAGE_NOTRANS = "Keine Umsätze vorhanden";
+    public const string ERROR_LOGIN_NOT_GOOD = "0";
+    public const string ERROR_GENERIC = "1";
+    public const string LPXP_POINTS = "Points";
+    public const string LPXP_CURRENCY = "Currency";
+    public const string LPXA_CURRENCY = "Currency";
+    public const string LPXP_TRANSACTION = "Transaction";
+    public const string LPXP_DESCRIPTION = "Description";
+    public const string LPXP_DATE = "Date";
+    public const string LPXP_COMMENTS1 = "Comments1";
+    public const string LPXP_AMOUNT = "Amount";
+
     // Fields
     private IntPtr _parentHandle;
     public abstract string ID { get; }

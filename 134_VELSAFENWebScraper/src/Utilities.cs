@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using VELSAFEN.Net;
+
+namespace VELSAFEN.Web.Scraper
+{
+    /// <summary>Helpers of the scrapers: text wrapping for FinTS elements, and reading the sites' dates and amounts.</summary>
+    public static class Utilities
+    {
+        private static readonly string[] DateFormats = { "dd.MM.yyyy", "d.M.yyyy", "dd.MM.yy", "yyyy-MM-dd", "dd/MM/yyyy", "yyyyMMdd", "dd.MM.yyyy HH:mm", "yyyy-MM-ddTHH:mm:ss" };
+
+        /// <summary>Splits text into lines of at most <paramref name="width"/> characters, at spaces where possible.</summary>
+        public static string[] WrapText(string text, int width)
+        {
+            List<string> lines = new List<string>();
+            string rest = (text ?? "").Trim();
+            while (rest.Length > width)
+            {
+                int cut = rest.LastIndexOf(' ', width);
+                if (cut <= 0)
+                    cut = width;
+                lines.Add(rest.Substring(0, cut).TrimEnd());
+                rest = rest.Substring(cut).TrimStart();
+            }
+            lines.Add(rest);
+            return lines.ToArray();
+        }
+
+        /// <summary>Wraps text into at most <paramref name="lines"/> lines of <paramref name="width"/> characters.</summary>
+        public static string[] WrapTextBlock(string text, int lines, int width)
+        {
+            string[] wrapped = WrapText(text, width);
+            if (wrapped.Length <= lines)
+                return wrapped;
+            string[] block = new string[lines];
+            Array.Copy(wrapped, block, lines);
+            return block;
+        }
+
+        /// <summary>Puts the lines into the given elements (element 1 of each group), one line each.</summary>
+        public static void SetTextInDEs(BACSegment segment, string[] lines, string[] groups)
+        {
+            for (int i = 0; i < groups.Length; i++)
+                segment[groups[i], 1] = i < lines.Length ? lines[i] : null;
+        }
+
+        /// <summary>Reads a date in one of the sites' forms; null if it is none.</summary>
+        public static DateTime? ParseDate(string text)
+        {
+            DateTime date;
+            if (text != null && DateTime.TryParseExact(text.Trim(), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                return date;
+            return null;
+        }
+
+        /// <summary>Writes a loyalty points amount as a plain number: "1.234" or "1.234,5" become "1234" and "1234.5".</summary>
+        public static string FormatLoyaltyProgramAmount(string amount)
+        {
+            string digits = Regex.Match(amount ?? "", @"-?[0-9][0-9\.,]*").Value;
+            if (digits.Length == 0)
+                return "0";
+            decimal value = decimal.Parse(digits, NumberStyles.Number, HtmlAgilityPackExtensions.HtmlWebScraper.culture);
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Net;
+using System.Text;
+using VELSAFEN.Net;
+
+// The scraper layer's own HtmlWeb: it takes the place of the package's HtmlWeb within this product (the package
+// keeps HtmlDocument/HtmlNode), with the shape the scrapers use: a static timeout, and handlers that see the
+// product's BACHttpWebRequest/BACHttpWebResponse and a trace buffer.
+namespace HtmlAgilityPack
+{
+    public class HtmlWeb
+    {
+        /// <summary>The timeout of every request in milliseconds.</summary>
+        public static int Timeout = 100000;
+
+        public delegate bool PreRequestHandler(BACHttpWebRequest request);
+
+        public delegate void PostResponseHandler(BACHttpWebRequest request, BACHttpWebResponse response, StringBuilder traceBuffer);
+
+        public PreRequestHandler PreRequest;
+
+        public PostResponseHandler PostResponse;
+
+        private CookieContainer cookies = new CookieContainer();
+
+        public virtual string UserAgent { get; set; } = "Mozilla/5.0 (Windows NT 10.0; Win64; x64)";
+
+        public CookieContainer Cookies
+        {
+            get { return cookies; }
+            protected set { cookies = value; }
+        }
+
+        /// <summary>The address of the last answer (after redirects).</summary>
+        public Uri LastResponseUri { get; protected set; }
+
+        public HtmlDocument Load(string url)
+        {
+            return Request(url, "GET", null, null);
+        }
+
+        /// <summary>
+        /// Sends a request and parses the answer. With the option "WebScraperBaseAddress" set (e.g. http://127.0.0.1:8090),
+        /// an address of another host goes to that base address with the host as first path segment.
+        /// </summary>
+        protected HtmlDocument Request(string url, string method, string contentType, byte[] body)
+        {
+            Uri uri = LastResponseUri != null ? new Uri(LastResponseUri, url) : new Uri(url);
+            BACHttpWebRequest request = new BACHttpWebRequest(MapAddress(uri));
+            request.Method = method;
+            request.Timeout = Timeout;
+            request.CookieContainer = cookies;
+            request.UserAgent = UserAgent;
+            request.DontThrowOnHttpError = true;
+            if (LastResponseUri != null)
+                request.SetReferer(LastResponseUri.AbsoluteUri);
+            if (contentType != null)
+                request.ContentType = contentType;
+            request.Body = body;
+            if (PreRequest != null && !PreRequest(request))
+                return null;
+            BACHttpWebResponse response = request.GetResponse();
+            LastResponseUri = response.ResponseUri;
+            StringBuilder traceBuffer = new StringBuilder();
+            traceBuffer.Append(method).Append(' ').Append(request.RequestUri).Append(" -> ").Append((int)response.StatusCode).Append("\r\n");
+            if (PostResponse != null)
+                PostResponse(request, response, traceBuffer);
+            OnResponse(response, traceBuffer);
+            HtmlDocument doc = new HtmlDocument();
+            doc.Load(response.GetResponseStream(), response.GetEncoding());
+            return doc;
+        }
+
+        /// <summary>Called after each answer with the trace of the request.</summary>
+        protected virtual void OnResponse(BACHttpWebResponse response, StringBuilder traceBuffer)
+        {
+        }
+
+        internal static Uri MapAddress(Uri uri)
+        {
+            string baseAddress = BACConfig.GetOption("WebScraperBaseAddress");
+            if (string.IsNullOrEmpty(baseAddress))
+                return uri;
+            Uri target = new Uri(baseAddress);
+            if (uri.Host == target.Host && uri.Port == target.Port)
+                return uri;
+            return new Uri(target, "/" + uri.Host + uri.PathAndQuery);
+        }
+    }
+}

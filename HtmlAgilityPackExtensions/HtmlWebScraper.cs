@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Text;
+using System.Web;
+using HtmlAgilityPack;
+using VELSAFEN.Net;
+
+namespace HtmlAgilityPackExtensions
+{
+    /// <summary>
+    /// The base of the web scrapers: loads pages and posts forms in one session (cookies), keeps the current page
+    /// and traces each request and answer to its ticket.
+    /// </summary>
+    public class HtmlWebScraper : HtmlWeb
+    {
+        /// <summary>The culture of the sites' numbers and dates.</summary>
+        public static CultureInfo culture = CultureInfo.GetCultureInfo("de-DE");
+
+        protected BACTicket m_aTicket;
+
+        /// <summary>The page loaded last.</summary>
+        protected HtmlDocument currentDoc;
+
+        public BACTicket Ticket
+        {
+            get { return m_aTicket; }
+            set { m_aTicket = value; }
+        }
+
+        /// <summary>Loads a page; it becomes the current page.</summary>
+        public new HtmlDocument Load(string url)
+        {
+            return currentDoc = base.Load(url);
+        }
+
+        /// <summary>Loads the address a node points to: a link's href, a form's action, or a refresh meta tag's url.</summary>
+        public HtmlDocument Load(HtmlNode node)
+        {
+            string url = node.GetAttributeValue("href", null) ?? node.GetAttributeValue("action", null);
+            if (url == null)
+            {
+                string content = node.GetAttributeValue("content", "");
+                int index = content.IndexOf("url=", StringComparison.OrdinalIgnoreCase);
+                url = index < 0 ? content : content.Substring(index + 4).Trim('\'', '"', ' ');
+            }
+            return currentDoc = Load(HttpUtility.HtmlDecode(url));
+        }
+
+        /// <summary>Submits a form with the values of its fields (and the name of the pressed button).</summary>
+        public HtmlDocument Post(HtmlNode form, HtmlNode submit)
+        {
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            foreach (HtmlNode input in form.SelectNodes(".//input|.//select|.//textarea") ?? new HtmlNodeCollection(form))
+            {
+                string name = input.GetAttributeValue("name", null);
+                string type = input.GetAttributeValue("type", "text").ToLowerInvariant();
+                if (name == null || ((type == "submit" || type == "button" || type == "image") && input != submit) ||
+                    ((type == "checkbox" || type == "radio") && !input.Attributes.Contains("checked")))
+                    continue;
+                string value = input.GetAttributeValue("value", "");
+                if (input.Name == "select")
+                {
+                    HtmlNode selected = input.SelectSingleNode(".//option[@selected]") ?? input.SelectSingleNode(".//option");
+                    value = selected == null ? "" : selected.GetAttributeValue("value", selected.InnerText);
+                }
+                else if (input.Name == "textarea")
+                    value = input.InnerText;
+                fields.Add(type == "password" ? new SecretFormField(name, HttpUtility.HtmlDecode(value)) : new FormField(name, HttpUtility.HtmlDecode(value)));
+            }
+            if (submit != null && submit.GetAttributeValue("name", null) != null && !fields.Exists(f => f.Name == submit.GetAttributeValue("name", null)))
+                fields.Add(new FormField(submit.GetAttributeValue("name", null), submit.GetAttributeValue("value", "")));
+            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
+            if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
+                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
+            return Post(fields, action);
+        }
+
+        public HtmlDocument Post(FormFields fields, string url)
+        {
+            if (m_aTicket != null)
+                m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
+            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
+        }
+
+        /// <summary>Ends the session: cookies, current page and address are dropped.</summary>
+        public virtual void Reset()
+        {
+            Cookies = new CookieContainer();
+            currentDoc = null;
+            LastResponseUri = null;
+        }
+
+        protected override void OnResponse(BACHttpWebResponse response, StringBuilder traceBuffer)
+        {
+            if (m_aTicket != null)
+                m_aTicket.Trace(BACMonitorTraceLevel.High, traceBuffer.ToString().TrimEnd(), "HTTP");
+        }
+
+        public static HtmlNode SafeSelectSingleNode(HtmlDocument doc, string xpath)
+        {
+            return doc.SafeSelectSingleNode(xpath);
+        }
+
+        public static HtmlNode SafeSelectSingleNode(HtmlNode node, string xpath)
+        {
+            return node.SafeSelectSingleNode(xpath);
+        }
+
+        public static HtmlNodeCollection SafeSelectNodes(HtmlDocument doc, string xpath)
+        {
+            return doc.SafeSelectNodes(xpath);
+        }
+
+        public static HtmlNodeCollection SafeSelectNodes(HtmlNode node, string xpath)
+        {
+            return node.SafeSelectNodes(xpath);
+        }
+
+        public static HtmlNode SafeGetElementById(HtmlDocument doc, string id)
+        {
+            return doc.SafeGetElementById(id);
+        }
+
+        /// <summary>A field of a form.</summary>
+        public class FormField
+        {
+            public FormField(string name, string value)
+            {
+                Name = name;
+                Value = value;
+            }
+
+            public string Name { get; private set; }
+
+            public string Value { get; set; }
+
+            public virtual string TraceValue
+            {
+                get { return Value; }
+            }
+        }
+
+        /// <summary>A field whose value is not traced (passwords, tokens).</summary>
+        public class SecretFormField : FormField
+        {
+            public SecretFormField(string name, string value)
+                : base(name, value)
+            {
+            }
+
+            public override string TraceValue
+            {
+                get { return new string('*', (Value ?? "").Length); }
+            }
+        }
+
+        /// <summary>The fields of a form; the indexer sets a field's value (adding it if missing).</summary>
+        public abstract class FormFields : List<FormField>
+        {
+            protected FormFields(Encoding encoding)
+            {
+                Encoding = encoding ?? Encoding.UTF8;
+            }
+
+            public Encoding Encoding { get; private set; }
+
+            public string this[string name]
+            {
+                get
+                {
+                    FormField field = Find(f => f.Name == name);
+                    return field == null ? null : field.Value;
+                }
+                set
+                {
+                    FormField field = Find(f => f.Name == name);
+                    if (field == null)
+                        Add(new FormField(name, value));
+                    else
+                        field.Value = value;
+                }
+            }
+
+            public abstract string ContentType { get; }
+
+            public abstract byte[] GetBody();
+
+            public string GetText()
+            {
+                return string.Join("&", ConvertAll(f => HttpUtility.UrlEncode(f.Name, Encoding) + "=" + HttpUtility.UrlEncode(f.Value ?? "", Encoding)));
+            }
+
+            public string GetTraceText()
+            {
+                return string.Join("&", ConvertAll(f => f.Name + "=" + f.TraceValue));
+            }
+        }
+
+        /// <summary>Form fields sent as application/x-www-form-urlencoded.</summary>
+        public class UrlEncodedFormFields : FormFields
+        {
+            public UrlEncodedFormFields(Encoding encoding)
+                : base(encoding)
+            {
+            }
+
+            public override string ContentType
+            {
+                get { return "application/x-www-form-urlencoded"; }
+            }
+
+            public override byte[] GetBody()
+            {
+                return Encoding.ASCII.GetBytes(GetText());
+            }
+        }
+    }
+
+    /// <summary>Node look-ups that return null where the node to search in or the result is missing.</summary>
+    public static class HtmlNodeExtensions
+    {
+        public static HtmlNode SafeSelectSingleNode(this HtmlDocument doc, string xpath)
+        {
+            return doc == null ? null : doc.DocumentNode.SafeSelectSingleNode(xpath);
+        }
+
+        public static HtmlNode SafeSelectSingleNode(this HtmlNode node, string xpath)
+        {
+            return node == null ? null : node.SelectSingleNode(xpath);
+        }
+
+        public static HtmlNodeCollection SafeSelectNodes(this HtmlDocument doc, string xpath)
+        {
+            return doc == null ? null : doc.DocumentNode.SafeSelectNodes(xpath);
+        }
+
+        public static HtmlNodeCollection SafeSelectNodes(this HtmlNode node, string xpath)
+        {
+            return node == null ? null : node.SelectNodes(xpath);
+        }
+
+        public static HtmlNode SafeGetElementById(this HtmlDocument doc, string id)
+        {
+            return doc == null ? null : doc.GetElementbyId(id);
+        }
+    }
+
+    /// <summary>Writes name/value lines to a request's trace buffer.</summary>
+    public static class CryptoTrace
+    {
+        /// <summary>Appends "name: value"; <paramref name="isContent"/> puts the value (text or bytes) on lines of its own.</summary>
+        public static void AppendNameValueCrLf(StringBuilder buffer, string name, object value, bool isContent)
+        {
+            string text = value is byte[] ? Encoding.UTF8.GetString((byte[])value) : Convert.ToString(value, CultureInfo.InvariantCulture);
+            buffer.Append(name).Append(':').Append(isContent ? "\r\n" : " ").Append(text).Append("\r\n");
+        }
+
+        public static void Write(BACTicket ticket, object log, BACMonitorTraceLevel level)
+        {
+            if (ticket != null)
+                ticket.Trace(level, Convert.ToString(log, CultureInfo.InvariantCulture), "HTTP");
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Text;
+
+namespace VELSAFEN.Net
+{
+    public enum BACDialogResults
+    {
+        Ok,
+        Cancel,
+        Retry,
+        Cancelled = Cancel,
+        DialogCancel = Cancel,
+        _dialogOk = Ok
+    }
+
+    /// <summary>
+    /// Asks the user for data a dialog needs (the TAN of a two-step order). This base has no window: it answers
+    /// <see cref="BACDialogResults.Ok"/> when the contact already holds a TAN (field "TAN") and
+    /// <see cref="BACDialogResults.Retry"/> (no TAN to be had) otherwise. Programs with a user interface install their own.
+    /// </summary>
+    public class BACDialogDataProvider
+    {
+        public delegate void Action();
+
+        public virtual BACDialogResults QueryTAN(IntPtr parentHandle, BACContact contact, BACChallengeResponseData data,
+                                                 BACTwoStepProcedure procedure, BACSegment orderSegment)
+        {
+            return contact != null && contact.GetTan() != null ? BACDialogResults.Ok : BACDialogResults.Retry;
+        }
+
+        /// <summary>Runs <paramref name="action"/> where the user interface runs; without one, right here.</summary>
+        public virtual void RunInMainThread(Action action, object state)
+        {
+            action();
+        }
+    }
+
+    /// <summary>The challenge of a two-step order (from the bank's HITAN) for the TAN input.</summary>
+    public class BACChallengeResponseData
+    {
+        public BACChallengeResponseData()
+        {
+        }
+
+        public BACChallengeResponseData(BACSegment hitan, BACSecurityFunction securityFunction)
+        {
+            Challenge = hitan.GetDEString(Tools.DE_HITAN3_Message, 1);
+            OrderReference = hitan.GetDEString(Tools.DE_HITAN3_Reference, 1);
+            ChallengeData = hitan[Tools.DE_HITAN3_Challenge, 1] as byte[];
+            TanMedium = hitan.GetDEString(Tools.DE_HITAN3_TANMediumName, 1);
+            SegmentVersion = hitan.Version;
+            SecurityFunction = securityFunction;
+        }
+
+        public string Challenge { get; set; }
+        public string ChallengeTimestamp { get; set; }
+        public string OrderReference { get; set; }
+        public byte[] ChallengeData { get; set; }
+        public string TanMedium { get; set; }
+        public int SegmentVersion { get; set; }
+        public BACSecurityFunction SecurityFunction { get; set; }
+        public BACPhotoTan PhotoTan { get; set; }
+    }
+
+    /// <summary>A photoTAN challenge: an image and its MIME type.</summary>
+    public class BACPhotoTan
+    {
+        public string MimeType { get; set; }
+        public byte[] PhotoData { get; set; }
+
+        /// <summary>The challenge bytes as FinTS carries them: length and MIME type, length and image (lengths as 2 bytes, big-endian).</summary>
+        public byte[] GetChallengeBytes()
+        {
+            byte[] mime = Encoding.ASCII.GetBytes(MimeType ?? "");
+            byte[] photo = PhotoData ?? new byte[0];
+            byte[] data = new byte[4 + mime.Length + photo.Length];
+            data[0] = (byte)(mime.Length >> 8);
+            data[1] = (byte)mime.Length;
+            Array.Copy(mime, 0, data, 2, mime.Length);
+            data[2 + mime.Length] = (byte)(photo.Length >> 8);
+            data[3 + mime.Length] = (byte)photo.Length;
+            Array.Copy(photo, 0, data, 4 + mime.Length, photo.Length);
+            return data;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Globalization;
+
+namespace VELSAFEN.Net
+{
+    /// <summary>An error of a banking job, traced to its ticket.</summary>
+    public class BACException : Exception
+    {
+        public enum Types
+        {
+            General,
+            SyntaxError,
+            TransactionFaliure,
+            Communication,
+            Authentication
+        }
+
+        public enum ErrorCode
+        {
+            NONE = 0,
+            WRONG_PINTAN = 9931,
+            USER_LOCKED = 9942,
+            INSTITUTE_TEMPORARILY_UNAVAILABLE = 9800,
+            NOT_IMPLEMENTED = 9120
+        }
+
+        public BACException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        public BACException(BACTicket ticket, string message, Exception innerException)
+            : base(message, innerException)
+        {
+            if (ticket != null)
+                ticket.Trace(BACMonitorTraceLevel.Error, message, innerException);
+        }
+
+        public BACException(Types type, string message)
+            : base(message)
+        {
+            Type = type;
+        }
+
+        public BACException(ErrorCode code, string message)
+            : base(message)
+        {
+            Code = code;
+        }
+
+        public Types Type { get; private set; }
+
+        public ErrorCode Code { get; private set; }
+
+        /// <summary>The text (or code) shown to the customer.</summary>
+        public string ErrorCustomerText { get; set; }
+
+        /// <summary>The message of the order that failed.</summary>
+        public BACMessage Order { get; set; }
+    }
+
+    public static class BankProtocol
+    {
+        /// <summary>A status that the bank (or the scraper in its place) reports for an order: a code and texts.</summary>
+        public class BankStatusException : Exception
+        {
+            private readonly string[,] data;
+
+            public BankStatusException(string code, string text)
+                : base(text)
+            {
+                Code = code;
+                data = new string[,] { { code, text } };
+            }
+
+            /// <summary>A status with a customer text and details (given as the text's parameter).</summary>
+            public BankStatusException(string code, string text, string details)
+                : base(text + " " + details)
+            {
+                Code = code;
+                data = new string[,] { { code, text, details } };
+            }
+
+            public string Code { get; private set; }
+
+            /// <summary>The (code, text, parameters...) rows for an acknowledgement.</summary>
+            public string[,] ToArray()
+            {
+                return (string[,])data.Clone();
+            }
+        }
+    }
+
+    public static class ErrorTypes
+    {
+        /// <summary>The bank's site rejected a request or answered in an unexpected form.</summary>
+        public class BankErrorException : Exception
+        {
+            public BankErrorException(string message)
+                : base(message)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace VELSAFEN.Net
+{
+    /// <summary>One data element of a segment syntax: its group, name and type (an, num, jn, dat, wrt, bin).</summary>
+    public class BACSyntaxElement
+    {
+        public string Group { get; set; }
+        public string Name { get; set; }
+        public string DataType { get; set; }
+    }
+
+    public class BACSyntaxElements : List<BACSyntaxElement>
+    {
+        public BACSyntaxElement FindElementByName(string name)
+        {
+            return Find(e => e.Name == name || e.Group == name);
+        }
+    }
+
+    /// <summary>
+    /// The syntax of a segment type: the names of its data element groups and elements in their order, so that
+    /// segments read from FinTS text can be addressed by name. A group written <c>Name*</c> repeats (Name1, Name2...).
+    /// </summary>
+    public class BACSyntaxSegment
+    {
+        private const string KTV = "(Kontonummer,Unterkontomerkmal,Laenderkennzeichen:num,Kreditinstitutscode)";
+        private const string Saldo = "(SollHaben,Wert:wrt,Waehrung,Datum:dat)";
+
+        private static readonly Dictionary<string, string> Definitions = new Dictionary<string, string>
+        {
+            { "HNHBK", "Nachrichtengroesse1 HBCIVersion1:num DialogID1 Nachrichtennummer1:num" },
+            { "HNHBS", "Nachrichtennummer1:num" },
+            { "HNSHK", "Sicherheitsprofil1(Verfahren,Version:num) Sicherheitsfunktion1:num Sicherheitskontrollreferenz1 Bereich1:num Rolle1:num" },
+            { "HNSHA", "Sicherheitskontrollreferenz1 Validierungsresultat1 BenutzerdefinierteSignatur1(PIN,Wert1)" },
+            { "HKIDN", "KTV1(Laenderkennzeichen:num,Kreditinstitutscode) KundenID1 KundensystemID1 KundensystemStatus1:num" },
+            { "HKVVB", "BPDVersion1:num UPDVersion1:num Dialogsprache1:num Produktbezeichnung1 Produktversion1" },
+            { "HKEND", "DialogID1" },
+            { "HKSAL", "KTV1" + KTV + " AlleKonten1:jn MaxEintraege1:num Aufsetzpunkt1" },
+            { "HISAL", "KTV1" + KTV + " Kontoproduktbezeichnung1 Kontowaehrung1 GebuchterSaldo1" + Saldo + " VorgemerkterSaldo1" + Saldo },
+            { "HKKAZ", "KTV1" + KTV + " AlleKonten1:jn VonDatum1:dat BisDatum1:dat MaxEintraege1:num Aufsetzpunkt1" },
+            { "HIKAZ", "GebuchteUmsaetze1:bin NichtGebuchteUmsaetze1:bin" },
+            { "HKTAN", "TanProzess1:num Segmentkennung1 Auftragshashwert1 Auftragsreferenz1 WeitereTanFolgt1:jn TanMedium1" },
+            { "HITAN", "TanProzess1:num Auftragshashwert1 Auftragsreferenz1 Challenge1 ChallengeHHDUC1:bin Gueltigkeit1 TanMedium1 Sicherheitsfunktion1:num" },
+            { "HIRMG", "Rueckmeldung*(Code,Bezugselement,Text,Text1,Text2,Text3,Text4,Text5,Text6,Text7,Text8,Text9,Text10)" },
+            { "HIRMS", "Rueckmeldung*(Code,Bezugselement,Text,Text1,Text2,Text3,Text4,Text5,Text6,Text7,Text8,Text9,Text10)" },
+            { "HIBPA", "BPDVersion1:num KTV1(Laenderkennzeichen:num,Kreditinstitutscode) Kreditinstitutsbezeichnung1 AnzahlGeschaeftsvorfallarten1:num" },
+            { "HIUPA", "KundenID1 UPDVersion1:num UPDVerwendung1:num" },
+            { "HIUPD", "KTV1" + KTV + " IBAN1 KundenID1 Kontoart1:num Kontowaehrung1 NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1" },
+            { "HISALS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num" },
+            { "HIKAZS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn,AlleKontenErlaubt:jn)" },
+            { "HITANS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Verfahren*(Sicherheitsfunktion:num,TanProzess,Name)" },
+            { "HIPINS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(MinPinLaenge:num,MaxPinLaenge:num,MaxTanLaenge:num,EingabeAnzahlErlaubt:jn)" },
+            { "HISPAS", "Kontoverbindung*(IstSepaKonto,IBAN,BIC,Kontonummer,Unterkontomerkmal,Laenderkennzeichen,Kreditinstitutscode)" },
+        };
+
+        private static readonly Dictionary<string, BACSyntaxSegment> Cache = new Dictionary<string, BACSyntaxSegment>();
+
+        private readonly List<string> groupNames = new List<string>();
+        private readonly Dictionary<string, List<BACSyntaxElement>> elements = new Dictionary<string, List<BACSyntaxElement>>();
+        private string repeatedGroup;
+        private BACSyntaxElements syntaxElements = new BACSyntaxElements();
+
+        public string Type { get; private set; }
+
+        public BACSyntaxElements SyntaxElements
+        {
+            get { return syntaxElements; }
+        }
+
+        /// <summary>The syntax of a segment type, or null if none is known.</summary>
+        public static BACSyntaxSegment Find(string type, int version)
+        {
+            if (type == null)
+                return null;
+            lock (Cache)
+            {
+                BACSyntaxSegment syntax;
+                if (!Cache.TryGetValue(type, out syntax))
+                {
+                    string definition;
+                    syntax = Definitions.TryGetValue(type, out definition) ? Parse(type, definition) : null;
+                    Cache[type] = syntax;
+                }
+                return syntax;
+            }
+        }
+
+        private static BACSyntaxSegment Parse(string type, string definition)
+        {
+            BACSyntaxSegment syntax = new BACSyntaxSegment { Type = type };
+            foreach (string part in definition.Split(' '))
+            {
+                int open = part.IndexOf('(');
+                string head = open < 0 ? part : part.Substring(0, open);
+                string[] nameType = head.Split(':');
+                string name = nameType[0];
+                if (name.EndsWith("*", StringComparison.Ordinal))
+                {
+                    name = name.TrimEnd('*');
+                    syntax.repeatedGroup = name;
+                }
+                else
+                    syntax.groupNames.Add(name);
+                List<BACSyntaxElement> list = new List<BACSyntaxElement>();
+                if (open < 0)
+                    list.Add(new BACSyntaxElement { Group = name, Name = "1", DataType = nameType.Length > 1 ? nameType[1] : "an" });
+                else
+                    foreach (string e in part.Substring(open + 1, part.Length - open - 2).Split(','))
+                    {
+                        string[] en = e.Split(':');
+                        list.Add(new BACSyntaxElement { Group = name, Name = en[0], DataType = en.Length > 1 ? en[1] : "an" });
+                    }
+                syntax.elements[name] = list;
+                syntax.syntaxElements.AddRange(list);
+            }
+            return syntax;
+        }
+
+        /// <summary>The name of the group at 1-based <paramref name="position"/>.</summary>
+        public string GroupName(int position)
+        {
+            if (position <= groupNames.Count)
+                return groupNames[position - 1];
+            return repeatedGroup != null
+                ? repeatedGroup + (position - groupNames.Count).ToString(CultureInfo.InvariantCulture)
+                : position.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The 1-based position of a group, or -1.</summary>
+        public int GroupPosition(string name)
+        {
+            int index = groupNames.IndexOf(name);
+            if (index >= 0)
+                return index + 1;
+            int n;
+            if (repeatedGroup != null && name.StartsWith(repeatedGroup, StringComparison.Ordinal) &&
+                int.TryParse(name.Substring(repeatedGroup.Length), NumberStyles.None, CultureInfo.InvariantCulture, out n) && n > 0)
+                return groupNames.Count + n;
+            return -1;
+        }
+
+        private List<BACSyntaxElement> GroupElements(string group)
+        {
+            List<BACSyntaxElement> list;
+            if (elements.TryGetValue(group, out list))
+                return list;
+            if (repeatedGroup != null && GroupPosition(group) > groupNames.Count)
+                return elements[repeatedGroup];
+            return null;
+        }
+
+        public string ElementName(string group, int position)
+        {
+            List<BACSyntaxElement> list = GroupElements(group);
+            return list != null && position <= list.Count ? list[position - 1].Name : position.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public int ElementPosition(string group, string name)
+        {
+            List<BACSyntaxElement> list = GroupElements(group);
+            int index = list == null ? -1 : list.FindIndex(e => e.Name == name);
+            return index < 0 ? -1 : index + 1;
+        }
+
+        public BACSyntaxElement FindElement(string group, string name)
+        {
+            List<BACSyntaxElement> list = GroupElements(group);
+            return list == null ? null : list.Find(e => e.Name == name);
+        }
+    }
+}
