@@ -45,8 +45,7 @@ namespace HtmlAgilityPack
         /// </summary>
         protected HtmlDocument Request(string url, string method, string contentType, byte[] body)
         {
-            Uri uri = LastResponseUri != null ? new Uri(LastResponseUri, url) : new Uri(url);
-            BACHttpWebRequest request = new BACHttpWebRequest(MapAddress(uri));
+            BACHttpWebRequest request = new BACHttpWebRequest(MapAddress(Resolve(url)));
             request.Method = method;
             request.Timeout = Timeout;
             request.CookieContainer = cookies;
@@ -69,6 +68,12 @@ namespace HtmlAgilityPack
             HtmlDocument doc = new HtmlDocument();
             doc.Load(response.GetResponseStream(), response.GetEncoding());
             return doc;
+        }
+
+        /// <summary>An address relative to the last answer's.</summary>
+        protected Uri Resolve(string url)
+        {
+            return LastResponseUri != null ? new Uri(LastResponseUri, url) : new Uri(url);
         }
 
         /// <summary>Called after each answer with the trace of the request.</summary>

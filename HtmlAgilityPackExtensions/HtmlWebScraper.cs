@@ -52,11 +52,36 @@ namespace HtmlAgilityPackExtensions
         public HtmlDocument Post(HtmlNode form, HtmlNode submit)
         {
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
-            foreach (HtmlNode input in form.SelectNodes(".//input|.//select|.//textarea") ?? new HtmlNodeCollection(form))
+            AddFormFields(fields, form, submit);
+            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
+            if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
+                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
+            return Post(fields, action);
+        }
+
+        /// <summary>Posts fields to an address; the fields of the current page's form for that address are sent with them.</summary>
+        public HtmlDocument Post(FormFields fields, string url)
+        {
+            Uri target = MapAddress(Resolve(url));
+            if (currentDoc != null)
+                foreach (HtmlNode form in currentDoc.DocumentNode.SelectNodes("//form") ?? new HtmlNodeCollection(null))
+                    if (form.GetAttributeValue("action", null) != null &&
+                        MapAddress(Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", "")))) == target)
+                        AddFormFields(fields, form, null);
+            if (m_aTicket != null)
+                m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
+            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
+        }
+
+        /// <summary>Adds the named fields of a form that <paramref name="fields"/> does not hold yet (checked boxes, the pressed button only).</summary>
+        private static void AddFormFields(FormFields fields, HtmlNode form, HtmlNode submit)
+        {
+            foreach (HtmlNode input in form.SelectNodes(".//input|.//select|.//textarea|.//button") ?? new HtmlNodeCollection(form))
             {
                 string name = input.GetAttributeValue("name", null);
-                string type = input.GetAttributeValue("type", "text").ToLowerInvariant();
-                if (name == null || ((type == "submit" || type == "button" || type == "image") && input != submit) ||
+                string type = input.GetAttributeValue("type", input.Name == "button" ? "submit" : "text").ToLowerInvariant();
+                if (name == null || fields.Exists(f => f.Name == name) ||
+                    ((type == "submit" || type == "button" || type == "image") && input != submit) ||
                     ((type == "checkbox" || type == "radio") && !input.Attributes.Contains("checked")))
                     continue;
                 string value = input.GetAttributeValue("value", "");
@@ -67,21 +92,9 @@ namespace HtmlAgilityPackExtensions
                 }
                 else if (input.Name == "textarea")
                     value = input.InnerText;
-                fields.Add(type == "password" ? new SecretFormField(name, HttpUtility.HtmlDecode(value)) : new FormField(name, HttpUtility.HtmlDecode(value)));
+                value = HttpUtility.HtmlDecode(value);
+                fields.Add(type == "password" ? new SecretFormField(name, value) : new FormField(name, value));
             }
-            if (submit != null && submit.GetAttributeValue("name", null) != null && !fields.Exists(f => f.Name == submit.GetAttributeValue("name", null)))
-                fields.Add(new FormField(submit.GetAttributeValue("name", null), submit.GetAttributeValue("value", "")));
-            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
-            if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
-                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
-            return Post(fields, action);
-        }
-
-        public HtmlDocument Post(FormFields fields, string url)
-        {
-            if (m_aTicket != null)
-                m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
-            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
         }
 
         /// <summary>Ends the session: cookies, current page and address are dropped.</summary>
