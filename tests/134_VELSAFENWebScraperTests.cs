@@ -3,9 +3,15 @@ using System.Collections;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
 using System.Xml;
+using HtmlAgilityPack;
+using HtmlAgilityPackExtensions;
 using Stubs.WebSites;
 using VELSAFEN.Net;
+using VELSAFEN.Net.Swift;
 using VELSAFEN.Web.Scraper;
 using Xunit;
 
@@ -95,6 +101,179 @@ namespace Tests
                 string balance = Run("FlyingBlueTarget", "Balance", "cardNumber", "1234567890", "password", "111111");
                 var error = Assert.Throws<BankProtocol.BankStatusException>(() => new FlyingBlueTarget().ParseBalance(balance));
                 Assert.Equal("WrongPassword", error.Code);
+            }
+        }
+    }
+
+    /// <summary>A bank's online banking as the stand-in's sites give it: log-in, accounts with balances, bookings.</summary>
+    public class TestBankSite : ISite
+    {
+        public int LogOuts;
+
+        public IEnumerable<string> Hosts { get { return new[] { "banking.testbank.example" }; } }
+
+        public SiteResponse Handle(SiteRequest request)
+        {
+            string user;
+            request.Session.TryGetValue("user", out user);
+            switch (request.Path)
+            {
+                case "login":
+                    if (request.Method == "POST")
+                    {
+                        if (request.Form["user"] != "kunde1" || request.Form["pin"] != "geheim1")
+                            return SiteResponse.Html("<html><body><div class='error'>PIN falsch</div></body></html>");
+                        request.Session["user"] = "kunde1";
+                        return SiteResponse.Html("<html><body><a href='accounts'>Konten</a></body></html>");
+                    }
+                    return SiteResponse.Html("<html><body><form id='login' action='login' method='post'><input name='user'/><input name='pin' type='password'/><input type='submit' name='go' value='Anmelden'/></form></body></html>");
+                case "accounts":
+                    return SiteResponse.Html(user == null ? "<html><body>Bitte anmelden</body></html>" :
+                        "<html><body><table><tr class='account'><td class='number'>1234567</td><td class='balance'>1.234,56</td></tr></table></body></html>");
+                case "bookings":
+                    return SiteResponse.Html(user == null ? "<html><body>Bitte anmelden</body></html>" : string.Format(CultureInfo.InvariantCulture,
+                        "<html><body><table><tr class='booking'><td>{0:dd.MM.yyyy}</td><td>Miete Januar</td><td>-750,00</td></tr><tr class='booking'><td>{1:dd.MM.yyyy}</td><td>Gehalt</td><td>2.500,00</td></tr></table></body></html>",
+                        DateTime.Today.AddDays(-3), DateTime.Today.AddDays(-60)));
+                case "logout":
+                    request.Session.Remove("user");
+                    LogOuts++;
+                    return SiteResponse.Html("<html><body>Abgemeldet</body></html>");
+            }
+            return SiteResponse.NotFound();
+        }
+    }
+
+    /// <summary>A scraper for <see cref="TestBankSite"/>, as the bank scrapers of the product are written.</summary>
+    public class TestBankScraper : BACWebScraper
+    {
+        public override void RetrieveBPDs(ref BACSegments segments)
+        {
+            if (segments.Count == 0)
+                segments.Load(Encoding.ASCII.GetBytes("HIBPA:1:3+7+280:12345678+Testbank+2'HISALS:2:6+1+1+0'HIKAZS:3:6+1+1+0+90:N:N'"));
+        }
+
+        protected override void Login(BACMessage message)
+        {
+            HtmlDocument doc = Load("https://banking.testbank.example/login");
+            HtmlNode form = doc.SafeGetElementById("login");
+            form.SafeSelectSingleNode(".//input[@name='user']").SetAttributeValue("value", contact.UserID);
+            form.SafeSelectSingleNode(".//input[@name='pin']").SetAttributeValue("value", ((IBACSecurityPinTAN)security).Pin.GetPlainString());
+            doc = Post(form, form.SafeSelectSingleNode(".//input[@type='submit']"));
+            if (doc.SafeSelectSingleNode("//div[@class='error']") != null)
+                throw new BankProtocol.BankStatusException("9931", doc.SafeSelectSingleNode("//div[@class='error']").InnerText);
+        }
+
+        protected override void ProcessHKVVB(BACTransaction transaction)
+        {
+            foreach (HtmlNode row in Load("https://banking.testbank.example/accounts").SafeSelectNodes("//tr[@class='account']"))
+            {
+                var hisal = new BACSegment("HISAL", 6);
+                hisal[Tools.DE_KTF1, Tools.DE_UNTERKONTO] = row.SafeSelectSingleNode("td[@class='number']").InnerText;
+                hisal[Tools.DE_KTF1, Tools.DE_BLZ] = contact.BankCode;
+                hisal["GebuchterSaldo1", "SollHaben"] = "C";
+                hisal["GebuchterSaldo1", Tools.DE_VALUE] = decimal.Parse(row.SafeSelectSingleNode("td[@class='balance']").InnerText, culture);
+                hisal["GebuchterSaldo1", "Waehrung"] = "EUR";
+                hisal["GebuchterSaldo1", "Datum"] = DateTime.Today;
+                balanceSegments.Add(hisal);
+            }
+        }
+
+        protected override void ExecuteHKKAZ(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction, bool allAccounts, DateTime startDate, DateTime endDate)
+        {
+            var statement = new BACSwiftStatement { AccountIdentificationCode = executingAccount.BankCode + "/" + executingAccount.AccountNumber, ClosingBalanceCurrencyCode = "EUR" };
+            statement.ClosingBalanceAmount = (decimal)balanceSegments[0]["GebuchterSaldo1", Tools.DE_VALUE];
+            var lines = new List<BACSwiftStatementLine>();
+            foreach (HtmlNode row in Load("https://banking.testbank.example/bookings").SafeSelectNodes("//tr[@class='booking']"))
+            {
+                var line = new BACSwiftStatementLine(statement);
+                line.EntryDate = line.ValidityDate = Utilities.ParseDate(row.SelectSingleNode("td[1]").InnerText).Value;
+                line.Purpose = row.SelectSingleNode("td[2]").InnerText;
+                line.Amount = decimal.Parse(row.SelectSingleNode("td[3]").InnerText, culture);
+                lines.Add(line);
+            }
+            FillStatement(lines, statement, startDate, endDate);
+            var hikaz = new BACSegment("HIKAZ", bpdSegment.Version);
+            hikaz["GebuchteUmsaetze1", 1] = statement;
+            transaction.ResponseSegments.Add(hikaz);
+        }
+
+        protected override void Logout(object scraper)
+        {
+            Load("https://banking.testbank.example/logout");
+        }
+    }
+
+    /// <summary>A scraper dialog as its caller runs it: found through BACScrapers, then log-in, balance, statement, log-out.</summary>
+    public class ScraperDialogTests
+    {
+        private static BACContact Contact()
+        {
+            var contact = new BACContact { BankCode = "12345678", UserID = "kunde1" };
+            contact.Accounts.Add(new BACAccount("12345678", "1234567"));
+            return contact;
+        }
+
+        [Fact]
+        public void DialogAnswersBalanceAndStatementFromTheSite()
+        {
+            var site = new TestBankSite();
+            using (var server = new WebSiteServer(18093, site))
+            {
+                server.Start();
+                BACConfig.SetOption("WebScraperBaseAddress", server.BaseAddress);
+                IDialog dialog = BACScrapers.GetWebScraper("WebScraping.TestBankScraper");
+                dialog.Ticket = new BACTicket();
+                BACContact contact = Contact();
+
+                BACMessage init = dialog.BeginDialog(BACDialogTypes.blzDebit, contact, contact.Authenticate(new BACSecureString("geheim1")), null, null);
+                Assert.True(init.Evaluate().Success());
+                Assert.NotNull(contact.BankData.FindBest(Tools.HKKAZ));
+
+                var hksal = new BACSegment(Tools.HKSAL, 6);
+                hksal.InsertOrderingAccount(contact.Accounts[0]);
+                hksal[Tools.DE_KTF5, 1] = false;
+                BACSegment hisal = Assert.Single(dialog.Execute(hksal).Transactions[0].ResponseSegments);
+                Assert.Equal(1234.56m, hisal["GebuchterSaldo1", Tools.DE_VALUE]);
+
+                var hkkaz = new BACSegment(Tools.HKKAZ, 6);
+                hkkaz.InsertOrderingAccount(contact.Accounts[0]);
+                hkkaz[Tools.DE_KTF5, 1] = false;
+                hkkaz[Tools.DE_START, 1] = DateTime.Today.AddDays(-30);
+                hkkaz[Tools.DE_END, 1] = DateTime.Today;
+                BACMessage answer = dialog.Execute(hkkaz);
+                Assert.True(answer.Evaluate().Success());
+                var loaded = new BACMessage();
+                loaded.Load(Encoding.GetEncoding(28591).GetBytes(answer.ToString()));
+                byte[] mt940 = (byte[])loaded.Transactions[0].ResponseSegments[0]["GebuchteUmsaetze1", 1];
+                BACSwiftStatement statement = Assert.Single(BACSwiftStatement.Parse(Encoding.GetEncoding(28591).GetString(mt940)));
+                BACSwiftStatementLine line = Assert.Single(statement.StatementLines);
+                Assert.Equal(-750m, line.Amount);
+                Assert.Equal("Miete Januar", line.Purpose);
+                Assert.Equal(1234.56m + 750m, statement.OpeningBalanceAmount);
+
+                var tooEarly = new BACSegment(Tools.HKKAZ, 6);
+                tooEarly.InsertOrderingAccount(contact.Accounts[0]);
+                tooEarly[Tools.DE_START, 1] = DateTime.Today.AddDays(-120);
+                Assert.Contains("letzten 90 Tage", dialog.Execute(tooEarly).Transactions[0].Acknowledgement.ToString());
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+                Assert.Contains("HKEND", dialog.Ticket.LogText);
+            }
+        }
+
+        [Fact]
+        public void WrongPinFailsTheDialogStart()
+        {
+            using (var server = new WebSiteServer(18093, new TestBankSite()))
+            {
+                server.Start();
+                BACConfig.SetOption("WebScraperBaseAddress", server.BaseAddress);
+                IDialog dialog = BACScrapers.GetWebScraper("TestBankScraper");
+                BACContact contact = Contact();
+                BACMessage init = dialog.BeginDialog(BACDialogTypes.blzDebit, contact, contact.Authenticate(new BACSecureString("falsch1")), null, null);
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("PIN falsch", init.Transactions[0].Acknowledgement.ToString());
             }
         }
     }

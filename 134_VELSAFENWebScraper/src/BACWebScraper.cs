@@ -220,7 +220,7 @@ namespace VELSAFEN.Web.Scraper
                 // Load BPD segments:
                 RetrieveBPDs(ref localBpdSegments);
 
-                bool hasTanSegment = localBpdSegments.FindSegmentType(Tools.HKTAN, 6) >= 0;
+                bool hasTanSegment = CheckIfBpdRequired(localBpdSegments);
 
                 // Identification:
                 if (IsSecurityMissing() == false)

@@ -25,7 +25,7 @@ namespace VELSAFEN.Web.Scraper
         }
     }
 
-    /// <summary>The web scrapers (dialogs imitating a bank server), found by their class name.</summary>
+    /// <summary>The web scrapers (dialogs imitating a bank server), found by their class name or a scraper id ending in it (e.g. "WebScraping.CommerzbankScraper").</summary>
     public static class BACScrapers
     {
         public static VELSAFEN.Net.IDialog GetWebScraper(string id)
@@ -42,7 +42,7 @@ namespace VELSAFEN.Web.Scraper
                     types = Array.FindAll(e.Types, t => t != null);
                 }
                 foreach (Type type in types)
-                    if (!type.IsAbstract && typeof(BACWebScraper).IsAssignableFrom(type) && (type.Name == id || type.FullName == id))
+                    if (!type.IsAbstract && typeof(BACWebScraper).IsAssignableFrom(type) && (type.Name == id || type.FullName == id || id.EndsWith("." + type.Name, StringComparison.Ordinal)))
                         return (VELSAFEN.Net.IDialog)Activator.CreateInstance(type);
             }
             return null;
