@@ -68,7 +68,7 @@ namespace VELSAFEN.Net
             BACSegment hkidn = new BACSegment(Tools.HKIDN, 2);
             hkidn[Tools.DE_KTF1, Tools.DE_LAENDERKENNZEICHEN] = Contact.CountryCode;
             hkidn[Tools.DE_KTF1, Tools.DE_BLZ] = Contact.BankCode;
-            hkidn[Tools.DE_USERID, 1] = customerId ?? Contact.CustomerID ?? Contact.UserID;
+            hkidn[Tools.DE_USERID, 1] = !string.IsNullOrEmpty(customerId) ? customerId : !string.IsNullOrEmpty(Contact.CustomerID) ? Contact.CustomerID : Contact.UserID;
             hkidn[Tools.DE_SYSTEMIDENT, 1] = "0";
             hkidn[Tools.DE_CUSTOMERIDENT, 1] = 1;
             message.AddTransaction(hkidn);
@@ -193,6 +193,8 @@ namespace VELSAFEN.Net
             MemoryStream stream = new MemoryStream();
             message.Save(stream);
             byte[] answer = transport.Send(stream.ToArray());
+            // The signature (PIN, TAN) belongs to the request only, not to the answer handed on.
+            message.Signatures.Clear();
             message.ReadAnswer(answer);
             messageBeenSent = true;
             IncreaseNextMessageSeqNo();

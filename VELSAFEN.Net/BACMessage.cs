@@ -94,12 +94,7 @@ namespace VELSAFEN.Net
             BACEvaluateResult result = new BACEvaluateResult();
             result.Read(Acknowledgement);
             foreach (BACTransaction transaction in transactions)
-            {
                 result.Read(transaction.Acknowledgement);
-                foreach (BACSegment segment in transaction.ResponseSegments)
-                    if (segment.Type == Tools.HITAN && Convert.ToString(segment[Tools.DE_HITAN3, 1]) == "4")
-                        result.TanExpected = true;
-            }
             return result;
         }
 

@@ -42,6 +42,7 @@ namespace VELSAFEN.Net
             { "HISAL", "KTV1" + KTV + " Kontoproduktbezeichnung1 Kontowaehrung1 GebuchterSaldo1" + Saldo + " VorgemerkterSaldo1" + Saldo },
             { "HKKAZ", "KTV1" + KTV + " AlleKonten1:jn VonDatum1:dat BisDatum1:dat MaxEintraege1:num Aufsetzpunkt1" },
             { "HIKAZ", "GebuchteUmsaetze1:bin NichtGebuchteUmsaetze1:bin" },
+            { "HKCCS", "KTV1(IBAN,BIC) SEPADescriptor1 SEPApainMessage1:bin" },
             { "HKTAN", "TanProzess1:num Segmentkennung1 Auftragshashwert1 Auftragsreferenz1 WeitereTanFolgt1:jn TanMedium1" },
             { "HITAN", "TanProzess1:num Auftragshashwert1 Auftragsreferenz1 Challenge1 ChallengeHHDUC1:bin Gueltigkeit1 TanMedium1 Sicherheitsfunktion1:num" },
             { "HIRMG", "Rueckmeldung*(Code,Bezugselement,Text,Text1,Text2,Text3,Text4,Text5,Text6,Text7,Text8,Text9,Text10)" },

@@ -224,14 +224,12 @@ namespace LoyaltyConsole
                 StreamWriter streamOut = new StreamWriter(Console.OpenStandardOutput(), Encoding.Default);
                 StreamWriter streamError = new StreamWriter(Console.OpenStandardError(), Encoding.Default);
 
+                // One reader for the whole session: its buffer may already hold the following requests.
+                var reader = new StreamReader(streamIn, Encoding.Default);
                 while (true)
                 {
                     if (BACBanking.Ticket != null) BACBanking.Ticket.Trace(BACMonitorTraceLevel.Entry, "Waiting for input.");
 
-                    // A new StreamReader wraps the same stdin stream each pass; its buffer may
-                    // read ahead past the first line, so bytes of a following request can be lost
-                    // when the next reader is created.
-                    var reader = new StreamReader(streamIn, Encoding.Default);
                     var sw = reader.ReadLine();
                     // An empty line or end of input (null) ends the loop and the process; the
                     // dialog is not closed here.
