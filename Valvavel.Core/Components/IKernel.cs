@@ -8,6 +8,9 @@ namespace Valvavel.Core.Components
         /// <summary>The component registered under <paramref name="key"/>.</summary>
         object this[string key] { get; }
 
+        /// <summary>Whether a component is registered under <paramref name="key"/>.</summary>
+        bool HasComponent(string key);
+
         /// <summary>The component registered under the full name of <typeparamref name="T"/>, or a kernel service.</summary>
         T GetService<T>() where T : class;
     }

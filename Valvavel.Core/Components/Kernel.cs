@@ -36,6 +36,12 @@ namespace Valvavel.Core.Components
             }
         }
 
+        public bool HasComponent(string key)
+        {
+            lock (sync)
+                return key != null && registrations.ContainsKey(key);
+        }
+
         public T GetService<T>() where T : class
         {
             if (this is T self)

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Valvavel.Core.Persistence
+{
+    /// <summary>Makes, loads and deletes entities of one type in a context (the given one, else the current scope's).</summary>
+    public class EntityAccessor<TEntity> where TEntity : class, IEntity
+    {
+        private readonly IEntityContext _context;
+
+        public EntityAccessor() { }
+
+        public EntityAccessor(IEntityContext context)
+        {
+            _context = context;
+        }
+
+        internal EntityContext Context => (EntityContext)(_context ?? EntityContextScope.CurrentContext
+            ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+
+        /// <summary>A new entity; it is inserted when it is saved or changed in a completed transaction scope.</summary>
+        public TEntity New() => EntityStore.New<TEntity>(Context);
+
+        public TEntity Load(IEntityHandle<TEntity> handle)
+        {
+            EntityContext context = Context;
+            EntityQuery query = new EntityQuery();
+            query.WherePhrase.Terms.AddCompare(new FieldInfo(typeof(TEntity), context.MappingOf(typeof(TEntity)).Key.Name), SqlQuery.CompareOperator.Equal, handle.Id);
+            return LoadEntity(query);
+        }
+
+        /// <summary>The first entity the query finds; <see cref="EntityNotFoundException"/> when there is none.</summary>
+        public TEntity LoadEntity(IEntityQuery query)
+        {
+            return EntityStore.Load<TEntity>(Context, query).FirstOrDefault()
+                ?? throw new EntityNotFoundException("No " + typeof(TEntity).Name + " matches the query.");
+        }
+
+        public IList<TEntity> LoadEntities() => LoadEntities(null);
+
+        public IList<TEntity> LoadEntities(IEntityQuery query) => EntityStore.Load<TEntity>(Context, query);
+
+        /// <summary>Writes the entity now (in the open transaction scope's transaction, if any).</summary>
+        public void Save(TEntity entity) => EntityStore.Write(EntityData.Of(((IEntityDataHandler)entity).Data));
+
+        public void Delete(TEntity entity)
+        {
+            EntityData data = EntityData.Of(((IEntityDataHandler)entity).Data);
+            if (!data.IsNew)
+                EntityStore.Delete(data.Context, data.Mapping, data.KeyValue, data);
+            data.IsDeleted = true;
+        }
+
+        public int DeleteById(object id)
+        {
+            EntityContext context = Context;
+            return EntityStore.Delete(context, context.MappingOf(typeof(TEntity)), id, null);
+        }
+    }
+
+    /// <summary>Runs the named selects of a query entity.</summary>
+    public class QueryEntityAccessor<TQueryEntity> where TQueryEntity : class, IQueryEntity
+    {
+        private readonly IEntityContext _context;
+
+        public QueryEntityAccessor() { }
+
+        public QueryEntityAccessor(IEntityContext context)
+        {
+            _context = context;
+        }
+
+        private EntityContext Context => (EntityContext)(_context ?? EntityContextScope.CurrentContext
+            ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+
+        /// <summary>The first row of the select, or null.</summary>
+        public TQueryEntity LoadEntity(ISqlParameterCollection parameters, ISelectInfo select) =>
+            LoadEntities(parameters, select).FirstOrDefault();
+
+        public IList<TQueryEntity> LoadEntities(ISqlParameterCollection parameters, ISelectInfo select) =>
+            EntityStore.Select<TQueryEntity>(Context, select.Name, parameters);
+    }
+
+    /// <summary>Runs the named commands of an action.</summary>
+    public class ActionAccessor<TAction> where TAction : IAction
+    {
+        private readonly IEntityContext _context;
+
+        public ActionAccessor() { }
+
+        public ActionAccessor(IEntityContext context)
+        {
+            _context = context;
+        }
+
+        /// <summary>Runs the command; returns the number of rows it changed.</summary>
+        public int Execute(ICommandInfo command, ISqlParameterCollection parameters)
+        {
+            EntityContext context = (EntityContext)(_context ?? EntityContextScope.CurrentContext
+                ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+            return EntityStore.Execute(context, typeof(TAction), command.Name, parameters);
+        }
+    }
+}
