@@ -11,6 +11,12 @@ namespace Tallatix.BusinessComponents.Core.Objects
         Boolean,
         String,
         Date,
-        Enum
+        Enum,
+        /// <summary>Same as Date.</summary>
+        DateTime = Date,
+        /// <summary>Same as Integer.</summary>
+        Int = Integer,
+        /// <summary>Same as Enum.</summary>
+        Enumeration = Enum
     }
 }

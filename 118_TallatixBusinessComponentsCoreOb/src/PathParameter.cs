@@ -16,6 +16,10 @@ namespace Tallatix.BusinessComponents.Core.Objects
         Help,
         Fragment,
         DatabaseServer,
-        Forms
+        Forms,
+        /// <summary>
+        /// The system folder of the application.
+        /// </summary>
+        System
     }
 }

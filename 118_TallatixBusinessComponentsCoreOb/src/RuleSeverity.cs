@@ -16,6 +16,10 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// <summary>
         /// Indicates an informational message.
         /// </summary>
-        Information
+        Information,
+        /// <summary>
+        /// Indicates that no rule is broken.
+        /// </summary>
+        Ok
     }
 }

@@ -19,5 +19,15 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// Check rules recursivly.
         /// </summary>
         Deep,
+
+        /// <summary>
+        /// Same as Shallow.
+        /// </summary>
+        Top = Shallow,
+
+        /// <summary>
+        /// Same as Deep.
+        /// </summary>
+        Full = Deep
     }
 }

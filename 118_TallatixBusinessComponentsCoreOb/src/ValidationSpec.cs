@@ -40,6 +40,14 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// <summary>
         /// Prüft, ob die FieldRelation ein gültiges Datum ist /FieldRelationSpec
         /// </summary>
-        FieldRelation = 128
+        FieldRelation = 128,
+        /// <summary>
+        /// Checks the object with a method named by the rule.
+        /// </summary>
+        UserDefinedMethod = 256,
+        /// <summary>
+        /// Checks a child reference of the object to itself.
+        /// </summary>
+        ChildSelfReference = 512
     }
 }

@@ -16,6 +16,18 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// <summary>
         /// The business object is checked and has no validation errors.
         /// </summary>
-        AllChecked
+        AllChecked,
+        /// <summary>
+        /// Same as ErrorsChecked.
+        /// </summary>
+        CheckErrors = ErrorsChecked,
+        /// <summary>
+        /// Same as AllChecked.
+        /// </summary>
+        Full = AllChecked,
+        /// <summary>
+        /// Same as Unchecked.
+        /// </summary>
+        Unknown = Unchecked
     }
 }

@@ -186,6 +186,24 @@ namespace Tallatix.BusinessComponents.Core.Objects
             get { return false; }
         } // IsObject
 
+        /// <summary>
+        /// True when an item was removed (to be deleted on Save) or an item is dirty.
+        /// </summary>
+        public bool IsDirty
+        {
+            get
+            {
+                if (_deletedList != null && _deletedList.Count > 0)
+                    return true;
+                foreach (C item in this)
+                {
+                    if (item.IsDirty)
+                        return true;
+                }
+                return false;
+            }
+        } // IsDirty
+
 
         #region IBindingList modifying functionality
 
@@ -209,6 +227,27 @@ namespace Tallatix.BusinessComponents.Core.Objects
         {
             DeletedList.Add(child);
         } // DeleteChild
+
+        // takes a removed child back into the collection.
+        private void UnDeleteChild(C child)
+        {
+            DeletedList.Remove(child);
+            Add(child);
+        } // UnDeleteChild
+
+        // deletes the removed children that were stored; new ones were never stored.
+        private void DeleteDeletedList()
+        {
+            foreach (C child in DeletedList)
+            {
+                ISaveable saveable = child as ISaveable;
+                if (saveable != null && !child.IsNew)
+                {
+                    saveable.Delete();
+                }
+            }
+            DeletedList.Clear();
+        } // DeleteDeletedList
 
         /// <summary>
         /// Return true if this collection contains the item provided in the parameter. It checks only the deleted elements. Use the normal Contains method for the undeleted elements.
@@ -356,7 +395,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
                     // Approval is asked only of items that are not new and no longer in the list.
                     // New items stay in the deleted list without being asked.
                     childEditableObject.DeleteApproved = childEditableObject.ApproveDelete();
-                    if (childEditableObject.DeleteApproved != DeleteApproved.Yes)
+                    if (childEditableObject.DeleteApproved != Approval.Approved)
                     {
                                 employementRelationRemovedFromDeletedList.Add(child);
                             }

@@ -1232,6 +1232,31 @@ namespace Tallatix.BusinessComponents.Core.Objects
 		}
 		#endregion
 
+		#region identity and defaults
+		/// <summary> 
+		/// The value that identifies the object: its public Id property, or null if it has none. 
+		/// </summary> 
+		public virtual object GetIdValue()
+		{
+			PropertyInfo idProperty = GetType().GetProperty("Id");
+			return idProperty == null ? null : idProperty.GetValue(this, null);
+		}
+
+		/// <summary> 
+		/// Sets every public writable property declared by the type, child objects aside, to the default of its type. 
+		/// </summary> 
+		public virtual void SetAllPropertiesToDefault()
+		{
+			foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+			{
+				if (property.CanWrite && property.GetIndexParameters().Length == 0 && !typeof(IBusinessCore).IsAssignableFrom(property.PropertyType))
+				{
+					property.SetValue(this, property.PropertyType.IsValueType ? Activator.CreateInstance(property.PropertyType) : null, null);
+				}
+			}
+		}
+		#endregion
+
 		#region copy business properties (used to persist defaults)
 		public virtual void DeepCopyFrom(IBusinessObject source)
 		{

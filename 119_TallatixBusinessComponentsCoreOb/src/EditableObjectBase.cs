@@ -12,6 +12,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
 
     using Valvavel.Core.Diagnostics.Logging;
     using Valvavel.Core.Persistence;
+    using FieldInfo = System.Reflection.FieldInfo;
 
     /// <summary>
     /// Bases Implementierung von <see cref="IEditableBusinessObject"/>.

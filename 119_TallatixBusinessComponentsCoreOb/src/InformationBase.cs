@@ -92,5 +92,20 @@ namespace Tallatix.BusinessComponents.Core.Objects
         }
 
         #endregion
+
+        /// <summary>
+        /// Builds the database information on first use.
+        /// </summary>
+        public abstract IDatabaseInformation CreateDatabaseInformation();
+
+        /// <summary>
+        /// Builds the options on first use.
+        /// </summary>
+        public abstract IOptions CreateOptions();
+
+        /// <summary>
+        /// Builds the path information on first use.
+        /// </summary>
+        public abstract IPathInformation CreatePathInformation();
     }
 }

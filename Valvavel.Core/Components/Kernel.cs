@@ -63,6 +63,8 @@ namespace Valvavel.Core.Components
 
         public void RegisterFragments(string path, ConfigurationFileFilter filter)
         {
+            // Callers name folders the Windows way (@".\Fragments").
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
             if (!Directory.Exists(path))
                 throw new DirectoryNotFoundException("Fragment folder not found: " + path);
             foreach (string file in Directory.GetFiles(path, filter.FileWildcard).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))

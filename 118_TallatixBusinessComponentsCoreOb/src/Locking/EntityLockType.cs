@@ -8,6 +8,11 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
         /// <summary>
         /// The only lock type, with value 0. CreateFromHandle uses it.
         /// </summary>
-        EntityLock = 0
+        EntityLock = 0,
+
+        /// <summary>
+        /// The lock type is not known.
+        /// </summary>
+        Unknown = 1
     }
 }

@@ -13,6 +13,11 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
         /// <summary>
         /// Also releases all locks of all specified dependend handles (on their own, like release of lock on handle during unlock)
         /// </summary>
-        DiscardLocks = 1
+        DiscardLocks = 1,
+
+        /// <summary>
+        /// Same as DiscardLocks.
+        /// </summary>
+        UnLock = DiscardLocks
     }
 }

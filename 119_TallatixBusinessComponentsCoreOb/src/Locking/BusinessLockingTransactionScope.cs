@@ -23,7 +23,7 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
 		/// Static and shared by every instance. It must be set before any Lock, Unlock or disposal
 		/// that still holds locks.
 		/// </summary>
-		private static IEntityLockingManager s_LockingManager;
+		private static IEntityLockingManager s_LockingManager = new InProcEntityLockingManager();
 
 		#endregion Fields
 

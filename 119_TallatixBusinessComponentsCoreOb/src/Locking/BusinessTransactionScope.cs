@@ -122,7 +122,7 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
 		/// Static and shared by every instance. It must be set before construction, because the
 		/// constructor calls Enter on it.
 		/// </summary>
-		private static IEntityTransactionManager s_TransactionManager;
+		private static IEntityTransactionManager s_TransactionManager = new InProcEntityTransactionManager();
 		private Scope<BusinessTransactionScope> _scope;
 		private bool _disposed;
 

@@ -110,7 +110,7 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
 		/// Static and shared by every instance. It must be set before construction, or Enter in the
 		/// constructor fails.
 		/// </summary>
-		private static IEntityTransactionManager s_TransactionManager;
+		private static IEntityTransactionManager s_TransactionManager = new InProcEntityVolatileManager();
 		private Scope<BusinessVolatileScope> _scope;
 		private bool _disposed;
 		#endregion Private fields

@@ -27,7 +27,10 @@ namespace Valvavel.Core.Persistence.Runtime
 
         public IEntityContext Default => _contexts.FirstOrDefault();
 
-        /// <summary>Reads a context file (<c>&lt;contexts&gt;&lt;context .../&gt;...&lt;/contexts&gt;</c>, see <see cref="EntityContext"/>).</summary>
+        /// <summary>
+        /// Reads a context file (<c>&lt;contexts&gt;&lt;context .../&gt;...&lt;/contexts&gt;</c>, see <see cref="EntityContext"/>);
+        /// a context replaces one of the same name read before.
+        /// </summary>
         public void Initialize(ContextFileInitMode mode, Stream stream)
         {
             if (stream == null)
@@ -36,7 +39,11 @@ namespace Valvavel.Core.Persistence.Runtime
             lock (_contexts)
             {
                 foreach (XElement element in document.Root.Elements("context"))
-                    _contexts.Add(new EntityContext(element));
+                {
+                    EntityContext context = new EntityContext(element);
+                    _contexts.RemoveAll(c => string.Equals(c.Name, context.Name, StringComparison.OrdinalIgnoreCase));
+                    _contexts.Add(context);
+                }
                 IsInitialized = true;
             }
         }
