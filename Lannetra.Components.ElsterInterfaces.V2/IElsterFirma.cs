@@ -1,0 +1,9 @@
+namespace Lannetra.Components.ElsterInterfaces.V2
+{
+    /// <summary>
+    /// Company name and address.
+    /// </summary>
+    public interface IElsterFirma
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lannetra.Components.ElsterInterfaces.V2
+{
+    /// <summary>
+    /// Return code (RC) of a header.
+    /// </summary>
+    public interface IElsterRc
+    {
+        IElsterRcRueckgabe Rueckgabe { get; }
+
+        IElsterRcStack Stack { get; }
+
+        string SignatureIntern { get; }
+    }
+}
