@@ -1,0 +1,59 @@
+using System;
+using Lannetra.Components.ElsterInterfaces.V2;
+using Lannetra.Components.ElsterObjects;
+using Xunit;
+using Lstb = Lannetra.Components.ElsterXmlLibrary.Lstb;
+
+namespace Tests
+{
+    public class ElsterObjectsTests
+    {
+        internal static ClientInfo NewClientInfo(bool testmerker)
+        {
+            return new ClientInfo
+            {
+                Bundesland = 9, SteuerNr = "2324012345", FirmaGuid = Guid.NewGuid(), FirmaId = 7, Firma1 = "Muster GmbH",
+                Strasse = "Hauptstr. 1", Plz = "30159", Ort = "Hannover", Email = "info@muster.example", UserIdAuthor = "u1",
+                Empfaenger = "2324", DatenLieferant = "Muster GmbH",
+                Provider = new ProviderInfo { TestmerkerSetByApp = testmerker },
+                ProductInfo = new ProductInfo { HerstellerId = "74931", AppTitle = "Lohn", Version = "1.0", PgmId = "12", AppId = "1" }
+            };
+        }
+
+        [Fact]
+        public void ClientInfoValidatesRequiredFields()
+        {
+            ClientInfo info = NewClientInfo(false);
+            info.Validate();
+            info.Email = " ";
+            Assert.Equal("E-Mail ist erforderlich.", Assert.ThrowsAny<Exception>(() => info.Validate()).Message);
+        }
+
+        [Fact]
+        public void TestmerkerFollowsTaxTypeUnderEverySpelling()
+        {
+            Assert.Equal("700000001", Helper.GetTestmerker(ElsterTaxType.Lssta));
+            Assert.Equal("700000001", Helper.GetTestmerker(ElsterTaxType.LSTA));
+            Assert.Equal("700000001", Helper.GetTestmerker(ElsterTaxType.Usta));
+            Assert.Equal("700000004", Helper.GetTestmerker(ElsterTaxType.EStV));
+            Assert.Equal("0", Helper.GetTestmerker(ElsterTaxType.Lstb));
+        }
+
+        [Fact]
+        public void SendingSerializesToEnvelopeAndReadsBack()
+        {
+            var elster = new Lstb.Elster(NewClientInfo(true), 1, Lstb.DatenArtSType.LStB);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 0);
+            string xml = elster.SerializeSending(true);
+            Assert.Contains("<Elster ", xml);
+            Assert.Contains("xmlns=\"http://www.elster.de/2002/XMLSchema\"", xml);
+
+            var back = (IElsterMain)SerializationService.Deserialize(xml, typeof(Lstb.Elster));
+            Assert.Equal(Lstb.DatenArtSType.LStB, back.TransferHeader.Datenart);
+            Assert.Equal("74931", back.TransferHeader.HerstellerId);
+            IElsterNutzdatenBlock read = back.NutzdatenBlockList[0];
+            Assert.Equal(((Lstb.NutzdatenblockCType)block).NutzdatenHeader.NutzdatenTicket, ((Lstb.NutzdatenHeaderCType)read.NutzdatenHeader).NutzdatenTicket);
+            Assert.Equal("2324", read.NutzdatenHeader.Empfaenger.Value);
+        }
+    }
+}
