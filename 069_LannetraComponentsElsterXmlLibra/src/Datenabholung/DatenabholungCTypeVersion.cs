@@ -1,0 +1,13 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung
+{
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum DatenabholungCTypeVersion {
+
+        [System.Xml.Serialization.XmlEnumAttribute("5")]
+        Item5,
+    }
+}
