@@ -61,5 +61,42 @@ namespace PelraVio.General
 			}
 			return "";
 		}
+
+		/// <summary>
+		/// Writes value under "HIVE\sub\key\ValueName", creating the key when missing; paths as in
+		/// GetRegString. Returns false for an unparsable path or unknown hive.
+		/// </summary>
+		public static bool SetRegString(string keyValueName, string value)
+		{
+			int num = keyValueName.IndexOfAny(new char[]
+			{
+				'\\',
+				'/'
+			});
+			if (num == -1)
+			{
+				return false;
+			}
+			string hiveName = keyValueName.Substring(0, num).ToUpper();
+			RegistryKey rootKey;
+			if (hiveName == "HKLM" || hiveName == "HKEY_LOCAL_MACHINE")
+			{
+				rootKey = Registry.LocalMachine;
+			}
+			else if (hiveName == "HKCU" || hiveName == "HKEY_CURRENT_USER")
+			{
+				rootKey = Registry.CurrentUser;
+			}
+			else
+			{
+				return false;
+			}
+			keyValueName = keyValueName.Substring(num + 1);
+			using (RegistryKey registryKey = rootKey.CreateSubKey(Path.GetDirectoryName(keyValueName)))
+			{
+				registryKey.SetValue(Path.GetFileName(keyValueName), value);
+			}
+			return true;
+		}
 	}
 }
