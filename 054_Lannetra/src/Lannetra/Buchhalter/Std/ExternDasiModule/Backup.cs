@@ -201,7 +201,7 @@ namespace Lannetra.Buchhalter.Std.ExternDasiModule
 
         private void CreateDataBackup()
         {
-            GetDataBackupFiles();
+            CopyFilesToBackupDirectory(GetDataBackupFiles(), _dataDirectory, DataDestinationDirectoryName);
         }
 
         private void CreateFormsBackup()
