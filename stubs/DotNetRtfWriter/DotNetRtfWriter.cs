@@ -129,7 +129,9 @@ namespace Elistia.DotNetRtfWriter
                 List<RtfCharFormat> active = _formats.Where(f => f.Begin <= pos && pos <= f.End).ToList();
                 int next = _formats.SelectMany(f => new[] { f.Begin, f.End + 1 }).Where(p => p > pos).DefaultIfEmpty(_text.Length).Min();
                 next = Math.Min(next, _text.Length);
-                sb.Append("{").Append(string.Concat(active.Select(f => f.Render()))).Append(" ").Append(Escape(_text.Substring(pos, next - pos))).Append("}");
+                string formats = string.Concat(active.Select(f => f.Render()));
+                string text = Escape(_text.Substring(pos, next - pos));
+                sb.Append(formats.Length > 0 ? "{" + formats + " " + text + "}" : text);
                 pos = next;
             }
             sb.Append(@"}\par").AppendLine();
