@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using VELSAFEN.Web.Scraper;
+using Xunit;
+
+namespace Tests
+{
+    public class JsonParsingTests
+    {
+        [Fact]
+        public void ParsesDocumentWithNestedValues()
+        {
+            var json = new Json("{\"name\": \"Konto\", \"ok\": true, \"n\": 42, \"amount\": 1.5, \"none\": null, " +
+                                "\"list\": [{\"id\": \"a\", \"v\": 1}, {\"id\": \"b\", \"v\": 2}]}");
+            Assert.Equal("Konto", json.GetString("name"));
+            Assert.True(json.GetBoolean("ok"));
+            Assert.Equal(42L, json.GetInt("n"));
+            Assert.Equal(1.5m, json.GetDecimal("amount"));
+            Assert.True(json.IsNull("none"));
+            Assert.Equal(2, json.GetArray("list").Count);
+            Dictionary<string, object> b = json.GetArrayObject("list", "id", "b");
+            Assert.Equal(2L, b["v"]);
+            Assert.Equal("x", json.GetString("missing", "x"));
+        }
+    }
+}
