@@ -45,14 +45,14 @@ namespace Lannetra.Components.OfficeExport
                 };
 
                 var evidence = new Evidence();
-                evidence.AddAssemblyEvidence(new ApplicationDirectory(Assembly.GetExecutingAssembly().FullName));
-                evidence.AddHostEvidence(new Zone(System.Security.SecurityZone.MyComputer));
+                evidence.AddAssembly(new ApplicationDirectory(Assembly.GetExecutingAssembly().FullName));
+                evidence.AddHost(new Zone(System.Security.SecurityZone.MyComputer));
                 // The writer runs in this domain, so unloading it afterwards releases the
                 // assemblies it loaded. Grid data reaches it only through the MarshalByRefObject
                 // wrapper.
                 var newDomain = AppDomain.CreateDomain("Demo", evidence, appDomainSetup);
 
-                var worksheetCreator = (XLGridExporter)newDomain.CreateInstance("Lannetra.Components.OfficeExport", "Lannetra.Components.OfficeExport.SAXExcel.Grid.XLGridExporter").Unwrap();
+                var worksheetCreator = (XLGridExporter)newDomain.CreateInstance(typeof(XLGridExporter).Assembly.FullName, "Lannetra.Components.OfficeExport.SAXExcel.Grid.XLGridExporter").Unwrap();
                 var wrapper = new CachedGridDataProvider(DataProvider);
                 worksheetCreator.WriteSaxDocument(wrapper, filePath);
                 // When WriteSaxDocument throws, this line is skipped and the new domain is not

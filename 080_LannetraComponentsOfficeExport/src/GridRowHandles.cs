@@ -6,6 +6,7 @@ namespace Lannetra.Components.OfficeExport
     /// Row selection for the export. With two or more indexes, those rows are exported in array
     /// order; otherwise every row from 0 to totalDataRowsCount minus 1 is used.
     /// </summary>
+    [Serializable]
     public class GridRowHandles
     {
         private readonly int _count;

@@ -77,6 +77,18 @@ namespace Lannetra.Components.OfficeExport.Word
             return createdControls;
         }
 
+        /// <summary>
+        /// Appends a deep copy of the control's element to the content of the parent control and
+        /// registers the controls found in the copy, under that parent.
+        /// </summary>
+        internal Control CopyAndAppendTo(Document document, Control control, Control parentControl)
+        {
+            var copy = control.XmlElement.CloneNode(true);
+            var content = parentControl.XmlElement.GetFirstChild<SdtContentBlock>() ?? parentControl.XmlElement;
+            content.AppendChild(copy);
+            return this.CreateControl(document, parentControl, copy).FirstOrDefault();
+        }
+
         internal static void ExtractContentControlParameters(string value, NameValueCollection contentControlParams)
         {
             if (string.IsNullOrWhiteSpace(value)) return;
@@ -93,7 +105,7 @@ namespace Lannetra.Components.OfficeExport.Word
                 // "type:SimpleControl|name:City" gives type=SimpleControl and name=City; a part
                 // without ":" throws and stops parsing, keeping pairs already added.
                 var s = value.Split('|');
-                s.ForEach(
+                Array.ForEach(s,
                     p => contentControlParams.Add(p.Split(':')[0], p.Split(':')[1]));
             }
             catch (IndexOutOfRangeException)

@@ -4,9 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using Lannetra.Commons.Check;
 using DocumentFormat.OpenXml.Packaging;
-using FxWord = Lannetra.Commons.Word;
+using FxWord = Lannetra.Components.OfficeExport.Word.FxWord;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using DocumentFormat.OpenXml;
@@ -181,7 +180,7 @@ namespace Lannetra.Components.OfficeExport.Word
 		        // its original type.
 		        using (WordprocessingDocument doc = WordprocessingDocument.Open(fileName, true))
 		        {
-                    doc.ChangeDocumentType(type.Value);
+                    doc.ChangeDocumentType((WordprocessingDocumentType)type.Value);
                     doc.MainDocumentPart.Document.Save();
                 }
 		    }
