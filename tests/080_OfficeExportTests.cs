@@ -68,5 +68,83 @@ namespace Tests
                 File.Delete(path);
             }
         }
+    
+        [Fact]
+        public void DevExpressGridExportsOnlySelectedRows()
+        {
+            string path = TempFile(".xlsx");
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Konto", typeof(string));
+            table.Columns.Add("Saldo", typeof(double));
+            for (int i = 0; i < 25; i++)
+                table.Rows.Add("K" + i, i * 1.5);
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            using (var control = new DevExpress.XtraGrid.GridControl { DataSource = table, MainView = view })
+            {
+                view.Columns.AddField("Konto").Caption = "Kontonummer";
+                view.Columns.AddField("Saldo").Width = 120;
+                view.SelectRow(2);
+                view.SelectRow(24);
+                Lannetra.Components.OfficeExport.DevExpressExtensions.LexExportToExcel(control, path);
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    var sheet = workbook.Worksheet(1);
+                    Assert.Equal("Kontonummer", sheet.Cell(1, 1).GetString());
+                    Assert.Equal("K2", sheet.Cell(2, 1).GetString());
+                    Assert.Equal("K24", sheet.Cell(3, 1).GetString());
+                    Assert.Equal(36.0, sheet.Cell(3, 2).GetDouble());
+                    Assert.Equal(XLAlignmentHorizontalValues.Right, sheet.Cell(3, 2).Style.Alignment.Horizontal);
+                    Assert.Equal(3, sheet.LastRowUsed().RowNumber());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private class Booking
+        {
+            public string Text { get; set; }
+            public bool Cleared { get; set; }
+            public decimal Amount { get; set; }
+        }
+
+        [Fact]
+        public void JanusGridExportsAllRowsWithoutSelection()
+        {
+            string path = TempFile(".xlsx");
+            using (var grid = new Janus.Windows.GridEX.GridEX())
+            {
+                grid.DataSource = new[]
+                {
+                    new Booking { Text = "Porto", Cleared = true, Amount = 1.45m },
+                    new Booking { Text = "Büro", Cleared = false, Amount = 12m }
+                };
+                grid.RootTable.Columns.Add("Text", "Buchungstext");
+                grid.RootTable.Columns.Add("Cleared", "Erledigt");
+                grid.RootTable.Columns.Add("Amount", "Betrag").Visible = false;
+                Lannetra.Components.OfficeExport.JanusExtensions.LexExportToExcel(grid, path);
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    var sheet = workbook.Worksheet(1);
+                    Assert.Equal("Erledigt", sheet.Cell(1, 2).GetString());
+                    Assert.Equal("Büro", sheet.Cell(3, 1).GetString());
+                    Assert.Equal("False", sheet.Cell(3, 2).GetString());
+                    Assert.Equal(XLAlignmentHorizontalValues.Center, sheet.Cell(3, 2).Style.Alignment.Horizontal);
+                    Assert.Equal(2, sheet.LastColumnUsed().ColumnNumber());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
