@@ -133,9 +133,9 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
                 //application by its qualities, so it can write the cache and make the
                 //user interface windows.
                 Evidence ev = new Evidence();
-                ev.AddAssemblyEvidence(new ApplicationDirectory(
+                ev.AddAssembly(new ApplicationDirectory(
                             System.Reflection.Assembly.GetExecutingAssembly().FullName));
-                ev.AddHostEvidence(new Zone(System.Security.SecurityZone.MyComputer));
+                ev.AddHost(new Zone(System.Security.SecurityZone.MyComputer));
 
                 //Once we have specified those characteristics, we can create the
                 //application domain with confidence that we will have report
@@ -144,7 +144,7 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
                 _hostedAppDomain = AppDomain.CreateDomain("Demo", ev, ads);
                 // Creating the object by assembly and type name makes it live inside the hosted
                 // domain, not in the caller's.
-                var temporaryObjectHandle = _hostedAppDomain.CreateInstance("Lannetra.Components.OfficeExport",
+                var temporaryObjectHandle = _hostedAppDomain.CreateInstance(typeof(LexSheetData).Assembly.FullName,
                     "Lannetra.Components.OfficeExport.SAXExcel.LexSheet.LexSheetData");
                 // The object lives in the hosted AppDomain and is reached through a proxy, so
                 // every call on it crosses the domain boundary. Arguments must be serializable or
@@ -187,7 +187,7 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
                                                                 Title = title,
                                                                 Size = size,
                                                                 IsBold = isBold,
-                                                                HorizontalAlignment = XLHorizontalAlignment.HorizontalLeft
+                                                                HorizontalAlignment = XLHorizontalAlignment.Left
                                                             };
                 _spreadsheetData.Title = spreadSheetTitle;
             } catch {
@@ -439,16 +439,16 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
             XLHorizontalAlignment xlHAlignment;
             switch(horizontalAlignment) {
                 case(Alignment.Center):
-                    xlHAlignment = XLHorizontalAlignment.HorizontalCenter;
+                    xlHAlignment = XLHorizontalAlignment.Center;
                     break;
                 case(Alignment.Left):
-                    xlHAlignment = XLHorizontalAlignment.HorizontalLeft;
+                    xlHAlignment = XLHorizontalAlignment.Left;
                     break;
                 case(Alignment.Right):
-                    xlHAlignment = XLHorizontalAlignment.HorizontalRight;
+                    xlHAlignment = XLHorizontalAlignment.Right;
                     break;
                 default:
-                    xlHAlignment = XLHorizontalAlignment.HorizontalLeft;
+                    xlHAlignment = XLHorizontalAlignment.Left;
                     break;
             }
             return xlHAlignment;
