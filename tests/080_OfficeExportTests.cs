@@ -7,6 +7,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Lannetra.Components.OfficeExport.MicrosoftGrid;
 using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Tests
 {
@@ -144,6 +145,50 @@ namespace Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+    
+        [Fact]
+        public void WordExportFillsContentControlsAndBookmarksOfTemplate()
+        {
+            string template = TempFile(".dotx");
+            string result = TempFile(".docx");
+            using (var document = WordprocessingDocument.Create(template, DocumentFormat.OpenXml.WordprocessingDocumentType.Template))
+            {
+                var main = document.AddMainDocumentPart();
+                main.Document = new W.Document(new W.Body(
+                    new W.Paragraph(
+                        new W.Run(new W.Text("An: ") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }),
+                        new W.SdtRun(
+                            new W.SdtProperties(new W.Tag { Val = "type:SimpleControl|name:Recipient" }),
+                            new W.SdtContentRun(new W.Run(new W.Text("[Empfänger]"))))),
+                    new W.Paragraph(
+                        new W.BookmarkStart { Id = "1", Name = "Datum" },
+                        new W.Run(new W.Text("TT.MM.JJJJ")),
+                        new W.BookmarkEnd { Id = "1" })));
+            }
+            try
+            {
+                var export = new Lannetra.Components.OfficeExport.Word.WordExport();
+                export.AddProperty("Recipient", "Firma Meyer");
+                export.AddProperty("Datum", "02.05.2024");
+                export.GenerateDocumentFromTemplate(template, result);
+
+                using (var document = WordprocessingDocument.Open(result, false))
+                {
+                    Assert.Equal(DocumentFormat.OpenXml.WordprocessingDocumentType.Document, document.DocumentType);
+                    var paragraphs = document.MainDocumentPart.Document.Body.Elements<W.Paragraph>().ToList();
+                    Assert.Equal("An: Firma Meyer", paragraphs[0].InnerText);
+                    Assert.Empty(paragraphs[0].Descendants<W.SdtRun>());
+                    Assert.Equal("02.05.2024", paragraphs[1].InnerText);
+                }
+                var error = Assert.Throws<System.Runtime.InteropServices.COMException>(() => export.GenerateDocumentFromTemplate(result, null));
+                Assert.Equal(unchecked((int)0x80070057), error.ErrorCode);
+            }
+            finally
+            {
+                File.Delete(template);
+                File.Delete(result);
             }
         }
     }
