@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System;
 using Lannetra.Components.Mail.Interfaces;
 using Independentsoft.Msg;
-using Valvavel.Core.Utilities;
+using Message = Independentsoft.Msg.Message;
 using System.Collections.Generic;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Valvavel.Core.Diagnostics.Logging;
 using Lannetra.Components.Mail.Interfaces;
 using Lannetra.Components.Mail.Generic;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using System.Diagnostics;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -14,6 +13,8 @@ using Lannetra.Components.Telemetry;
 
 namespace Lannetra.Components.Mail.Outlook
 {
+    using Outlook = Microsoft.Office.Interop.Outlook;
+
     /// <summary>
     /// Wraps one MAPI logon to the local Outlook. Every constructed instance increments the shared
     /// active count, so each must be disposed exactly once, or IsOutlookConfigured will keep
@@ -597,7 +598,7 @@ namespace Lannetra.Components.Mail.Outlook
         {
             try
             {
-                ITelemetry instance = Telemetry.GetCurrentInstance();
+                ITelemetry instance = Telemetry.Telemetry.GetCurrentInstance();
                 if (instance != null)
                 {
                     instance.AddRecord(new Record("Components.Mail", new Field("ReadMails", 1, AggregationType.Sum)), true);
@@ -613,7 +614,7 @@ namespace Lannetra.Components.Mail.Outlook
         {
             try
             {
-                ITelemetry instance = Telemetry.GetCurrentInstance();
+                ITelemetry instance = Telemetry.Telemetry.GetCurrentInstance();
                 if (instance != null)
                 {
                     instance.AddRecord(new Record("Components.Mail", new Field(profile, 1, AggregationType.Sum)), true);
