@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Lannetra.Components.OfficeExport.MicrosoftGrid;
+using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+
+namespace Tests
+{
+    public class OfficeExportTests
+    {
+        private static string TempFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+        }
+
+        /// <summary>
+        /// The widths as written (ClosedXML reports them less its padding).
+        /// </summary>
+        internal static double[] ColumnWidths(string path)
+        {
+            using (var document = SpreadsheetDocument.Open(path, false))
+            {
+                return document.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<Column>()
+                    .Select(c => c.Width.Value).ToArray();
+            }
+        }
+
+        [Fact]
+        public void DataGridViewExportsVisibleColumnsWithFormatsAndWidths()
+        {
+            string path = TempFile(".xlsx");
+            using (var grid = new DataGridView { AllowUserToAddRows = false })
+            {
+                grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Name", ValueType = typeof(string), Width = 165 });
+                grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Hidden", Visible = false });
+                grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Betrag", ValueType = typeof(decimal) });
+                grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Datum", ValueType = typeof(DateTime) });
+                grid.Rows.Add("Miete", "x", 750.5m, new DateTime(2024, 3, 1));
+                grid.Rows.Add("Strom", "y", 0m, new DateTime(2024, 3, 15));
+
+                grid.LexExportToExcel(path, DataGridExportOptions.DoNotExportZeroValues);
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    var sheet = workbook.Worksheet(1);
+                    Assert.Equal("Name", sheet.Cell(1, 1).GetString());
+                    Assert.True(sheet.Cell(1, 1).Style.Font.Bold);
+                    Assert.Equal("Betrag", sheet.Cell(1, 2).GetString());
+                    Assert.Equal("Datum", sheet.Cell(1, 3).GetString());
+                    Assert.Equal("Miete", sheet.Cell(2, 1).GetString());
+                    Assert.Equal(750.5, sheet.Cell(2, 2).GetDouble());
+                    Assert.Equal(4, sheet.Cell(2, 2).Style.NumberFormat.NumberFormatId);
+                    Assert.Equal(new DateTime(2024, 3, 15), sheet.Cell(3, 3).GetDateTime());
+                    Assert.Equal(14, sheet.Cell(3, 3).Style.NumberFormat.NumberFormatId);
+                    Assert.True(sheet.Cell(3, 2).IsEmpty());
+                    Assert.Equal(3, sheet.LastColumnUsed().ColumnNumber());
+                }
+                Assert.Equal(Math.Ceiling(165 / 8.25), ColumnWidths(path)[0]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    
+        [Fact]
+        public void DevExpressGridExportsOnlySelectedRows()
+        {
+            string path = TempFile(".xlsx");
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Konto", typeof(string));
+            table.Columns.Add("Saldo", typeof(double));
+            for (int i = 0; i < 25; i++)
+                table.Rows.Add("K" + i, i * 1.5);
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            using (var control = new DevExpress.XtraGrid.GridControl { DataSource = table, MainView = view })
+            {
+                view.Columns.AddField("Konto").Caption = "Kontonummer";
+                view.Columns.AddField("Saldo").Width = 120;
+                view.SelectRow(2);
+                view.SelectRow(24);
+                Lannetra.Components.OfficeExport.DevExpressExtensions.LexExportToExcel(control, path);
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    var sheet = workbook.Worksheet(1);
+                    Assert.Equal("Kontonummer", sheet.Cell(1, 1).GetString());
+                    Assert.Equal("K2", sheet.Cell(2, 1).GetString());
+                    Assert.Equal("K24", sheet.Cell(3, 1).GetString());
+                    Assert.Equal(36.0, sheet.Cell(3, 2).GetDouble());
+                    Assert.Equal(XLAlignmentHorizontalValues.Right, sheet.Cell(3, 2).Style.Alignment.Horizontal);
+                    Assert.Equal(3, sheet.LastRowUsed().RowNumber());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private class Booking
+        {
+            public string Text { get; set; }
+            public bool Cleared { get; set; }
+            public decimal Amount { get; set; }
+        }
+
+        [Fact]
+        public void JanusGridExportsAllRowsWithoutSelection()
+        {
+            string path = TempFile(".xlsx");
+            using (var grid = new Janus.Windows.GridEX.GridEX())
+            {
+                grid.DataSource = new[]
+                {
+                    new Booking { Text = "Porto", Cleared = true, Amount = 1.45m },
+                    new Booking { Text = "Büro", Cleared = false, Amount = 12m }
+                };
+                grid.RootTable.Columns.Add("Text", "Buchungstext");
+                grid.RootTable.Columns.Add("Cleared", "Erledigt");
+                grid.RootTable.Columns.Add("Amount", "Betrag").Visible = false;
+                Lannetra.Components.OfficeExport.JanusExtensions.LexExportToExcel(grid, path);
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    var sheet = workbook.Worksheet(1);
+                    Assert.Equal("Erledigt", sheet.Cell(1, 2).GetString());
+                    Assert.Equal("Büro", sheet.Cell(3, 1).GetString());
+                    Assert.Equal("False", sheet.Cell(3, 2).GetString());
+                    Assert.Equal(XLAlignmentHorizontalValues.Center, sheet.Cell(3, 2).Style.Alignment.Horizontal);
+                    Assert.Equal(2, sheet.LastColumnUsed().ColumnNumber());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    
+        [Fact]
+        public void WordExportFillsContentControlsAndBookmarksOfTemplate()
+        {
+            string template = TempFile(".dotx");
+            string result = TempFile(".docx");
+            using (var document = WordprocessingDocument.Create(template, DocumentFormat.OpenXml.WordprocessingDocumentType.Template))
+            {
+                var main = document.AddMainDocumentPart();
+                main.Document = new W.Document(new W.Body(
+                    new W.Paragraph(
+                        new W.Run(new W.Text("An: ") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }),
+                        new W.SdtRun(
+                            new W.SdtProperties(new W.Tag { Val = "type:SimpleControl|name:Recipient" }),
+                            new W.SdtContentRun(new W.Run(new W.Text("[Empfänger]"))))),
+                    new W.Paragraph(
+                        new W.BookmarkStart { Id = "1", Name = "Datum" },
+                        new W.Run(new W.Text("TT.MM.JJJJ")),
+                        new W.BookmarkEnd { Id = "1" })));
+            }
+            try
+            {
+                var export = new Lannetra.Components.OfficeExport.Word.WordExport();
+                export.AddProperty("Recipient", "Firma Meyer");
+                export.AddProperty("Datum", "02.05.2024");
+                export.GenerateDocumentFromTemplate(template, result);
+
+                using (var document = WordprocessingDocument.Open(result, false))
+                {
+                    Assert.Equal(DocumentFormat.OpenXml.WordprocessingDocumentType.Document, document.DocumentType);
+                    var paragraphs = document.MainDocumentPart.Document.Body.Elements<W.Paragraph>().ToList();
+                    Assert.Equal("An: Firma Meyer", paragraphs[0].InnerText);
+                    Assert.Empty(paragraphs[0].Descendants<W.SdtRun>());
+                    Assert.Equal("02.05.2024", paragraphs[1].InnerText);
+                }
+                var error = Assert.Throws<System.Runtime.InteropServices.COMException>(() => export.GenerateDocumentFromTemplate(result, null));
+                Assert.Equal(unchecked((int)0x80070057), error.ErrorCode);
+            }
+            finally
+            {
+                File.Delete(template);
+                File.Delete(result);
+            }
+        }
+    }
+}
