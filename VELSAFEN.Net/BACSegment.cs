@@ -329,7 +329,7 @@ namespace VELSAFEN.Net
 
         private static string Escape(object value)
         {
-            if (value is Swift.BACSwiftStatement)
+            if (value is Swift.BACSwiftStatement || value is Swift.BACSwiftStatementOfHoldings)
                 value = WireEncoding.GetBytes(value.ToString());
             if (value is byte[])
             {

@@ -64,6 +64,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ScraperHelpersReadAmountsAndCsvAsTheSitesWriteThem()
+        {
+            string currency = null;
+            Assert.Equal(-1234.56m, Utilities.ParseDecimal("-1.234,56 EUR", ref currency));
+            Assert.Equal("EUR", currency);
+            Assert.Equal(1234.56m, Utilities.ParseDecimal("1,234.56"));
+            Assert.Equal(1265m, Utilities.ParseDecimal("1.265 Punkte"));
+            Assert.Equal(-12.3m, Utilities.ParseDecimal("12,30-"));
+            Assert.Null(Utilities.ParseDecimal("keine Angabe"));
+
+            var csv = new CsvDocument { OptionColumnsInFirstLine = true };
+            csv.Load("Datum;Text;Betrag\r\n01.02.2024;\"Miete; Februar\";-750,00\r\n02.02.2024;\"Gehalt \"\"Feb\"\"\";2.500,00\r\n");
+            Assert.Equal(2, csv.RowsCount);
+            Assert.Equal("Miete; Februar", ((ArrayList)csv.Rows[0])[csv.ColumnIndex("Text")]);
+            Assert.Equal("Gehalt \"Feb\"", ((ArrayList)csv.Rows[1])[1]);
+            Assert.Equal(-1, csv.ColumnIndex("Valuta"));
+        }
+
+        [Fact]
         public void DeutschlandCardWrongPasswordIsReportedAsStatus()
         {
             using (StartSites())

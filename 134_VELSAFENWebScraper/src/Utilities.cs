@@ -64,5 +64,55 @@ namespace VELSAFEN.Web.Scraper
             decimal value = decimal.Parse(digits, NumberStyles.Number, HtmlAgilityPackExtensions.HtmlWebScraper.culture);
             return value.ToString(CultureInfo.InvariantCulture);
         }
+            /// <summary>Reads an amount as the sites write it ("1.234,56 EUR", "-12,30", "1,234.56"); null if there is none.</summary>
+        public static decimal? ParseDecimal(string text)
+        {
+            string currency = null;
+            return ParseDecimal(text, ref currency);
+        }
+
+        /// <summary>Reads an amount and the currency written beside it (letters, or € as EUR).</summary>
+        public static decimal? ParseDecimal(string text, ref string currency)
+        {
+            if (text == null)
+                return null;
+            text = HtmlDecode(text);
+            Match found = Regex.Match(text, @"[A-Z]{3}|€");
+            if (found.Success)
+                currency = found.Value == "€" ? "EUR" : found.Value;
+            Match number = Regex.Match(text, @"([-+−]?)\s*([0-9][0-9\.,']*)\s*(-?)");
+            if (!number.Success)
+                return null;
+            string digits = number.Groups[2].Value.Replace("'", "").TrimEnd('.', ',');
+            int comma = digits.LastIndexOf(','), dot = digits.LastIndexOf('.');
+            if (comma >= 0 && dot >= 0)
+                digits = comma > dot ? digits.Replace(".", "").Replace(',', '.') : digits.Replace(",", "");
+            else if (comma >= 0)
+                digits = digits.IndexOf(',') == comma ? digits.Replace(',', '.') : digits.Replace(",", "");
+            else if (dot >= 0 && (digits.IndexOf('.') != dot || digits.Length - dot - 1 == 3))
+                digits = digits.Replace(".", "");
+            decimal value = decimal.Parse(digits, NumberStyles.Number, CultureInfo.InvariantCulture);
+            return number.Groups[1].Value.Length > 0 && number.Groups[1].Value != "+" || number.Groups[3].Value == "-" ? -value : value;
+        }
+
+        /// <summary>Decodes HTML entities and trims white space (no-break spaces included).</summary>
+        public static string HtmlDecode(string text)
+        {
+            return text == null ? null : Tools.HtmlDecode(text).Replace('\u00a0', ' ').Trim();
+        }
+
+        /// <summary>Adds order types to the allowed transactions of a user parameter segment (HIUPD/HIUPA): groups ErlaubterGeschaeftsvorfall1, 2...</summary>
+        public static void AppendTransactionsToUpd(BACSegment segment, params string[] types)
+        {
+            int n = 1;
+            while (segment["ErlaubterGeschaeftsvorfall" + n, 1] != null)
+                n++;
+            foreach (string type in types)
+            {
+                segment["ErlaubterGeschaeftsvorfall" + n, 1] = type;
+                segment["ErlaubterGeschaeftsvorfall" + n, 2] = 1;
+                n++;
+            }
+        }
     }
 }

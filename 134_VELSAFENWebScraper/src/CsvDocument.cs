@@ -1,0 +1,86 @@
+using System;
+using System.Collections;
+using System.Text;
+
+namespace VELSAFEN.Web.Scraper
+{
+    /// <summary>A CSV table that a bank site exports: rows of fields (quoted fields may hold the delimiter), column names from the first line.</summary>
+    public class CsvDocument
+    {
+        private readonly ArrayList rows = new ArrayList();
+        private ArrayList columns = new ArrayList();
+
+        public CsvDocument()
+        {
+            DelimiterCharacter = ';';
+            NewLineSeparator = "\r\n";
+        }
+
+        public char DelimiterCharacter { get; set; }
+
+        public string NewLineSeparator { get; set; }
+
+        /// <summary>Whether the first line names the columns (it is then no row).</summary>
+        public bool OptionColumnsInFirstLine { get; set; }
+
+        /// <summary>The rows, each an ArrayList of its fields (strings).</summary>
+        public ArrayList Rows
+        {
+            get { return rows; }
+        }
+
+        public int RowsCount
+        {
+            get { return rows.Count; }
+        }
+
+        /// <summary>The index of the named column, or -1.</summary>
+        public int ColumnIndex(string name)
+        {
+            return columns.IndexOf(name);
+        }
+
+        public void Load(string content)
+        {
+            rows.Clear();
+            columns = new ArrayList();
+            bool first = OptionColumnsInFirstLine;
+            foreach (string line in content.Split(new[] { NewLineSeparator }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                ArrayList fields = Split(line);
+                if (first)
+                    columns = fields;
+                else
+                    rows.Add(fields);
+                first = false;
+            }
+        }
+
+        private ArrayList Split(string line)
+        {
+            ArrayList fields = new ArrayList();
+            StringBuilder field = new StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                char c = line[i];
+                if (c == '"' && quoted && i + 1 < line.Length && line[i + 1] == '"')
+                {
+                    field.Append('"');
+                    i++;
+                }
+                else if (c == '"')
+                    quoted = !quoted;
+                else if (c == DelimiterCharacter && !quoted)
+                {
+                    fields.Add(field.ToString());
+                    field.Clear();
+                }
+                else
+                    field.Append(c);
+            }
+            fields.Add(field.ToString());
+            return fields;
+        }
+    }
+}
