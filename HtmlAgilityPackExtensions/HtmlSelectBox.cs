@@ -24,35 +24,35 @@ namespace HtmlAgilityPackExtensions
             return GetOptions().Count;
         }
 
-        public void SelectOption(HtmlNode option)
+        /// <summary>Selects an option of the box; false if it is none of its options.</summary>
+        public bool SelectOption(HtmlNode option)
         {
-            foreach (HtmlNode o in GetOptions())
+            List<HtmlNode> options = GetOptions();
+            if (option == null || !options.Contains(option))
+                return false;
+            foreach (HtmlNode o in options)
                 o.Attributes.Remove("selected");
             option.SetAttributeValue("selected", "selected");
+            return true;
         }
 
-        /// <summary>Selects the option at <paramref name="index"/> (0-based).</summary>
-        public void SelectOption(int index)
+        /// <summary>Selects the option at <paramref name="index"/> (0-based); false if there is none.</summary>
+        public bool SelectOption(int index)
         {
-            SelectOption(GetOptions()[index]);
+            List<HtmlNode> options = GetOptions();
+            return index >= 0 && index < options.Count && SelectOption(options[index]);
         }
 
-        /// <summary>Selects the option with the value.</summary>
-        public void SelectOption(string value)
+        /// <summary>Selects the option with the value; false if there is none.</summary>
+        public bool SelectOption(string value)
         {
-            HtmlNode option = GetOptions().Find(o => o.GetAttributeValue("value", o.InnerText.Trim()) == value);
-            if (option == null)
-                throw new ArgumentException("No option with value " + value);
-            SelectOption(option);
+            return SelectOption(GetOptions().Find(o => o.GetAttributeValue("value", o.InnerText.Trim()) == value));
         }
 
-        /// <summary>Selects the first option whose text contains <paramref name="text"/>.</summary>
-        public void SelectOptionByText(string text)
+        /// <summary>Selects the option with the text (else the first whose text contains it); false if there is none.</summary>
+        public bool SelectOptionByText(string text)
         {
-            HtmlNode option = GetOptions().Find(o => o.InnerText.Trim() == text) ?? GetOptions().Find(o => o.InnerText.Contains(text));
-            if (option == null)
-                throw new ArgumentException("No option with text " + text);
-            SelectOption(option);
+            return SelectOption(GetOptions().Find(o => o.InnerText.Trim() == text) ?? GetOptions().Find(o => o.InnerText.Contains(text)));
         }
 
         /// <summary>The selected option (the first one if none is marked).</summary>
@@ -98,6 +98,16 @@ namespace HtmlAgilityPackExtensions
             HtmlNode button = buttons.Find(b => b.GetAttributeValue("value", null) == value) ?? buttons.Find(b => b.Id == value);
             if (button == null)
                 throw new ArgumentException("No radio button with value " + value);
+            Check(button);
+        }
+
+        /// <summary>Checks the button given, or the one a label (or element with "for") names.</summary>
+        public void SelectRadioButton(HtmlNode node)
+        {
+            string id = node.GetAttributeValue("for", null);
+            HtmlNode button = buttons.Contains(node) ? node : buttons.Find(b => id != null && b.Id == id);
+            if (button == null)
+                throw new ArgumentException("The node is no button of the group.");
             Check(button);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Web;
@@ -59,6 +60,56 @@ namespace HtmlAgilityPackExtensions
             return Post(fields, action);
         }
 
+        /// <summary>
+        /// Submits the form of <paramref name="node"/> (the node itself, a form inside it, or the form around it): to
+        /// <paramref name="target"/> if that is an address, with the button that <paramref name="target"/> selects if it is
+        /// an XPath ("/", "."), else to the form's action.
+        /// </summary>
+        public HtmlDocument Post(HtmlNode node, string target)
+        {
+            HtmlNode submit = null;
+            if (!string.IsNullOrEmpty(target) && (target[0] == '/' || target[0] == '.'))
+            {
+                submit = node.SelectSingleNode(target);
+                node = submit ?? node;
+                target = null;
+            }
+            HtmlNode form = node.Name == "form" ? node : node.SelectSingleNode(".//form") ?? node.Ancestors("form").FirstOrDefault() ?? node;
+            if (string.IsNullOrEmpty(target))
+                return Post(form, submit);
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            AddFormFields(fields, form, submit);
+            return Post(fields, target);
+        }
+
+        public HtmlDocument Post(HtmlDocument doc, string target)
+        {
+            return Post(doc.DocumentNode, target);
+        }
+
+        /// <summary>Posts fields to the action of a form, with the form's own fields.</summary>
+        public HtmlDocument Post(FormFields fields, HtmlNode form)
+        {
+            AddFormFields(fields, form, null);
+            return Post(fields, HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
+        }
+
+        /// <summary>Loads the address a node points to, as a link of <paramref name="page"/>.</summary>
+        public HtmlDocument Load(HtmlNode node, HtmlDocument page)
+        {
+            return Load(node);
+        }
+
+        /// <summary>Marks an input as holding a TAN or password: posting its form does not trace its value.</summary>
+        public static HtmlNode MarkTanInputField(HtmlNode input)
+        {
+            if (input != null)
+                input.SetAttributeValue(SecretMark, "1");
+            return input;
+        }
+
+        private const string SecretMark = "data-scraper-secret";
+
         /// <summary>Posts fields to an address; the fields of the current page's form for that address are sent with them.</summary>
         public HtmlDocument Post(FormFields fields, string url)
         {
@@ -93,7 +144,7 @@ namespace HtmlAgilityPackExtensions
                 else if (input.Name == "textarea")
                     value = input.InnerText;
                 value = HttpUtility.HtmlDecode(value);
-                fields.Add(type == "password" ? new SecretFormField(name, value) : new FormField(name, value));
+                fields.Add(type == "password" || input.Attributes.Contains(SecretMark) ? new SecretFormField(name, value) : new FormField(name, value));
             }
         }
 
@@ -194,6 +245,11 @@ namespace HtmlAgilityPackExtensions
                     else
                         field.Value = value;
                 }
+            }
+
+            public void Add(string name, string value)
+            {
+                Add(new FormField(name, value));
             }
 
             public abstract string ContentType { get; }

@@ -54,6 +54,12 @@ namespace VELSAFEN.Net
             get { return accountData; }
         }
 
+        /// <summary>Adds an account that the user or a scraper found (not from the bank's user parameter data).</summary>
+        public void AddCustomAccount(BACAccount account)
+        {
+            accounts.Add(account);
+        }
+
         public string this[string name]
         {
             get
@@ -85,12 +91,10 @@ namespace VELSAFEN.Net
         /// </summary>
         public BACSecurityFunction GetActiveSecurityFunction()
         {
-            int id;
-            if (!int.TryParse(this["SecurityFunction"], NumberStyles.None, CultureInfo.InvariantCulture, out id))
-                id = 999;
+            string id = this["SecurityFunction"] ?? "999";
             BACSecurityFunction function = new BACSecurityFunction { Id = id };
             foreach (BACTwoStepProcedure procedure in new BACTwoStepProcedures(bankData))
-                if (procedure.SecurityFunction == id)
+                if (procedure.ID == id)
                     function.TwoStepProcedure = procedure;
             if (this["TanMedium"] != null)
                 function.TanMedium = new BACTanMedium { TANMediumBezeichnung = this["TanMedium"] };
@@ -116,11 +120,11 @@ namespace VELSAFEN.Net
             string plain = pin == null ? null : pin.GetPlainString();
             if (string.IsNullOrEmpty(plain) || plain.Length < BACSecurityMediaDetail.GetMinPinLength(media) ||
                 plain.Length > BACSecurityMediaDetail.GetMaxPinLength(media))
-                throw new BACException(BACException.ErrorCode.WRONG_PINTAN, "The PIN does not meet the rules: " + BACSecurityMediaDetail.GetPinRequirements(media));
+                throw new BACException(BACException.Types.Authentication, "The PIN does not meet the rules: " + BACSecurityMediaDetail.GetPinRequirements(media)) { Code = BACException.ErrorCode.WRONG_PINTAN };
             if (BACSecurityMediaDetail.IsPinOnlyNumeric(media))
                 foreach (char c in plain)
                     if (!char.IsDigit(c))
-                        throw new BACException(BACException.ErrorCode.WRONG_PINTAN, "The PIN must hold digits only.");
+                        throw new BACException(BACException.Types.Authentication, "The PIN must hold digits only.") { Code = BACException.ErrorCode.WRONG_PINTAN };
             return new BACSecurityPinTan(pin);
         }
 
@@ -255,6 +259,17 @@ namespace VELSAFEN.Net
             AccountNumber = accountNumber;
         }
 
+        /// <summary>An account of a contact from its user parameter segment (HIUPD: account group, IBAN, currency, owner).</summary>
+        public BACAccount(BACContact contact, BACSegment segment)
+            : this(segment[Tools.DE_KTF1, Tools.DE_BLZ] as string ?? contact.BankCode, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string)
+        {
+            Contact = contact;
+            SubAccountNumber = segment[Tools.DE_KTF1, Tools.DE_SUBACCOUNT] as string;
+            IBAN = segment["IBAN1", 1] as string;
+            Currency = segment["Kontowaehrung1", 1] as string ?? "EUR";
+            AcctName = segment[Tools.DE_KONTOINHABER1, 1] as string;
+        }
+
         public BACContact Contact { get; internal set; }
 
         public string AccountNumber { get; set; }
@@ -318,7 +333,8 @@ namespace VELSAFEN.Net
 
     public interface IBACSecurity
     {
-        object getParameter(string name);
+        /// <summary>A parameter of the security by name (the PIN as "PIN" or "Password"), or null.</summary>
+        string getParameter(string name);
     }
 
     public interface IBACSecurityPinTAN : IBACSecurity
@@ -336,9 +352,10 @@ namespace VELSAFEN.Net
 
         public BACSecureString Pin { get; private set; }
 
-        public object getParameter(string name)
+        public string getParameter(string name)
         {
-            return name == "PIN" ? Pin : null;
+            return string.Equals(name, "PIN", StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Password", StringComparison.OrdinalIgnoreCase)
+                ? Pin.GetPlainString() : null;
         }
     }
 
@@ -356,7 +373,8 @@ namespace VELSAFEN.Net
 
     public class BACSecurityFunction
     {
-        public int Id { get; set; }
+        /// <summary>The security function code (999: one-step PIN; 9xx: a two-step procedure).</summary>
+        public string Id { get; set; }
         public BACTanMedium TanMedium { get; set; }
         public BACTwoStepProcedure TwoStepProcedure { get; set; }
     }

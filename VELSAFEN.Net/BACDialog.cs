@@ -55,7 +55,7 @@ namespace VELSAFEN.Net
 
         private bool IsTwoStep
         {
-            get { return Contact.GetActiveSecurityFunction().Id != 999; }
+            get { return Contact.GetActiveSecurityFunction().Id != "999"; }
         }
 
         /// <summary>Opens the dialog: identification and initialisation; the bank's parameter and user data go to the contact.</summary>

@@ -3,8 +3,26 @@ using System.Globalization;
 
 namespace VELSAFEN.Net
 {
+    /// <summary>The base of the banking errors, with the response codes they report.</summary>
+    public class BACExceptionBase : Exception
+    {
+        /// <summary>Response codes of banking errors (FinTS codes).</summary>
+        public static class ErrorCode
+        {
+            public const string WRONG_PINTAN = "9931";
+            public const string USER_LOCKED = "3938";
+            public const string INSTITUTE_TEMPORARILY_UNAVAILABLE = "9800";
+            public const string NOT_IMPLEMENTED = "9120";
+        }
+
+        public BACExceptionBase(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+
     /// <summary>An error of a banking job, traced to its ticket.</summary>
-    public class BACException : Exception
+    public class BACException : BACExceptionBase
     {
         public enum Types
         {
@@ -13,15 +31,6 @@ namespace VELSAFEN.Net
             TransactionFaliure,
             Communication,
             Authentication
-        }
-
-        public enum ErrorCode
-        {
-            NONE = 0,
-            WRONG_PINTAN = 9931,
-            USER_LOCKED = 9942,
-            INSTITUTE_TEMPORARILY_UNAVAILABLE = 9800,
-            NOT_IMPLEMENTED = 9120
         }
 
         public BACException(string message, Exception innerException)
@@ -37,20 +46,15 @@ namespace VELSAFEN.Net
         }
 
         public BACException(Types type, string message)
-            : base(message)
+            : base(message, null)
         {
             Type = type;
         }
 
-        public BACException(ErrorCode code, string message)
-            : base(message)
-        {
-            Code = code;
-        }
-
         public Types Type { get; private set; }
 
-        public ErrorCode Code { get; private set; }
+        /// <summary>The response code of the error (see <see cref="BACExceptionBase.ErrorCode"/>), if it has one.</summary>
+        public string Code { get; set; }
 
         /// <summary>The text (or code) shown to the customer.</summary>
         public string ErrorCustomerText { get; set; }

@@ -68,6 +68,18 @@ namespace VELSAFEN.Net
             }
         }
 
+        /// <summary>The text of element <paramref name="element"/> (0-based) of the group at <paramref name="group"/> (1-based), or null.</summary>
+        public string this[int group, int element]
+        {
+            get
+            {
+                if (group < 1 || group > groups.Count)
+                    return null;
+                List<Element> elements = groups[group - 1].Elements;
+                return element < 0 || element >= elements.Count || elements[element].Value == null ? null : FormatValue(elements[element].Value);
+            }
+        }
+
         public bool Exists(string deg, string de)
         {
             Group g = FindGroup(deg, false);

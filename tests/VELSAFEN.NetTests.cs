@@ -162,7 +162,7 @@ namespace Tests
             Assert.Equal("kunde1", loaded.UserID);
             Assert.Equal("DE09123456780001234567", loaded.Accounts[0].IBAN);
             Assert.Equal(90, loaded.Accounts[0].FindOptimalBPDSegment(Tools.HKKAZ)["Parameter1", Tools.DE_DELTADAYS]);
-            Assert.Equal(912, loaded.GetActiveSecurityFunction().Id);
+            Assert.Equal("912", loaded.GetActiveSecurityFunction().Id);
             Assert.Same(loaded.Accounts[0], loaded.GetExecutingAccount(new BACSegment(Tools.HKSAL, 6) { [Tools.DE_KTF1, Tools.DE_UNTERKONTO] = "01234567" }));
 
             var error = Assert.Throws<BACException>(() => loaded.Authenticate(new BACSecureString("123")));
