@@ -100,6 +100,11 @@ namespace HtmlAgilityPackExtensions
             return Load(node);
         }
 
+        public HtmlDocument Load(HtmlNode node, HtmlNode page)
+        {
+            return Load(node);
+        }
+
         /// <summary>Marks an input as holding a TAN or password: posting its form does not trace its value.</summary>
         public static HtmlNode MarkTanInputField(HtmlNode input)
         {

@@ -284,6 +284,19 @@ namespace VELSAFEN.Net
         public string NameEins { get; set; }
         public string NameZwei { get; set; }
 
+        private readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+        /// <summary>A free field of the account (e.g. "CUSTOM" for accounts a scraper added), or null.</summary>
+        public string this[string name]
+        {
+            get
+            {
+                string value;
+                return fields.TryGetValue(name, out value) ? value : null;
+            }
+            set { fields[name] = value; }
+        }
+
         public bool IsSepa()
         {
             return !string.IsNullOrEmpty(IBAN);

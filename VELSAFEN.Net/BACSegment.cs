@@ -68,15 +68,22 @@ namespace VELSAFEN.Net
             }
         }
 
-        /// <summary>The text of element <paramref name="element"/> (0-based) of the group at <paramref name="group"/> (1-based), or null.</summary>
+        /// <summary>Element <paramref name="element"/> of group <paramref name="group"/> by position (both 0-based), as text; null if unset.</summary>
         public string this[int group, int element]
         {
             get
             {
-                if (group < 1 || group > groups.Count)
+                if (group < 0 || group >= groups.Count)
                     return null;
-                List<Element> elements = groups[group - 1].Elements;
-                return element < 0 || element >= elements.Count || elements[element].Value == null ? null : FormatValue(elements[element].Value);
+                Element e = groups[group].Find(element + 1, false);
+                return e == null || e.Value == null ? null : FormatValue(e.Value);
+            }
+            set
+            {
+                BACSyntaxSegment syntax = Syntax;
+                while (groups.Count <= group)
+                    groups.Add(new Group(syntax == null ? (groups.Count + 1).ToString(CultureInfo.InvariantCulture) : syntax.GroupName(groups.Count + 1), syntax));
+                groups[group].Find(element + 1, true).Value = value;
             }
         }
 

@@ -39,6 +39,25 @@ namespace VELSAFEN.Net
             return countryCode + check.ToString("00", CultureInfo.InvariantCulture) + bban;
         }
 
+        /// <summary>Whether an IBAN's check digits are right (ISO 7064 mod 97-10).</summary>
+        public static bool IsValidIBAN(string iban)
+        {
+            iban = (iban ?? "").Replace(" ", "").ToUpperInvariant();
+            if (iban.Length < 15 || iban.Length > 34 || !char.IsLetter(iban[0]) || !char.IsLetter(iban[1]))
+                return false;
+            string numeric = "";
+            foreach (char c in iban.Substring(4) + iban.Substring(0, 4))
+            {
+                if (char.IsDigit(c))
+                    numeric += c;
+                else if (c >= 'A' && c <= 'Z')
+                    numeric += (c - 'A' + 10).ToString(CultureInfo.InvariantCulture);
+                else
+                    return false;
+            }
+            return BigInteger.Parse(numeric, CultureInfo.InvariantCulture) % 97 == 1;
+        }
+
         /// <summary>The BIC of a German IBAN's bank, or null; <paramref name="exactResult"/> tells whether the bank code is listed.</summary>
         public string FindBIC(string iban, ref bool exactResult)
         {

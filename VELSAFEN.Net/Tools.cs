@@ -167,6 +167,12 @@ namespace VELSAFEN.Net
             ServicePointManager.Expect100Continue = false;
         }
 
+        /// <summary>Whether TLS 1.1 or 1.2 can be used for HTTPS (always, on .NET Framework 4.8 and Mono).</summary>
+        public static bool isTLS11Or12Available()
+        {
+            return Enum.IsDefined(typeof(SecurityProtocolType), SecurityProtocolType.Tls12);
+        }
+
         /// <summary>Converts text to the FinTS character set (ISO 8859-1); characters outside it become '?' unless dropped.</summary>
         public static string ConvertStringToHBCI(string text, bool removeInvalid)
         {

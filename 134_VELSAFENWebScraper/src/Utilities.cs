@@ -46,6 +46,63 @@ namespace VELSAFEN.Web.Scraper
                 segment[groups[i], 1] = i < lines.Length ? lines[i] : null;
         }
 
+        /// <summary>Cuts text into pieces of at most <paramref name="length"/> characters.</summary>
+        public static string[] SplitText(string text, int length)
+        {
+            List<string> pieces = new List<string>();
+            for (int i = 0; i < (text ?? "").Length; i += length)
+                pieces.Add(text.Substring(i, Math.Min(length, text.Length - i)));
+            return pieces.ToArray();
+        }
+
+        /// <summary>Text cut into lines of at most <paramref name="length"/> characters (as SWIFT fields take it), joined by line breaks.</summary>
+        public static string segmentText(string text, int length)
+        {
+            return string.Join("\r\n", SplitText(text, length));
+        }
+
+        /// <summary>A purpose as statement lines of 27 characters (wrapped at spaces, at most 10 lines).</summary>
+        public static string[] WrapPurpose(string purpose)
+        {
+            return WrapTextBlock(Tools.ConvertStringToHBCI(HtmlDecode(purpose) ?? "", true), 10, 27);
+        }
+
+        /// <summary>Text with control characters (tabs, line breaks...) replaced by spaces.</summary>
+        public static string ReplaceControlCharacters(string text)
+        {
+            return text == null ? null : Regex.Replace(text, @"\p{Cc}", " ");
+        }
+
+        /// <summary>Text without control characters.</summary>
+        public static string GetControlCharFiltered(string text)
+        {
+            return text == null ? null : Regex.Replace(text, @"\p{Cc}", "");
+        }
+
+        /// <summary>Text with the German umlauts and ß written out (ae, oe, ue, ss).</summary>
+        public static string ReplaceUmlauts(string text)
+        {
+            return text == null ? null : text.Replace("ä", "ae").Replace("ö", "oe").Replace("ü", "ue").Replace("Ä", "Ae").Replace("Ö", "Oe").Replace("Ü", "Ue").Replace("ß", "ss");
+        }
+
+        /// <summary>Text cut to at most <paramref name="length"/> characters.</summary>
+        public static string Trunc(string text, int length)
+        {
+            return text == null || text.Length <= length ? text : text.Substring(0, length);
+        }
+
+        /// <summary>The euros of an amount (as a form field takes them), e.g. "1234" of 1234.56.</summary>
+        public static string IntegralPart(decimal amount)
+        {
+            return decimal.Truncate(Math.Abs(amount)).ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The cents of an amount as two digits, e.g. "56" of 1234.56.</summary>
+        public static string FractionalPart(decimal amount)
+        {
+            return ((int)((Math.Abs(amount) - decimal.Truncate(Math.Abs(amount))) * 100)).ToString("00", CultureInfo.InvariantCulture);
+        }
+
         /// <summary>Reads a date in one of the sites' forms; null if it is none.</summary>
         public static DateTime? ParseDate(string text)
         {
