@@ -18,6 +18,10 @@ namespace Tallatix.BusinessComponents.Administration
         /// <summary>
         /// Umsatzsteuer.
         /// </summary>
-        ValueAddedTax = 2
+        ValueAddedTax = 2,
+        /// <summary>Same as ValueAddedTax.</summary>
+        VatTaxOffice = ValueAddedTax,
+        /// <summary>Same as WageTax.</summary>
+        WageTaxOffice = WageTax
     }
 }

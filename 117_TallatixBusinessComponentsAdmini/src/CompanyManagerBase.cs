@@ -38,6 +38,10 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 
         public abstract IEmployeeGroupCollection GetEmployeeGroupList(ICompany company);
 
+        public abstract ICompanyInfo GetActiveCompanyInfo();
+
+        public abstract System.Collections.ObjectModel.ReadOnlyCollection<ICompanyInfo> LoadCompanyInfoList(CompanyInfoFilter filter);
+
         /// <summary>
         /// Gets or sets the active company.
         /// </summary>

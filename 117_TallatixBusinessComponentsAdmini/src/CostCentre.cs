@@ -20,6 +20,8 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 		/// </summary>
 		/// <param name="session">The <see cref="Tallatix.BusinessComponents.Core.Objects.ISessionInstance"/> that should own this object.</param>
 		/// <param name="persister">The <see cref="Tallatix.BusinessComponents.Core.Objects.Persister"/> that should provide the persisted entity.</param>
+		private CostCentreEntity _data;
+
 		public CostCentre(ISessionInstance session, Persister persister)
 			: base(session, persister)
 		{

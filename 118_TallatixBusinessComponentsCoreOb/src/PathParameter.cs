@@ -20,6 +20,26 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// <summary>
         /// The system folder of the application.
         /// </summary>
-        System
+        System,
+        /// <summary>
+        /// Same as Forms.
+        /// </summary>
+        Form = Forms,
+        /// <summary>
+        /// No path.
+        /// </summary>
+        None,
+        /// <summary>
+        /// The path of the application server.
+        /// </summary>
+        AppServerPath,
+        /// <summary>
+        /// The local path of the application server.
+        /// </summary>
+        LocalAppServerPath,
+        /// <summary>
+        /// The fax spool folder.
+        /// </summary>
+        FaxSpool
     }
 }

@@ -1158,6 +1158,29 @@ namespace Tallatix.BusinessComponents.Core.Objects
 		/// <param name="member"></param> 
 		/// <returns></returns>
 
+		/// <summary>
+		/// Sets a child object by value: <paramref name="copyObject"/> copies <paramref name="value"/> into the child this
+		/// object holds and returns it; null clears the child.
+		/// </summary>
+		protected T SetChildObjectEx<T>(T value, string propertyName, CopyObjectMethod<T> copyObject)
+			where T : class, IBusinessCore
+		{
+			ChildObjectInfo childObjectInfo = _childObjectInfos[propertyName];
+			childObjectInfo.WasSetToNull = value == null;
+			if (value == null)
+			{
+				childObjectInfo.CoreObject = null;
+				return default(T);
+			}
+			T member = copyObject(value);
+			if (member != null)
+			{
+				member.Parent = this;
+				childObjectInfo.CoreObject = member;
+			}
+			return member;
+		}
+
 		protected BusinessBaseCollection<T, C> GetChildCollection<T, C>(ref BusinessBaseCollection<T, C> member) where C : IBusinessObject where T : BusinessBaseCollection<T, C>
 		{
 			// check the member 

@@ -77,6 +77,9 @@ namespace Tallatix.BusinessComponents.Core.Objects
                 entity.ModifiedBy = user;
                 entity.ModifiedOn = DateTime.Now;
             }
+
+            // Writes the entity, in the transaction of the open entity transaction scope.
+            _accessor.Save((TEntity)this.Entity);
         }
 
         public override void ShallowDelete()

@@ -20,8 +20,8 @@ namespace Valvavel.Core.Persistence
     }
 
     /// <summary>
-    /// A SQLite database file. One connection is kept open; on its first opening the tables of the context's entities
-    /// and the context's schema statements are made where missing.
+    /// A SQLite database file. One connection is kept open; on its first opening the context's schema statements run
+    /// and the tables of its entities are made where missing.
     /// </summary>
     public class DatabaseProvider : IDatabaseProvider, IDisposable
     {
@@ -78,6 +78,8 @@ namespace Valvavel.Core.Persistence
                             throw new InvalidOperationException("No database file set for provider '" + Name + "'.");
                         SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder();
                         builder.DataSource = Environment.ExpandEnvironmentVariables(_dataSource);
+                        // Transactions are the entity transaction scopes', not an ambient System.Transactions one's.
+                        builder["Enlist"] = "N";
                         SQLiteConnection connection = new SQLiteConnection(builder.ToString());
                         connection.Open();
                         _connection = connection;
@@ -138,14 +140,15 @@ namespace Valvavel.Core.Persistence
 
         private void CreateSchema()
         {
+            // The context's own statements first: a table they make with more columns than its entity has is kept.
+            foreach (string sql in _context.SchemaStatements(Name))
+                Execute(sql, new KeyValuePair<string, object>[0]);
             foreach (Mapping mapping in _context.Mappings.Where(m => m.Table != null && _context.ProviderOf(m) == this))
             {
                 string columns = string.Join(", ", mapping.Fields.Select(f =>
                     Quote(f.Column) + " " + f.SqlType() + (f == mapping.Key ? " PRIMARY KEY" + (mapping.Identity && f.SqlType() == "INTEGER" ? " AUTOINCREMENT" : "") : "")));
                 Execute("CREATE TABLE IF NOT EXISTS " + Quote(mapping.Table) + " (" + columns + ")", new KeyValuePair<string, object>[0]);
             }
-            foreach (string sql in _context.SchemaStatements(Name))
-                Execute(sql, new KeyValuePair<string, object>[0]);
         }
 
         internal static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";

@@ -22,6 +22,15 @@ namespace Valvavel.Core.Persistence
         /// <summary>A new entity; it is inserted when it is saved or changed in a completed transaction scope.</summary>
         public TEntity New() => EntityStore.New<TEntity>(Context);
 
+        /// <summary>Gives a new entity the key of <paramref name="handle"/> (for keys the entity does not hold itself).</summary>
+        public void SetHandle(TEntity entity, IEntityHandle<TEntity> handle)
+        {
+            EntityData data = EntityData.Of(((IEntityDataHandler)entity).Data);
+            if (!data.IsNew)
+                throw new InvalidOperationException("The key of a stored " + typeof(TEntity).Name + " can't change.");
+            data[data.Mapping.Key.Name] = handle.Id;
+        }
+
         public TEntity Load(IEntityHandle<TEntity> handle)
         {
             EntityContext context = Context;
@@ -77,6 +86,9 @@ namespace Valvavel.Core.Persistence
         /// <summary>The first row of the select, or null.</summary>
         public TQueryEntity LoadEntity(ISqlParameterCollection parameters, ISelectInfo select) =>
             LoadEntities(parameters, select).FirstOrDefault();
+
+        /// <summary>The rows of the select named "Default".</summary>
+        public IList<TQueryEntity> LoadEntities(ISqlParameterCollection parameters) => LoadEntities(parameters, new SelectInfo("Default"));
 
         public IList<TQueryEntity> LoadEntities(ISqlParameterCollection parameters, ISelectInfo select) =>
             EntityStore.Select<TQueryEntity>(Context, select.Name, parameters);

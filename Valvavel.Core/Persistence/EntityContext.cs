@@ -16,7 +16,7 @@ namespace Valvavel.Core.Persistence
     /// <summary>
     /// A context read from a <c>&lt;context name=".."&gt;</c> element of a context file:
     /// <c>&lt;provider name=".." dataSource=".."/&gt;</c> (the first is the default; environment variables in the path are
-    /// expanded), <c>&lt;schema provider=".."&gt;SQL&lt;/schema&gt;</c> run when the database is first opened,
+    /// expanded), <c>&lt;schema provider=".."&gt;SQL statements&lt;/schema&gt;</c> run when the database is first opened,
     /// <c>&lt;entity type=".." table=".." key="Id" identity="true"&gt;&lt;field name=".." column=".." converter=".."/&gt;&lt;/entity&gt;</c>,
     /// <c>&lt;query type=".."&gt;&lt;select name=".."&gt;SQL&lt;/select&gt;&lt;/query&gt;</c> and
     /// <c>&lt;action type=".."&gt;&lt;command name=".."&gt;SQL&lt;/command&gt;&lt;/action&gt;</c>; SQL names its parameters <c>@Name</c>.
@@ -71,7 +71,7 @@ namespace Valvavel.Core.Persistence
         internal IEnumerable<string> SchemaStatements(string providerName)
         {
             return _schema.Where(s => string.Equals((string)s.Attribute("provider") ?? _defaultProvider, providerName, StringComparison.OrdinalIgnoreCase))
-                .SelectMany(s => s.Value.Split(';')).Select(s => s.Trim()).Where(s => s.Length > 0);
+                .Select(s => s.Value.Trim()).Where(s => s.Length > 0);
         }
 
         public override string ToString() => Name;

@@ -10,6 +10,7 @@ namespace Valvavel.Core.Persistence
     /// <summary>
     /// How an entity, query entity or action of a context file maps to the database. Fields are the properties of the
     /// type's nested <c>IData</c> interface; a field's column is its name unless a <c>&lt;field&gt;</c> element says otherwise.
+    /// The key (attribute <c>key</c>, default Id) may be a column of its own, of type <c>keyType</c> (default Int32).
     /// </summary>
     internal sealed class Mapping
     {
@@ -60,7 +61,13 @@ namespace Valvavel.Core.Persistence
                     f.Converter = (IPropertyColumnTypeConverter)Activator.CreateInstance(TypeResolver.Find(converter));
             }
             if (mapping.Table != null)
-                mapping.Key = mapping.Field((string)element.Attribute("key") ?? "Id");
+            {
+                // A key that is no field of the entity is kept by the framework only (set through EntityAccessor.SetHandle).
+                string key = (string)element.Attribute("key") ?? "Id";
+                if (!mapping.Fields.Any(f => f.Name == key))
+                    mapping.Fields.Add(new FieldMapping { Name = key, Column = key, Type = Type.GetType("System." + ((string)element.Attribute("keyType") ?? "Int32"), true) });
+                mapping.Key = mapping.Field(key);
+            }
             foreach (XElement statement in element.Elements().Where(e => e.Name == "select" || e.Name == "command"))
                 mapping.Statements[(string)statement.Attribute("name")] = statement.Value.Trim();
             return mapping;

@@ -19,6 +19,24 @@ namespace Tallatix.BusinessComponents.Administration.Objects
         IncludeTaxReturn = 64,
         IncludeErp = 128,
         ExcludeOwnCompany = 256,
-        Standard = IncludeAccounting | IncludePayroll | IncludeAbsentTimes | IncludeTravelCosts | IncludeTaxReturn | IncludeErp
+        Standard = IncludeAccounting | IncludePayroll | IncludeAbsentTimes | IncludeTravelCosts | IncludeTaxReturn | IncludeErp,
+        /// <summary>Companies of all users.</summary>
+        AllCompanies = IncludeOtherUsers,
+        /// <summary>Blocked companies too.</summary>
+        InclusiveBlockedCompanies = IncludeNotNormal,
+        /// <summary>Not the own company.</summary>
+        OnlyTallatixItPayment = ExcludeOwnCompany,
+        /// <summary>Companies with accounting.</summary>
+        OnlyFK = IncludeAccounting,
+        /// <summary>Companies with payroll.</summary>
+        OnlyLG = IncludePayroll,
+        /// <summary>Companies with absent times.</summary>
+        OnlyABS = IncludeAbsentTimes,
+        /// <summary>Companies with travel costs.</summary>
+        OnlyRK = IncludeTravelCosts,
+        /// <summary>Companies with tax returns.</summary>
+        OnlyST = IncludeTaxReturn,
+        /// <summary>Companies with ERP.</summary>
+        OnlyERP = IncludeErp
     }
 }

@@ -20,6 +20,10 @@ namespace Tallatix.BusinessComponents.Administration.Objects
         Global,
         Payroll,
         AbsentTimes,
-        TravelExpenses
+        TravelExpenses,
+        /// <summary>
+        /// No known product.
+        /// </summary>
+        Unknown
     }
 }

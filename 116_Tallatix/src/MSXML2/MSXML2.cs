@@ -31,6 +31,11 @@ namespace MSXML2
         IXMLDOMNode getNamedItem([MarshalAs(UnmanagedType.BStr), In] string name);
     }
 
+    [ComImport, TypeIdentifier, Guid("2933BF81-7B36-11D2-B20E-00C04F983E60")]
+    public interface IXMLDOMDocument : IXMLDOMNode
+    {
+    }
+
     [ComImport, TypeIdentifier, Guid("2933BF80-7B36-11D2-B20E-00C04F983E60")]
     public interface IXMLDOMNode
     {

@@ -66,5 +66,17 @@ namespace LxInformation
         [MethodImpl( MethodImplOptions.InternalCall )]
         // ReSharper disable once InconsistentNaming
         string GetPath( [In] int ePath );
+
+        [DispId( 5 )]
+        [return: MarshalAs( UnmanagedType.IDispatch )]
+        object GetService( [MarshalAs( UnmanagedType.Struct ), In] object vSelect );
+
+        [DispId( 8 )]
+        [return: MarshalAs( UnmanagedType.Struct )]
+        object GetParam( [MarshalAs( UnmanagedType.Struct ), In] object vSelect );
+
+        [DispId( 12 )]
+        [return: MarshalAs( UnmanagedType.BStr )]
+        string GetActiveCompanyName();
     }
 }

@@ -10,6 +10,7 @@ using LxDataProviderLib;
 using LxInformation;
 using MSXML2;
 using Microsoft.CSharp.RuntimeBinder;
+using Valvavel.Core.Persistence;
 
 namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Std
 {
@@ -111,6 +112,203 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Std
         /// Gets the active company info.
         /// </summary>
         /// <returns>Returns the <see cref="ICompanyInfo"/> of the current company.</returns>
+        #region companies and their parts in the database
+
+        public override void ActiveCompanyChanged(object companyId)
+        {
+            ActiveCompany = OpenAlternateCompany(companyId);
+        }
+
+        /// <summary>
+        /// Loads the company with the id; null if there is none.
+        /// </summary>
+        public override ICompany OpenAlternateCompany(object companyId)
+        {
+            DefaultPersister<CompanyEntity> persister = new DefaultPersister<CompanyEntity>(Context, companyId);
+            if (!persister.EntityExists)
+            {
+                return null;
+            }
+            Company company = new Company(Instance, persister, this);
+            company.MarkOld();
+            return company;
+        }
+
+        public override IAddress GetAddress(ICompany company)
+        {
+            return LoadAddress((EditableObjectBase)company, () => "Company:" + company.Id);
+        }
+
+        public override IAddress GetAddress(ITaxOffice taxOffice)
+        {
+            return LoadAddress((EditableObjectBase)taxOffice, () => "TaxOffice:" + taxOffice.Id);
+        }
+
+        /// <summary>
+        /// The tax data of the company; they share its id.
+        /// </summary>
+        public override ITaxInfo GetTaxInfo(ICompany company)
+        {
+            TaxInfoEntity entity = LoadOrNew<TaxInfoEntity>((EditableObjectBase)company, () => company.Id,
+                (e, id) => e.Id = Convert.ToInt32(id, CultureInfo.InvariantCulture));
+            TaxInfo taxInfo = new TaxInfo(Instance, new DefaultPersister<TaxInfoEntity>(entity), this);
+            MarkLoaded(taxInfo, entity);
+            return taxInfo;
+        }
+
+        /// <summary>
+        /// The tax office of the given type that the tax data name; a new one if they name none yet, linked to them
+        /// when it is saved.
+        /// </summary>
+        public override ITaxOffice GetTaxOffice(ITaxInfo taxInfo, TaxOfficeType taxOfficeType)
+        {
+            TaxInfoEntity taxInfoEntity = (TaxInfoEntity)((EditableObjectBase)taxInfo).Persister.Entity;
+            int? officeId = taxOfficeType == TaxOfficeType.WageTax ? taxInfoEntity.WageTaxOfficeId : taxInfoEntity.VatTaxOfficeId;
+            if (officeId.HasValue)
+            {
+                DefaultPersister<TaxOfficeEntity> persister = new DefaultPersister<TaxOfficeEntity>(Context, officeId.Value);
+                if (persister.EntityExists)
+                {
+                    TaxOffice stored = new TaxOffice(Instance, persister, this);
+                    stored.MarkOld();
+                    return stored;
+                }
+            }
+            TaxOffice office = new TaxOffice(Instance, new DefaultPersister<TaxOfficeEntity>(Context), this);
+            office.MarkNew();
+            office.SavedEvent += delegate
+            {
+                int id = (int)office.Id;
+                if (taxOfficeType == TaxOfficeType.WageTax)
+                {
+                    taxInfoEntity.WageTaxOfficeId = id;
+                }
+                else
+                {
+                    taxInfoEntity.VatTaxOfficeId = id;
+                }
+                new EntityAccessor<TaxInfoEntity>(Context).Save(taxInfoEntity);
+            };
+            return office;
+        }
+
+        /// <summary>
+        /// Copies the given tax office into the one of the tax data.
+        /// </summary>
+        public override ITaxOffice SetTaxOffice(ITaxInfo taxInfo, TaxOfficeType taxOfficeType, ITaxOffice taxOfficeSource)
+        {
+            ITaxOffice office = taxOfficeType == TaxOfficeType.WageTax ? taxInfo.WageTaxOffice : taxInfo.VatTaxOffice;
+            ((BusinessObjectBase)office).DeepCopyFrom(taxOfficeSource);
+            return office;
+        }
+
+        public override IGroup CreateGroup(IGroupCollection groupCollection)
+        {
+            Group group = new Group(Instance, new DefaultPersister<GroupEntity>(Context));
+            group.MarkNew();
+            return group;
+        }
+
+        public override IEmployeeGroup CreateEmployeeGroup(IEmployeeGroupCollection employeeGroupCollection)
+        {
+            EmployeeGroup employeeGroup = new EmployeeGroup(Instance, new DefaultPersister<EmployeeGroupEntity>(Context));
+            employeeGroup.MarkNew();
+            return employeeGroup;
+        }
+
+        /// <summary>
+        /// The groups of the company's database.
+        /// </summary>
+        public override IGroupCollection GetGroupList(ICompany company)
+        {
+            GroupCollection groups = new GroupCollection(this);
+            using (new EntityContextScope(Context))
+            {
+                foreach (GroupEntity entity in new EntityAccessor<GroupEntity>().LoadEntities())
+                {
+                    Group group = new Group(Instance, new DefaultPersister<GroupEntity>(entity));
+                    group.MarkOld();
+                    groups.Add(group);
+                }
+            }
+            return groups;
+        }
+
+        /// <summary>
+        /// The memberships of employees in groups of the company's database.
+        /// </summary>
+        public override IEmployeeGroupCollection GetEmployeeGroupList(ICompany company)
+        {
+            EmployeeGroupCollection employeeGroups = new EmployeeGroupCollection(this);
+            using (new EntityContextScope(Context))
+            {
+                foreach (EmployeeGroupEntity entity in new EntityAccessor<EmployeeGroupEntity>().LoadEntities())
+                {
+                    EmployeeGroup employeeGroup = new EmployeeGroup(Instance, new DefaultPersister<EmployeeGroupEntity>(entity));
+                    employeeGroup.MarkOld();
+                    employeeGroups.Add(employeeGroup);
+                }
+            }
+            return employeeGroups;
+        }
+
+        /// <summary>
+        /// The address of an owner, kept under the owner's key ("Company:1"); a new one for an owner that has none.
+        /// </summary>
+        private IAddress LoadAddress(EditableObjectBase owner, Func<string> ownerKey)
+        {
+            EntityAccessor<AddressEntity> accessor = new EntityAccessor<AddressEntity>(Context);
+            AddressEntity entity = LoadOrNew<AddressEntity>(owner, ownerKey,
+                (e, key) => accessor.SetHandle(e, EntityHandleHelper.CreateHandle<AddressEntity>(key)));
+            Address address = new Address(Instance, new DefaultPersister<AddressEntity>(entity));
+            MarkLoaded(address, entity);
+            return address;
+        }
+
+        /// <summary>
+        /// The entity stored under the owner's key, or a new one that takes the key (when the owner is new, once it is
+        /// saved).
+        /// </summary>
+        private TEntity LoadOrNew<TEntity>(EditableObjectBase owner, Func<object> ownerKey, Action<TEntity, object> setKey)
+            where TEntity : class, IEntity
+        {
+            EntityAccessor<TEntity> accessor = new EntityAccessor<TEntity>(Context);
+            if (!owner.IsNew)
+            {
+                try
+                {
+                    return accessor.Load(EntityHandleHelper.CreateHandle<TEntity>(ownerKey()));
+                }
+                catch (EntityNotFoundException)
+                {
+                }
+            }
+            TEntity entity = accessor.New();
+            if (owner.IsNew)
+            {
+                owner.SavedEvent += delegate { setKey(entity, ownerKey()); };
+            }
+            else
+            {
+                setKey(entity, ownerKey());
+            }
+            return entity;
+        }
+
+        private static void MarkLoaded(EditableObjectBase businessObject, IEntity entity)
+        {
+            if (entity.Handle == null)
+            {
+                businessObject.MarkNew();
+            }
+            else
+            {
+                businessObject.MarkOld();
+            }
+        }
+
+        #endregion
+
         public override ICompanyInfo GetActiveCompanyInfo()
         {
             // get company data for active company

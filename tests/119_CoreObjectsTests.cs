@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using Tallatix.BusinessComponents.Administration.Objects;
+using Tallatix.BusinessComponents.Administration.Objects.Manager.Std;
+using Tallatix.BusinessComponents.Core.Objects;
+using Tallatix.BusinessComponents.Core.Objects.Locking;
+using Valvavel.Core.Persistence.Exceptions;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("StandardSession")]
+    public class CoreObjectsTests
+    {
+        [Fact]
+        public void SessionStartsKernelAndContextOnNewDatabaseFile()
+        {
+            ISessionInstance session = StandardSession.Open();
+            string file = session.Context.GetProviderInstance("Standard").DataSource;
+
+            IAdministrationManager manager = session.GetManager<IAdministrationManager>();
+
+            Assert.IsType<AdministrationManagerStd>(manager);
+            Assert.Same(session, manager.Instance);
+            Assert.Empty(manager.LoadAllCostCentres());
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
+        public void ManagerCreatesSavesLoadsChangesAndDeletesBusinessObject()
+        {
+            IAdministrationManager manager = StandardSession.Open().GetManager<IAdministrationManager>();
+            ICostCentre created = manager.CreateCostCentre();
+            created.Name = "Vertrieb";
+            created.ShortName = "VT";
+            manager.SaveCostCentre(created);
+
+            ICostCentre loaded = manager.LoadCostCentreById(created.Id);
+            Assert.Equal("Vertrieb", loaded.Name);
+            loaded.Name = "Verkauf";
+            manager.SaveCostCentre(loaded);
+            Assert.Equal("Verkauf", manager.LoadCostCentreById(created.Id).Name);
+
+            manager.DeleteCostCentre(manager.LoadCostCentreById(created.Id));
+            Assert.Null(manager.LoadCostCentreById(created.Id));
+        }
+
+        [Fact]
+        public void BrokenRuleStopsSaveWithItsMessage()
+        {
+            IAdministrationManager manager = StandardSession.Open().GetManager<IAdministrationManager>();
+            ICostCentre first = manager.CreateCostCentre();
+            first.Name = "Lager";
+            first.ShortName = "LG";
+            manager.SaveCostCentre(first);
+
+            ICostCentre twin = manager.CreateCostCentre();
+            twin.Name = "Lager";
+            twin.ShortName = "L2";
+            ArgumentException error = Assert.Throws<ArgumentException>(() => manager.SaveCostCentre(twin));
+
+            Assert.Contains("'Lager' already exists", error.Message);
+            Assert.Single(manager.LoadAllCostCentres());
+        }
+
+        [Fact]
+        public void BusinessTransactionRollsBackWhenNotCompleted()
+        {
+            IAdministrationManager manager = StandardSession.Open().GetManager<IAdministrationManager>();
+            using (new BusinessTransactionScope())
+            {
+                ICostCentre centre = manager.CreateCostCentre();
+                centre.Name = "Einkauf";
+                centre.ShortName = "EK";
+                manager.SaveCostCentre(centre);
+                Assert.Single(manager.LoadAllCostCentres());
+            }
+
+            Assert.Empty(manager.LoadAllCostCentres());
+        }
+
+        [Fact]
+        public void LockHeldByOneUserBlocksAnother()
+        {
+            InProcEntityLockingManager locking = new InProcEntityLockingManager();
+            LockHandle anna = new LockHandle("Company:1", "anna", "pc1", "Stammdaten");
+            locking.Lock(anna);
+            try
+            {
+                Assert.Throws<EntityLockedException>(() => locking.Lock(new LockHandle("Company:1", "bert", "pc2", "Stammdaten")));
+                locking.Lock(new LockHandle("Company:1", "anna", "pc1", "Stammdaten"));
+                locking.Unlock(anna);
+            }
+            finally
+            {
+                locking.Unlock(anna);
+            }
+
+            LockHandle bert = new LockHandle("Company:1", "bert", "pc2", "Stammdaten");
+            locking.Lock(bert);
+            locking.Unlock(bert);
+        }
+    }
+}
