@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Valvavel.Core.Persistence
 {
-    /// <summary>Makes, loads and deletes entities of one type in a context (the given one, else the current scope's).</summary>
+    /// <summary>Makes, loads and deletes entities of one type in a context (see <see cref="EntityContextScope.Resolve"/>).</summary>
     public class EntityAccessor<TEntity> where TEntity : class, IEntity
     {
         private readonly IEntityContext _context;
@@ -16,8 +16,7 @@ namespace Valvavel.Core.Persistence
             _context = context;
         }
 
-        internal EntityContext Context => (EntityContext)(_context ?? EntityContextScope.CurrentContext
-            ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+        internal EntityContext Context => EntityContextScope.Resolve(_context);
 
         /// <summary>A new entity; it is inserted when it is saved or changed in a completed transaction scope.</summary>
         public TEntity New() => EntityStore.New<TEntity>(Context);
@@ -80,8 +79,7 @@ namespace Valvavel.Core.Persistence
             _context = context;
         }
 
-        private EntityContext Context => (EntityContext)(_context ?? EntityContextScope.CurrentContext
-            ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+        private EntityContext Context => EntityContextScope.Resolve(_context);
 
         /// <summary>The first row of the select, or null.</summary>
         public TQueryEntity LoadEntity(ISqlParameterCollection parameters, ISelectInfo select) =>
@@ -109,8 +107,7 @@ namespace Valvavel.Core.Persistence
         /// <summary>Runs the command; returns the number of rows it changed.</summary>
         public int Execute(ICommandInfo command, ISqlParameterCollection parameters)
         {
-            EntityContext context = (EntityContext)(_context ?? EntityContextScope.CurrentContext
-                ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+            EntityContext context = EntityContextScope.Resolve(_context);
             return EntityStore.Execute(context, typeof(TAction), command.Name, parameters);
         }
     }

@@ -22,6 +22,17 @@ namespace Valvavel.Core.Persistence
         /// <summary>The context of the innermost open scope on this thread, or null.</summary>
         public static IEntityContext CurrentContext => _open != null && _open.Count > 0 ? _open.Peek().Context : null;
 
+        /// <summary>
+        /// The context an accessor works in: the given one, else the current scope's, else the default context of the
+        /// context manager.
+        /// </summary>
+        internal static EntityContext Resolve(IEntityContext context)
+        {
+            return (EntityContext)(context ?? CurrentContext
+                ?? Runtime.PersistenceKernel.Instance.GetService<Runtime.IContextManager>().Default
+                ?? throw new InvalidOperationException("No entity context: pass one or open an EntityContextScope."));
+        }
+
         public void Dispose()
         {
             if (_disposed)
