@@ -46,8 +46,8 @@ namespace Lannetra.DSGVOAccessRight
             paragraph.Margins[Direction.Top] = 25f;
             RtfCharFormat charFormat = paragraph.addCharFormat();
             charFormat.FontSize = 14;
-            charFormat.FontStyle.addStyle(FontStyleFlag.fsBold);
-            charFormat.FontStyle.addStyle(FontStyleFlag.fsUnderline);
+            charFormat.FontStyle.addStyle(FontStyleFlag.Bold);
+            charFormat.FontStyle.addStyle(FontStyleFlag.Underline);
 
             // The trailing newline adds an empty line after the heading.
             paragraph.setText("Auskunft zu den personenbezogenen Daten gemäß " +

@@ -85,7 +85,7 @@ namespace Lannetra.DSGVOAccessRight
                 paragraph.Margins[Direction.Top] = 25;
                 RtfCharFormat charFormat = paragraph.addCharFormat();
                 charFormat.FontSize = 11;
-                charFormat.FontStyle.addStyle(FontStyleFlag.fsBold);
+                charFormat.FontStyle.addStyle(FontStyleFlag.Bold);
 
                 paragraph.setText("Auszug der gespeicherten Daten\n");
             }
