@@ -114,6 +114,55 @@ namespace RenreRa
         }
 
 
+        /// <summary>
+        /// Checks a data file; GetErrorCode, GetErrorCount and GetErrorList give the outcome.
+        /// </summary>
+        public unsafe void Validate(string szFilePath, bool optional)
+        {
+            _errorCode = Module1.Validate(Converter, szFilePath, optional);
+            _arrayErrors = Module1.GetErrors(Module1.adf);
+        }
+
+        /// <summary>
+        /// Converts a data file into its database (the mapped one, or szDatabase when given).
+        /// </summary>
+        public unsafe void Convert(string szFilePath, string szDatabase, bool optional, bool companyError)
+        {
+            _errorCode = Module1.Convert(Converter, szFilePath, szDatabase, optional);
+            _arrayErrors = Module1.GetErrors(Module1.adf);
+        }
+
+        /// <summary>
+        /// Sets which database each data file goes to (XML with map elements, attributes btw and dbs).
+        /// </summary>
+        public unsafe void SetFileMapping(string szMapping)
+        {
+            Module1.SetFileMapping(Converter, szMapping);
+        }
+
+        public unsafe void SetDbTemplateDir(string szDbTemplateDir)
+        {
+            Module1.SetDbTemplateDir(Converter, szDbTemplateDir);
+        }
+
+        public unsafe void SetScriptTemplateDir(string szScriptTemplateDir)
+        {
+            Module1.SetScriptTemplateDir(Converter, szScriptTemplateDir);
+        }
+
+        // The shared converter, made again after Dispose.
+        private unsafe VALVAVEL.BTW.CValvavelBtwConv* Converter
+        {
+            get
+            {
+                if (Module1.adf == null)
+                {
+                    Module1.adf = Module1.bfe((VALVAVEL.BTW.CValvavelBtwConv*)Module1.@new(1424u));
+                }
+                return Module1.adf;
+            }
+        }
+
         public int GetErrorCode()
         {
             return _errorCode;
