@@ -5,7 +5,6 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
     /// Result of every exporter call.
     /// </summary>
     [ComVisible(true)]
-    [Guid("341EBB9C-FB2E-45D0-8AC4-18F399C01AED")]
     public enum StatusCode {
         Ok = 0,
         NotOk = 1,
@@ -13,7 +12,6 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
     }
 
     [ComVisible(true)]
-    [Guid("341EBB9D-FB2E-45D0-8AC4-18F399C01AED")]
     public enum Alignment {
         Left = 0,
         Center = 1,
@@ -21,7 +19,6 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
     }
 
     [ComVisible(true)]
-    [Guid("341EBB9E-FB2E-45D0-8AC4-18F399C01AED")]
     public enum PageOrientation {
         Default = 0,
         Portrait = 1,
@@ -33,7 +30,6 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
     /// and rows (0-based), then SaveAs or SaveAsDialog, then Cleanup.
     /// </summary>
     [ComVisible(true)]
-    [Guid("341EBB9B-FB2E-45D0-8AC4-18F399C01AED")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ILexSheetExporter {
         /// <summary>Creates the sheet data in a separate application domain.</summary>
