@@ -3,7 +3,7 @@ namespace Lannetra.BuchhalterCommon.Memo.DataProvider {
     using System.Data.Common;
 
     public enum DBType {
-        Sqlite,
+        SQLite,
         Sybase,
     }
 

@@ -48,7 +48,7 @@ namespace Lannetra.BuchhalterCommon.Memo.DataProvider
         public MemoDatabase(string pathDatabase, string pathTemplate)
         {
             Connect(pathDatabase, pathTemplate);
-            DBType = DBType.Sqlite;
+            DBType = DBType.SQLite;
         }
 
         public DBType DBType { get; private set; }

@@ -86,7 +86,7 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
 			// 
 			// imageList
 			// 
-			this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+			this.imageList.Images.AddRange(new System.Drawing.Image[] { Properties.Resources.MemoNote1, Properties.Resources.MemoNote0, Properties.Resources.MemoFile1, Properties.Resources.MemoFile0 });
 			this.imageList.TransparentColor = System.Drawing.Color.Fuchsia;
 			this.imageList.Images.SetKeyName(0, "MemoNote1.bmp");
             this.imageList.Images.SetKeyName(1, "MemoNote0.bmp");

@@ -277,6 +277,8 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
             memoEditFileHandling.SetDigitalVoucherType(_digitalVoucherType);
             memoEditFileHandling.SetDigitalVoucherFileTypeFilter(_digitalVoucherFileTypeFilter);
             memoEditFileHandling.SetDataProvider(dataProvider);
+            // The stored files of the id come first, since the import writes back the whole list.
+            memoEditFileHandling.GetData(fileId);
             memoEditFileHandling.SetHandleFilesForAV(_handleFilesForAV);
             memoEditFileHandling.SetMultiSelect(_multiSelect);
             memoEditFileHandling.SetLastPathForAV(_lastPathForAV);
