@@ -3,6 +3,7 @@ using Lannetra.Components.ElsterInterfaces.V2;
 using Lannetra.Components.ElsterObjects;
 using Lannetra.Components.ElsterSchema.Euer;
 using Xunit;
+using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
 
 namespace Tests
@@ -24,6 +25,20 @@ namespace Tests
             Assert.Equal("2324012345", back.TaxNr);
             Assert.Equal(ElsterTaxType.EStV, back.TaxType);
             Assert.Equal(Euer.TestmerkerSType.Item700000004, back.TransferHeader.Testmerker);
+        }
+    
+        [Fact]
+        public void ElstamSubmissionRoundTrips()
+        {
+            var elster = new Elstam.Elster(ElsterObjectsTests.NewClientInfo(false), 1, Elstam.DatenArtSType.DUeUmmelden);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 1);
+            ((Elstam.NutzdatenblockCType)block).Nutzdaten.Item = new Elstam.Aenderungsliste();
+            string xml = elster.SerializeSending(true);
+
+            var back = (Elstam.Elster)SerializationService.Deserialize(xml, typeof(Elstam.Elster));
+            Assert.Equal(ElsterTaxType.ElstamUmmelden, back.TaxType);
+            Assert.IsType<Elstam.Aenderungsliste>(back.DatenTeil.Nutzdatenblock[0].Nutzdaten.Item);
+            Assert.False(back.TransferHeader.TestmerkerSpecified);
         }
     }
 }
