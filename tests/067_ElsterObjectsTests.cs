@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using Microsoft.Win32;
 using Lannetra.Components.ElsterInterfaces.V2;
 using Lannetra.Components.ElsterObjects;
 using Xunit;
@@ -54,6 +56,33 @@ namespace Tests
             IElsterNutzdatenBlock read = back.NutzdatenBlockList[0];
             Assert.Equal(((Lstb.NutzdatenblockCType)block).NutzdatenHeader.NutzdatenTicket, ((Lstb.NutzdatenHeaderCType)read.NutzdatenHeader).NutzdatenTicket);
             Assert.Equal("2324", read.NutzdatenHeader.Empfaenger.Value);
+        }
+    
+        [Fact]
+        public void InterfaceLocatorLoadsImplementationNamedInFragment()
+        {
+            string prog = Path.Combine(Path.GetTempPath(), "Elster" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(prog, "Fragments"));
+            File.WriteAllText(Path.Combine(prog, "Fragments", "Lstb.Elster.frg"),
+                "<fragment><component id=\"" + typeof(IElsterSchema).FullName + "\" type=\"" + typeof(Lstb.Elster).FullName + ", Library\" /></fragment>");
+            const string keyName = @"SOFTWARE\Tallatix\Elektronische Steueranmeldung\Verzeichnisse";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(keyName))
+            {
+                object before = key.GetValue("Prog");
+                key.SetValue("Prog", prog);
+                try
+                {
+                    IElsterSchema schema = InterfaceLocator.LoadInterface<IElsterSchema>();
+                    Assert.IsType<Lstb.Elster>(schema);
+                    Assert.Same(schema, InterfaceLocator.LoadInterface<IElsterSchema>());
+                    Assert.Throws<System.Configuration.ConfigurationErrorsException>(() => InterfaceLocator.LoadInterface<IElsterTaxCase>());
+                }
+                finally
+                {
+                    if (before == null) key.DeleteValue("Prog"); else key.SetValue("Prog", before);
+                    Directory.Delete(prog, true);
+                }
+            }
         }
     }
 }
