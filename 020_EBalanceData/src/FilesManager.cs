@@ -86,7 +86,7 @@ namespace EBalanceData
         /// </summary>
         /// <param name="workingFolder">Arbeitsordner</param>
         /// <param name="templateFolder">Ordner mit Templatedateien</param>
-        public static void InitFilesManager(string workingFolder, string templateFolder)
+        public static void InitFilesManager(string workingFolder, string templateFolder = null)
         {
             const string fpmn = "FilesManager::InitFilesManager()";
             _workingFolder = workingFolder;
@@ -702,7 +702,7 @@ namespace EBalanceData
 
             if (int.TryParse(
                 workingFolder.Substring(
-                    workingFolder.LastIndexOf("\\", StringComparison.OrdinalIgnoreCase) + 1),
+                    workingFolder.LastIndexOf(Path.DirectorySeparatorChar) + 1),
                 NumberStyles.Integer,
                 CultureInfo.InvariantCulture,
                 out workingYear))

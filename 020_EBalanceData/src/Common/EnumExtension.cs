@@ -14,7 +14,7 @@ namespace EBalanceData.Common
         {
             if (value != null)
             {
-                FieldInfo fi = value.GetType().GetField(value.ToString());
+                FieldInfo fi = value.GetType().GetField(Enum.GetName(value.GetType(), value) ?? value.ToString());
                 if (fi != null)
                 {
                     object[] attributes = fi.GetCustomAttributes(typeof (DescriptionAttribute), true);
@@ -34,7 +34,7 @@ namespace EBalanceData.Common
         {
             if (value != null)
             {
-                FieldInfo fi = value.GetType().GetField(value.ToString());
+                FieldInfo fi = value.GetType().GetField(Enum.GetName(value.GetType(), value) ?? value.ToString());
                 if (fi != null)
                 {
                     object[] attributes = fi.GetCustomAttributes(typeof (IdAttribute), true);

@@ -21,7 +21,7 @@ namespace EBalanceData.Common
         /// Returns the first descendant, in document order, whose attribute equals the value
         /// exactly and case-sensitively. Elements without that attribute never match.
         /// </summary>
-        public static XElement GetElement(XDocument document, string elementName, string attributeName, string attributeValue)
+        public static XElement GetElement(this XDocument document, string elementName, string attributeName, string attributeValue)
         {
             if (document != null)
             {
@@ -39,7 +39,7 @@ namespace EBalanceData.Common
         /// Same as the overload above, but the element name is qualified by the given namespace.
         /// The attribute name itself stays unqualified.
         /// </summary>
-        public static XElement GetElement(XDocument document, XNamespace elementNamespace, string elementName, string attributeName, string attributeValue)
+        public static XElement GetElement(this XDocument document, XNamespace elementNamespace, string elementName, string attributeName, string attributeValue)
         {
             if (document != null)
             {
@@ -57,7 +57,7 @@ namespace EBalanceData.Common
         /// Works on any container, so a search can be limited to a subtree instead of the whole
         /// document.
         /// </summary>
-        public static XElement GetElement(XContainer container, string elementName, string attributeName, string attributeValue)
+        public static XElement GetElement(this XContainer container, string elementName, string attributeName, string attributeValue)
         {
             if (container != null)
             {
@@ -75,7 +75,7 @@ namespace EBalanceData.Common
         /// Always returns a materialised list, so callers can index it or count it without
         /// re-running the query.
         /// </summary>
-        public static IList<XElement> GetElements(XContainer container, string elementName)
+        public static IList<XElement> GetElements(this XContainer container, string elementName)
         {
             if (container != null)
             {
@@ -89,7 +89,7 @@ namespace EBalanceData.Common
         /// The same exact, case-sensitive match as GetElement, but it collects every match. No
         /// match gives an empty list, not null.
         /// </summary>
-        public static IList<XElement> GetElements(XContainer container, string elementName, string attributeName, string attributeValue)
+        public static IList<XElement> GetElements(this XContainer container, string elementName, string attributeName, string attributeValue)
         {
             if (container != null)
             {
@@ -107,7 +107,7 @@ namespace EBalanceData.Common
         /// Searches all descendants, not only direct children, so a nested element with the same
         /// name can be returned.
         /// </summary>
-        public static XElement GetElement(XContainer container, string elementName)
+        public static XElement GetElement(this XContainer container, string elementName)
         {
             if (container != null)
             {
@@ -121,7 +121,7 @@ namespace EBalanceData.Common
         /// A missing element or a missing attribute both give an empty string. Callers cannot tell
         /// these apart from an attribute that is present but empty.
         /// </summary>
-        public static string GetAttributeValue(XElement element, XNamespace elementNamespace, string attributeName)
+        public static string GetAttributeValue(this XElement element, XNamespace elementNamespace, string attributeName)
         {
             var result = string.Empty;
 
@@ -142,7 +142,7 @@ namespace EBalanceData.Common
         /// The attribute name is unqualified here, so a namespaced attribute with the same local
         /// name is not found.
         /// </summary>
-        public static string GetAttributeValue(XElement element, string attributeName)
+        public static string GetAttributeValue(this XElement element, string attributeName)
         {
             var result = string.Empty;
 
@@ -163,12 +163,12 @@ namespace EBalanceData.Common
         /// Only "true" in any letter case, after trimming, gives true. "1", "yes", an empty value
         /// or a missing attribute all give false.
         /// </summary>
-        public static bool GetAttributeValueAsBool(XElement element, string attributeName)
+        public static bool GetAttributeValueAsBool(this XElement element, string attributeName)
         {
             return bool.TrueString.Equals(GetAttributeValue(element, attributeName), StringComparison.OrdinalIgnoreCase);
         }
 
-        public static bool GetAttributeValueAsBool(XElement element, XNamespace elementNamespace, string attributeName)
+        public static bool GetAttributeValueAsBool(this XElement element, XNamespace elementNamespace, string attributeName)
         {
             return bool.TrueString.Equals(GetAttributeValue(element, elementNamespace, attributeName), StringComparison.OrdinalIgnoreCase);
         }
@@ -177,7 +177,7 @@ namespace EBalanceData.Common
         /// Lets callers tell a missing or blank attribute (null) from an explicit value. Any
         /// non-empty value other than "true" counts as false.
         /// </summary>
-        public static bool? GetAttributeValueAsNullableBool(XElement element, string attributeName)
+        public static bool? GetAttributeValueAsNullableBool(this XElement element, string attributeName)
         {
             var attributeValue = GetAttributeValue(element, attributeName);
             if (string.IsNullOrEmpty(attributeValue))
@@ -192,7 +192,7 @@ namespace EBalanceData.Common
         /// Uses the invariant culture so results do not depend on the user's locale. An unparsable,
         /// missing or overflowing value gives 0.
         /// </summary>
-        public static int GetAttributeValueAsInt(XElement element, string attributeName)
+        public static int GetAttributeValueAsInt(this XElement element, string attributeName)
         {
             if (!int.TryParse(GetAttributeValue(element, attributeName), NumberStyles.Integer, CultureInfo.InvariantCulture, out var result))
             {
@@ -206,7 +206,7 @@ namespace EBalanceData.Common
         /// Gibt den Wert des Attributs als decimal zurück.
         /// Die Standard-Einstellungen erlauben Dezimalpunkt und Exponenten.
         /// </summary>
-        public static decimal GetAttributeValueAsDecimal(XElement element, string attributeName)
+        public static decimal GetAttributeValueAsDecimal(this XElement element, string attributeName)
         {
             // NumberStyles.Float allows a decimal point and an exponent but no thousands
             // separators. For example, "1.5E3" gives 1500, while "1,500" fails and gives 0.
@@ -222,7 +222,7 @@ namespace EBalanceData.Common
         /// Unlike GetAttributeValueAsDecimal, a failed parse gives null instead of 0, so a missing
         /// amount stays distinct from a real zero.
         /// </summary>
-        public static decimal? GetAttributeValueAsNullableDecimal(XElement element, string attributeName)
+        public static decimal? GetAttributeValueAsNullableDecimal(this XElement element, string attributeName)
         {
             if (element == null)
             {
@@ -240,7 +240,7 @@ namespace EBalanceData.Common
         /// <summary>
         /// A missing element or a text that is not an integer both give 0.
         /// </summary>
-        public static int GetElementValueAsInt(XElement element)
+        public static int GetElementValueAsInt(this XElement element)
         {
             if (element == null)
             {
@@ -261,7 +261,7 @@ namespace EBalanceData.Common
         /// Parsed with the invariant culture and NumberStyles.Float. A null element or unparsable
         /// text gives null.
         /// </summary>
-        public static decimal? GetElementValueAsNullableDecimal(XElement element)
+        public static decimal? GetElementValueAsNullableDecimal(this XElement element)
         {
             if (element == null)
             {
@@ -280,7 +280,7 @@ namespace EBalanceData.Common
         /// The caller passes the pattern and separator so that dates in the file's own format parse
         /// the same way on every machine. A blank value or a FormatException gives null.
         /// </summary>
-        public static DateTime? GetAttributeValueAsDateTime(XElement element, string attributeName, string shortDatePattern, string dateSeparator)
+        public static DateTime? GetAttributeValueAsDateTime(this XElement element, string attributeName, string shortDatePattern, string dateSeparator)
         {
             DateTime? result = null;
 
@@ -305,12 +305,12 @@ namespace EBalanceData.Common
         /// <summary>
         /// Maps the attribute text to an enum member through its Description attribute.
         /// </summary>
-        public static Enum GetAttributeValueAsEnum<T>(XElement element, string attributeName)
+        public static Enum GetAttributeValueAsEnum<T>(this XElement element, string attributeName)
         {
             return EnumHelper.GetEnumFromDescription<T>(GetAttributeValue(element, attributeName));
         }
 
-        public static Enum GetEnumFromElementName<T>(XElement element)
+        public static Enum GetEnumFromElementName<T>(this XElement element)
         {
             // Uses the element's local name, without its namespace, as the description. A null
             // element gives an empty description.
@@ -320,7 +320,7 @@ namespace EBalanceData.Common
         /// <summary>
         /// Maps the attribute text through the enum's Id attribute instead of its Description.
         /// </summary>
-        public static Enum GetEnumFromId<T>(XElement element, string attributeName)
+        public static Enum GetEnumFromId<T>(this XElement element, string attributeName)
         {
             return EnumHelper.GetEnumFromId<T>(GetAttributeValue(element, attributeName));
         }
@@ -373,7 +373,7 @@ namespace EBalanceData.Common
         /// <summary>
         /// Returns indented XML text. A null document gives an empty string.
         /// </summary>
-        public static string XmlToHtml(XDocument document)
+        public static string XmlToHtml(this XDocument document)
         {
             var result = string.Empty;
             if (document != null)
@@ -395,7 +395,7 @@ namespace EBalanceData.Common
         /// Moves the element and all its descendants into the namespace ns, keeping their local
         /// names. Attributes keep their names.
         /// </summary>
-        public static void SetNamespaceToElements(XElement element, XNamespace ns)
+        public static void SetNamespaceToElements(this XElement element, XNamespace ns)
         {
             if (element == null || ns == null)
             {

@@ -102,7 +102,7 @@ namespace EBalanceData.Configuration
             Model.Enums.LegalForms result = Model.Enums.LegalForms.None;
             foreach (var legalFormId in legalFormIds)
             {
-                result |= legalFormId.Trim().GetEnum<Model.Enums.LegalForms>();
+                result |= (Model.Enums.LegalForms?)legalFormId.Trim().GetEnum<Model.Enums.LegalForms>() ?? Model.Enums.LegalForms.None;
             }
 
             return result;

@@ -105,7 +105,7 @@ namespace EBalanceData.DataTransferObject
                 {
                     // The group text is turned into a ShareholderGroup by its Id; without a group
                     // node the type keeps its default.
-                    shareholder.ShareholderType = EnumHelper.GetEnumFromId<ShareholderGroup>((string) groupNode.Value);
+                    shareholder.ShareholderType = (ShareholderGroup)EnumHelper.GetEnumFromId<ShareholderGroup>((string) groupNode.Value);
                 }
 
                   // The equity accounts are looked up by the shareholder being built, so

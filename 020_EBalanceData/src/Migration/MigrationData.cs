@@ -73,11 +73,11 @@ namespace EBalanceData.Migration
                             accountingType = (AccountingType)tempEnum;
                         }
 
-                        // Only Trade maps to SR; None, which is kept when no member matches, falls
-                        // to HR together with every other standard.
+                        // Trade (commercial law) maps to HR as in GcdElementsRepository.GetAmountType;
+                        // every other standard, None included, keeps SR.
                         amountType = accountingType == AccountingType.Trade
-                            ? AmountType.ClosingBalanceSR
-                            : AmountType.ClosingBalanceHR;
+                            ? AmountType.ClosingBalanceHR
+                            : AmountType.ClosingBalanceSR;
                     }
                 }
             }

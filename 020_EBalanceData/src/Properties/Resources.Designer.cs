@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Resources;
 
-namespace EBalanceData.Properties
+namespace EBalanceCommon.Properties
 {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [DebuggerNonUserCode]

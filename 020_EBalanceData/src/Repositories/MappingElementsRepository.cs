@@ -337,7 +337,7 @@ namespace EBalanceData.Repositories
                 // existed before this read.
                 if (hasSubmitOfProof && !hasMappingData)
                 {
-                    SubmitProofOfAccountsRepository.Instance.SubmitProofOfAccounts(rebuildDocuments: true);
+                    SubmitProofOfAccountsRepository.Instance.SubmitProofOfAccounts(selected: true);
                 }
             }
         }

@@ -434,7 +434,7 @@ namespace EBalanceData.Repositories
 				{
 					Id = toCalculateId,
 					TaxonomyElement = GaapElementsRepository.Instance.GetGaapElementById(toCalculateId),
-					ReconciliationType = descendant.GetAttributeValueAsEnum<ReconciliationType>("ReconciliationType"),
+					ReconciliationType = (ReconciliationType)descendant.GetAttributeValueAsEnum<ReconciliationType>("ReconciliationType"),
 					Value = descendant.GetAttributeValueAsDecimal("Value")
 				};
 				toCalculateElements.Add(tocalculateElement);

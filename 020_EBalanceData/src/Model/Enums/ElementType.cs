@@ -47,5 +47,22 @@ namespace EBalanceData.Model.Enums
         /// </summary>
         [Description("positiveIntegerItemType")]
         PositiveInteger = 9,
+
+        // Other names the callers use for the same item types.
+        [Description("booleanItemType")]
+        BoolElement = Boolean,
+        [Description("booleanItemType")]
+        BOOL = Boolean,
+        [Description("monetaryItemType")]
+        Amount = Monetary,
+        [Description("monetaryItemType")]
+        ReportElement = Monetary,
+        [Description("stringItemType")]
+        Text = String,
+        [Description("nonNegativeIntegerItemType")]
+        Integer = NonPositiveInteger,
+        // An abstract element (a heading) carries no item type.
+        Parent = None,
+        CurrencyCode = 10,
     }
 }

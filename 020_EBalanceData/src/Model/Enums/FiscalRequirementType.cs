@@ -24,5 +24,8 @@ namespace EBalanceData.Model.Enums
 
         [Description("Summenmussfeld")]
         Summenmussfeld = 5,
+
+        [Description("Summenmussfeld")]
+        CalculationElement = Summenmussfeld,
     }
 }

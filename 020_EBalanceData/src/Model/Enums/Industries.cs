@@ -36,5 +36,9 @@ namespace EBalanceData.Model.Enums
 
         [Description("Land- und Forstwirtschaft"), Id("de-gcd_genInfo.report.id.specialAccountingStandard.LUF")]
         LandUndForstwirtschaft = 1 << 6,
+
+        // No special accounting standard chosen.
+        Default = None,
+        NoIndustry = None,
     }
 }

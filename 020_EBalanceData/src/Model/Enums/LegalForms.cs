@@ -28,5 +28,21 @@ namespace EBalanceData.Model.Enums
         /// </summary>
         [Description("KSt")]
         KSt = 1 << 2,
+
+        // Other names the callers use for the same legal forms.
+        none = None,
+        [Description("EU")]
+        EinzelUndPersonengesellschaft = EU,
+        [Description("PG")]
+        Personengesellschaft = PG,
+        [Description("PG")]
+        pubPartAss = PG,
+        [Description("KSt")]
+        Kapitalgesellschaft = KSt,
+        [Description("KSt")]
+        KapitalgesellschaftUndAGes = KSt,
+        [Description("KSt")]
+        corporation = KSt,
+        foreigner = 1 << 3,
     }
 }

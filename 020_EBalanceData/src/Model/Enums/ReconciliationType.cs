@@ -12,5 +12,14 @@ namespace EBalanceData.Model.Enums
 
         [Description("Änderung der Wertansätze")]
         Adjustment = 1,
+
+        // Other names the callers use: a reclassification may shift profit between statements, an
+        // adjustment changes the values.
+        [Description("Umgliederung")]
+        Profit = Reclassification,
+        [Description("Umgliederung")]
+        IncomeStatement = Reclassification,
+        [Description("Änderung der Wertansätze")]
+        Change = Adjustment,
     }
 }

@@ -44,5 +44,53 @@ namespace EBalanceData.Model.Enums
 
         [Description("KKE")]
         CommercialPartnerships = 1 << 9,
+
+        // Other names the callers use for the same sections.
+        Undefined = None,
+        [Description("BS")]
+        BS = BalanceSheet,
+        [Description("BS")]
+        Balance = BalanceSheet,
+        [Description("BS")]
+        Bilanz = BalanceSheet,
+        [Description("BS")]
+        BalanceSheetReceivable = BalanceSheet,
+        [Description("BS")]
+        BalanceSheetObligation = BalanceSheet,
+        [Description("BS")]
+        Section1 = BalanceSheet,
+        [Description("IS")]
+        IS = IncomeStatement,
+        [Description("IS")]
+        Section2 = IncomeStatement,
+        [Description("FPL")]
+        Additionals1 = TaxableProfitLoss,
+        [Description("FPLGM")]
+        Additionals2 = TaxableProfitLossPartnership,
+        [Description("INCOMEUSE")]
+        IncomeUse = AppropriationOfNetProfit,
+        [Description("INCOMEUSE")]
+        ResultUse = AppropriationOfNetProfit,
+        [Description("INCOMEUSE")]
+        ErgebnisGuV = AppropriationOfNetProfit,
+        [Description("INCOMEUSE")]
+        Footnote = AppropriationOfNetProfit,
+        [Description("HBST")]
+        Überleitung = Reconciliation,
+        [Description("ASS")]
+        StatementOfChanges = StatementOfChangesFixedAssets,
+        [Description("TPL")]
+        DocumentEntryBaseType = TransitionProfitsLosses,
+        [Description("KKE")]
+        CapitalAccounts = CommercialPartnerships,
+        [Description("KKE")]
+        CapitalAccounts2 = CommercialPartnerships,
+        [Description("KKE")]
+        PartnershipBalanceSheet = CommercialPartnerships,
+        [Description("KKE")]
+        CBS = CommercialPartnerships,
+        // Sections that together make one part of the statement.
+        CIS = TaxableProfitLoss | TaxableProfitLossPartnership,
+        ConsistentOverallBalance = TaxableProfitLoss | TaxableProfitLossPartnership | TransitionProfitsLosses,
     }
 }

@@ -18,5 +18,17 @@ namespace EBalanceData.Model.Enums
 
         [Description("Anlagespiegel netto"), Id("de-gaap-ci_table.nt.ass.net")]
         Net = 3,
+
+        // Other names the callers use for the same schedules.
+        [Description("Anlagespiegel brutto"), Id("de-gaap-ci_table.nt.ass.gross")]
+        Long = Gross,
+        [Description("Anlagespiegel brutto"), Id("de-gaap-ci_table.nt.ass.gross")]
+        FixAssert = Gross,
+        [Description("Anlagespiegel brutto"), Id("de-gaap-ci_table.nt.ass.gross")]
+        StatementOfTaxAccounts = Gross,
+        [Description("Anlagespiegel brutto, kurz"), Id("de-gaap-ci_table.nt.ass.gross_short")]
+        Short = ShortGross,
+        [Description("Anlagespiegel brutto, kurz"), Id("de-gaap-ci_table.nt.ass.gross_short")]
+        StatementOfHGBReferenceAccounts = ShortGross,
     }
 }

@@ -18,5 +18,22 @@ namespace EBalanceData.Model.Enums
 
         [Description("Eröffnungsbilanz"), Id("de-gcd_genInfo.report.id.statementType.statementType.EB")]
         Opening = 2,
+
+        // Other names the callers use for the same statements.
+        [Description("Jahresabschluss"), Id("de-gcd_genInfo.report.id.statementType.statementType.E")]
+        closing = Closing,
+        [Description("Jahresabschluss"), Id("de-gcd_genInfo.report.id.statementType.statementType.E")]
+        ClosingBalance = Closing,
+        [Description("Eröffnungsbilanz"), Id("de-gcd_genInfo.report.id.statementType.statementType.EB")]
+        opening = Opening,
+        [Description("Eröffnungsbilanz"), Id("de-gcd_genInfo.report.id.statementType.statementType.EB")]
+        OpeningBalance = Opening,
+        // Kinds of statement the callers ask for that no GCD value gives.
+        Commercial = 3,
+        CompleteStatement = 4,
+        Ifrs = 5,
+        PartnershipBalanceSheet = 6,
+        SoleProprietorshipBalanceSheet = 7,
+        TransitionToBalanceSheet = 8,
     }
 }

@@ -28,5 +28,11 @@ namespace EBalanceData.Model.Enums
         /// Tax value.
         /// </summary>
         AccountingType = 4,
+
+        // Other names the callers use.
+        All = None,
+        Bmf = Value,
+        WithReconciliation = Reconciliation,
+        Report = 8,
     }
 }

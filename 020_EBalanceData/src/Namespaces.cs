@@ -1,0 +1,8 @@
+// Namespaces that files of the E-Bilanz parts import and that hold no type of their own.
+namespace EBalanceCommon.Files
+{
+}
+
+namespace EBalanceData.Repositories.Interfaces
+{
+}

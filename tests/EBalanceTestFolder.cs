@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using EBalanceCommon.Controls;
+using EBalanceData;
+using EBalanceData.Configuration;
+using EBalanceData.Repositories;
+
+namespace Tests
+{
+    /// <summary>
+    /// A company's working folder for one year, as the host accounting product leaves it (EBalanceBasic.xml), and the
+    /// E-Bilanz module pointed at it; plus answers to the module's modal dialogs.
+    /// </summary>
+    internal static class EBalanceTestFolder
+    {
+        public const string Guid = "6f1c2a9e-0d1b-4c55-9a53-2b0c5f3e8a11";
+
+        /// <summary>Makes &lt;root&gt;/Muster/&lt;year&gt; with EBalanceBasic.xml (plain XML, as the module falls back to it).</summary>
+        public static string Create(string root, int year = 2018)
+        {
+            string folder = Path.Combine(root, "Muster", year.ToString());
+            Directory.CreateDirectory(folder);
+            new XDocument(new XElement("EBalanceBasic",
+                new XElement("Application", "Tallatix Buchhalter"),
+                new XElement("CompanyName", "Muster GmbH"),
+                new XElement("CompanyId", "17"),
+                new XElement("GUID", Guid),
+                new XElement("AccountsChart", "SKR03"),
+                new XElement("DataPath", root),
+                new XElement("BasicYear", year),
+                new XElement("FiscalYear", year),
+                new XElement("FiscalYearBegin", "01.01." + year),
+                new XElement("FiscalYearEnd", "31.12." + year))).Save(Path.Combine(folder, FilesManager.FileBasicData));
+            return folder;
+        }
+
+        public static string NewRoot()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "ebalance-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            return root;
+        }
+
+        /// <summary>Opens the folder as the module's start does; the templates are the ones shipped beside Library.dll.</summary>
+        public static void Open(string workingFolder)
+        {
+            FilesManager.InitFilesManager(workingFolder);
+            BasicData.Reset();
+            ResetRepositories();
+        }
+
+        public static void ResetRepositories()
+        {
+            EBalanceConfiguration.Reset();
+            GcdElementsRepository.Reset();
+            GaapElementsRepository.Reset();
+            AccountsRepository.Reset();
+            MappingElementsRepository.Reset();
+            CorrectionElementsRepository.Reset();
+            StatementOfChangesRepository.Reset();
+            SubmitProofOfAccountsRepository.Reset();
+        }
+
+        /// <summary>Sets a GCD value the way the page does and saves it.</summary>
+        public static void SetGcd(string id, string value)
+        {
+            var element = GcdElementsRepository.Instance.GetGcdElement(id, "");
+            element.Value = value;
+            GcdElementsRepository.Instance.SaveOrUpdate(element);
+        }
+
+        /// <summary>
+        /// Runs <paramref name="action"/> while a timer answers every modal window that opens: a message box gets
+        /// <paramref name="answer"/>, a file dialog gets <paramref name="fileName"/> and its Open/Save button.
+        /// Returns the texts of the message boxes answered.
+        /// </summary>
+        public static string Answering(Action action, DialogResult answer = DialogResult.OK, string fileName = null)
+        {
+            var seen = new System.Text.StringBuilder();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is CustomMessageBox && form.Visible && form.DialogResult == DialogResult.None)
+                        {
+                            AppendTexts(form, seen);
+                            form.DialogResult = answer;
+                            return;
+                        }
+
+                        var owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as FileDialog;
+                        if (owner != null && form.Visible && fileName != null)
+                        {
+                            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = fileName;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+
+            return seen.ToString();
+        }
+
+        private static void AppendTexts(Control control, System.Text.StringBuilder seen)
+        {
+            foreach (Control c in control.Controls)
+            {
+                seen.Append(c.Text).Append('\n');
+                AppendTexts(c, seen);
+            }
+        }
+    }
+}
