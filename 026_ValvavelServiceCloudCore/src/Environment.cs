@@ -35,6 +35,10 @@ namespace Valvavel.ServiceCloud.Core
 		private static bool _updateGuaranteeModelWasReadFromContextHelp;
 		private static bool _updateGuaranteeModel;
 
+		public const string UnknownServiceName = "Unknown service";
+		public const string UnknownServiceId = "UnknownServiceId";
+		public const string UnknownServiceDescription = "No description available";
+
 		public Environment()
 		{
 			

@@ -1,6 +1,6 @@
 using Valvavel.Core.Diagnostics.Logging;
 using Valvavel.ServiceCloud.Core.AtlantikDesktopAuthService;
-using Valvavel.ServiceCloud.Core.Environment;
+
 using Valvavel.ServiceCloud.Core.WebServices;
 using Valvavel.ServiceCloud.Core.Properties;
 using System;
@@ -614,7 +614,7 @@ namespace Valvavel.ServiceCloud.Core
             Credentials credentials = new Credentials { Mode = Credentials.LogonMode.UseLocalSSOToken };
             // Unlike LogOn, credentials are not stored. A null token gives a null string instead
             // of an exception.
-            SessionToken token = LogonManager.LogOn(credentials, storeCredentials: false, showOfflineWorkWithoutConfirmation: true);
+            SessionToken token = LogonManager.LogOn(credentials, forceNewToken: false, autoCreateAnonymousAccount: true);
 
             if (token == null)
             {
@@ -646,7 +646,7 @@ namespace Valvavel.ServiceCloud.Core
         /// <retruns>Current <see cref="SessionToken"/></retruns>
         public SessionToken LogOn(Credentials credentials)
         {
-            return LogonManager.LogOn(credentials, storeCredentials: true, showOfflineWorkWithoutConfirmation: true);
+            return LogonManager.LogOn(credentials, forceNewToken: true, autoCreateAnonymousAccount: true);
         }
 
         /// <summary>
@@ -674,7 +674,7 @@ namespace Valvavel.ServiceCloud.Core
                 Credentials credentials = new Credentials { Mode = Credentials.LogonMode.UseLocalSSOToken };
                 // A null token makes .Value throw. The catch turns that into a null return, like
                 // any other failure.
-                return LogonManager.LogOn(credentials, storeCredentials: false, showOfflineWorkWithoutConfirmation: false).Value;
+                return LogonManager.LogOn(credentials, forceNewToken: false, autoCreateAnonymousAccount: false).Value;
             }
             catch (Exception ex)
             {
@@ -1180,7 +1180,7 @@ namespace Valvavel.ServiceCloud.Core
             }
             if (string.IsNullOrEmpty(uri.OriginalString))
             {
-                throw new ArgumentException(Resources.UriIsNullOrEmpty);
+                throw new ArgumentException(Properties.Resources.UriIsNullOrEmpty);
             }
             Logger.Info(CultureInfo.CurrentCulture, "OpenBusinessPortal({0}) called", uri.OriginalString);
             // A new Uri is built from the original string, so the value handed on is the text
@@ -1199,11 +1199,11 @@ namespace Valvavel.ServiceCloud.Core
             // the single-argument overload.
             if (uri == null || string.IsNullOrEmpty(uri.OriginalString))
             {
-                throw new ArgumentException(Resources.UriIsNullOrEmpty);
+                throw new ArgumentException(Properties.Resources.UriIsNullOrEmpty);
             }
             if (string.IsNullOrEmpty(postData))
             {
-                throw new ArgumentException(Resources.PostDataIsNullOrEmpty);
+                throw new ArgumentException(Properties.Resources.PostDataIsNullOrEmpty);
             }
             Logger.Info(CultureInfo.CurrentCulture, "OpenBusinessPortal,  uri ={0},\r\n postData = {1}", uri.OriginalString, postData);
             Environment.OpenBusinessPortal(0, uri, postData);
@@ -1520,16 +1520,16 @@ namespace Valvavel.ServiceCloud.Core
                 switch (OnlineState)
                 {
                     case OnlineState.TallatixPlatformOffline:
-                        lt.Text = String.Format(CultureInfo.CurrentCulture, Resources.MessagePlatformUnavailable).Replace("@NL@", nl);
+                        lt.Text = String.Format(CultureInfo.CurrentCulture, Properties.Resources.MessagePlatformUnavailable).Replace("@NL@", nl);
                         break;
                     case OnlineState.Undefined:
-                        lt.Text = String.Format(CultureInfo.CurrentCulture, Resources.MessageUncheckedState).Replace("@NL@", nl);
+                        lt.Text = String.Format(CultureInfo.CurrentCulture, Properties.Resources.MessageUncheckedState).Replace("@NL@", nl);
                         break;
                     case OnlineState.Detecting:
-                        lt.Text = String.Format(CultureInfo.CurrentCulture, Resources.MessageDetectingState).Replace("@NL@", nl);
+                        lt.Text = String.Format(CultureInfo.CurrentCulture, Properties.Resources.MessageDetectingState).Replace("@NL@", nl);
                         break;
                     case OnlineState.Offline:
-                        lt.Text = String.Format(CultureInfo.CurrentCulture, Resources.MessageOffline).Replace("@NL@", nl);
+                        lt.Text = String.Format(CultureInfo.CurrentCulture, Properties.Resources.MessageOffline).Replace("@NL@", nl);
                         // The link start assumes the message ends with "hier" followed by one more
                         // character. For example, a 50-character text gives start 45 and covers
                         // characters 45 to 48.
@@ -1537,7 +1537,7 @@ namespace Valvavel.ServiceCloud.Core
                         lt.AddTextLink(startIndex, "hier".Length, "");
                         break;
                     case OnlineState.Online:
-                        lt.Text = String.Format(CultureInfo.CurrentCulture, Resources.MessageOnline).Replace("@NL@", nl);
+                        lt.Text = String.Format(CultureInfo.CurrentCulture, Properties.Resources.MessageOnline).Replace("@NL@", nl);
                         break;
 
                 }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Valvavel.ServiceCloud.Core.Environment;
+
 using Valvavel.ServiceCloud.Core.Properties;
 using Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose;
 using Valvavel.ServiceCloud.Core.UI;
@@ -45,7 +45,7 @@ namespace Valvavel.ServiceCloud.Core
 			{
 				// With no file present, the built-in resource is the only data source; every
 				// lookup below then falls back to its default when the resource lacks an element.
-				_mockDataDoc.LoadXml(Resources.MockDataxml);
+				_mockDataDoc.LoadXml(Properties.Resources.MockDataxml);
 				dataSource = string.Format("Data comes from embedded string ressource");
 			}
 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using Valvavel.ServiceCloud.Core.Environment;
+
 using Valvavel.ServiceCloud.Core.UI.Resources;
 
 namespace Valvavel.ServiceCloud.Core.UI {

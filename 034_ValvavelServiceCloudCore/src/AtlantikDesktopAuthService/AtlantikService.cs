@@ -153,57 +153,12 @@ namespace Valvavel.ServiceCloud.Core.AtlantikDesktopAuthService {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.SerializableAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://interfaces.telrotia.sdd.atlantik.valvavel.de/", IncludeInSchema=false)]
     public enum hardwareCheck {
         
         ok,
         
         changed,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://interfaces.telrotia.sdd.atlantik.valvavel.de/")]
-    public partial class checkHardwareHashResponse {
-        
-        private hardwareCheck hardwareCheckField;
-        
-        private string hardwareHashField;
-        
-        private System.DateTime expirationDateField;
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public hardwareCheck hardwareCheck {
-            get {
-                return this.hardwareCheckField;
-            }
-            set {
-                this.hardwareCheckField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string hardwareHash {
-            get {
-                return this.hardwareHashField;
-            }
-            set {
-                this.hardwareHashField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public System.DateTime expirationDate {
-            get {
-                return this.expirationDateField;
-            }
-            set {
-                this.expirationDateField = value;
-            }
-        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -260,7 +215,6 @@ namespace Valvavel.ServiceCloud.Core.AtlantikDesktopAuthService {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.SerializableAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://interfaces.telrotia.sdd.atlantik.valvavel.de/", IncludeInSchema=false)]
     public enum activationState {
         

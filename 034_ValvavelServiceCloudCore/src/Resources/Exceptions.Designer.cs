@@ -200,5 +200,32 @@ namespace Valvavel.ServiceCloud.Core.Resources {
                 return ResourceManager.GetString("UserOrPasswordWrong", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to COM wrapper call for ContextHelp (LxContextHelpManager) failed. Product or Tallatix Updater is properly installed?  See inner exception for details..
+        /// </summary>
+        internal static string LxContextHelpCOMException {
+            get {
+                return ResourceManager.GetString("LxContextHelpCOMException", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to COM wrapper call for WebAccess (LxWebAccess) failed. Product or Tallatix Updater is properly installed?  See inner exception for details..
+        /// </summary>
+        internal static string LxWebAccessException {
+            get {
+                return ResourceManager.GetString("LxWebAccessException", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Release failed..
+        /// </summary>
+        internal static string ReleaseCOMObject {
+            get {
+                return ResourceManager.GetString("ReleaseCOMObject", resourceCulture);
+            }
+        }
     }
 }

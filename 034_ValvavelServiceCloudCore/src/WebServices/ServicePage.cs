@@ -2,7 +2,7 @@ using System.ServiceModel;
 
 namespace Valvavel.ServiceCloud.Core.WebServices
 {
-    public class ServicePage : IConfigureWebservice
+    public partial class ServicePage : IConfigureWebservice
     {
         public bool AutoConfigure
         {

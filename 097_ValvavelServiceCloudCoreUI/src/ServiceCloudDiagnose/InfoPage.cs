@@ -7,7 +7,6 @@ namespace Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose
     using System.Globalization;
     using System.Text;
     using System.Windows.Forms;
-    using Valvavel.ServiceCloud.Core.Interfaces;
     using Microsoft.Win32;
 
     /// <summary>

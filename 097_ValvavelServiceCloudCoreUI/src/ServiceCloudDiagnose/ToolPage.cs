@@ -8,7 +8,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using Valvavel.ServiceCloud.Core.Environment;
+
 using Tallatix.Common.Exceptions;
 
 

@@ -28,7 +28,7 @@ namespace Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose
 
         private void UseAtlantikMockChanged(object sender, PropertyChangeRequestEventArgs<bool> args)
         {
-            bool b = args.requestedValue;
+            bool b = args.RequestedValue;
         }
 
         protected override void UnwireEvents()

@@ -1,0 +1,163 @@
+// Stand-in for the host's COM server "LxContextHelpManager" (type library LxContextHelpManagerLib):
+// the product's context help, application values, online state and URL table. Application values
+// live for the process (SetApplicationValue writes them); their first values, the URL table and the
+// options come from the program's appSettings: "LxContextHelp.<name>", "LxContextHelp.Url.<id>",
+// "LxContextHelp.Option.<name>". The online check asks the discovery URL (id 26) over HTTP.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Xml.Linq;
+
+namespace LxContextHelpManagerLib
+{
+    public interface ILXContextHelpManager
+    {
+        string GetApplicationValue(string name);
+
+        void SetApplicationValue(string name, string value);
+
+        int IsOnline();
+
+        void RefreshOnlineState();
+
+        int OpenInternetConnection();
+
+        void OpenBusinessPortal(string url);
+
+        void OpenBusinessPortalEx(int parentHandle, string url, int modal);
+
+        void OpenBusinessPortalPostData(int parentHandle, string url, string postData, int modal);
+
+        string GetUrl(int id);
+
+        int GetOption(string name);
+
+        string GetWebContent(string url, ref int responseCode);
+    }
+
+    public class LXContextHelpManagerClass : ILXContextHelpManager
+    {
+        // Values of the host's OnlineState: NotChecked, Offline, Online.
+        private const int NotChecked = 1;
+        private const int Offline = 3;
+        private const int Online = 4;
+        private const int DiscoveryUrlId = 26;
+
+        private static readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private static int _onlineState = NotChecked;
+
+        // The program's appSettings, read from its configuration file once: on Mono the web-service
+        // classes replace the configuration system, after which ConfigurationManager sees none.
+        private static readonly Dictionary<string, string> AppSettings = ReadAppSettings();
+
+        private static Dictionary<string, string> ReadAppSettings()
+        {
+            var settings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            if (File.Exists(file))
+            {
+                foreach (XElement add in XDocument.Load(file).Descendants("appSettings").Elements("add"))
+                {
+                    settings[(string)add.Attribute("key")] = (string)add.Attribute("value");
+                }
+            }
+            return settings;
+        }
+
+        private static string Setting(string key)
+        {
+            string value;
+            return AppSettings.TryGetValue(key, out value) ? value : null;
+        }
+
+        public string GetApplicationValue(string name)
+        {
+            lock (Values)
+            {
+                string value;
+                return Values.TryGetValue(name, out value) ? value : Setting("LxContextHelp." + name);
+            }
+        }
+
+        public void SetApplicationValue(string name, string value)
+        {
+            lock (Values)
+            {
+                Values[name] = value;
+            }
+        }
+
+        public int IsOnline()
+        {
+            return _onlineState;
+        }
+
+        public void RefreshOnlineState()
+        {
+            int responseCode = 0;
+            string url = GetUrl(DiscoveryUrlId);
+            _onlineState = !string.IsNullOrEmpty(url) && GetWebContent(url, ref responseCode) != null ? Online : Offline;
+        }
+
+        public int OpenInternetConnection()
+        {
+            RefreshOnlineState();
+            return _onlineState;
+        }
+
+        public void OpenBusinessPortal(string url)
+        {
+            Trace.WriteLine("LxContextHelp: open business portal " + url);
+        }
+
+        public void OpenBusinessPortalEx(int parentHandle, string url, int modal)
+        {
+            Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "LxContextHelp: open business portal {0} (parent {1}, modal {2})", url, parentHandle, modal));
+        }
+
+        public void OpenBusinessPortalPostData(int parentHandle, string url, string postData, int modal)
+        {
+            Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "LxContextHelp: post to business portal {0}: {1}", url, postData));
+        }
+
+        public string GetUrl(int id)
+        {
+            return Setting("LxContextHelp.Url." + id.ToString(CultureInfo.InvariantCulture)) ?? string.Empty;
+        }
+
+        public int GetOption(string name)
+        {
+            int value;
+            return int.TryParse(Setting("LxContextHelp.Option." + name), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// The body of a GET of the URL, or null when it can't be had; the HTTP status goes to
+        /// <paramref name="responseCode"/>.
+        /// </summary>
+        public string GetWebContent(string url, ref int responseCode)
+        {
+            try
+            {
+                var request = (HttpWebRequest)WebRequest.Create(url);
+                request.Proxy = null;
+                request.Timeout = 10000;
+                using (var response = (HttpWebResponse)request.GetResponse())
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    responseCode = (int)response.StatusCode;
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (WebException ex)
+            {
+                var response = ex.Response as HttpWebResponse;
+                responseCode = response == null ? 0 : (int)response.StatusCode;
+                return null;
+            }
+        }
+    }
+}
