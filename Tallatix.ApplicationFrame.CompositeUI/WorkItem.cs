@@ -266,10 +266,34 @@ namespace Tallatix.ApplicationFrame.CompositeUI
             }
             EventTopics.Join(obj, this);
             Commands.Join(obj);
+            Control control = obj as Control;
+            if (control != null)
+            {
+                AddWorkspaces(control);
+            }
             IBuilderAware aware = obj as IBuilderAware;
             if (aware != null)
             {
                 aware.OnBuiltUp(id);
+            }
+        }
+
+        /// <summary>
+        /// The workspaces that a control (a shell, a view) holds become workspaces of the work item, by their names.
+        /// </summary>
+        private void AddWorkspaces(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is IWorkspace && !_objects.Values.Contains(child))
+                {
+                    string name = string.IsNullOrEmpty(child.Name) || _objects.ContainsKey(child.Name) ? null : child.Name;
+                    Add(child, name);
+                }
+                else
+                {
+                    AddWorkspaces(child);
+                }
             }
         }
 

@@ -326,7 +326,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure
             bool weFoundWizardPage = false;
             foreach (Control ctl in controlsToInspect)
             {
-                WizardWorkspace wizard = ctl as WizardWorkspace;
+                WorkControlsSpaces.WizardWorkspace wizard = ctl as WorkControlsSpaces.WizardWorkspace;
 
                 if (wizard != null)
                 {

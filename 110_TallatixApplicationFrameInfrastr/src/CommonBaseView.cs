@@ -206,8 +206,8 @@ namespace Tallatix.ApplicationFrame.Infrastructure {
           bool isWizardPageWithErrorFound = false;
           foreach (Control ctrl in controlsToInspect)
           {
-            WizardWorkspace wizardWorkspace;
-            wizardWorkspace = ctrl as WizardWorkspace;
+            WorkControlsSpaces.WizardWorkspace wizardWorkspace;
+            wizardWorkspace = ctrl as WorkControlsSpaces.WizardWorkspace;
             if (wizardWorkspace != null)
             {
               isWizardWorkspaceFound = true;

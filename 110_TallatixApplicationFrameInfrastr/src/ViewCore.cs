@@ -127,7 +127,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure
 
 			foreach (Control ctrl in controlsToInspect)
 			{
-				WizardWorkspace wizardWorkspace = ctrl as WizardWorkspace;
+				WorkControlsSpaces.WizardWorkspace wizardWorkspace = ctrl as WorkControlsSpaces.WizardWorkspace;
 				if (wizardWorkspace != null)
 				{
 					hasWizardPlausiError = true;

@@ -20,6 +20,14 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// <summary>
         /// Indicates that no rule is broken.
         /// </summary>
-        Ok
+        Ok,
+        /// <summary>
+        /// The severity is not known yet (the frame's presenters start their search with it).
+        /// </summary>
+        Unknown,
+        /// <summary>
+        /// Indicates a problem, which the frame's views mark like an error.
+        /// </summary>
+        Problem
     }
 }

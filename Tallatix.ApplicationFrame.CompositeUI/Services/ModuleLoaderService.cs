@@ -9,9 +9,9 @@ using Tallatix.ApplicationFrame.CompositeUI.Configuration;
 namespace Tallatix.ApplicationFrame.CompositeUI.Services
 {
     /// <summary>
-    /// Loads each module: its assembly (from the application's folder), the [Service] classes of the module's
-    /// namespace as services of the work item, then the module class (a <see cref="ModuleInit"/>) built in the
-    /// work item, whose AddServices and Load run.
+    /// Loads each module once: its assembly (from the application's folder), the [Service] classes of the module's
+    /// namespace as services of the work item, then its module class (a <see cref="ModuleInit"/>, where it has
+    /// one) built in the work item, whose AddServices and Load run.
     /// </summary>
     public class ModuleLoaderService : IModuleLoaderService
     {
@@ -31,49 +31,18 @@ namespace Tallatix.ApplicationFrame.CompositeUI.Services
 
         protected void LoadModule(WorkItem workItem, IModuleInfo module)
         {
+            string name = string.IsNullOrEmpty(module.ModuleNamespace) ? module.AssemblyFile : module.ModuleNamespace;
+            if (_loaded.Any(l => l.Name == name))
+            {
+                return;
+            }
             Assembly assembly = LoadAssembly(module.AssemblyFile);
-            List<Type> moduleTypes = TypesOf(assembly)
-                .Where(t => typeof(ModuleInit).IsAssignableFrom(t) && !t.IsAbstract &&
-                            (string.IsNullOrEmpty(module.ModuleType) || t.FullName == module.ModuleType))
-                .ToList();
-            if (moduleTypes.Count == 0)
+            List<Type> types = TypesOf(assembly).Where(t => InModule(t, module.ModuleNamespace)).ToList();
+            foreach (Type type in types)
             {
-                throw new InvalidOperationException("No module " + module.ModuleType + " in " + module.AssemblyFile + ".");
-            }
-            foreach (Type moduleType in moduleTypes)
-            {
-                if (_loaded.Any(l => l.ModuleType == moduleType))
-                {
-                    continue;
-                }
-                AddServices(workItem, assembly, moduleType.Namespace);
-                ModuleInit init = (ModuleInit)workItem.Items.AddNew(moduleType, null);
-                init.AddServices();
-                init.Load();
-                LoadedModuleInfo loaded = new LoadedModuleInfo(moduleType.Name, moduleType);
-                _loaded.Add(loaded);
-                if (ModuleLoaded != null)
-                {
-                    ModuleLoaded(this, new LoadedModuleEventArgs(loaded));
-                }
-            }
-        }
-
-        private static void AddServices(WorkItem workItem, Assembly assembly, string moduleNamespace)
-        {
-            foreach (Type type in TypesOf(assembly))
-            {
-                if (type.Namespace == null || !(type.Namespace == moduleNamespace || type.Namespace.StartsWith(moduleNamespace + ".")))
-                {
-                    continue;
-                }
                 foreach (ServiceAttribute attribute in type.GetCustomAttributes(typeof(ServiceAttribute), false))
                 {
                     Type registerAs = attribute.RegisterAs ?? type;
-                    if (workItem.Services.Contains(registerAs))
-                    {
-                        continue;
-                    }
                     if (attribute.AddOnDemand)
                     {
                         workItem.Services.AddOnDemand(type, registerAs);
@@ -84,6 +53,25 @@ namespace Tallatix.ApplicationFrame.CompositeUI.Services
                     }
                 }
             }
+            Type moduleType = types.FirstOrDefault(t => typeof(ModuleInit).IsAssignableFrom(t) && !t.IsAbstract);
+            if (moduleType != null)
+            {
+                ModuleInit init = (ModuleInit)workItem.Items.AddNew(moduleType, null);
+                init.AddServices();
+                init.Load();
+            }
+            LoadedModuleInfo loaded = new LoadedModuleInfo(name, moduleType);
+            _loaded.Add(loaded);
+            if (ModuleLoaded != null)
+            {
+                ModuleLoaded(this, new LoadedModuleEventArgs(loaded));
+            }
+        }
+
+        private static bool InModule(Type type, string moduleNamespace)
+        {
+            return string.IsNullOrEmpty(moduleNamespace) ||
+                   (type.Namespace != null && (type.Namespace == moduleNamespace || type.Namespace.StartsWith(moduleNamespace + ".")));
         }
 
         private static Type[] TypesOf(Assembly assembly)

@@ -100,7 +100,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.WorkControlsSpaces
 
         [Browsable(true)]
         [TypeConverter(typeof(WizardPageBrowseButtonsTypeConverter))]
-        public WizardPageBrowseButtons WizardPageBrowseButtons
+        public Tallatix.ApplicationFrame.Infrastructure.WizardWorkspace.WizardPageBrowseButtons WizardPageBrowseButtons
         {
             get { return this.wpbbWorkspace.WizardPageBrowseButtons; }
             set
