@@ -36,7 +36,7 @@ namespace RenesisXLib
         {
             // Runs finalizer cleanup now; suppressing finalization afterwards stops it running
             // twice.
-            Finalize();
+            Cleanup();
             GC.SuppressFinalize(this);
         }
     }

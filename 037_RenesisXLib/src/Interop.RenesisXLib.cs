@@ -35,6 +35,10 @@ namespace RenesisXLib
         void execExpression([In, MarshalAs(UnmanagedType.BStr)] string expr);
         [DispId(8), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void callAction([In, MarshalAs(UnmanagedType.BStr)] string actionName);
+        [DispId(5)]
+        object window { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(-525)]
+        tagREADYSTATE ReadyState { get; }
     }
 
     /// <summary>
@@ -79,5 +83,9 @@ namespace RenesisXLib
         public virtual extern object getSVGDocument();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
         public virtual extern void injectInterface([In, MarshalAs(UnmanagedType.BStr)] string objectName, [In, MarshalAs(UnmanagedType.IDispatch)] object pVal);
+        [DispId(5)]
+        public virtual extern object window { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(-525)]
+        public virtual extern tagREADYSTATE ReadyState { get; }
     }
 }
