@@ -9,7 +9,7 @@ namespace Tallatix.Std.Module.Bh
     /// elsewhere and must stay as it is.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1711:IdentifiersShouldNotHaveIncorrectSuffix", Justification = "This public class name is already used in the LFO application!")]
-    public class ModuleImpl : Tallatix.Std.Module.IModule
+    public class ModuleImpl : Tallatix.Std.Module.Interfaces.IModule
     {
         public string Name
         {
