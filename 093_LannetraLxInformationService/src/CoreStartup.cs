@@ -8,7 +8,7 @@ using Owin;
 using Swashbuckle.Application;
 using System.Web.Http.Controllers;
 using System.Web.Http.Filters;
-using Lannetra.LxInformationService.Controllers;
+using Lannetra.LxInformationService.Resources.Controller;
 using System.IO;
 using System.Net.Http;
 using System.Net.Http.Formatting;

@@ -112,7 +112,7 @@ namespace Lannetra.LxInformationService
             {
                 using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Tallatix\InformationService", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree))
                 {
-                    key.SetValue("Port", port, Microsoft.Win32.RegistryValueKind.String);
+                    key.SetValue("Port", port.ToString(), Microsoft.Win32.RegistryValueKind.String);
                     ValvavelLogger.Debug("Change port registry key to '" + port + "' on '" + key.Name + "'");
                 }
             }

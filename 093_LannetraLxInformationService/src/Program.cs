@@ -100,6 +100,7 @@ namespace Lannetra.LxInformationService
                     Resources.TallatixUserValidator.Encrypt();
 
                     _startHelper = new StartHelper();
+                    _servicesToRun = new ServiceBase[] { new InformationService(_startHelper) };
                     // Blocks until Start returns. Start waits at most one second for the property
                     // store and web service, so the window can appear before they are ready.
                     System.Threading.Tasks.Task.Factory.StartNew(() => { _startHelper.Start(); }).Wait();

@@ -186,7 +186,7 @@ namespace Lannetra.LxInformationService.Resources.Helper
                 }
 
                 // Application busy = SyncInProgress | Backup | Import
-                var property = propertyStoreHolder.PropertyStore.GetOrCreateProperty(AutoSyncPropertyStore.SyncInProgressPropertyName, false);
+                var property = propertyStoreHolder.PropertyStore.GetOrCreateProperty(AutoSyncPropertyStore.SyncInProgressPropertyName.SyncInProgressBool, false);
 
                 if (property != null)
                 {
@@ -511,8 +511,7 @@ namespace Lannetra.LxInformationService.Resources.Helper
                 {
                     try
                     {
-                        // ReSharper disable once UnusedVariable
-                        var prop = PropertyStoreFactory.CloseInstance(_propertyStoreName + possibleApplication);
+                        PropertyStoreFactory.CloseInstance(_propertyStoreName + possibleApplication);
                     }
                     catch
                     {
