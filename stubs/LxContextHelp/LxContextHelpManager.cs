@@ -1,5 +1,5 @@
 // Stand-in for the host's COM server "LxContextHelpManager" (type library LxContextHelpManagerLib):
-// the product's context help, application values, online state and URL table. Application values
+// the product's context help, dialog ids by window, application values, online state and URL table. Application values
 // live for the process (SetApplicationValue writes them); their first values, the URL table and the
 // options come from the program's appSettings: "LxContextHelp.<name>", "LxContextHelp.Url.<id>",
 // "LxContextHelp.Option.<name>". The online check asks the discovery URL (id 26) over HTTP.
@@ -36,6 +36,8 @@ namespace LxContextHelpManagerLib
         int GetOption(string name);
 
         string GetWebContent(string url, ref int responseCode);
+
+        void RegisterDialog(int hWnd, string dialogId);
     }
 
     public class LXContextHelpManagerClass : ILXContextHelpManager
@@ -48,6 +50,20 @@ namespace LxContextHelpManagerLib
 
         private static readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static int _onlineState = NotChecked;
+        private static readonly Dictionary<int, string> _dialogs = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The dialog ids by window handle, shared as the one COM server of the process would share them.
+        /// </summary>
+        public static IDictionary<int, string> Dialogs { get { return _dialogs; } }
+
+        public void RegisterDialog(int hWnd, string dialogId)
+        {
+            lock (_dialogs)
+            {
+                _dialogs[hWnd] = dialogId;
+            }
+        }
 
         // The program's appSettings, read from its configuration file once: on Mono the web-service
         // classes replace the configuration system, after which ConfigurationManager sees none.
