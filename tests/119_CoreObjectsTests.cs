@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Tallatix.BusinessComponents.Administration.Objects;
 using Tallatix.BusinessComponents.Administration.Objects.Manager.Std;
 using Tallatix.BusinessComponents.Core.Objects;
@@ -64,19 +65,27 @@ namespace Tests
         }
 
         [Fact]
-        public void BusinessTransactionRollsBackWhenNotCompleted()
+        public void BusinessTransactionCommitsOnlyWhenCompleted()
         {
             IAdministrationManager manager = StandardSession.Open().GetManager<IAdministrationManager>();
+            using (BusinessTransactionScope transaction = new BusinessTransactionScope())
+            {
+                ICostCentre kept = manager.CreateCostCentre();
+                kept.Name = "Verwaltung";
+                kept.ShortName = "VW";
+                manager.SaveCostCentre(kept);
+                transaction.Complete();
+            }
             using (new BusinessTransactionScope())
             {
                 ICostCentre centre = manager.CreateCostCentre();
                 centre.Name = "Einkauf";
                 centre.ShortName = "EK";
                 manager.SaveCostCentre(centre);
-                Assert.Single(manager.LoadAllCostCentres());
+                Assert.Equal(2, manager.LoadAllCostCentres().Count);
             }
 
-            Assert.Empty(manager.LoadAllCostCentres());
+            Assert.Equal("Verwaltung", manager.LoadAllCostCentres().Single().Name);
         }
 
         [Fact]
