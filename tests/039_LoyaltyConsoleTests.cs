@@ -24,7 +24,7 @@ namespace Tests
             bank.Start();
             sites = new WebSiteServer(new Uri(VelsafenWebScraperTests.ConsoleSetting("WebScraperBaseAddress")).Port, new DeutschlandCardSite(), new FlyingBlueSite());
             sites.Start();
-            console = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoyaltyConsole.exe") + "\"")
+            console = Process.Start(new ProcessStartInfo("mono", "\"" + VelsafenWebScraperTests.ConsoleExe + "\"")
             {
                 UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
             });

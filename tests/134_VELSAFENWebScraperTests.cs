@@ -20,11 +20,46 @@ namespace Tests
     /// <summary>The loyalty targets, run as LoyaltyConsole runs them (BACRemoteDialog starts the console), against the web-site stand-in.</summary>
     public class VelsafenWebScraperTests
     {
-        /// <summary>The console's setting of the sites' address, where the stand-in is started.</summary>
+        private static string consoleCopy;
+
+        /// <summary>
+        /// LoyaltyConsole as the tests run it: a copy whose .config points the stand-ins' settings at
+        /// free ports of this machine (so that test runs side by side don't meet); BACRemoteDialog starts this copy.
+        /// </summary>
+        internal static string ConsoleExe
+        {
+            get
+            {
+                if (consoleCopy == null)
+                {
+                    string dir = Path.Combine(Path.GetTempPath(), "LoyaltyConsole-" + Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(dir);
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoyaltyConsole.exe"), Path.Combine(dir, "LoyaltyConsole.exe"));
+                    // The copy finds its libraries (Library.dll...) where the tests have them.
+                    Environment.SetEnvironmentVariable("MONO_PATH", AppDomain.CurrentDomain.BaseDirectory);
+                    var config = new XmlDocument();
+                    config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoyaltyConsole.exe.config"));
+                    foreach (XmlElement setting in config.SelectNodes("//appSettings/add"))
+                    {
+                        var address = new UriBuilder(setting.GetAttribute("value"));
+                        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                        listener.Start();
+                        address.Port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+                        listener.Stop();
+                        setting.SetAttribute("value", address.Uri.AbsoluteUri.TrimEnd(address.Path == "/" ? '/' : ' '));
+                    }
+                    config.Save(Path.Combine(dir, "LoyaltyConsole.exe.config"));
+                    consoleCopy = Path.Combine(dir, "LoyaltyConsole.exe");
+                }
+                BACConfig.SetOption("LoyaltyConsolePath", consoleCopy);
+                return consoleCopy;
+            }
+        }
+
+        /// <summary>A setting of the console copy (the address where a stand-in is to be started).</summary>
         internal static string ConsoleSetting(string key)
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LoyaltyConsole.exe");
-            return ConfigurationManager.OpenExeConfiguration(exe).AppSettings.Settings[key].Value;
+            return ConfigurationManager.OpenExeConfiguration(ConsoleExe).AppSettings.Settings[key].Value;
         }
 
         private static WebSiteServer StartSites()
@@ -236,7 +271,7 @@ namespace Tests
         public void DialogAnswersBalanceAndStatementFromTheSite()
         {
             var site = new TestBankSite();
-            using (var server = new WebSiteServer(18093, site))
+            using (var server = new WebSiteServer(new Uri(VelsafenWebScraperTests.ConsoleSetting("WebScraperBaseAddress")).Port, site))
             {
                 server.Start();
                 BACConfig.SetOption("WebScraperBaseAddress", server.BaseAddress);
@@ -284,7 +319,7 @@ namespace Tests
         [Fact]
         public void WrongPinFailsTheDialogStart()
         {
-            using (var server = new WebSiteServer(18093, new TestBankSite()))
+            using (var server = new WebSiteServer(new Uri(VelsafenWebScraperTests.ConsoleSetting("WebScraperBaseAddress")).Port, new TestBankSite()))
             {
                 server.Start();
                 BACConfig.SetOption("WebScraperBaseAddress", server.BaseAddress);
