@@ -101,6 +101,12 @@ namespace VELSAFEN.Net
             return function;
         }
 
+        /// <summary>The two-step procedure of the active security function, or null (one-step PIN).</summary>
+        public BACTwoStepProcedure GetActiveTanMethod()
+        {
+            return GetActiveSecurityFunction().TwoStepProcedure;
+        }
+
         /// <summary>The account named in the order segment's account group, or null.</summary>
         public BACAccount GetExecutingAccount(BACSegment segment)
         {

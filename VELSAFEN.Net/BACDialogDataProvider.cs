@@ -28,11 +28,46 @@ namespace VELSAFEN.Net
             return contact != null && contact.GetTan() != null ? BACDialogResults.Ok : BACDialogResults.Retry;
         }
 
+        /// <summary>
+        /// Asks for the values of security fields (PIN, TAN...). This base has no window: each field takes the contact's
+        /// field of its name; <see cref="BACDialogResults.Cancel"/> if one of them is missing.
+        /// </summary>
+        public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, System.Collections.Generic.List<BACSecurityField> fields)
+        {
+            foreach (BACSecurityField field in fields)
+            {
+                field.Value = contact == null ? null : contact[field.Name];
+                if (string.IsNullOrEmpty(field.Value))
+                    return BACDialogResults.Cancel;
+            }
+            return BACDialogResults.Ok;
+        }
+
         /// <summary>Runs <paramref name="action"/> where the user interface runs; without one, right here.</summary>
         public virtual void RunInMainThread(Action action, object state)
         {
             action();
         }
+    }
+
+    /// <summary>A field the user is asked for by <see cref="BACDialogDataProvider.QuerySecurityQuestion"/>.</summary>
+    public class BACSecurityField
+    {
+        public BACSecurityField(string id, string name, string label, int minLength, int maxLength)
+        {
+            ID = id;
+            Name = name;
+            Label = label;
+            MinLength = minLength;
+            MaxLength = maxLength;
+        }
+
+        public string ID { get; private set; }
+        public string Name { get; private set; }
+        public string Label { get; private set; }
+        public int MinLength { get; private set; }
+        public int MaxLength { get; private set; }
+        public string Value { get; set; }
     }
 
     /// <summary>The challenge of a two-step order (from the bank's HITAN) for the TAN input.</summary>
