@@ -344,6 +344,17 @@ namespace VELSAFEN.Net
             return value == null ? null : new string(value);
         }
 
+        /// <summary>The number of characters of the secret.</summary>
+        public int Length
+        {
+            get { return value == null ? 0 : value.Length; }
+        }
+
+        public static implicit operator BACSecureString(string value)
+        {
+            return new BACSecureString(value);
+        }
+
         public override string ToString()
         {
             return value == null ? "" : new string('*', value.Length);
@@ -358,7 +369,8 @@ namespace VELSAFEN.Net
 
     public interface IBACSecurityPinTAN : IBACSecurity
     {
-        BACSecureString Pin { get; }
+        /// <summary>The PIN; a scraper that asks the user for it sets it.</summary>
+        BACSecureString Pin { get; set; }
     }
 
     /// <summary>PIN/TAN security: the PIN signs each message.</summary>
@@ -369,7 +381,7 @@ namespace VELSAFEN.Net
             Pin = pin;
         }
 
-        public BACSecureString Pin { get; private set; }
+        public BACSecureString Pin { get; set; }
 
         public string getParameter(string name)
         {
