@@ -81,6 +81,13 @@ namespace VELSAFEN.Net
                 data = new string[,] { { code, text, details } };
             }
 
+            public BankStatusException(string code, string text, Exception innerException)
+                : base(text, innerException)
+            {
+                Code = code;
+                data = new string[,] { { code, text } };
+            }
+
             public string Code { get; private set; }
 
             /// <summary>The (code, text, parameters...) rows for an acknowledgement.</summary>

@@ -25,7 +25,7 @@ namespace VELSAFEN.Web.Scraper
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        protected virtual BACMessage FinishTwoStepTransactionImpl(BACMessage message, BACSecureString tan)
+        public virtual BACMessage FinishTwoStepTransactionImpl(BACMessage message, BACSecureString tan)
         {
             throw new BankProtocol.BankStatusException("9999", Tools.HIRMS3050_ORDERSEGMENT, "<" + Tools.HKTAN + ">");
         }

@@ -1,17 +1,22 @@
 using System;
 using System.Text;
+using VELSAFEN.Net;
 
 namespace ErrorDetails
 {
     /// <summary>
     /// Holds a table of key and value pairs where one row is the selected entry, plus a detail
-    /// text.
+    /// text. It is the bank status that the scraper framework turns into the order's acknowledgement.
     /// </summary>
-    class DetailedException : ApplicationException
+    class DetailedException : BankProtocol.BankStatusException
     {
         private string[,] errors;
         private int selectedError;
         private string detail;
+
+        public DetailedException(string key, string value) : base(key, value) { SetError(key, value); }
+        public DetailedException(string key, string value, string detail) : base(key, value, detail) { SetError(key, value); this.detail = detail; }
+        public DetailedException(string key, string value, Exception innerException) : base(key, value, innerException) { SetError(key, value); }
 
         private void SetError(string key, string value)
         {

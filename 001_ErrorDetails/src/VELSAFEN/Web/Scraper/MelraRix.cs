@@ -8,7 +8,8 @@ using static VELSAFEN.Net.Tools;
 using static HtmlAgilityPackExtensions.HtmlWebScraper;
 using HtmlAgilityPackExtensions;
 using ErrorDetails;
-using Failures;
+using PairedMessageException = ErrorDetails.DetailedException;
+using ReportException = Errors.ProcessingException;
 
 namespace VELSAFEN.Web.Scraper
 {

@@ -9,7 +9,7 @@ using VELSAFEN.Net;
 using HtmlAgilityPackExtensions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using App.Pairs;
+using PairException = ErrorDetails.DetailedException;
 
 namespace VELSAFEN.Web.Scraper
 {

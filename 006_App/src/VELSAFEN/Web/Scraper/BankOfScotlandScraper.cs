@@ -9,6 +9,7 @@ using BPDs = VELSAFEN.Net.BACSegments;
 using Segment = VELSAFEN.Net.BACSegment;
 using Segments = System.Collections.Generic.List<VELSAFEN.Net.BACSegment>;
 using ScraperTools = HtmlAgilityPackExtensions.HtmlWebScraper;
+using ParseException = Errors.ProcessingException;
 
 namespace VELSAFEN.Web.Scraper
 {
@@ -71,7 +72,7 @@ namespace VELSAFEN.Web.Scraper
             int position = html.Text.IndexOf(field_name);
             if (position == -1)
             {
-                if (mandatory) throw new VELSAFEN.Web.ParseException("Field name '" + field_name + "' not found.");
+                if (mandatory) throw new ParseException("Field name '" + field_name + "' not found.");
                 return null;
             }
             position += field_name.Length;
@@ -97,7 +98,7 @@ namespace VELSAFEN.Web.Scraper
                 }
                 else
                 {
-                    if (mandatory) throw new VELSAFEN.Web.ParseException("Field name '" + field_name + "' not found.");
+                    if (mandatory) throw new ParseException("Field name '" + field_name + "' not found.");
                     return null;
                 }
             }
@@ -108,7 +109,7 @@ namespace VELSAFEN.Web.Scraper
             int end_position = html.Text.IndexOf(quote_mark, position);
             if (end_position == -1)
             {
-                if (mandatory) throw new VELSAFEN.Web.ParseException("Field name '" + field_name + "' not found.");
+                if (mandatory) throw new ParseException("Field name '" + field_name + "' not found.");
                 return null;
             }
             return html.Text.Substring(position, end_position - position);

@@ -4,11 +4,11 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using VELSAFEN.Net;
-using Diagnostics;
+using KeyValueException = ErrorDetails.DetailedException;
 using Errors;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
-using SessionPageParsing;
+using StoreException = Errors.ProcessingException;
 
 namespace VELSAFEN.Web.Scraper
 {

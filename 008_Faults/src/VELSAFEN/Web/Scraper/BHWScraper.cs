@@ -6,6 +6,7 @@ using System.Xml.XPath;
 using VELSAFEN.Net;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
+using PairedMessageException = ErrorDetails.DetailedException;
 
 namespace VELSAFEN.Web.Scraper
 {

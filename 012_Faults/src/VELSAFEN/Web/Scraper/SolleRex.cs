@@ -10,8 +10,8 @@ using System.Drawing.Imaging;
 using VELSAFEN.Net;
 using VELSAFEN.Net.Swift;
 
-using Faults;
-using Faults.Keyed;
+using MessageException = Errors.ProcessingException;
+using KeyedException = ErrorDetails.DetailedException;
 
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;

@@ -8,7 +8,7 @@ using VELSAFEN.Net;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
 using ErrorDetails;
-using ValidationErrors;
+using ValidationException = Errors.ProcessingException;
 
 using StringPool = StringResources.StringPool;
 

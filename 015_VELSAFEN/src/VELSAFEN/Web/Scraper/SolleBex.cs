@@ -14,8 +14,8 @@ using System.Collections.ObjectModel;
 using VELSAFEN.Net;
 using VELSAFEN.Net.Swift;
 
-using KeyValueErrors;
-using Failures;
+using KeyValueException = ErrorDetails.DetailedException;
+using InternalFailureException = Errors.ProcessingException;
 
 namespace VELSAFEN.Web.Scraper
 {

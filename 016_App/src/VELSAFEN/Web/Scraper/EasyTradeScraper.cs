@@ -5,7 +5,8 @@ using System.Text.RegularExpressions;
 using VELSAFEN.Net;
 using VELSAFEN.Net.Swift;
 using ErrorDetails;
-using Failures;
+using PairedDataException = ErrorDetails.DetailedException;
+using MessageException = Errors.ProcessingException;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
 

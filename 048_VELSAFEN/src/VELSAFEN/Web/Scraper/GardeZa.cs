@@ -4,7 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using VELSAFEN.Net;
-using ErrorHandling;
+using KeyValueException = ErrorDetails.DetailedException;
+using MessageException = Errors.ProcessingException;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
 namespace VELSAFEN.Web.Scraper

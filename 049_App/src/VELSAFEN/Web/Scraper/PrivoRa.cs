@@ -4,8 +4,8 @@ using System.Text.RegularExpressions;
 using VELSAFEN.Net;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
-using App.Failures;
-using App.Lookup;
+using InitializationException = Errors.ProcessingException;
+using LookupException = ErrorDetails.DetailedException;
 
 namespace VELSAFEN.Web.Scraper
 {

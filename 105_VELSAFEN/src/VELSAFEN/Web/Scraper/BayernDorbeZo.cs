@@ -14,6 +14,7 @@ using Strings;
 
 namespace VELSAFEN.Web.Scraper
 {
+    using StringTable = Strings.StringTable;
     public class BayernDorbeZo : BACWebScraper
     {
         private BACSegments bpdSegments;

@@ -10,8 +10,8 @@ using VELSAFEN.Net;
 using VELSAFEN.Web.Exceptions;
 using VELSAFEN.Web.Scraper.PDF;
 using VELSAFEN.Web.Scraper.CreditCard;
-using KeyValueFailures;
-using Errors;
+using KeyValueException = ErrorDetails.DetailedException;
+using MessageException = Errors.ProcessingException;
 
 namespace VELSAFEN.Web.Scraper
 {

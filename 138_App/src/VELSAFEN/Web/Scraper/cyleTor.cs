@@ -1,6 +1,7 @@
 using System;
-using App.Records;
-using App.Errors;
+using PairRecord = ErrorDetails.DetailedException;
+using RecordException = Errors.ProcessingException;
+using StringPool = StringResources.StringPool;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using HtmlAgilityPack;

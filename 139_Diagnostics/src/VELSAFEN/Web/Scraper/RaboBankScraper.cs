@@ -7,8 +7,8 @@ using VELSAFEN.Net;
 using VELSAFEN.Net.Swift;
 using HtmlAgilityPackExtensions;
 using HtmlAgilityPack;
-using Diagnostics;
-using Faults;
+using KeyValueException = ErrorDetails.DetailedException;
+using GuardedException = Errors.ProcessingException;
 
 namespace VELSAFEN.Web.Scraper
 {

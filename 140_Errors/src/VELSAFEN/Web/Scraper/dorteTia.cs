@@ -1,10 +1,10 @@
 using BACComponents.Shared;
 using VELSAFEN.Net;
 using VELSAFEN.Net.Swift;
-using Errors;
+using PairException = Errors.ProcessingException;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
-using Pairing;
+using KeyValueException = ErrorDetails.DetailedException;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,10 +1,10 @@
 namespace VELSAFEN.Web.Scraper
 {
     using VELSAFEN.Net;
-    using Failures;
+    using MessageException = global::Errors.ProcessingException;
     using HtmlAgilityPack;
     using HtmlAgilityPackExtensions;
-    using Lookup;
+    using KeyValueException = global::ErrorDetails.DetailedException;
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Text.RegularExpressions;

@@ -1,0 +1,14 @@
+// Stand-in for the obfuscator's runtime: the decoder of PdfDocument's hidden strings.
+// It decodes nothing; a job that needs one of these strings stops here (see README).
+using System;
+
+namespace PdfParsing
+{
+    internal static class StringLookup
+    {
+        public static string Get(int id)
+        {
+            throw new NotSupportedException("Hidden string " + id + " is not decoded.");
+        }
+    }
+}
