@@ -8,11 +8,11 @@ using VELSAFEN.Net.Swift;
 using VELSAFEN.Net;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
-using Utilities;
 using Errors;
 
 #pragma warning disable 1591
 
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper
 {
     public partial class CommerzbankScraper : BACWebScraper
@@ -127,7 +127,7 @@ namespace VELSAFEN.Web.Scraper
 			string currencyCode = "";
 			// The currency parsed from the displayed balance is reused for every entry below,
 			// because the export rows carry no currency of their own.
-			decimal? num = Utilities.Utilities.ParseDecimal(indumpt, out currencyCode);
+			decimal? num = Utilities.ParseDecimal(indumpt, out currencyCode);
 			if (num == null)
 			{
 				throw new KeyValueException("Kontoumsatz kann nicht ausgelesen werden, anderes Format.");
@@ -152,7 +152,7 @@ namespace VELSAFEN.Web.Scraper
 				}
 				bacSegment[text, "AccountNumber"] = b2;
 				string inputString = csvDocument[i, "Buchungstag"];
-				DateTime? dateTime = Utilities.Utilities.ParseDate(inputString);
+				DateTime? dateTime = Utilities.ParseDate(inputString);
                 if (dateTime == null)
                 {
                     throw new KeyValueException("Unbekanntes Datum: " + inputString + " in Row " + i + "!");
@@ -169,14 +169,14 @@ namespace VELSAFEN.Web.Scraper
 						inputString = csvDocument[i, "Buchungstag"];
 					}
 				}
-				dateTime = Utilities.Utilities.ParseDate(inputString);
+				dateTime = Utilities.ParseDate(inputString);
 				if (dateTime == null)
 				{
 					throw new KeyValueException("Unbekanntes Datum: " + inputString + " in Row " + i + "!");
 				}
 				bacSegment[text, "ExecutionDate"] = dateTime;
 				inputString = csvDocument[i, "Umsatz in "];
-				decimal? num2 = Utilities.Utilities.ParseDecimal(inputString);
+				decimal? num2 = Utilities.ParseDecimal(inputString);
 				if (num2 == null)
 				{
 					throw new KeyValueException("Unbekannter Umsatz: " + inputString + " in Row " + i + "!");
@@ -192,7 +192,7 @@ namespace VELSAFEN.Web.Scraper
 				// The text is decoded, converted to the banking character set, and wrapped at 80
 				// characters. Only the first four lines are kept, so anything longer than about
 				// 320 characters is dropped.
-				string[] array = Utilities.Utilities.WrapText(Tools.ConvertStringToHBCI(Utilities.Utilities.HtmlDecode(inputString), true), 80);
+				string[] array = Utilities.WrapText(Tools.ConvertStringToHBCI(Utilities.HtmlDecode(inputString), true), 80);
 				if (array.Length != 0)
 				{
 					bacSegment[text, "RemittanceInfo1"] = array[0];

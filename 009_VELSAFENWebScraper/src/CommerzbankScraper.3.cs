@@ -11,6 +11,7 @@ using VELSAFEN.Net.Swift;
 using Errors;
 using System.Collections;
 
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper {
   public partial class CommerzbankScraper : BACWebScraper {
 

@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 
 using Errors;
 
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper
 {
     public partial class CommerzbankScraper : BACWebScraper

@@ -11,8 +11,8 @@ using System.Linq;
 using VELSAFEN.Net.Swift;
 using VELSAFEN.Net.HKWPD;
 using Errors;
-using Errors2;
 
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper
 {
     public partial class CommerzbankScraper : BACWebScraper

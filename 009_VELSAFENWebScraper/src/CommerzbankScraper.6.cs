@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
 using Errors;
  
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper
  
 {

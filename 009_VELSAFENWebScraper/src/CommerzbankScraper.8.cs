@@ -12,6 +12,7 @@ using VELSAFEN.Globalz.Common;
 using VELSAFEN.Globalz.Common.Categorization;
 using Newtonsoft.Json;
 
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper
 {
     public partial class CommerzbankScraper : BACWebScraper

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using VELSAFEN.Net.IbanKonverter;
+using ParseException = Errors.ProcessingException;
 namespace VELSAFEN.Web.Scraper
 {
 	public partial class CommerzbankScraper : BACWebScraper
@@ -13,10 +14,6 @@ namespace VELSAFEN.Web.Scraper
 		private string rootUrl;
 
 		internal static string pbTan = (string)null;
-
-		internal static string ReferrerUrl = (string)null;
-
-		internal static string BaseUri = (string)null;
 
 		private static readonly char[] SEPARATOR_PIPE = new char[1] { '|' };
 
@@ -222,7 +219,7 @@ namespace VELSAFEN.Web.Scraper
 					string[] array = htmlNode.SafeSelectSingleNode(".//div[@class='boxheadline']").InnerText.Trim().Split(SEPARATOR_PIPE);
 					if (array.Length < 2)
 					{
-						throw new Errors2.ParseException("no account name / type given");
+						throw new ParseException("no account name / type given");
 					}
 					string text = array[array.Length - 1].Trim();
 					string text2 = array[0].Trim();
