@@ -44,7 +44,7 @@ namespace VELSAFEN.Net
         }
 
         /// <summary>Runs <paramref name="action"/> where the user interface runs; without one, right here.</summary>
-        public virtual void RunInMainThread(Action action, object state)
+        public virtual void RunInMainThread(Action action, object state = null)
         {
             action();
         }
@@ -88,7 +88,7 @@ namespace VELSAFEN.Net
         }
 
         public string Challenge { get; set; }
-        public string ChallengeTimestamp { get; set; }
+        public DateTime ChallengeTimestamp { get; set; }
         public string OrderReference { get; set; }
         public byte[] ChallengeData { get; set; }
         public string TanMedium { get; set; }

@@ -84,4 +84,15 @@ namespace VELSAFEN.Net
         public string Purpose { get; set; }
         public BACAccount ToAccount { get; set; }
     }
+
+    public static class BACSepaOrders
+    {
+        /// <summary>Adds an empty order to a message's orders and returns it (for the caller to fill).</summary>
+        public static BACSepaOrder Add(this List<BACSepaOrder> orders)
+        {
+            BACSepaOrder order = new BACSepaOrder();
+            orders.Add(order);
+            return order;
+        }
+    }
 }

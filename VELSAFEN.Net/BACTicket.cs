@@ -16,7 +16,8 @@ namespace VELSAFEN.Net
         NORMAL,
         High,
         AllTraces,
-        Entry
+        Entry,
+        exception
     }
 
     /// <summary>
@@ -165,6 +166,13 @@ namespace VELSAFEN.Net
             lock (options)
                 options[name] = value;
         }
+
+        /// <summary>Options of the CommerzbankScraper: "false" lets the statement keep the site's own period; "true" filters (or logs) bookings out of date order.</summary>
+        public static string CommerzbankScraperRestrictHKKAZInterval { get { return GetOption("CommerzbankScraperRestrictHKKAZInterval"); } }
+
+        public static string CommerzbankScraperFilterDuplicateTransactions { get { return GetOption("CommerzbankScraperFilterDuplicateTransactions"); } }
+
+        public static string CommerzbankScraperLogDuplicateTransactions { get { return GetOption("CommerzbankScraperLogDuplicateTransactions"); } }
 
         /// <summary>The timeout of web requests in milliseconds (option "Timeout", 100 seconds if not set).</summary>
         public static int Timeout

@@ -80,7 +80,7 @@ namespace VELSAFEN.Web.Scraper
 				// A start date of MinValue means none was given, so the window reaches back the
 				// number of days stored in element 294,4 of the bank parameter segment. For
 				// example, 90 there gives today minus 90 days.
-				startDate = DateTime.Today.Subtract(new TimeSpan((int)bpdSegment[294, 4], 0, 0, 0));
+				startDate = DateTime.Today.Subtract(new TimeSpan(Convert.ToInt32(bpdSegment[294, 4]), 0, 0, 0));
 			}
 			if (endDate.Equals(DateTime.MinValue))
 			{
@@ -127,7 +127,7 @@ namespace VELSAFEN.Web.Scraper
 			string currencyCode = "";
 			// The currency parsed from the displayed balance is reused for every entry below,
 			// because the export rows carry no currency of their own.
-			decimal? num = Utilities.ParseDecimal(indumpt, out currencyCode);
+			decimal? num = Utilities.ParseDecimal(indumpt, ref currencyCode);
 			if (num == null)
 			{
 				throw new KeyValueException("Kontoumsatz kann nicht ausgelesen werden, anderes Format.");
@@ -287,7 +287,7 @@ namespace VELSAFEN.Web.Scraper
 				this.currentDoc = navigate.ButtonClick(nodeId.Substring(0, nodeId.Length - 2), "Weiter");
 				if (startDate.Equals(DateTime.MinValue))
 				{
-					startDate = DateTime.Today.Subtract(new TimeSpan((int)bpdSegment[294, 4], 0, 0, 0));
+					startDate = DateTime.Today.Subtract(new TimeSpan(Convert.ToInt32(bpdSegment[294, 4]), 0, 0, 0));
 				}
 				if (endDate.Equals(DateTime.MinValue))
 				{
@@ -300,7 +300,7 @@ namespace VELSAFEN.Web.Scraper
 			{
 				if (startDate.Equals(DateTime.MinValue))
 				{
-					startDate = DateTime.Today.Subtract(new TimeSpan((int)bpdSegment[294, 4], 0, 0, 0));
+					startDate = DateTime.Today.Subtract(new TimeSpan(Convert.ToInt32(bpdSegment[294, 4]), 0, 0, 0));
 				}
 				if (endDate.Equals(DateTime.MinValue))
 				{

@@ -61,7 +61,7 @@ namespace VELSAFEN.Web.Scraper
                 NextStepUrl = CommerzbankBaseUrl + "/api/banking-transactions-service/submit/v1";
                 // The submit API expects the bearer token, so the header is attached only around
                 // this single post.
-                HtmlWeb.PreRequestHandler filter = (req, cont) => { req.Headers.Add("Authorization", $"Bearer {AccessToken}"); };
+                HtmlWeb.PreRequestHandler filter = req => { req.Headers.Add("Authorization", $"Bearer {AccessToken}"); return true; };
                 PreRequest += filter;
                 string has = PostJson(postData, NextStepUrl);
                 NextStepUrl = null;
@@ -353,9 +353,10 @@ namespace VELSAFEN.Web.Scraper
                 remittanceInfo = bACSepaOrder.Purpose,
                 lastExecutionDate = ""
             };
-            HtmlWeb.PreRequestHandler filter = delegate (HttpWebRequest request, Stream content)
+            HtmlWeb.PreRequestHandler filter = delegate (BACHttpWebRequest request)
             {
                 request.Headers.Add("Authorization", $"Bearer {AccessToken}");
+                return true;
             };
             // The bearer header is added only for the API calls; it is removed again at the end of
             // the method, but an exception on the way leaves it attached.
@@ -440,9 +441,10 @@ namespace VELSAFEN.Web.Scraper
             createStandingData.technicalAccountNumber = standingOrderProduct.technicalAccountNumber;
             createStandingData.processContextId = ProcessContextId;
             string postData = JsonConvert.SerializeObject(createStandingData);
-            HtmlWeb.PreRequestHandler filter = delegate (HttpWebRequest request, Stream content)
+            HtmlWeb.PreRequestHandler filter = delegate (BACHttpWebRequest request)
             {
                 request.Headers.Add("Authorization", $"Bearer {AccessToken}");
+                return true;
             };
             PreRequest += filter;
             string has = PostJson(postData, CommerzbankBaseUrl + "/api/banking-transactions-service/standing-orders/v1/createStanding");

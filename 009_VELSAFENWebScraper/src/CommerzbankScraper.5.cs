@@ -13,6 +13,7 @@ using VELSAFEN.Net.HKWPD;
 using Errors;
 
 using KeyValueException = ErrorDetails.DetailedException;
+using ValidationException = Errors.ProcessingException;
 namespace VELSAFEN.Web.Scraper
 {
     public partial class CommerzbankScraper : BACWebScraper

@@ -25,6 +25,14 @@ namespace VELSAFEN.Web.Scraper
         {
             public readonly int Code;
             public readonly string SessionValue;
+            /// <summary>The name that a challenge code stands with (its TAN format, e.g. "MMI").</summary>
+            public readonly string Name;
+            public int TransactionCode { get { return Code; } }
+            public SessionKey(string name, string value)
+            {
+                Name = name;
+                SessionValue = value;
+            }
             [MethodImpl(MethodImplOptions.NoInlining)]
 public SessionKey(int code, string value)
             {
@@ -49,7 +57,7 @@ SessionValue = value;
             {
                 if (BACBanking.DialogDataProvider.QueryTAN(IntPtr.Zero, Scraper.contact, data, twoStepProcedure, transaction.OrderSegment) == BACDialogResults.Cancel)
                 {
-                    throw new Errors.KeyValueException(StringLookup.Lookup.FX9OoP6iki(8610), StringLookup.Lookup.FX9OoP6iki(52380));
+                    throw new KeyValueException(StringLookup.Lookup.FX9OoP6iki(8610), StringLookup.Lookup.FX9OoP6iki(52380));
                 }
             }
         }
@@ -91,7 +99,7 @@ SessionValue = value;
             {
                 if (BACBanking.DialogDataProvider.QueryTAN(IntPtr.Zero, Scraper.contact, data, twoStepProcedure, aOrderSegment) == BACDialogResults.Cancel)
                 {
-                    throw new Errors.KeyValueException(StringLookup.Lookup.FX9OoP6iki(8610), StringLookup.Lookup.FX9OoP6iki(52380));
+                    throw new KeyValueException(StringLookup.Lookup.FX9OoP6iki(8610), StringLookup.Lookup.FX9OoP6iki(52380));
                 }
             }
         }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using VELSAFEN.Net.IbanKonverter;
 using ParseException = Errors.ProcessingException;
+using ScraperException = Errors.ProcessingException;
 namespace VELSAFEN.Web.Scraper
 {
 	public partial class CommerzbankScraper : BACWebScraper
@@ -161,7 +162,7 @@ namespace VELSAFEN.Web.Scraper
 			BACSegments bacSegments = new BACSegments();
 			RetrieveBPDs(ref bacSegments);
 			BACTwoStepProcedures processes = new BACTwoStepProcedures(bacSegments);
-			transaction.Acknowledgement = CreateAcknowledgement(processes, responseSegNrRefIds);
+			transaction.Acknowledgement = BuildTwoStepAcknowledgement(processes, responseSegNrRefIds);
 		}
 
 		/// <summary>
@@ -184,13 +185,13 @@ namespace VELSAFEN.Web.Scraper
 			string attributeValue2 = htmlNode.GetAttributeValue("js_sc_onchange", null);
 			if (string.IsNullOrEmpty(attributeValue2))
 			{
-				throw new Errors.ScraperException("Cannot find data URL for account selection");
+				throw new ScraperException("Cannot find data URL for account selection");
 			}
 			attributeValue2 = Utilities.HtmlDecode(attributeValue2);
 			Match match = REGEX_ACCOUNT_SELECTION_URL.Match(attributeValue2);
 			if (!match.Success)
 			{
-				throw new Errors.ScraperException("Cannot determine URL from onChange event attribute '" + attributeValue2 + "'");
+				throw new ScraperException("Cannot determine URL from onChange event attribute '" + attributeValue2 + "'");
 			}
 			// Spaces in the account number become dots in the URL, e.g. "123 456" becomes
 			// "123.456".
@@ -286,7 +287,7 @@ namespace VELSAFEN.Web.Scraper
 						// parsing stops with an exception.
 						if (text4 != null && !text5.Contains(text4))
 						{
-							throw new Errors.ScraperException("IBAN not found in <span/> element (expected '" + text4 + "', but got '" + text5 + "' in <span/> element)");
+							throw new ScraperException("IBAN not found in <span/> element (expected '" + text4 + "', but got '" + text5 + "' in <span/> element)");
 						}
 					}
 					else
@@ -299,7 +300,7 @@ namespace VELSAFEN.Web.Scraper
 							// exempt from the IBAN check.
 							if (text4 != null && !text5.Contains(text4) && !text2.Contains("Tagesgeld"))
 							{
-								throw new Errors.ScraperException("IBAN not found in <span/> element (expected '" + text4 + "', but got '" + text5 + "' in <span/> element)");
+								throw new ScraperException("IBAN not found in <span/> element (expected '" + text4 + "', but got '" + text5 + "' in <span/> element)");
 							}
 						}
 					}

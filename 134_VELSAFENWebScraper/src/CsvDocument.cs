@@ -40,6 +40,34 @@ namespace VELSAFEN.Web.Scraper
             return columns.IndexOf(name);
         }
 
+        /// <summary>
+        /// The field of a row in the named column, or in the first column whose name starts with <paramref name="column"/>
+        /// (e.g. "Umsatz in " for "Umsatz in EUR"); "" if there is none. Without <see cref="OptionColumnsInFirstLine"/>
+        /// the first line is row 0 and names the columns.
+        /// </summary>
+        public string this[int row, string column]
+        {
+            get
+            {
+                ArrayList names = columns.Count > 0 || rows.Count == 0 ? columns : (ArrayList)rows[0];
+                int index = names.IndexOf(column);
+                for (int i = 0; index < 0 && i < names.Count; i++)
+                    if (((string)names[i]).StartsWith(column, StringComparison.Ordinal))
+                        index = i;
+                return this[row, index];
+            }
+        }
+
+        /// <summary>The field of a row in a column by position; "" if the row has none there.</summary>
+        public string this[int row, int column]
+        {
+            get
+            {
+                ArrayList fields = (ArrayList)rows[row];
+                return column >= 0 && column < fields.Count ? (string)fields[column] : "";
+            }
+        }
+
         public void Load(string content)
         {
             rows.Clear();

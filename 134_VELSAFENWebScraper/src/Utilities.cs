@@ -159,7 +159,7 @@ namespace VELSAFEN.Web.Scraper
         }
 
         /// <summary>Adds order types to the allowed transactions of a user parameter segment (HIUPD/HIUPA): groups ErlaubterGeschaeftsvorfall1, 2...</summary>
-        public static void AppendTransactionsToUpd(BACSegment segment, params string[] types)
+        public static void AppendTransactionsToUpd(this BACSegment segment, params string[] types)
         {
             int n = 1;
             while (segment["ErlaubterGeschaeftsvorfall" + n, 1] != null)
@@ -169,6 +169,36 @@ namespace VELSAFEN.Web.Scraper
                 segment["ErlaubterGeschaeftsvorfall" + n, 1] = type;
                 segment["ErlaubterGeschaeftsvorfall" + n, 2] = 1;
                 n++;
+            }
+        }
+
+        /// <summary>Text without tabs and line breaks; with <paramref name="filterWhiteSpace"/> each run of white space becomes one space.</summary>
+        public static string GetTabAndNewlineFiltered(string text, bool filterWhiteSpace)
+        {
+            text = Regex.Replace(text ?? "", "[\t\r\n]+", filterWhiteSpace ? " " : "");
+            return filterWhiteSpace ? Regex.Replace(text, "\\s+", " ").Trim() : text;
+        }
+
+        /// <summary>Whether the text is a card number (16 digits, in groups of four; the middle ones may be masked).</summary>
+        public static bool IsCreditCardNumber(this string text)
+        {
+            return text != null && Regex.IsMatch(text.Trim(), "^[0-9]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9]{4}$");
+        }
+
+        /// <summary>
+        /// Gives accounts that the user parameter segments (HIUPD) name alike (same number and sub-account) their own
+        /// sub-account identifier: the second gets "2", the third "3"...
+        /// </summary>
+        public static void UpdateSubAccountIdentifierInHIUPD(List<BACSegment> segments)
+        {
+            Dictionary<string, int> seen = new Dictionary<string, int>();
+            foreach (BACSegment segment in segments)
+            {
+                string key = segment["kt", "number"] + "/" + segment["kt", "subnumber"];
+                int count;
+                seen[key] = count = seen.TryGetValue(key, out count) ? count + 1 : 1;
+                if (count > 1)
+                    segment["kt", "subnumber"] = segment["kt", "subnumber"] + count.ToString(CultureInfo.InvariantCulture);
             }
         }
     }

@@ -159,7 +159,8 @@ namespace VELSAFEN.Net.Swift
         public BACSwiftStatement Statement { get; private set; }
         public DateTime ValidityDate { get; set; }
         public DateTime EntryDate { get; set; }
-        public DateTime RealValidityDate { get { return ValidityDate; } }
+        /// <summary>A value date that is no calendar date (e.g. 30 February) as the bank wrote it, yyyyMMdd; it then stands in the :61: line.</summary>
+        public string RealValidityDate { get; set; }
         public decimal Amount { get; set; }
         public string CurrencyCode { get; set; }
         public string TransactionType { get; set; }
@@ -195,7 +196,7 @@ namespace VELSAFEN.Net.Swift
 
         internal void Write(StringBuilder sb)
         {
-            sb.Append(":61:").Append(ValidityDate.ToString("yyMMdd", CultureInfo.InvariantCulture))
+            sb.Append(":61:").Append(RealValidityDate != null ? RealValidityDate.Substring(2) : ValidityDate.ToString("yyMMdd", CultureInfo.InvariantCulture))
               .Append(EntryDate.ToString("MMdd", CultureInfo.InvariantCulture))
               .Append(Amount < 0 ? "D" : "C").Append(BACSwiftStatement.Amount(Amount))
               .Append(TransactionType.Length == 4 ? TransactionType : "N" + TransactionType).Append(CustomerReference ?? "NONREF").Append("\r\n");

@@ -4,7 +4,6 @@ namespace VELSAFEN.Bank.Transaction { }
 namespace VELSAFEN.ConvertNonPlusMinus { }
 namespace VELSAFEN.Globalz.Common { }
 namespace VELSAFEN.Globalz.Common.Categorization { }
-namespace VELSAFEN.Net.IbanKonverter { }
 namespace VELSAFEN.Net.HKWPD { }
 namespace VELSAFEN.Net.Exceptions { }
 namespace VELSAFEN.Net.CreditTransfer { }
