@@ -1,6 +1,9 @@
 using System.Xml.Linq;
 using System.Linq;
 using Tallatix.LexCheck.LexCheckContainer;
+using System;
+using System.IO;
+using Tallatix.DataExchange;
 using Xunit;
 
 namespace Tests
@@ -38,6 +41,57 @@ namespace Tests
             Assert.Equal(new[] { "1", "3" }, list.Elements("DataSet").First().Elements("Item").Select(i => (string)i.Attribute("Id")).ToArray());
             set.Clear();
             Assert.Equal(0, set.length);
+        }
+    
+        /// <summary>
+        /// A company of the native product: its folder, its application object with the product's database manager
+        /// (over the SQLite global database) and configuration store.
+        /// </summary>
+        private static Framework.ApplicationClass Company(string root, LXBASELib.LXDatabaseClass global, int id)
+        {
+            string folder = Path.Combine(root, "Firma" + id);
+            Directory.CreateDirectory(folder);
+            global.Execute("INSERT INTO LXG_FIRMA (lID_Firma, szName, szPath) VALUES (@p0, @p1, @p2)", id, "Firma " + id, folder);
+            Framework.ApplicationClass app = new Framework.ApplicationClass();
+            app.Params[Framework.eAppParam.apGroup] = folder;
+            app.Params[Framework.eAppParam.apHelp] = root;
+            app.Params[Framework.eAppParam.apProductLine] = 1;
+            app.Params[Framework.eAppParam.apProductVariant] = 0;
+            app.Params[Framework.eAppParam.apDemoVersion] = 0;
+            app.Services["DBManager"] = new LXBASELib.LXDBManagerClass(global, id);
+            app.Services["Registry"] = new LXCONFIGURATIONLib.LXConfigClass(Path.Combine(root, "config.xml"));
+            return app;
+        }
+
+        [Fact]
+        public void DataOfOneCompanyIsExchangedIntoAnotherThroughTheDatacenter()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "datacenter-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            LXBASELib.LXDatabaseClass global = new LXBASELib.LXDatabaseClass(Path.Combine(root, "global.db"));
+            global.CreateTables();
+            global.Execute("INSERT INTO LXG_RIGHTS (lRight, lValue) VALUES (1015, 1), (1016, 1)");
+            Framework.ApplicationClass first = Company(root, global, 1);
+            Framework.ApplicationClass second = Company(root, global, 2);
+
+            IDatacenter40 source = new Datacenter40();
+            source.SetEnvironment(first, Guid.NewGuid().ToString(), "BHPRO");
+            File.WriteAllText(Path.Combine(root, "Firma1", "BHDaten", "Buchungen.csv"), "1;Miete;800");
+            Datatransport.IDatatransport sourceTransport = (Datatransport.IDatatransport)source.Datatransport;
+            string package = sourceTransport.Export(Path.Combine(root, "Firma1", "BHDaten"), "Buchungen Januar", "", "Anna");
+            sourceTransport.ReExportToFile(package, source.ExportFolder);
+
+            IDatacenter40 target = new Datacenter40();
+            target.SetEnvironment(second, Guid.NewGuid().ToString(), "BHSTD");
+            Datatransport.IDatatransport targetTransport = (Datatransport.IDatatransport)target.Datatransport;
+            XElement imports = XElement.Parse(targetTransport.GetImportList("BHPRO|BHSTD|QBW|BE", "", "", source.ExportFolder, "", 1));
+            targetTransport.Import((string)imports.Element("ImportItem").Element("Zip"), Path.Combine(root, "Firma2", "BHDaten"), "Bernd");
+
+            Assert.Equal("Buchungen Januar", (string)imports.Element("ImportItem").Element("Description"));
+            Assert.Equal("1;Miete;800", File.ReadAllText(Path.Combine(root, "Firma2", "BHDaten", "Buchungen.csv")));
+            Assert.Equal("Bernd", (string)XElement.Parse(targetTransport.GetHistoryImportList()).Element("Import").Element("ImportUser"));
+            Assert.Throws<System.Runtime.InteropServices.COMException>(() => sourceTransport.ReExportToMail(package, "b@firma.de"));
+            Directory.Delete(root, true);
         }
     }
 }

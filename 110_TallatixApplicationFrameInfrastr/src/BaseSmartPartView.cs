@@ -544,7 +544,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure
             }
             finally
             {
-                if (null != helpManager)
+                if (null != helpManager && Marshal.IsComObject(helpManager))
                 {
                     Marshal.ReleaseComObject(helpManager);
                     helpManager = null;

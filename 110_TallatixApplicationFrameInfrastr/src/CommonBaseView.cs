@@ -408,7 +408,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure {
 	    }
 	    finally
 	    {
-	      if (hilfeManager != null)
+	      if (hilfeManager != null && Marshal.IsComObject(hilfeManager))
 	      {
 	        // Clean up the LxContextHelpManager
 	        // Hilfeservice läuft weiter

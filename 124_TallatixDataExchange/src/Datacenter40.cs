@@ -120,7 +120,8 @@ namespace Tallatix.DataExchange
 					{
 					}
 
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(dbManager);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(dbManager))
+						System.Runtime.InteropServices.Marshal.ReleaseComObject(dbManager);
 					dbManager = null;
 				}
 
@@ -527,7 +528,8 @@ namespace Tallatix.DataExchange
 						(LxHhlp10.eProductVariant)this.ProductVariant,
 						this.DemoVersion);
 
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(helper);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(helper))
+						System.Runtime.InteropServices.Marshal.ReleaseComObject(helper);
 
 				}
 			}
@@ -765,7 +767,7 @@ namespace Tallatix.DataExchange
 		/// </summary>
 		internal static void ReleaseComObject(ref Framework.IApplication frameworkApplication)
 		{
-			if (frameworkApplication != null)
+			if (frameworkApplication != null && System.Runtime.InteropServices.Marshal.IsComObject(frameworkApplication))
 			{
 				System.Runtime.InteropServices.Marshal.ReleaseComObject(frameworkApplication);
 			}

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Janus.Windows.GridEX
 {
-    public class GridEX : UserControl
+    public partial class GridEX : UserControl
     {
         public GridEX()
         {
@@ -114,25 +114,51 @@ namespace Janus.Windows.GridEX
 
         public int Position { get; private set; }
 
-        public GridEXCell[] Cells
+        public GridEXCellCollection Cells
         {
-            get
-            {
-                var item = _grid.List[Position];
-                var cells = new GridEXCell[_grid.RootTable.Columns.Count];
-                for (int i = 0; i < cells.Length; i++)
-                {
-                    var property = _grid.GetProperty(_grid.RootTable.Columns[i].DataMember);
-                    cells[i] = new GridEXCell { Value = property == null ? null : property.GetValue(item) };
-                }
-                return cells;
-            }
+            get { return new GridEXCellCollection(_grid, Position); }
         }
     }
 
     public class GridEXCell
     {
         public object Value { get; set; }
+
+        public int ImageIndex { get; set; }
+    }
+
+    /// <summary>
+    /// The cells of a row: by column index (the root table's columns) or by field name.
+    /// </summary>
+    public class GridEXCellCollection
+    {
+        private readonly GridEX _grid;
+        private readonly int _position;
+
+        internal GridEXCellCollection(GridEX grid, int position)
+        {
+            _grid = grid;
+            _position = position;
+        }
+
+        public int Count
+        {
+            get { return _grid.RootTable.Columns.Count; }
+        }
+
+        public GridEXCell this[int index]
+        {
+            get { return this[_grid.RootTable.Columns[index].DataMember]; }
+        }
+
+        public GridEXCell this[string dataMember]
+        {
+            get
+            {
+                var property = _grid.GetProperty(dataMember);
+                return property == null ? null : new GridEXCell { Value = property.GetValue(_grid.List[_position]) };
+            }
+        }
     }
 
     public class GridEXSelectedItem
