@@ -12,6 +12,9 @@ using Tallatix.ApplicationFrame.Infrastructure;
 using Tallatix.ApplicationFrame.Infrastructure.Shell;
 using Tallatix.ApplicationFrame.Modules.HelpProvider.Services;
 using Tallatix.PayrollModules.ConfigurationService;
+using Tallatix.ApplicationFrame.Modules.SessionInstanceInit;
+using Tallatix.BusinessComponents.Administration.Objects;
+using Tallatix.BusinessComponents.Core.Objects;
 using Xunit;
 using MenuItem = Tallatix.ApplicationFrame.Infrastructure.MenuItem;
 
@@ -51,7 +54,7 @@ namespace Tests
             try
             {
                 WorkItem root = application.RootWorkItem;
-                Assert.Equal(new[] { "Tallatix.PayrollModules.ConfigurationService", "Tallatix.ApplicationFrame.GlobalEventSource", "Tallatix.ApplicationFrame.Modules.HelpProvider" },
+                Assert.Equal(new[] { "Tallatix.PayrollModules.ConfigurationService", "Tallatix.ApplicationFrame.GlobalEventSource", "Tallatix.ApplicationFrame.Modules.SessionInstanceInitStd", "Tallatix.ApplicationFrame.Modules.HelpProvider" },
                              root.Services.Get<IModuleLoaderService>().LoadedModules.Select(m => m.Name).ToArray());
                 Assert.NotNull(root.Services.Get<IGlobalEventSourceService>());
                 Assert.IsType<HelpProviderService>(root.Services.Get<IHelpProviderService>());
@@ -76,6 +79,33 @@ namespace Tests
 
                 Assert.Equal("Stammdaten", menu.Text);
                 Assert.Equal(1, handler.Runs);
+            }
+            finally
+            {
+                application.Shell.Close();
+            }
+        }
+
+        [Fact]
+        public void SessionInitModuleOpensTheDatabase()
+        {
+            ShownShellHostApplication application = new ShownShellHostApplication();
+            application.Run();
+            try
+            {
+                ISessionInstance session = application.RootWorkItem.Services.Get<ISessionInstanceInitService>().Instance;
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "frame" + Guid.NewGuid().ToString("N") + ".db");
+                session.Context.GetProviderInstance("Standard").DataSource = file;
+
+                ICompanyManager companies = session.GetManager<ICompanyManager>();
+                Company company = new Company(session, new DefaultPersister<CompanyEntity>(session.Context), companies);
+                company.MarkNew();
+                company.Name = "Muster GmbH";
+                company.Save();
+
+                Assert.True(session.Initialized);
+                Assert.True(System.IO.File.Exists(file));
+                Assert.Equal("Muster GmbH", companies.OpenAlternateCompany(company.Id).Name);
             }
             finally
             {
