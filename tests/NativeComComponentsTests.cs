@@ -93,5 +93,33 @@ namespace Tests
             Assert.Throws<System.Runtime.InteropServices.COMException>(() => sourceTransport.ReExportToMail(package, "b@firma.de"));
             Directory.Delete(root, true);
         }
+    
+        [Fact]
+        public void PortalWindowOpensOnAPageAndFollowsItsCallbacks()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "portal-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string start = Path.Combine(folder, "start.html");
+            string details = Path.Combine(folder, "details.html");
+            File.WriteAllText(start, "<html><head><title>Business-Portal</title></head><body><p>Willkommen</p></body></html>");
+            File.WriteAllText(details, "<html><head><title>Details</title></head><body>Mehr</body></html>");
+            Tallatix.Common.UI.PortalWindow.IPortalWindow40 portal = new Tallatix.Common.UI.PortalWindow.PortalWindowImplementation40();
+            portal.SetContextHelpManager(new LxContextHelpManagerLib.LXContextHelpManagerClass());
+
+            portal.OpenBusinessPortal(0, new Uri(start).AbsoluteUri);
+            var window = System.Windows.Forms.Application.OpenForms.OfType<Tallatix.Common.UI.PortalWindow.PortalWindowForm>().Single();
+            window.Callback.OpenDetails(new Uri(details).AbsoluteUri, null);
+
+            Assert.NotEqual(0, portal.GetHWnd());
+            Assert.True(window.Visible);
+            Assert.Equal("Details", window.Text);
+            Assert.Equal(2, window.History.Count);
+            Assert.Equal(new Uri(start), window.History.MoveBack().Url);
+            portal.ShowWindow(false);
+            Assert.False(window.Visible);
+            portal.CloseWindow();
+            Assert.True(window.IsDisposed);
+            Directory.Delete(folder, true);
+        }
     }
 }

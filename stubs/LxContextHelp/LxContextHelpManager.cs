@@ -13,6 +13,22 @@ using System.Xml.Linq;
 
 namespace LxContextHelpManagerLib
 {
+    /// <summary>
+    /// The application values of the installation that the context help keeps (their first values come from the
+    /// program's appSettings "LxContextHelp.&lt;name&gt;").
+    /// </summary>
+    public enum enApplicationValue
+    {
+        MaterialNr,
+        FullProductCode,
+        VersionNr,
+        Components,
+        ApplicationNr,
+        LicenseKey,
+        SerialNumber,
+        UpdateGuaranteeModel
+    }
+
     public interface ILXContextHelpManager
     {
         string GetApplicationValue(string name);
@@ -38,6 +54,16 @@ namespace LxContextHelpManagerLib
         string GetWebContent(string url, ref int responseCode);
 
         void RegisterDialog(int hWnd, string dialogId);
+
+        int IsDebug();
+
+        string GetPortalInfoXml();
+
+        void SetPortalInfoXml(string xml);
+
+        string GetHelpFile();
+
+        void ReadHelpFile(string file);
     }
 
     public class LXContextHelpManagerClass : ILXContextHelpManager
@@ -112,6 +138,55 @@ namespace LxContextHelpManagerLib
             lock (Values)
             {
                 Values[name] = value;
+            }
+        }
+
+        /// <summary>
+        /// Non-zero where the option "debug" is set: exceptions are then shown to the developer.
+        /// </summary>
+        public int IsDebug()
+        {
+            return GetOption("debug");
+        }
+
+        /// <summary>
+        /// The portal settings (XML) of the portal window's settings dialog, an application value.
+        /// </summary>
+        public string GetPortalInfoXml()
+        {
+            return GetApplicationValue("PortalInfoXml") ?? "<PortalInfo />";
+        }
+
+        public void SetPortalInfoXml(string xml)
+        {
+            SetApplicationValue("PortalInfoXml", xml);
+        }
+
+        /// <summary>
+        /// The file of the help's settings (lines "name=value"): the setting "LxContextHelp.HelpFile", else
+        /// LxContextHelp.ini beside the program.
+        /// </summary>
+        public string GetHelpFile()
+        {
+            return Setting("LxContextHelp.HelpFile") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LxContextHelp.ini");
+        }
+
+        /// <summary>
+        /// Reads the lines "name=value" of the file into the application values.
+        /// </summary>
+        public void ReadHelpFile(string file)
+        {
+            if (!File.Exists(file))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(file))
+            {
+                int index = line.IndexOf('=');
+                if (index > 0)
+                {
+                    SetApplicationValue(line.Substring(0, index).Trim(), line.Substring(index + 1).Trim());
+                }
             }
         }
 
