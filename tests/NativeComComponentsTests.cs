@@ -83,10 +83,25 @@ namespace Tests
 
             IDatacenter40 target = new Datacenter40();
             target.SetEnvironment(second, Guid.NewGuid().ToString(), "BHSTD");
+            sourceTransport.ReExportToFile(package, target.ImportFolder);
+            // The user picks the package in the dialog's import list and clicks "Import".
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+                if (dialog != null && dialog.Visible)
+                {
+                    user.Stop();
+                    ((System.Windows.Forms.Button)dialog.Controls.Find("buttonImport", true)[0]).PerformClick();
+                }
+            };
+            user.Start();
+            ShowDialogResult result = target.ShowDialog(IntPtr.Zero);
+            XElement imports = XElement.Parse(target.Import);
             Datatransport.IDatatransport targetTransport = (Datatransport.IDatatransport)target.Datatransport;
-            XElement imports = XElement.Parse(targetTransport.GetImportList("BHPRO|BHSTD|QBW|BE", "", "", source.ExportFolder, "", 1));
             targetTransport.Import((string)imports.Element("ImportItem").Element("Zip"), Path.Combine(root, "Firma2", "BHDaten"), "Bernd");
 
+            Assert.Equal(ShowDialogResult.Import, result);
             Assert.Equal("Buchungen Januar", (string)imports.Element("ImportItem").Element("Description"));
             Assert.Equal("1;Miete;800", File.ReadAllText(Path.Combine(root, "Firma2", "BHDaten", "Buchungen.csv")));
             Assert.Equal("Bernd", (string)XElement.Parse(targetTransport.GetHistoryImportList()).Element("Import").Element("ImportUser"));

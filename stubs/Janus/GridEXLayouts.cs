@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -102,8 +103,16 @@ namespace Janus.Windows.GridEX
         }
     }
 
-    public partial class GridEX
+    public partial class GridEX : ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly ListBox _rows = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private GridEXLayoutCollection _layouts;
         private GridEXLayout _currentLayout;
