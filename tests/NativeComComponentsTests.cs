@@ -136,5 +136,28 @@ namespace Tests
             Assert.True(window.IsDisposed);
             Directory.Delete(folder, true);
         }
+    
+        [Fact]
+        public void StartPageShowsTheWorkflowAndAnswersAClickedStep()
+        {
+            using (System.Windows.Forms.Form hostWindow = new System.Windows.Forms.Form())
+            {
+                Tallatix.Components.UI.Startpage.MainWorkflow40 workflow = new Tallatix.Components.UI.Startpage.MainWorkflow40();
+                workflow.Dock = System.Windows.Forms.DockStyle.Fill;
+                hostWindow.Controls.Add(workflow);
+                string clicked = null;
+                workflow.ItemClick += (itemId, e) => clicked = ((Tallatix.Components.UI.Startpage.LinkClickedEventArgs)e).Link;
+                hostWindow.Show();
+                workflow.SVGFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Startpage", "MainWorkflow.svg");
+                workflow.SetItemText("idBuchen", "Buchen (3 offen)");
+
+                AxRenesisXLib.AxRenesisCtrlSpecial player = (AxRenesisXLib.AxRenesisCtrlSpecial)workflow.SvgPanel;
+                player.ClickElement("idBuchen");
+
+                Assert.Equal("lfo://Buchhalter?commandid=0x8504", clicked);
+                Assert.Contains(player.Expressions, x => x.Contains("SetItemText('idBuchen','Buchen (3 offen)')"));
+                hostWindow.Close();
+            }
+        }
     }
 }

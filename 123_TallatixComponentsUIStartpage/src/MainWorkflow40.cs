@@ -1,4 +1,3 @@
-using Microsoft.JScript;
 using Microsoft.Win32;
 
 using System;
@@ -254,9 +253,13 @@ namespace Tallatix.Components.UI.Startpage
         {
           if (_svgPanel != null)
           {
-            // Reads the non-public AxHost field oleSite by name. If the framework lacks that
-            // field, GetField returns null and this line throws a NullReferenceException.
-            GC.SuppressFinalize(typeof(AxHost).GetField("oleSite", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(_svgPanel));
+            // Reads the non-public AxHost field oleSite by name; a player that is no AxHost, or a framework
+            // without that field, has no OLE site to keep from finalizing.
+            System.Reflection.FieldInfo oleSite = typeof(AxHost).GetField("oleSite", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (oleSite != null && (object)_svgPanel is AxHost)
+            {
+              GC.SuppressFinalize(oleSite.GetValue(_svgPanel));
+            }
           }
         } // SuppressFinalizeAxHostOleInterfaces
 
@@ -306,7 +309,7 @@ namespace Tallatix.Components.UI.Startpage
 			try
 			{
 				// Percent-encoded, e.g. a space becomes %20.
-				string url = GlobalObject.encodeURIComponent(text);
+				string url = Uri.EscapeDataString(text);
 				string script = string.Format("SetScoutText('{0}');", url);
 				_svgPanel.execExpression(script);
 			}

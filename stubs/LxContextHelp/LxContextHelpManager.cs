@@ -55,6 +55,8 @@ namespace LxContextHelpManagerLib
 
         void RegisterDialog(int hWnd, string dialogId);
 
+        void ShowBusinessPortal();
+
         int IsDebug();
 
         string GetPortalInfoXml();
@@ -197,6 +199,14 @@ namespace LxContextHelpManagerLib
         {
             RefreshOnlineState();
             return _onlineState;
+        }
+
+        /// <summary>
+        /// Opens the business portal at its start page (the URL table's id 20).
+        /// </summary>
+        public void ShowBusinessPortal()
+        {
+            OpenBusinessPortal(GetUrl(20));
         }
 
         public void OpenBusinessPortal(string url)
