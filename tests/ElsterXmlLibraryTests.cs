@@ -2,9 +2,11 @@ using System;
 using Lannetra.Components.ElsterInterfaces.V2;
 using Lannetra.Components.ElsterObjects;
 using Lannetra.Components.ElsterSchema.Euer;
+using Lannetra.Components.ElsterSchema.Lsta;
 using Xunit;
 using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
+using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
 
 namespace Tests
 {
@@ -39,6 +41,33 @@ namespace Tests
             Assert.Equal(ElsterTaxType.ElstamUmmelden, back.TaxType);
             Assert.IsType<Elstam.Aenderungsliste>(back.DatenTeil.Nutzdatenblock[0].Nutzdaten.Item);
             Assert.False(back.TransferHeader.TestmerkerSpecified);
+        }
+    
+        [Fact]
+        public void LstaSubmissionRoundTripsThroughYearLookup()
+        {
+            var elster = new Lsta.Elster(ElsterObjectsTests.NewClientInfo(true), 1);
+            var block = (Lsta.NutzdatenblockCType)elster.AddNutzdatenBlock(null, 1);
+            block.Nutzdaten.Anmeldungssteuern.version = Lsta.AnmeldungssteuernCTypeVersion.Item201401;
+            block.Nutzdaten.Anmeldungssteuern.Steuerfall = new Lsta.lstaSteuerfallType
+            {
+                Lohnsteueranmeldung = new Lsta.lstaSteuerfallTypeLohnsteueranmeldung
+                {
+                    Jahr = Lsta.lstaJahrSType.Item2014, Zeitraum = Lsta.lstaZeitraumSType.Item03, Steuernummer = "2324012345",
+                    Kz10 = Lsta.Kz10.Item1, Kz10Specified = true
+                }
+            };
+            string xml = elster.SerializeSending(true);
+
+            Type type = LstaSchema.GetTypeOfXml(xml);
+            Assert.Equal(typeof(Lsta.Elster), type);
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, type);
+            Assert.Equal(2014, back.Year);
+            Assert.Equal(3, back.Code);
+            Assert.True(back.IsCorrection);
+            Assert.Equal("2324012345", back.TaxNr);
+            Assert.Equal(Lsta.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
+            Assert.Throws<ArgumentException>(() => LstaSchema.GetTypeOfVersion("199901"));
         }
     }
 }

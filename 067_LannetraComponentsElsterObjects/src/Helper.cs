@@ -208,7 +208,7 @@ namespace Lannetra.Components.ElsterObjects
         /// </summary>
         /// <param name="enumeration">Enum Wert</param>
         /// <returns></returns>
-        public static string ToString2(System.Enum enumeration)
+        public static string ToString2(this System.Enum enumeration)
         {
             if (enumeration == null) return null;
             // Combined flag values and undefined numbers format as "A, B" or as digits, find no

@@ -184,7 +184,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2015 {
             }
         }
 
-        public IList<IElsterNutzdatenBlock> NutzdatenBlockList { get { return this.DatenTeil.ToList(); } }
+        public IList<IElsterNutzdatenBlock> NutzdatenBlockList { get { return this.DatenTeil.ToList<IElsterNutzdatenBlock>(); } }
         IElsterTransferHeader IElsterMain.TransferHeader { get { return this.TransferHeader; } }
 
         private TransferHeaderCType transferHeaderField;
