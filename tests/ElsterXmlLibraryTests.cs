@@ -1,9 +1,13 @@
 using System;
+using System.Linq;
+using System.Xml;
 using Lannetra.Components.ElsterInterfaces.V2;
 using Lannetra.Components.ElsterObjects;
+using Lannetra.Components.ElsterSchema.Ebilanz;
 using Lannetra.Components.ElsterSchema.Euer;
 using Lannetra.Components.ElsterSchema.Lsta;
 using Xunit;
+using EBilanz = Lannetra.Components.ElsterXmlLibrary.EBilanz;
 using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
 using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
@@ -68,6 +72,28 @@ namespace Tests
             Assert.Equal("2324012345", back.TaxNr);
             Assert.Equal(Lsta.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
             Assert.Throws<ArgumentException>(() => LstaSchema.GetTypeOfVersion("199901"));
+        }
+    
+        [Fact]
+        public void EbilanzSubmissionReadsBackAsElsterMain()
+        {
+            var elster = new EBilanz.Elster();
+            elster.Init(ElsterObjectsTests.NewClientInfo(true), 1, null);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 1);
+            var doc = new XmlDocument();
+            doc.LoadXml("<xbrl xmlns='http://www.xbrl.org/2003/instance'><context id='c'><period><instant>2023-12-31</instant></period></context>"
+                + "<g:genInfo.company.id.idNo xmlns:g='http://www.xbrl.de/taxonomies/de-gcd-2020-04-01'><g:genInfo.company.id.idNo.type.companyId.ST13>5133081508159</g:genInfo.company.id.idNo.type.companyId.ST13></g:genInfo.company.id.idNo></xbrl>");
+            block.AddNutzdatenItem(new EBilanz.EBilanzCType { Any = doc.DocumentElement.ChildNodes.Cast<XmlElement>().ToArray() });
+            ((EBilanz.NutzdatenblockCType)block).Nutzdaten.stichtag = "20231231";
+            string xml = elster.SerializeSending(true);
+            Assert.Equal(typeof(EBilanz.Elster), EbilanzStatic.GetTypeOfXml(xml));
+
+            string envelope = xml.Substring(xml.IndexOf("<Elster", StringComparison.Ordinal));
+            var main = Helper.DeserializeEbalance(Helper.GetStream(envelope)) as IElsterMain;
+            Assert.Equal("74931", main.TransferHeader.HerstellerId);
+            var item = (IElsterTaxCaseBase)main.NutzdatenBlockList[0].NutzdatenItemList.Single();
+            Assert.Equal("5133081508159", item.TaxNr);
+            Assert.Equal(2023, ((IElsterTaxCase)main).Year);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.IO;
 using System.Xml.Serialization;
 using Lannetra.Components.ElsterInterfaces.V2;
+using Lannetra.Components.ElsterSchema.Ebilanz;
 
 namespace Lannetra.Components.ElsterObjects
 {
@@ -248,6 +249,16 @@ namespace Lannetra.Components.ElsterObjects
         {
             // The stream wraps the array directly and starts at position 0.
             return new MemoryStream(GetBytes(str) ?? new byte[0]);
+        }
+
+        /// <summary>
+        /// Liest ein E-Bilanz-Dokument (Elster-Datei einer Sendung oder Rückgabe) aus dem Stream.
+        /// </summary>
+        /// <param name="stream">Der Stream mit dem Elster-XML</param>
+        /// <returns>Das Elster-Objekt der E-Bilanz</returns>
+        public static object DeserializeEbalance(Stream stream)
+        {
+            return SerializationService.Deserialize(stream, EbilanzStatic.GetTypeOfXml(null));
         }
 
         /// <summary>
