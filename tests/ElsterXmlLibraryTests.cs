@@ -6,11 +6,13 @@ using Lannetra.Components.ElsterObjects;
 using Lannetra.Components.ElsterSchema.Ebilanz;
 using Lannetra.Components.ElsterSchema.Euer;
 using Lannetra.Components.ElsterSchema.Lsta;
+using Lannetra.Components.ElsterSchema.Zm;
 using Xunit;
 using EBilanz = Lannetra.Components.ElsterXmlLibrary.EBilanz;
 using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
 using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
+using Zm = Lannetra.Components.ElsterXmlLibrary.Zm;
 
 namespace Tests
 {
@@ -94,6 +96,40 @@ namespace Tests
             var item = (IElsterTaxCaseBase)main.NutzdatenBlockList[0].NutzdatenItemList.Single();
             Assert.Equal("5133081508159", item.TaxNr);
             Assert.Equal(2023, ((IElsterTaxCase)main).Year);
+        }
+    
+        [Fact]
+        public void ZmSubmissionRoundTrips()
+        {
+            var elster = new Zm.Elster(ElsterObjectsTests.NewClientInfo(true), 1);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 1);
+            block.AddNutzdatenItem(new Zm.zmType
+            {
+                unternehmer = new[]
+                {
+                    new Zm.zmTypeUnternehmer
+                    {
+                        knri = "DE123456789",
+                        zmzeilen = new[]
+                        {
+                            new Zm.zmTypeUnternehmerZmzeilen
+                            {
+                                mzr = new Zm.zmTypeUnternehmerZmzeilenMzr { quart = 2, jahr = 2023 },
+                                zeile = new[] { new Zm.zmTypeUnternehmerZmzeilenZeile { knre = "ATU12345678", betrag = 1500, umsatzart = Zm.umsatzart_Type.S } }
+                            }
+                        }
+                    }
+                }
+            });
+            Assert.Throws<ArgumentOutOfRangeException>(() => block.AddNutzdatenItem(new Zm.zmType()));
+            string xml = elster.SerializeSending(true);
+
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, ZmSchemaStatic.GetTypeOfXml(xml));
+            Assert.Equal(2023, back.Year);
+            Assert.Equal(2, back.Code);
+            Assert.Equal("DE123456789", back.TaxNr);
+            Assert.Equal(ElsterTaxType.ZusammenfassendeMeldung, back.TaxType);
+            Assert.Equal(Zm.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
         }
     }
 }

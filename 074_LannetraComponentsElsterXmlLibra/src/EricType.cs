@@ -1,0 +1,33 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Zm
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Lannetra.Components.ElsterInterfaces.V2;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public class EricType : IElsterEric {
+        IList<string> IElsterEric.Text {
+            get {
+                return Text.ToList();
+            }
+        }
+
+        private string[] textField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string[] Text {
+            get {
+                return this.textField;
+            }
+            set {
+                this.textField = value;
+            }
+        }
+    }
+}
