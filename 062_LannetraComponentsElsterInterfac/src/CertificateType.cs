@@ -18,6 +18,10 @@ namespace Lannetra.Components.Elster.Interfaces
         /// <summary>
         /// Unbekannt
         /// </summary>
-        Unknown
+        Unknown,
+
+        // The names the objects part (063) uses.
+        Software = SoftwareCertificate,
+        Stick = SecurityStick
     }
 }

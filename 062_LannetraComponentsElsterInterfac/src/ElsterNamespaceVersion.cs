@@ -17,6 +17,11 @@ namespace Lannetra.Components.Elster.Interfaces
         /// New Version(Elster13)
         /// </summary>
         [BridgeAs("ElsterNamespaceV11")]
-        V11 
+        V11,
+
+        /// <summary>
+        /// Namespace version 0.5: the module is called without a namespace
+        /// </summary>
+        VersionZeroPointFive
     }
 }

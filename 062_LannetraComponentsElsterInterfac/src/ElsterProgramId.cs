@@ -50,6 +50,18 @@ namespace Lannetra.Components.Elster.Interfaces
         /// <summary>
         /// ProgramId für Finanzmanager(unterstützt nur ELSTER-Verfahren 'Lohnsteueranmeldung')
         /// </summary>
-        Finanzmanager
+        Finanzmanager,
+
+        /// <summary>
+        /// Programm-Ids der weiteren Anwendungen, wie ElsterActualityCheck und die E-Bilanz sie nennen
+        /// </summary>
+        Sonstige,
+        Desktop_Classic,
+        Desktop_2019,
+        LxFakturaDesktop,
+        Pay,
+        Auftrag,
+        EBilanzPro,
+        EBilanzStandard
     }
 }

@@ -29,6 +29,13 @@ namespace Lannetra.Components.Elster.Interfaces
         /// <summary>
         /// ClientGenerated
         /// </summary>
-        ClientGenerated
+        ClientGenerated,
+
+        // The names the objects part (063) uses.
+        TaxIdent = TaxNumber,
+        Identification = IdentificationNumber,
+        BUStNummer = BzStNumber,
+        EditorNumber = AgentNumber,
+        Unknown
     }
 }

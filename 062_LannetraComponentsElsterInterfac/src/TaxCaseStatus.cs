@@ -33,6 +33,10 @@ namespace Lannetra.Components.Elster.Interfaces
         /// <summary>
         /// PartiallyAccepted
         /// </summary>
-        PartiallyAccepted
+        PartiallyAccepted,
+
+        // The names the objects part (063) uses.
+        Unknown = Default,
+        Delayed = WaitingForProtocol
     }
 }

@@ -89,6 +89,36 @@ namespace Lannetra.Components.Elster.Interfaces
         /// UstE
         /// </summary>
         [BridgeAs("UstE")]
-        UstE
+        UstE,
+
+        // The names the objects part (063) uses for the same tax case types.
+        [BridgeAs("Default")]
+        Unknown = Default,
+        [BridgeAs("UStVA")]
+        UmsatzsteuerAnmeldung = UstVa,
+        [BridgeAs("LStA")]
+        LohnsteuerAnmeldung = LstA,
+        [BridgeAs("LStB")]
+        LohnsteuerBescheinigung = LstB,
+        [BridgeAs("UStDV")]
+        UmsatzsteuerSondervorauszahlung = UstDv,
+        [BridgeAs("EStE")]
+        Einkommensteuererklaerung = EstE,
+        [BridgeAs("Zm")]
+        ZusammenfassendeMeldung = ZusMeld,
+        [BridgeAs("Ebilanz")]
+        Gewinnermittlung = Ebilanz,
+        [BridgeAs("EueR")]
+        Einnahmeuberschussrechnung = EueR,
+        [BridgeAs("ElstamAn")]
+        ElStAMAnmeldung = ElstamAn,
+        [BridgeAs("ElstamAb")]
+        ElStAMAbmeldung = ElstamAb,
+        [BridgeAs("ElstamUm")]
+        ElStAMUmmeldung = ElstamUm,
+        [BridgeAs("ElstamAenListAbh")]
+        ElStAMAenderungslisteAbhAngaben = ElstamAenListAbh,
+        [BridgeAs("UstE")]
+        Umsatzsteuererklaerung = UstE
     }
 }

@@ -9,6 +9,9 @@ using DataNutzdatenCType = Lannetra.Components.ElsterXmlLibrary.EBilanz.EBilanzC
 
 namespace Lannetra.Components.ElsterSchema.Ebilanz
 {
+    // Inside the namespace, so that the E-Bilanz root wins over the namespace Lannetra.Components.Elster (062).
+    using Elster = Lannetra.Components.ElsterXmlLibrary.EBilanz.Elster;
+
     public static class EbilanzStatic
     {
         static EbilanzStatic()
