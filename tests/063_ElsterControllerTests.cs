@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using Lannetra.Components.Elster.Interfaces;
+using Lannetra.Components.Elster.Objects;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The controller against the module stand-in (stubs/ElsterModule), found the way the controller finds the module:
+    /// the Elster program folder named in the registry holds Lannetra.Components.ElsterModuleWrapper.dll.
+    /// </summary>
+    public class ElsterControllerTests : IDisposable
+    {
+        private const string KeyName = @"SOFTWARE\Tallatix\Elektronische Steueranmeldung\Verzeichnisse";
+        private readonly string prog = Path.Combine(Path.GetTempPath(), "ElsterProg" + Guid.NewGuid().ToString("N"));
+        private readonly object before;
+        private readonly ElsterController controller;
+
+        public ElsterControllerTests()
+        {
+            Directory.CreateDirectory(prog);
+            string module = typeof(Lannetra.Components.ElsterModuleWrapper.Main).Assembly.Location;
+            File.Copy(module, Path.Combine(prog, ElsterBase.ElsterModuleWrapperAssemblyName));
+            File.Copy(module, Path.Combine(prog, ElsterBase.ElsterDataServerAssemblyName));
+            File.WriteAllBytes(Path.Combine(prog, ElsterBase.ElsterFileName), new byte[0]);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(KeyName))
+            {
+                before = key.GetValue("Prog");
+                key.SetValue("Prog", prog);
+            }
+            controller = new ElsterController(new ElsterApplication { ProgramId = ElsterProgramId.LogePro, ProgramName = "Lohn", UserId = "u1" });
+        }
+
+        public void Dispose()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(KeyName))
+            {
+                if (before == null) key.DeleteValue("Prog"); else key.SetValue("Prog", before);
+            }
+            Directory.Delete(prog, true);
+        }
+
+        // A self-signed certificate "CN=Muster GmbH" (DER), as an Elster certificate file would hold one.
+        private const string SelfSignedCertificate = "MIIB9TCCAV6gAwIBAgIBBzANBgkqhkiG9w0BAQsFADAWMRQwEgYDVQQDDAtNdXN0ZXIgR21iSDAeFw0yNjEyMTgyMTI0MDhaFw0yNjEyMTkyMTI0MDhaMBYxFDASBgNVBAMMC011c3RlciBHbWJIMIGfMA0GCSqGSIb3DQEBAQUAA4GNADCBiQKBgQCt2hlW9eVhE4Z5HW3sFiURL6bRehtPW8KroLl9L+SoB0eeRhEv1MdJeDJafn++mHr6AyWt8RKxDPNvKM20/GGkWX0NnP4gWMbByKe7nOzoFoFmxTrjqvGsoHhfiCcNN1ze3VR8HMyike0CRW2pnzSx23bEFgu9AwzlZ0xGbZt2yQIDAQABo1MwUTAdBgNVHQ4EFgQUUZFT7P37wDJAQxCfZfgbb5lh1hYwHwYDVR0jBBgwFoAUUZFT7P37wDJAQxCfZfgbb5lh1hYwDwYDVR0TAQH/BAUwAwEB/zANBgkqhkiG9w0BAQsFAAOBgQCOflj3hPP3Nxj4bXESDP9XU1B4hUJ/d+qr54oPspzqn38gFFI67cKdIxWfdLsBB9D7maoPvKm2rZsEu6AQDlHT8NNbERn7OLKpzcD63akRwl85fGbZVWu9Wsdh20O5uXzRhajZsYK+x1uXrKRvm01qcDrRMv34mnUdVofu/Br4UA==";
+
+        private static LstbTaxCase NewCase(Guid company)
+        {
+            return new LstbTaxCase { TaxCase = "<Lohnsteuerbescheinigung/>", TaxNumber = "2324012345", CompanyGuid = company, CalculationDate = new DateTime(2023, 12, 31) };
+        }
+
+        private Version ModuleVersion
+        {
+            get { return typeof(Lannetra.Components.ElsterModuleWrapper.Main).Assembly.GetName().Version; }
+        }
+
+        [Fact]
+        public void SendsTaxCaseAndFetchesItBack()
+        {
+            Guid company = Guid.NewGuid();
+            ITaxCase sent = controller.Send(new[] { NewCase(company) }, ModuleVersion, IntPtr.Zero).Single();
+            Assert.Equal(TaxCaseStatus.Accepted, controller.GetStatus(sent.TaxCaseGuid));
+            Assert.NotEmpty(sent.TransferTicket);
+
+            ITaxCase fetched = controller.Fetch(new[] { sent.TaxCaseGuid }).Single();
+            Assert.IsType<LstbTaxCase>(fetched);
+            Assert.Equal("2324012345", fetched.TaxNumber);
+            Assert.Equal(sent.TransferTicket, fetched.TransferTicket);
+            Assert.Equal(sent.Protocol, fetched.Protocol);
+            Assert.Throws<ElsterDataServerException>(() => controller.Send(new[] { NewCase(company) }, new Version(ModuleVersion.Major + 1, 0), IntPtr.Zero).ToList());
+        }
+
+        [Fact]
+        public void PreviewIsNotKeptAndOutboxListsReadyCases()
+        {
+            Guid company = Guid.NewGuid();
+            ITaxCase preview = controller.Preview(new[] { NewCase(company) }, ModuleVersion, IntPtr.Zero).Single();
+            Assert.StartsWith("Vorschau LStB", preview.Protocol);
+            Assert.Equal(TaxCaseStatus.Unknown, controller.GetStatus(preview.TaxCaseGuid));
+
+            ITaxCase queued = controller.Outbox(new[] { NewCase(company) }, ModuleVersion, IntPtr.Zero).Single();
+            Assert.Equal(new[] { queued.TaxCaseGuid },
+                controller.GetTaxCaseGuidsWithGivenCompanyGuidAndTaxTypeAndStatus(company, TaxCaseType.LohnsteuerBescheinigung, TaxCaseStatus.Ready));
+            Assert.Null(queued.TransferTicket);
+        }
+
+        [Fact]
+        public void ReadsCertificateOfTheModuleFolder()
+        {
+            Assert.Null(controller.GetCertificateCharacteristics());
+            byte[] der = Convert.FromBase64String(SelfSignedCertificate);
+            File.WriteAllBytes(Path.Combine(prog, "Muster.cer"), der);
+
+            ICertificateCharacteristics characteristics = controller.GetCertificateCharacteristics();
+            Assert.Equal(CertificateType.Software, characteristics.Type);
+            Assert.Equal(new X509Certificate2(der).NotAfter, characteristics.SignatureCertificate.ValidUntil);
+            Assert.Equal("Muster.cer", characteristics.CertificateName);
+            Assert.False(characteristics.SignatureCertificate.TestUse);
+        }
+    }
+}
