@@ -64,6 +64,61 @@ namespace Tests
             SubmitProofOfAccountsRepository.Reset();
         }
 
+        /// <summary>
+        /// Makes a company (GmbH, closing statement, commercial law, Bilanz and GuV) with the host's account list:
+        /// number, name, mapping kind (A assets, P liabilities, G income statement) and closing amount.
+        /// </summary>
+        public static string CreateCompanyWithAccounts(params object[] accounts)
+        {
+            string folder = Create(NewRoot());
+            var chart = new XElement("AccountsChart");
+            for (int i = 0; i < accounts.Length; i += 4)
+            {
+                string kind = (string)accounts[i + 2];
+                decimal amount = System.Convert.ToDecimal(accounts[i + 3]);
+                chart.Add(new XElement("Account", new XAttribute("Id", accounts[i]), new XAttribute("Name", accounts[i + 1]),
+                    new XAttribute("Mapping", kind), new XAttribute("Booked", "1"),
+                    new XElement("Amount", new XAttribute("Type", 1), new XAttribute("Value", amount), new XAttribute("Display", amount),
+                        new XAttribute("Activa", kind == "A" ? amount : 0), new XAttribute("Passiva", kind == "P" ? amount : 0),
+                        new XAttribute("GuV", kind == "G" ? amount : 0))));
+            }
+
+            new XDocument(new XElement("DATA", chart)).Save(Path.Combine(folder, FilesManager.FileAccountschartData));
+            Open(folder);
+            SetGcd("de-gcd_genInfo.company.id.legalStatus", "de-gcd_genInfo.company.id.legalStatus.legalStatus.GmbH");
+            SetGcd("de-gcd_genInfo.report.id.statementType", "de-gcd_genInfo.report.id.statementType.statementType.E");
+            SetGcd("de-gcd_genInfo.report.id.accountingStandard", "de-gcd_genInfo.report.id.accountingStandard.accountingStandard.HGBM");
+            SetGcd("de-gcd_genInfo.report.period.balSheetClosingDate", "31.12.2018");
+            Open(folder);
+            return folder;
+        }
+
+        /// <summary>Maps accounts to a GAAP position as the page's mapping does.</summary>
+        public static void Map(string gaapId, params string[] accountIds)
+        {
+            var element = new EBalanceData.Model.MappingElement { GaapElement = GaapElementsRepository.Instance.GetGaapElementById(gaapId) };
+            foreach (string id in accountIds) element.Accounts.Add(AccountsRepository.Instance.GetAccount(id));
+            EBalanceBusinessLogic.Mapping.CreateMapping(new[] { element });
+        }
+
+        /// <summary>The balance sheet used by the writer's and control's tests: 18,000 on each side, 2,000 profit.</summary>
+        public static string CreateMappedBalance()
+        {
+            string folder = CreateCompanyWithAccounts(
+                "0200", "Technische Anlagen", "A", 10000, "1400", "Forderungen", "A", 3000, "1200", "Bank", "A", 5000,
+                "0800", "Gezeichnetes Kapital", "P", 12000, "0870", "Jahresüberschuss", "P", 2000, "1600", "Verbindlichkeiten", "P", 4000,
+                "8400", "Umsatzerlöse", "G", 9000, "3400", "Wareneingang", "G", 7000);
+            Map("de-gaap-ci_bs.ass.fixAss", "0200");
+            Map("de-gaap-ci_bs.ass.currAss.receiv", "1400");
+            Map("de-gaap-ci_bs.ass.currAss.cashEquiv", "1200");
+            Map("de-gaap-ci_bs.eqLiab.equity.subscribed", "0800");
+            Map("de-gaap-ci_bs.eqLiab.equity.profitLoss", "0870");
+            Map("de-gaap-ci_bs.eqLiab.liab", "1600");
+            Map("de-gaap-ci_is.netIncome.regular.operatingTC.grossTradingProfit.totalOutput.netSales", "8400");
+            Map("de-gaap-ci_is.netIncome.regular.operatingTC.grossTradingProfit.materialServices", "3400");
+            return folder;
+        }
+
         /// <summary>Sets a GCD value the way the page does and saves it.</summary>
         public static void SetGcd(string id, string value)
         {

@@ -187,7 +187,7 @@ namespace EBalanceBusinessLogic
                         Version = taxonomyVersion,
                         Year = directoryInfo.Name,
                         Industries = industries,
-                        AmountType = XmlHelper.GetAttributeValueAsEnum<AmountType>(mappingElement, "AmountType")
+                        AmountType = (AmountType)XmlHelper.GetAttributeValueAsEnum<AmountType>(mappingElement, "AmountType")
                     });
                 }
             }
@@ -479,11 +479,11 @@ namespace EBalanceBusinessLogic
             {
                 if (amount == null)
                 {
-                    amount = repositoryGaapElement.Value;
+                    amount = (decimal?)repositoryGaapElement.Value;
                 }
                 else
                 {
-                    amount = ((repositoryGaapElement.Value != null) ? amount + repositoryGaapElement.Value : amount);
+                    amount = ((repositoryGaapElement.Value != null) ? amount + ((decimal?)repositoryGaapElement.Value) : amount);
                 }
             }
 
@@ -496,11 +496,11 @@ namespace EBalanceBusinessLogic
                         // Child values are weighted by ArcWeight, so a child of 50 with weight -1
                         // reduces the parent by 50. Children whose Value is null are skipped
                         // entirely.
-                        amount = childElement.GaapElement.Value * childElement.ArcWeight;
+                        amount = ((decimal?)childElement.GaapElement.Value) * childElement.ArcWeight;
                     }
                     else
                     {
-                        amount = ((childElement.GaapElement.Value != null) ? amount + childElement.GaapElement.Value * childElement.ArcWeight : amount);
+                        amount = ((childElement.GaapElement.Value != null) ? amount + ((decimal?)childElement.GaapElement.Value) * childElement.ArcWeight : amount);
                     }
                 }
             }
@@ -519,11 +519,11 @@ namespace EBalanceBusinessLogic
             {
                 if (gaapElement.Correction != null)
                 {
-                    gaapElement.Financial = gaapElement.Value + gaapElement.Correction;
+                    gaapElement.Financial = ((decimal?)gaapElement.Value) + gaapElement.Correction;
                 }
                 else
                 {
-                    gaapElement.Financial = gaapElement.Value;
+                    gaapElement.Financial = (decimal?)gaapElement.Value;
                 }
             }
 
@@ -552,7 +552,7 @@ namespace EBalanceBusinessLogic
                     // Only the correction part of the takeover element (Financial - Value) is
                     // added, because its Value is already included in this element's Value through
                     // CalculateGaapValue. For example, base Value 80 and Financial 100 add 20.
-                    gaapElement.Financial = gaapElement.Financial + (baseGaapElement.Value != null ? baseGaapElement.Financial - baseGaapElement.Value : baseGaapElement.Financial);
+                    gaapElement.Financial = gaapElement.Financial + (baseGaapElement.Value != null ? baseGaapElement.Financial - ((decimal?)baseGaapElement.Value) : baseGaapElement.Financial);
                 }
             }
         }
@@ -570,11 +570,11 @@ namespace EBalanceBusinessLogic
                     {
                         if (amount == null)
                         {
-                            amount = addToElement.GaapElement.Value == null ? addToElement.GaapElement.Financial * addToElement.ArcWeight : (addToElement.GaapElement.Financial - addToElement.GaapElement.Value) * addToElement.ArcWeight;
+                            amount = addToElement.GaapElement.Value == null ? addToElement.GaapElement.Financial * addToElement.ArcWeight : (addToElement.GaapElement.Financial - ((decimal?)addToElement.GaapElement.Value)) * addToElement.ArcWeight;
                         }
                         else
                         {
-                            amount += addToElement.GaapElement.Value == null ? addToElement.GaapElement.Financial * addToElement.ArcWeight : (addToElement.GaapElement.Financial - addToElement.GaapElement.Value) * addToElement.ArcWeight;
+                            amount += addToElement.GaapElement.Value == null ? addToElement.GaapElement.Financial * addToElement.ArcWeight : (addToElement.GaapElement.Financial - ((decimal?)addToElement.GaapElement.Value)) * addToElement.ArcWeight;
                         }
                     }
                 }

@@ -6,3 +6,7 @@ namespace EBalanceCommon.Files
 namespace EBalanceData.Repositories.Interfaces
 {
 }
+
+namespace EBalanceData.Model.Validations
+{
+}

@@ -74,7 +74,7 @@ namespace EBalanceWriter
                 // Children without a Financial value are never listed. If the parent has a value,
                 // only children with a calculation are shown. If the parent has none, every valued
                 // child is shown.
-                foreach (var child in invalidBalance.children.Where(child => child.Financial.HasValue))
+                foreach (var child in invalidBalance.children.Cast<EBalanceData.Model.GaapElement>().Where(child => child.Financial.HasValue))
                 {
                     // child has value and (parent has no value or child has calculation)
                     if (invalidBalance.Financial.HasValue && !child.HasCalculation)

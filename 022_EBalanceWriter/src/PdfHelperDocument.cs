@@ -5,14 +5,14 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Windows.Forms;
 using EBalanceData.Common;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using Orientation = MigraDoc.DocumentObjectModel.Orientation;
-using BorderStyle = MigraDoc.DocumentObjectModel.BorderStyle;
-using TabAlignment = MigraDoc.DocumentObjectModel.TabAlignment;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using Orientation = MigraDocCore.DocumentObjectModel.Orientation;
+using BorderStyle = MigraDocCore.DocumentObjectModel.BorderStyle;
+using TabAlignment = MigraDocCore.DocumentObjectModel.TabAlignment;
 
 namespace EBalanceWriter
 {
@@ -57,7 +57,7 @@ namespace EBalanceWriter
             rowHeader.Format.Font.Name = PdfHelperSettings.FontName;
             rowHeader.Format.Font.Size = Unit.FromPoint(8);
             rowHeader.Format.Font.Bold = true;
-            rowHeader.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+            rowHeader.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
             rowHeader.Borders.Bottom.Width = Unit.FromMillimeter(0.20);
             // An empty or null report title gives an empty header line, not a missing row.
             rowHeader.Cells[0].AddParagraph(CheckNullString(EBalanceData.BasicData.ReportTitle));
@@ -87,7 +87,7 @@ namespace EBalanceWriter
             rowFooter.Format.Font.Name = PdfHelperSettings.FontName;
             rowFooter.Format.Font.Size = Unit.FromPoint(9);
             rowFooter.Format.Font.Bold = true;
-            rowFooter.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+            rowFooter.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
             rowFooter.Borders.Top.Width = Unit.FromMillimeter(0.20);
             rowFooter.Cells[0].AddParagraph(CheckNullString(EBalanceData.BasicData.Application));
             Cell cellPage = rowFooter.Cells[1];
@@ -191,7 +191,7 @@ namespace EBalanceWriter
                 {
                     // Passing true renders with Unicode text encoding, so characters like German
                     // umlauts are kept.
-                    PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+                    PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
                     if (pdfRenderer != null)
                     {
                         pdfRenderer.Document = _pdfDoc;
@@ -303,7 +303,7 @@ namespace EBalanceWriter
             paragraph.Format.Font.Name = PdfHelperSettings.FontName;
             paragraph.Format.Font.Size = Unit.FromPoint(11);
             paragraph.Format.Font.Bold = true;
-            paragraph.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+            paragraph.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
             paragraph.Format.Alignment = ParagraphAlignment.Left;
             paragraph.Format.LeftIndent = Unit.FromMillimeter(0);
             paragraph.Format.RightIndent = Unit.FromMillimeter(0);
@@ -317,7 +317,7 @@ namespace EBalanceWriter
                 subtitle.Format.Font.Size = Unit.FromPoint(11);
                 subtitle.Format.Font.Bold = false;
                 subtitle.Format.Font.Italic = true;
-                subtitle.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+                subtitle.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
                 subtitle.Format.Alignment = ParagraphAlignment.Left;
                 subtitle.Format.LeftIndent = Unit.FromMillimeter(0);
                 subtitle.Format.RightIndent = Unit.FromMillimeter(0);
@@ -333,7 +333,7 @@ namespace EBalanceWriter
             paragraph.Format.Font.Name = PdfHelperSettings.FontName;
             paragraph.Format.Font.Size = Unit.FromPoint(9);
             paragraph.Format.Font.Bold = true;
-            paragraph.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+            paragraph.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
             paragraph.Format.Alignment = ParagraphAlignment.Left;
             paragraph.Format.LeftIndent = Unit.FromMillimeter(0);
             paragraph.Format.RightIndent = Unit.FromMillimeter(0);
@@ -348,7 +348,7 @@ namespace EBalanceWriter
             paragraph.Format.Font.Name = PdfHelperSettings.FontName;
             paragraph.Format.Font.Size = Unit.FromPoint(9);
             paragraph.Format.Font.Bold = false;
-            paragraph.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+            paragraph.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
             paragraph.Format.Alignment = ParagraphAlignment.Left;
             paragraph.Format.LeftIndent = Unit.FromMillimeter(0);
             paragraph.Format.RightIndent = Unit.FromMillimeter(0);
@@ -368,7 +368,7 @@ namespace EBalanceWriter
             paragraph.Format.Font.Name = PdfHelperSettings.FontName;
             paragraph.Format.Font.Size = Unit.FromPoint(9);
             paragraph.Format.Font.Bold = false;
-            paragraph.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(96, 96, 96);
+            paragraph.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(96, 96, 96);
             paragraph.Format.Alignment = ParagraphAlignment.Left;
             paragraph.Format.LeftIndent = Unit.FromMillimeter(0);
             paragraph.Format.RightIndent = Unit.FromMillimeter(0);
@@ -406,7 +406,7 @@ namespace EBalanceWriter
             paragraph.Format.SpaceAfter = Unit.FromMillimeter(1);
             // Clears any inherited borders so that only the top rule is drawn.
             paragraph.Format.Borders.ClearAll();
-            paragraph.Format.Borders.Top.Color = new MigraDoc.DocumentObjectModel.Color(96, 96, 96);
+            paragraph.Format.Borders.Top.Color = new MigraDocCore.DocumentObjectModel.Color(96, 96, 96);
             paragraph.Format.Borders.Top.Style = BorderStyle.Single;
             paragraph.Format.Borders.Top.Width = Unit.FromMillimeter(0.1);
         }
@@ -436,7 +436,7 @@ namespace EBalanceWriter
             paragraph.Format.Font.Name = PdfHelperSettings.FontName;
             paragraph.Format.Font.Size = Unit.FromPoint(9);
             paragraph.Format.Font.Bold = false;
-            paragraph.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(32, 32, 32);
+            paragraph.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(32, 32, 32);
             paragraph.Format.Alignment = ParagraphAlignment.Left;
             paragraph.Format.LeftIndent = Unit.FromMillimeter(0);
             paragraph.Format.RightIndent = Unit.FromMillimeter(0);
@@ -484,7 +484,7 @@ namespace EBalanceWriter
         /// and 0 makes that column take the space left over. The caller's array is overwritten with
         /// point values.
         /// </summary>
-        public void CreateTable(float[] columnsWidth)
+        public void CreateTable(params float[] columnsWidth)
         {
             if (columnsWidth == null)
             {
@@ -549,7 +549,7 @@ namespace EBalanceWriter
         /// 1 plain with a light bottom rule. Levels 0 and up indent the first column by 3 mm per
         /// level.
         /// </summary>
-        public void AddRow(string[] textColumns, int level)
+        public void AddRow(string[] textColumns, int level = 0)
         {
             // Calls without CreateTable, or after AddTable, are ignored.
             if (_pdfTable == null)
@@ -566,18 +566,18 @@ namespace EBalanceWriter
                 Border borderBottom = new Border
                                           {
                                               Style = BorderStyle.Single,
-                                              Color = new MigraDoc.DocumentObjectModel.Color(233, 233, 233),
+                                              Color = new MigraDocCore.DocumentObjectModel.Color(233, 233, 233),
                                               Width = Unit.FromMillimeter(0.20)
                                           };
                 row.Borders.Bottom = borderBottom;
             }
             if (level == 1)
             {
-                row.Shading.Color = new MigraDoc.DocumentObjectModel.Color(233, 233, 233);
+                row.Shading.Color = new MigraDocCore.DocumentObjectModel.Color(233, 233, 233);
             }
             if (level == -2)
             {
-                row.Shading.Color = new MigraDoc.DocumentObjectModel.Color(196, 196, 196);
+                row.Shading.Color = new MigraDocCore.DocumentObjectModel.Color(196, 196, 196);
             }
             int countColumns = textColumns.Length;
             // When fewer texts than columns are passed, the remaining cells stay empty. Texts
@@ -603,7 +603,7 @@ namespace EBalanceWriter
                     {
                         cell.Format.Font.Bold = true;
                     }
-                    cell.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+                    cell.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
                     cell.Format.Font.Italic = false;
                     if (level == -1)
                     {
@@ -619,7 +619,7 @@ namespace EBalanceWriter
         /// vertically; summary rows are light shaded and bold. level only sets the first-column
         /// indent.
         /// </summary>
-        public void AddSimpleRow(string[] textColumns, int level, RowType rowType)
+        public void AddSimpleRow(string[] textColumns, int level, RowType rowType = RowType.None)
         {
             if (_pdfTable == null)
             {
@@ -634,12 +634,12 @@ namespace EBalanceWriter
             // Kopfzeile.
             if (rowType == RowType.Header)
             {
-                row.Shading.Color = new MigraDoc.DocumentObjectModel.Color(217, 217, 217);
+                row.Shading.Color = new MigraDocCore.DocumentObjectModel.Color(217, 217, 217);
             }
             // Summenzeile.
             if (rowType == RowType.Summary)
             {
-                row.Shading.Color = new MigraDoc.DocumentObjectModel.Color(233, 233, 233);
+                row.Shading.Color = new MigraDocCore.DocumentObjectModel.Color(233, 233, 233);
             }
 
             int countColumns = textColumns.Length;
@@ -660,7 +660,7 @@ namespace EBalanceWriter
                     cell.Format.Font.Name = PdfHelperSettings.FontName;
                     cell.Format.Font.Size = Unit.FromPoint(8);
                     cell.Format.Font.Bold = (rowType == RowType.Header) || (rowType == RowType.Summary);
-                    cell.Format.Font.Color = new MigraDoc.DocumentObjectModel.Color(0, 0, 0);
+                    cell.Format.Font.Color = new MigraDocCore.DocumentObjectModel.Color(0, 0, 0);
                     cell.Format.Font.Italic = false;
                     cell.AddParagraph(CheckNullString(textColumns[colNum]));
                 }

@@ -102,7 +102,7 @@ namespace EBalanceWriter
                                 var gaapElementsHasAccountMapped = MappingElementsRepository.Instance.GetGaapElementsHasAccountMapped(account);
                                 // The amount depends on all elements the account is mapped to and
                                 // on this element's mapping, not on the account alone.
-                                decimal amount = Amounts.GetAmount(account, gaapElementsHasAccountMapped, amountType, element.Mapping);
+                                decimal? amount = Amounts.GetAmount(account, gaapElementsHasAccountMapped, amountType, element.Mapping);
                                 value = string.Format(cultureInfo.NumberFormat, "{0:C}", amount);
                             }
                             // Unbooked accounts are listed with an empty amount unless only booked

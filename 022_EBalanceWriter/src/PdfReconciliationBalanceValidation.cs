@@ -74,7 +74,7 @@ namespace EBalanceWriter
                 // Children without a balance are never listed. If the parent has a balance, only
                 // children with a calculation are shown. If the parent has none, every valued
                 // child is shown.
-                foreach (var child in invalidReconciliationBalance.children.Where(child => child.ReconciliationBalance.HasValue))
+                foreach (var child in invalidReconciliationBalance.children.Cast<EBalanceData.Model.GaapElement>().Where(child => child.ReconciliationBalance.HasValue))
                 {
                     // child has value and (parent has no value or child has calculation)
                     if (invalidReconciliationBalance.ReconciliationBalance.HasValue && !child.HasCalculation)

@@ -130,7 +130,23 @@ namespace EBalanceWriter
 		/// This description is partly English.
 		/// </summary>
 		[System.ComponentModel.Description("Anlagespiegel validation")]
-		PdfStatementOfChangesValidation
+		PdfStatementOfChangesValidation,
+
+		// Names the page's calls use for the same reports.
+		[System.ComponentModel.Description("Fehlerhafte Zuordnungen")]
+		WrongSummValues = PdfMappingValidation,
+
+		[System.ComponentModel.Description("Fehlerhafte Kontenzuordnungen")]
+		WrongBalanceValues = PdfBalanceValidation,
+
+		[System.ComponentModel.Description("Fehlerhafte Kontenzuordnungen")]
+		WrongReconciliationBalanceValues = PdfReconciliationBalanceValidation,
+
+		[System.ComponentModel.Description("Anlagespiegel validation")]
+		InvalideStatementOfChanges = PdfStatementOfChangesValidation,
+
+		[System.ComponentModel.Description("Ergebnis der Prüfung")]
+		ValidationResult = PdfValidationReportResult
 	}
 
 	#endregion

@@ -12,6 +12,8 @@ namespace EBalanceWriter
 
 		Header,
 
-		Summary
+		Summary,
+
+		Sum = Summary
 	}
 }

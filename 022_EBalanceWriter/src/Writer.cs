@@ -1127,7 +1127,7 @@ namespace EBalanceWriter
 					return;
 				}
 
-				IEnumerable<Shareholder> commercialPartnerships = shareholders.GetShareholders(GcdElementsRepository.Instance).Where(s => s.ShareholderType != ShareholderType.BusinessAssets);
+				IEnumerable<Shareholder> commercialPartnerships = shareholders.GetShareholders(GcdElementsRepository.Instance).Where(s => s.ShareholderType != ShareholderGroup.BusinessAssets);
 				foreach (Shareholder shareholder in commercialPartnerships) {
 					IEnumerable<EquityAccount> equityAccounts = EquityAccountsRepository.Instance.GetAllKindsOfEquityAccounts(shareholder).Descendants().Cast<EquityAccount>().Where(e => e.HasValueToReport);
 					foreach (EquityAccount equityAccount in equityAccounts) {

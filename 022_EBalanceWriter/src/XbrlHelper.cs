@@ -157,7 +157,7 @@ namespace EBalanceWriter
             }
 
             // Ersatz des Elements Bool True|False
-            if (gcdElement.ElementType == Enums.ElementType.BOOL && !string.IsNullOrEmpty(gcdElement.Value as string))
+            if (gcdElement.ElementType == EBalanceData.Model.Enums.ElementType.BOOL && !string.IsNullOrEmpty(gcdElement.Value as string))
             {
                 // Matching ignores case, so "true", "True" and "TRUE" all become "ja"; any other
                 // text passes through as it is.
@@ -240,7 +240,7 @@ namespace EBalanceWriter
             // Pruefung rekursiv fuer alle Kind Elemente durchführen
             foreach (var childsNode in child.children)
             {
-                if (HasChildrenWithValue(xbrl, childsNode))
+                if (HasChildrenWithValue(xbrl, (GcdElement)childsNode))
                 {
                     return true;
                 }
@@ -276,7 +276,7 @@ namespace EBalanceWriter
             // Pruefung rekursiv fuer alle Kind Elemente durchführen
             foreach (var childsNode in child.children)
             {
-                if (HasChildrenWithValue(xbrl, childsNode))
+                if (HasChildrenWithValue(xbrl, (GaapElement)childsNode))
                 {
                     return true;
                 }

@@ -124,7 +124,7 @@ namespace EBalanceData.Repositories
             return null;
         }
 
-        public GcdElement GetGcdElement(string id, string parentId)
+        public GcdElement GetGcdElement(string id, string parentId = "")
         {
             return GetGcdElement(id, parentId, 0);
         }
@@ -138,7 +138,7 @@ namespace EBalanceData.Repositories
             return _gcdElementsMappingByKey.Values.FirstOrDefault(e => e.Id == id && e.DefinitionParent != null && e.DefinitionParent.Id == parentId && e.Occurrence == occurrence);
         }
 
-        public IList<GcdElement> GetGcdElements(string id, string parentId)
+        public IList<GcdElement> GetGcdElements(string id, string parentId = "")
         {
             // Same as above: an empty parentId returns every element with that id, whatever its
             // parent.

@@ -16,5 +16,9 @@ namespace EBalanceData.Model.Enums
 
         [Description("Teilhafter"), Id("de-gcd_genInfo.company.id.shareholder.group.limitedPartner")]
         LimitedPartner = 2,
+
+        // A shareholder entry that only carries special business assets; no group id of its own.
+        [Description("Sonderbetriebsvermögen")]
+        BusinessAssets = 3,
     }
 }
