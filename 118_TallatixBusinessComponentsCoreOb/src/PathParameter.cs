@@ -16,6 +16,30 @@ namespace Tallatix.BusinessComponents.Core.Objects
         Help,
         Fragment,
         DatabaseServer,
-        Forms
+        Forms,
+        /// <summary>
+        /// The system folder of the application.
+        /// </summary>
+        System,
+        /// <summary>
+        /// Same as Forms.
+        /// </summary>
+        Form = Forms,
+        /// <summary>
+        /// No path.
+        /// </summary>
+        None,
+        /// <summary>
+        /// The path of the application server.
+        /// </summary>
+        AppServerPath,
+        /// <summary>
+        /// The local path of the application server.
+        /// </summary>
+        LocalAppServerPath,
+        /// <summary>
+        /// The fax spool folder.
+        /// </summary>
+        FaxSpool
     }
 }

@@ -1158,6 +1158,29 @@ namespace Tallatix.BusinessComponents.Core.Objects
 		/// <param name="member"></param> 
 		/// <returns></returns>
 
+		/// <summary>
+		/// Sets a child object by value: <paramref name="copyObject"/> copies <paramref name="value"/> into the child this
+		/// object holds and returns it; null clears the child.
+		/// </summary>
+		protected T SetChildObjectEx<T>(T value, string propertyName, CopyObjectMethod<T> copyObject)
+			where T : class, IBusinessCore
+		{
+			ChildObjectInfo childObjectInfo = _childObjectInfos[propertyName];
+			childObjectInfo.WasSetToNull = value == null;
+			if (value == null)
+			{
+				childObjectInfo.CoreObject = null;
+				return default(T);
+			}
+			T member = copyObject(value);
+			if (member != null)
+			{
+				member.Parent = this;
+				childObjectInfo.CoreObject = member;
+			}
+			return member;
+		}
+
 		protected BusinessBaseCollection<T, C> GetChildCollection<T, C>(ref BusinessBaseCollection<T, C> member) where C : IBusinessObject where T : BusinessBaseCollection<T, C>
 		{
 			// check the member 
@@ -1229,6 +1252,31 @@ namespace Tallatix.BusinessComponents.Core.Objects
 			// runs a full errors-only pass the first time it is read, because the depth is Top.
 			_validationStatus = ValidationStatus.CheckErrors;
 			_validationDepth = ValidationDepth.Top;
+		}
+		#endregion
+
+		#region identity and defaults
+		/// <summary> 
+		/// The value that identifies the object: its public Id property, or null if it has none. 
+		/// </summary> 
+		public virtual object GetIdValue()
+		{
+			PropertyInfo idProperty = GetType().GetProperty("Id");
+			return idProperty == null ? null : idProperty.GetValue(this, null);
+		}
+
+		/// <summary> 
+		/// Sets every public writable property declared by the type, child objects aside, to the default of its type. 
+		/// </summary> 
+		public virtual void SetAllPropertiesToDefault()
+		{
+			foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+			{
+				if (property.CanWrite && property.GetIndexParameters().Length == 0 && !typeof(IBusinessCore).IsAssignableFrom(property.PropertyType))
+				{
+					property.SetValue(this, property.PropertyType.IsValueType ? Activator.CreateInstance(property.PropertyType) : null, null);
+				}
+			}
 		}
 		#endregion
 
