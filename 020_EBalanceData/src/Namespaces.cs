@@ -10,3 +10,11 @@ namespace EBalanceData.Repositories.Interfaces
 namespace EBalanceData.Model.Validations
 {
 }
+
+namespace EBalanceData.Elster
+{
+}
+
+namespace EBalanceData.Extensions
+{
+}
