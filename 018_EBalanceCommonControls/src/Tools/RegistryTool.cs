@@ -10,7 +10,7 @@ namespace EBalanceCommon.Tools
         /// <summary>
         /// Key under which the product's own settings (e.g. "EBalance", "EBilanz\Optionen") are kept.
         /// </summary>
-        private const string ProductRoot = @"Software\Lannetra";
+        private const string ProductRoot = @"Software\Tallatix";
 
         /// <summary>
         /// Gets a value; <paramref name="localMachine"/> reads HKEY_LOCAL_MACHINE, else HKEY_CURRENT_USER.
