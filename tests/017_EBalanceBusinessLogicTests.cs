@@ -29,6 +29,21 @@ namespace Tests
         }
 
         [Fact]
+        public void MapsAccountListByStandardMappingOfItsChart()
+        {
+            EBalanceTestFolder.CreateCompanyWithAccounts("0200", "Technische Anlagen", "A", 700, "1200", "Bank", "A", 300,
+                "0800", "Gezeichnetes Kapital", "P", 1000, "9999", "Unbekannt", "A", 50);
+            MappingElementsRepository.Instance.ResetToStandardMapping();
+            Mapping.CalculateAllElements();
+
+            Assert.Equal(1000m, GaapElementsRepository.Instance.GetGaapElementById("de-gaap-ci_bs.ass").Financial);
+            Assert.Equal(1000m, GaapElementsRepository.Instance.GetGaapElementById("de-gaap-ci_bs.eqLiab").Financial);
+            // An account the chart's standard mapping doesn't know stays unmapped.
+            Assert.False(AccountsRepository.Instance.GetAccount("9999").Mapped);
+            Assert.True(AccountsRepository.Instance.GetAccount("0200").Mapped);
+        }
+
+        [Fact]
         public void RejectsAssetAccountOnLiabilityPosition()
         {
             EBalanceTestFolder.CreateMappedBalance();
