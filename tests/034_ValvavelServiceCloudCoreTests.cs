@@ -7,17 +7,17 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The platform client against the service-cloud stand-in (stubs/CloudServer) on the port that
-    /// tests/App.config gives the context help.
+    /// The platform client against the service-cloud stand-in (stubs/CloudServer). Each test run takes a free
+    /// port and points the context help's URLs at it; each test registers a product of its own licence key.
     /// </summary>
     public class ServiceCloudCoreTests : IDisposable
     {
-        internal const int Port = 18734;
+        internal static readonly int Port = PointContextHelpAtFreePort();
         private readonly CloudServer.CloudServer _server;
 
         public ServiceCloudCoreTests()
         {
-            Certificate.DeleteAllServiceCloudCertificates();
+            new LxContextHelpManagerLib.LXContextHelpManagerClass().SetApplicationValue("LicenseKey", Guid.NewGuid().ToString());
             _server = new CloudServer.CloudServer(Port);
             try
             {
@@ -32,6 +32,18 @@ namespace Tests
             }
         }
 
+        internal static int PointContextHelpAtFreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string server = "http://127.0.0.1:" + port + "/";
+            LxContextHelpManagerLib.LXContextHelpManagerClass.SetUrl(26, server + "lsd");
+            LxContextHelpManagerLib.LXContextHelpManagerClass.SetUrl(27, server + "servicecenter");
+            return port;
+        }
+
         private static IBusinessPlatform Platform
         {
             get { return ServiceCloudKernel.BusinessPlatform; }
@@ -39,6 +51,7 @@ namespace Tests
 
         public void Dispose()
         {
+            Certificate.DeleteCertificate();
             _server.Dispose();
         }
 

@@ -5,16 +5,20 @@ namespace Valvavel.ServiceCloud.Core
     /// </summary>
     public class Credentials
     {
+        /// <summary>
+        /// The personal account is the one of the product's certificate (made anonymously when
+        /// missing); the user account is e-mail and password.
+        /// </summary>
         public enum LogonMode
         {
             UsePersonalAccount,
             UseUserAccount,
             UseLocalSSOToken,
             OnlySetProductInfos,
-            Anonymous,
-            Certificate,
-            Password,
-            LogonWithoutLogonDialog
+            LogonWithoutLogonDialog,
+            Anonymous = UsePersonalAccount,
+            Certificate = UsePersonalAccount,
+            Password = UseUserAccount
         }
 
         public LogonMode Mode { get; set; }

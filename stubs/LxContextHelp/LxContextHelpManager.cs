@@ -2,7 +2,8 @@
 // the product's context help, application values, online state and URL table. Application values
 // live for the process (SetApplicationValue writes them); their first values, the URL table and the
 // options come from the program's appSettings: "LxContextHelp.<name>", "LxContextHelp.Url.<id>",
-// "LxContextHelp.Option.<name>". The online check asks the discovery URL (id 26) over HTTP.
+// "LxContextHelp.Option.<name>"; the host may point single URLs elsewhere (SetUrl). The online check
+// asks the discovery URL (id 26) over HTTP.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -48,6 +49,18 @@ namespace LxContextHelpManagerLib
 
         private static readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static int _onlineState = NotChecked;
+        private static readonly Dictionary<int, string> Urls = new Dictionary<int, string>();
+
+        /// <summary>
+        /// Points the URL <paramref name="id"/> of the table elsewhere for this process.
+        /// </summary>
+        public static void SetUrl(int id, string url)
+        {
+            lock (Urls)
+            {
+                Urls[id] = url;
+            }
+        }
 
         // The program's appSettings, read from its configuration file once: on Mono the web-service
         // classes replace the configuration system, after which ConfigurationManager sees none.
@@ -125,6 +138,14 @@ namespace LxContextHelpManagerLib
 
         public string GetUrl(int id)
         {
+            lock (Urls)
+            {
+                string url;
+                if (Urls.TryGetValue(id, out url))
+                {
+                    return url;
+                }
+            }
             return Setting("LxContextHelp.Url." + id.ToString(CultureInfo.InvariantCulture)) ?? string.Empty;
         }
 
