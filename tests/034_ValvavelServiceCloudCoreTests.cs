@@ -7,54 +7,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The platform client against the service-cloud stand-in (stubs/CloudServer). Each test run takes a free
-    /// port and points the context help's URLs at it; each test registers a product of its own licence key.
+    /// The platform client against the service-cloud stand-in (see ServiceCloudStandIn).
     /// </summary>
-    public class ServiceCloudCoreTests : IDisposable
+    public class ServiceCloudCoreTests : ServiceCloudStandIn
     {
-        internal static readonly int Port = PointContextHelpAtFreePort();
-        private readonly CloudServer.CloudServer _server;
-
-        public ServiceCloudCoreTests()
-        {
-            new LxContextHelpManagerLib.LXContextHelpManagerClass().SetApplicationValue("LicenseKey", Guid.NewGuid().ToString());
-            _server = new CloudServer.CloudServer(Port);
-            try
-            {
-                _server.AddUser("anna@example.org", "geheim");
-                Platform.LogOff();
-                Platform.Connect();
-            }
-            catch
-            {
-                _server.Dispose();
-                throw;
-            }
-        }
-
-        internal static int PointContextHelpAtFreePort()
-        {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            string server = "http://127.0.0.1:" + port + "/";
-            LxContextHelpManagerLib.LXContextHelpManagerClass.SetUrl(26, server + "lsd");
-            LxContextHelpManagerLib.LXContextHelpManagerClass.SetUrl(27, server + "servicecenter");
-            return port;
-        }
-
-        private static IBusinessPlatform Platform
-        {
-            get { return ServiceCloudKernel.BusinessPlatform; }
-        }
-
-        public void Dispose()
-        {
-            Certificate.DeleteCertificate();
-            _server.Dispose();
-        }
-
         [Fact]
         public void LogOnCreatesTheAccountAndLogOffEndsTheSession()
         {
@@ -87,7 +43,7 @@ namespace Tests
 
             Assert.Contains("SIDN0025", Platform.GetAvailableServices(true).Select(s => s.Id));
             Assert.False(Platform.GetServiceInfo("SIDN0025").IsSubscribed);
-            _server.Subscribe("SIDN0025");
+            Server.Subscribe("SIDN0025");
             Platform.GetAvailableServices(true);
             Assert.True(Platform.GetServiceInfo("SIDN0025").IsSubscribed);
             Assert.Throws<ServiceCloudException>(() => Platform.GetServiceInfo("SIDN9999"));
@@ -96,16 +52,16 @@ namespace Tests
         [Fact]
         public void PortalLinksComeFromTheServer()
         {
-            Assert.Equal(_server.BaseUrl + "administration", Platform.Url[UrlType.AccountManagementUrl].OriginalString);
-            Assert.Equal(_server.BaseUrl + "sso", Platform.Url[UrlType.AccountRegistrationUrl].OriginalString);
-            Assert.Equal(_server.BaseUrl + "servicecenter", Platform.Url[UrlType.ServiceCenterUrl].OriginalString);
+            Assert.Equal(Server.BaseUrl + "administration", Platform.Url[UrlType.AccountManagementUrl].OriginalString);
+            Assert.Equal(Server.BaseUrl + "sso", Platform.Url[UrlType.AccountRegistrationUrl].OriginalString);
+            Assert.Equal(Server.BaseUrl + "servicecenter", Platform.Url[UrlType.ServiceCenterUrl].OriginalString);
         }
 
         [Fact]
         public void OnlineStateFollowsTheServer()
         {
             Assert.Equal(OnlineState.Online, RefreshAndWait());
-            _server.Dispose();
+            Server.Dispose();
             Assert.Equal(OnlineState.Offline, RefreshAndWait());
         }
 

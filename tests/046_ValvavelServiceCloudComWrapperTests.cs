@@ -13,11 +13,11 @@ namespace Tests
         [Fact]
         public void HostConnectsAndReadsTheServiceThroughTheComFacade()
         {
-            using (var server = new CloudServer.CloudServer(ServiceCloudCoreTests.Port))
+            using (var server = new CloudServer.CloudServer(ServiceCloudStandIn.Port))
             {
                 server.Subscribe("SIDN0024");
                 string host = Path.GetFullPath(Path.Combine(typeof(ServiceCloudComWrapperTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
-                var start = new ProcessStartInfo("mono", "\"" + host + "\" servicecloud com SIDN0024 " + ServiceCloudCoreTests.Port) { UseShellExecute = false, RedirectStandardOutput = true };
+                var start = new ProcessStartInfo("mono", "\"" + host + "\" servicecloud com SIDN0024 " + ServiceCloudStandIn.Port) { UseShellExecute = false, RedirectStandardOutput = true };
                 // The host keeps its certificate and service cache in a folder of its own.
                 string folder = Path.Combine(Path.GetTempPath(), "servicecloud-host-" + System.Guid.NewGuid().ToString("N"));
                 start.EnvironmentVariables["XDG_CONFIG_HOME"] = folder;

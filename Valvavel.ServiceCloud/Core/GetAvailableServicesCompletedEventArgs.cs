@@ -8,5 +8,10 @@ namespace Valvavel.ServiceCloud.Core
         public ReadOnlyCollection<IServiceInfo> ServiceInfos { get; set; }
 
         public ServiceCloudException Error { get; set; }
+
+        public bool Succeeded
+        {
+            get { return Error == null && ServiceInfos != null; }
+        }
     }
 }

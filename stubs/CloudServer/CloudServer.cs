@@ -218,7 +218,7 @@ namespace CloudServer
                 new XElement(ns + "RequiredAccountState", 0),
                 new XElement(ns + "UsageRequirements", 1),
                 new XElement(ns + "Version", "1.0"),
-                new XElement(ns + "UsagePeriod", subscribed ? 5 : 0),
+                new XElement(ns + "UsagePeriod", subscribed ? 8 : 0),
                 new XElement(ns + "UsagePeriodSpecified", true),
                 new XElement(ns + "DescriptionUrl", BaseUrl + "services/" + serviceId));
         }

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Valvavel.ServiceCloud.Core;
+using Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The platform's dialogs (097) under Xvfb: the message boxes that ShowUI opens and the diagnose tool.
+    /// </summary>
+    public class ServiceCloudCoreUITests : ServiceCloudStandIn
+    {
+        [Fact]
+        public void ShowUIOpensTheMessageBoxOfTheDialogType()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // Mono's message box draws its text itself; it keeps it in the field msgbox_text.
+                    var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    shown.Add(text != null ? (string)text.GetValue(form) : string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.LoginFailed);
+                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.ProductWelcomePageLocalSubscribed);
+            }
+            finally
+            {
+                timer.Stop();
+            }
+
+            Assert.Equal(2, shown.Count);
+            Assert.Contains("Die Anmeldung für den Dienst \"Online-Backup\" ist fehlgeschlagen.", shown[0]);
+            Assert.Contains("Der Dienst \"Online-Backup\" ist noch nicht bestellt.", shown[1]);
+        }
+
+        [Fact]
+        public void DiagnoseToolShowsTheEnvironment()
+        {
+            using (var form = new ServiceCloudDiagnoseForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                List<DataGridView> grids = All(form).OfType<DataGridView>().ToList();
+                string cells = string.Join("|", grids.SelectMany(g => g.Rows.Cast<DataGridViewRow>()).SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.Value as string ?? string.Empty));
+
+                Assert.Contains(Platform.ProductInfo.LicenseKey, cells);
+                Assert.Contains("http://127.0.0.1:" + Port + "/lsd", cells);
+                form.Close();
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+    }
+}
