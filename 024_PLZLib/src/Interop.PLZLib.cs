@@ -85,7 +85,7 @@ namespace PLZLib {
 
         // The implementation of the IDisposable::Dispose
         public void Dispose() {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

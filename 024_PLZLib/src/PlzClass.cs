@@ -45,7 +45,7 @@ namespace PLZLib {
     /// </summary>
     [ComSourceInterfaces("PLZLib._DPLZEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("AC514BC8-6BAF-4477-BE42-941B512DA9C0"), ComImport()]
     [TypeLibType((TypeLibTypeFlags.FControl | (TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FCanCreate)))]
-    public class PlzClass : _DPLZ, Plz, _DPLZEvents_Event {
+    public partial class PlzClass : _DPLZ, Plz, _DPLZEvents_Event {
         /// <summary>
         /// Check the Database for new entries
         /// </summary>

@@ -11,7 +11,7 @@ namespace SysaLor
     /// Each added handler gets its own sink, advised separately on one shared connection point.
     /// lock(this) serialises every add and remove.
     /// </summary>
-    internal sealed class DToolBarEvents_EventProvider : SysaLor.DToolBarEvents_Event, System.IDisposable
+    internal sealed partial class DToolBarEvents_EventProvider : SysaLor.DToolBarEvents_Event, System.IDisposable
     {
         /// <summary>
         /// The weak reference keeps the provider from holding the container alive. Init reads
@@ -149,7 +149,7 @@ namespace SysaLor
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

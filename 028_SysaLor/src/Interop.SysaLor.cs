@@ -191,7 +191,7 @@ namespace SysaLor
     /// double null terminator.
     /// </summary>
     [ComImport, ComSourceInterfaces("SysaLor.DToolBarEvents\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("4E03ABB0-A22D-4741-A959-274492049EEC"), ClassInterface(ClassInterfaceType.None)]
-    public class XTToolBarClass : IXTToolBar2, XTToolBar, DToolBarEvents_Event
+    public partial class XTToolBarClass : IXTToolBar2, XTToolBar, DToolBarEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Load([In, ComAliasName("SysaLor.HINSTANCE")] ref HINSTANCE__ HINSTANCE, [In, ComAliasName("SysaLor.UINT")] uint nResource, [In, ComAliasName("SysaLor.HWND")] ref HWND__ HWND);

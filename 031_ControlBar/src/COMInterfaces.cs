@@ -108,7 +108,7 @@ namespace ControlBar {
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("ControlBar.DMenuEvents\x00\x00")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComImportAttribute()]
-    public class MenuBarClass : IMenu2, MenuBar, DMenuEvents_Event, IMenuBar, IOleMenuBar, IMenu {
+    public partial class MenuBarClass : IMenu2, MenuBar, DMenuEvents_Event, IMenuBar, IOleMenuBar, IMenu {
         
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern MenuItem AddItem([System.Runtime.InteropServices.InAttribute()] ushort entry, [System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.UINT")] [System.Runtime.InteropServices.InAttribute()] uint Id, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string Label, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string MsgText, [System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.wireHBITMAP")] [System.Runtime.InteropServices.InAttribute()] ref _userHBITMAP hbmp);

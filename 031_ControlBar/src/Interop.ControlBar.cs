@@ -289,7 +289,7 @@ namespace ControlBar {
     
     /// <summary>
     ///DMenuEvents_EventProvider Class</summary>
-    internal sealed class DMenuEvents_EventProvider : DMenuEvents_Event, IDisposable {
+    internal sealed partial class DMenuEvents_EventProvider : DMenuEvents_Event, IDisposable {
         
         private System.WeakReference m_wkConnectionPointContainer;
         
@@ -462,7 +462,7 @@ namespace ControlBar {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

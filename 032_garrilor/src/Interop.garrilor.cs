@@ -73,7 +73,7 @@ namespace garrilor
 	/// _DLxBLZEvents as its event source, and the double-null string terminates that list.
 	/// </summary>
 	[ComImport, Guid("5480521D-4EEB-11D3-B28C-00A024A8131E"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FControl | TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("garrilor._DLxBLZEvents\0\0")]
-	public class LxBLZClass : _DLxBLZ, LxBLZ, _DLxBLZEvents_Event
+	public partial class LxBLZClass : _DLxBLZ, LxBLZ, _DLxBLZEvents_Event
 	{
 		/// <summary>
 		/// The DispId values must equal the native control's dispatch IDs; renumbering any of them
@@ -151,7 +151,7 @@ namespace garrilor
 	/// _DLxIBANBICGeneratorEvents.
 	/// </summary>
 	[ComImport, ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), Guid("FEFE2BBE-7991-4298-B114-7A41E8DEAA27"), ComSourceInterfaces("garrilor._DLxIBANBICGeneratorEvents\0\0")]
-	public class LxIBAN_BIC_GeneratorClass : _DLxIBANBICGenerator, LxIBAN_BIC_Generator, _DLxIBANBICGeneratorEvents_Event
+	public partial class LxIBAN_BIC_GeneratorClass : _DLxIBANBICGenerator, LxIBAN_BIC_Generator, _DLxIBANBICGeneratorEvents_Event
 	{
 		/// <summary>
 		/// The IsValid methods return a bool, while the Validate methods return an int code from

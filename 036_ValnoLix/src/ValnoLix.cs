@@ -41,7 +41,7 @@ namespace ValnoLix
     /// IValreLixListEvents_Event.
     /// </summary>
     [ComImport, Guid("626A88E9-DFDB-4B7C-99F6-B6430B158815"), TypeLibType((TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("ValnoLix.IValreLixListEvents\0\0")]
-    public class ValnoLixClass : IValreLixList, ValnoLix, IValreLixListEvents_Event
+    public partial class ValnoLixClass : IValreLixList, ValnoLix, IValreLixListEvents_Event
     {
         /// <summary>
         /// Every member of this class uses PreserveSig. A failing HRESULT is therefore not turned
