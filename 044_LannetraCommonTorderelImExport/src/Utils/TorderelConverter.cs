@@ -8,7 +8,7 @@ namespace Lannetra.Common.Torderel.ImExport.Utils
     /// Converts between .NET values and the field notation of the format: German decimal comma,
     /// empty fields for standard values, and dates without separators.
     /// </summary>
-    public static class TorderelConverter
+    public static partial class TorderelConverter
     {
         private static IFormatProvider DECultureInFormatProvider;
         private static NumberFormatInfo NumberFormatProvider { get; set; }
