@@ -46,6 +46,63 @@ namespace VELSAFEN.Web.Scraper
                 segment[groups[i], 1] = i < lines.Length ? lines[i] : null;
         }
 
+        /// <summary>Cuts text into pieces of at most <paramref name="length"/> characters.</summary>
+        public static string[] SplitText(string text, int length)
+        {
+            List<string> pieces = new List<string>();
+            for (int i = 0; i < (text ?? "").Length; i += length)
+                pieces.Add(text.Substring(i, Math.Min(length, text.Length - i)));
+            return pieces.ToArray();
+        }
+
+        /// <summary>Text cut into lines of at most <paramref name="length"/> characters (as SWIFT fields take it), joined by line breaks.</summary>
+        public static string segmentText(string text, int length)
+        {
+            return string.Join("\r\n", SplitText(text, length));
+        }
+
+        /// <summary>A purpose as statement lines of 27 characters (wrapped at spaces, at most 10 lines).</summary>
+        public static string[] WrapPurpose(string purpose)
+        {
+            return WrapTextBlock(Tools.ConvertStringToHBCI(HtmlDecode(purpose) ?? "", true), 10, 27);
+        }
+
+        /// <summary>Text with control characters (tabs, line breaks...) replaced by spaces.</summary>
+        public static string ReplaceControlCharacters(string text)
+        {
+            return text == null ? null : Regex.Replace(text, @"\p{Cc}", " ");
+        }
+
+        /// <summary>Text without control characters.</summary>
+        public static string GetControlCharFiltered(string text)
+        {
+            return text == null ? null : Regex.Replace(text, @"\p{Cc}", "");
+        }
+
+        /// <summary>Text with the German umlauts and ß written out (ae, oe, ue, ss).</summary>
+        public static string ReplaceUmlauts(string text)
+        {
+            return text == null ? null : text.Replace("ä", "ae").Replace("ö", "oe").Replace("ü", "ue").Replace("Ä", "Ae").Replace("Ö", "Oe").Replace("Ü", "Ue").Replace("ß", "ss");
+        }
+
+        /// <summary>Text cut to at most <paramref name="length"/> characters.</summary>
+        public static string Trunc(string text, int length)
+        {
+            return text == null || text.Length <= length ? text : text.Substring(0, length);
+        }
+
+        /// <summary>The euros of an amount (as a form field takes them), e.g. "1234" of 1234.56.</summary>
+        public static string IntegralPart(decimal amount)
+        {
+            return decimal.Truncate(Math.Abs(amount)).ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The cents of an amount as two digits, e.g. "56" of 1234.56.</summary>
+        public static string FractionalPart(decimal amount)
+        {
+            return ((int)((Math.Abs(amount) - decimal.Truncate(Math.Abs(amount))) * 100)).ToString("00", CultureInfo.InvariantCulture);
+        }
+
         /// <summary>Reads a date in one of the sites' forms; null if it is none.</summary>
         public static DateTime? ParseDate(string text)
         {
@@ -63,6 +120,56 @@ namespace VELSAFEN.Web.Scraper
                 return "0";
             decimal value = decimal.Parse(digits, NumberStyles.Number, HtmlAgilityPackExtensions.HtmlWebScraper.culture);
             return value.ToString(CultureInfo.InvariantCulture);
+        }
+            /// <summary>Reads an amount as the sites write it ("1.234,56 EUR", "-12,30", "1,234.56"); null if there is none.</summary>
+        public static decimal? ParseDecimal(string text)
+        {
+            string currency = null;
+            return ParseDecimal(text, ref currency);
+        }
+
+        /// <summary>Reads an amount and the currency written beside it (letters, or € as EUR).</summary>
+        public static decimal? ParseDecimal(string text, ref string currency)
+        {
+            if (text == null)
+                return null;
+            text = HtmlDecode(text);
+            Match found = Regex.Match(text, @"[A-Z]{3}|€");
+            if (found.Success)
+                currency = found.Value == "€" ? "EUR" : found.Value;
+            Match number = Regex.Match(text, @"([-+−]?)\s*([0-9][0-9\.,']*)\s*(-?)");
+            if (!number.Success)
+                return null;
+            string digits = number.Groups[2].Value.Replace("'", "").TrimEnd('.', ',');
+            int comma = digits.LastIndexOf(','), dot = digits.LastIndexOf('.');
+            if (comma >= 0 && dot >= 0)
+                digits = comma > dot ? digits.Replace(".", "").Replace(',', '.') : digits.Replace(",", "");
+            else if (comma >= 0)
+                digits = digits.IndexOf(',') == comma ? digits.Replace(',', '.') : digits.Replace(",", "");
+            else if (dot >= 0 && (digits.IndexOf('.') != dot || digits.Length - dot - 1 == 3))
+                digits = digits.Replace(".", "");
+            decimal value = decimal.Parse(digits, NumberStyles.Number, CultureInfo.InvariantCulture);
+            return number.Groups[1].Value.Length > 0 && number.Groups[1].Value != "+" || number.Groups[3].Value == "-" ? -value : value;
+        }
+
+        /// <summary>Decodes HTML entities and trims white space (no-break spaces included).</summary>
+        public static string HtmlDecode(string text)
+        {
+            return text == null ? null : Tools.HtmlDecode(text).Replace('\u00a0', ' ').Trim();
+        }
+
+        /// <summary>Adds order types to the allowed transactions of a user parameter segment (HIUPD/HIUPA): groups ErlaubterGeschaeftsvorfall1, 2...</summary>
+        public static void AppendTransactionsToUpd(BACSegment segment, params string[] types)
+        {
+            int n = 1;
+            while (segment["ErlaubterGeschaeftsvorfall" + n, 1] != null)
+                n++;
+            foreach (string type in types)
+            {
+                segment["ErlaubterGeschaeftsvorfall" + n, 1] = type;
+                segment["ErlaubterGeschaeftsvorfall" + n, 2] = 1;
+                n++;
+            }
         }
     }
 }
