@@ -91,6 +91,9 @@ namespace LxContextHelpManagerLib
             lock (_dialogs)
             {
                 _dialogs[hWnd] = dialogId;
+            }
+        }
+
         private static readonly Dictionary<int, string> Urls = new Dictionary<int, string>();
 
         /// <summary>
