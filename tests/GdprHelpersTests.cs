@@ -8,6 +8,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lannetra.Components.AVVApprovement;
 using Tallatix.Faktura.Common.Dsgvo.Misc.AvvApprovement;
+using Valvavel.Facility.Crm;
+using Valvavel.Facility.Crm.Extensibility;
+using Tallatix.Faktura.Common.Dsgvo.Misc.PersonalDataReport.Data;
 using Xunit;
 
 namespace Tests
@@ -84,6 +87,85 @@ namespace Tests
                 AppDomain.Unload(domain);
                 File.Delete(config);
                 File.Delete(page);
+            }
+        }
+    
+        [Fact]
+        public void PersonalDataReportIsBuiltForAContact()
+        {
+            StandardSession.Open();
+            DsgvoProtocol.Instance.ApplicationName = "Faktura";
+            DsgvoProtocol.Instance.IsStandard = false;
+            CrmConnector connector = new CrmConnector();
+            CrmCompany company = connector.AddCompany(Guid.NewGuid(), "Muster GmbH", true);
+            CrmContact customer = new CrmContact(new IdentifierEncodingLong((int)IdentifierEncodingSupplement.ContactCustomerId).Encode(42))
+            {
+                Number = "10042", MatchCode = "SCHULZ", FirstName = "Eva", LastName = "Schulz"
+            };
+            CrmAddress address = new CrmAddress(CategoryIdentifiers.MailAddress) { FirstName = "Eva", LastName = "Schulz", Street = "Hauptstraße", StreetNumber = "5", PostalCode = "10115", City = "Berlin" };
+            CrmPhoneNumber phone = new CrmPhoneNumber("030 123456", CategoryIdentifiers.PhoneNumber1);
+            phone.AssociateWith(address);
+            customer.Addresses.Add(address);
+            customer.PhoneNumbers.Add(phone);
+            customer.BankAccounts.Add(new CrmBankAccount { BankName = "Musterbank", Iban = "DE02120300000000202051" });
+            company.Customers.Add(customer);
+            ConnectorKernel.Instance.Register<IConnector>(connector);
+            string export = Path.Combine(Path.GetTempPath(), "report" + Guid.NewGuid().ToString("N") + ".rtf");
+            // The user chooses the report, confirms it and saves it.
+            string[] answers = { "Datenauskunft", "Ja" };
+            int answered = 0;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                Button[] buttons = Controls(dialog).OfType<Button>().ToArray();
+                Button answer = answered < answers.Length ? buttons.FirstOrDefault(b => b.Text.StartsWith(answers[answered])) : null;
+                if (answer != null)
+                {
+                    answered++;
+                    answer.PerformClick();
+                    return;
+                }
+                ComboBox fileName = Controls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
+                Button save = buttons.FirstOrDefault(b => b.Text == "Save" || b.Text == "Speichern");
+                if (answered == answers.Length && fileName != null && save != null)
+                {
+                    answered++;
+                    fileName.Text = export;
+                    save.PerformClick();
+                }
+                else if (answered > answers.Length)
+                {
+                    // No program opens .rtf files here: the report tells so, and the user closes the message.
+                    Button ok = buttons.FirstOrDefault(b => b.Text == "OK");
+                    if (ok != null) ok.PerformClick();
+                }
+            };
+            user.Start();
+
+            Tallatix.Faktura.Common.Dsgvo.Misc.PersonalDataReport.PersonalDataReport.ShowCustomerReport(new ReportData
+            {
+                ContactId = 42, SoftwareModule = "Faktura", CompanyData = new CompanyData { Name1 = "Muster GmbH", City = "Berlin" }
+            });
+
+            user.Stop();
+            string rtf = File.ReadAllText(export);
+            Assert.Contains("Hauptstra", rtf);
+            Assert.Contains("030 123456", rtf);
+            Assert.Contains("DE02 1203 0000 0000 2020 51", rtf);
+            File.Delete(export);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                {
+                    yield return grandChild;
+                }
             }
         }
     }
