@@ -77,6 +77,18 @@ namespace LxContextHelpManagerLib
 
         private static readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static int _onlineState = NotChecked;
+        private static readonly Dictionary<int, string> Urls = new Dictionary<int, string>();
+
+        /// <summary>
+        /// Points the URL <paramref name="id"/> of the table elsewhere for this process.
+        /// </summary>
+        public static void SetUrl(int id, string url)
+        {
+            lock (Urls)
+            {
+                Urls[id] = url;
+            }
+        }
         private static readonly Dictionary<int, string> _dialogs = new Dictionary<int, string>();
 
         /// <summary>
@@ -89,16 +101,6 @@ namespace LxContextHelpManagerLib
             lock (_dialogs)
             {
                 _dialogs[hWnd] = dialogId;
-        private static readonly Dictionary<int, string> Urls = new Dictionary<int, string>();
-
-        /// <summary>
-        /// Points the URL <paramref name="id"/> of the table elsewhere for this process.
-        /// </summary>
-        public static void SetUrl(int id, string url)
-        {
-            lock (Urls)
-            {
-                Urls[id] = url;
             }
         }
 
