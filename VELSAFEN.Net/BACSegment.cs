@@ -68,6 +68,25 @@ namespace VELSAFEN.Net
             }
         }
 
+        /// <summary>Element <paramref name="element"/> of group <paramref name="group"/> by position (both 0-based), as text; null if unset.</summary>
+        public string this[int group, int element]
+        {
+            get
+            {
+                if (group < 0 || group >= groups.Count)
+                    return null;
+                Element e = groups[group].Find(element + 1, false);
+                return e == null || e.Value == null ? null : FormatValue(e.Value);
+            }
+            set
+            {
+                BACSyntaxSegment syntax = Syntax;
+                while (groups.Count <= group)
+                    groups.Add(new Group(syntax == null ? (groups.Count + 1).ToString(CultureInfo.InvariantCulture) : syntax.GroupName(groups.Count + 1), syntax));
+                groups[group].Find(element + 1, true).Value = value;
+            }
+        }
+
         public bool Exists(string deg, string de)
         {
             Group g = FindGroup(deg, false);
@@ -329,7 +348,7 @@ namespace VELSAFEN.Net
 
         private static string Escape(object value)
         {
-            if (value is Swift.BACSwiftStatement)
+            if (value is Swift.BACSwiftStatement || value is Swift.BACSwiftStatementOfHoldings)
                 value = WireEncoding.GetBytes(value.ToString());
             if (value is byte[])
             {

@@ -2,7 +2,8 @@
 // the product's context help, dialog ids by window, application values, online state and URL table. Application values
 // live for the process (SetApplicationValue writes them); their first values, the URL table and the
 // options come from the program's appSettings: "LxContextHelp.<name>", "LxContextHelp.Url.<id>",
-// "LxContextHelp.Option.<name>". The online check asks the discovery URL (id 26) over HTTP.
+// "LxContextHelp.Option.<name>"; the host may point single URLs elsewhere (SetUrl). The online check
+// asks the discovery URL (id 26) over HTTP.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -13,6 +14,22 @@ using System.Xml.Linq;
 
 namespace LxContextHelpManagerLib
 {
+    /// <summary>
+    /// The application values of the installation that the context help keeps (their first values come from the
+    /// program's appSettings "LxContextHelp.&lt;name&gt;").
+    /// </summary>
+    public enum enApplicationValue
+    {
+        MaterialNr,
+        FullProductCode,
+        VersionNr,
+        Components,
+        ApplicationNr,
+        LicenseKey,
+        SerialNumber,
+        UpdateGuaranteeModel
+    }
+
     public interface ILXContextHelpManager
     {
         string GetApplicationValue(string name);
@@ -38,6 +55,16 @@ namespace LxContextHelpManagerLib
         string GetWebContent(string url, ref int responseCode);
 
         void RegisterDialog(int hWnd, string dialogId);
+
+        int IsDebug();
+
+        string GetPortalInfoXml();
+
+        void SetPortalInfoXml(string xml);
+
+        string GetHelpFile();
+
+        void ReadHelpFile(string file);
     }
 
     public class LXContextHelpManagerClass : ILXContextHelpManager
@@ -50,6 +77,18 @@ namespace LxContextHelpManagerLib
 
         private static readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static int _onlineState = NotChecked;
+        private static readonly Dictionary<int, string> Urls = new Dictionary<int, string>();
+
+        /// <summary>
+        /// Points the URL <paramref name="id"/> of the table elsewhere for this process.
+        /// </summary>
+        public static void SetUrl(int id, string url)
+        {
+            lock (Urls)
+            {
+                Urls[id] = url;
+            }
+        }
         private static readonly Dictionary<int, string> _dialogs = new Dictionary<int, string>();
 
         /// <summary>
@@ -106,6 +145,55 @@ namespace LxContextHelpManagerLib
             }
         }
 
+        /// <summary>
+        /// Non-zero where the option "debug" is set: exceptions are then shown to the developer.
+        /// </summary>
+        public int IsDebug()
+        {
+            return GetOption("debug");
+        }
+
+        /// <summary>
+        /// The portal settings (XML) of the portal window's settings dialog, an application value.
+        /// </summary>
+        public string GetPortalInfoXml()
+        {
+            return GetApplicationValue("PortalInfoXml") ?? "<PortalInfo />";
+        }
+
+        public void SetPortalInfoXml(string xml)
+        {
+            SetApplicationValue("PortalInfoXml", xml);
+        }
+
+        /// <summary>
+        /// The file of the help's settings (lines "name=value"): the setting "LxContextHelp.HelpFile", else
+        /// LxContextHelp.ini beside the program.
+        /// </summary>
+        public string GetHelpFile()
+        {
+            return Setting("LxContextHelp.HelpFile") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LxContextHelp.ini");
+        }
+
+        /// <summary>
+        /// Reads the lines "name=value" of the file into the application values.
+        /// </summary>
+        public void ReadHelpFile(string file)
+        {
+            if (!File.Exists(file))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(file))
+            {
+                int index = line.IndexOf('=');
+                if (index > 0)
+                {
+                    SetApplicationValue(line.Substring(0, index).Trim(), line.Substring(index + 1).Trim());
+                }
+            }
+        }
+
         public int IsOnline()
         {
             return _onlineState;
@@ -141,6 +229,14 @@ namespace LxContextHelpManagerLib
 
         public string GetUrl(int id)
         {
+            lock (Urls)
+            {
+                string url;
+                if (Urls.TryGetValue(id, out url))
+                {
+                    return url;
+                }
+            }
             return Setting("LxContextHelp.Url." + id.ToString(CultureInfo.InvariantCulture)) ?? string.Empty;
         }
 
