@@ -1,20 +1,21 @@
+// Own code: the product's high-DPI helper, written from its callers (047, 122, 123): sizes designed at 96 DPI scaled
+// to the screen's resolution.
 using System.Drawing;
 
 namespace Tallatix.Common.HighDPI
 {
-    /// <summary>
-    /// Scales layout values designed at 96 DPI to the screen's resolution.
-    /// </summary>
-    public class HighDPIHelper
+    public sealed class HighDPIHelper
     {
         private const float DesignDpi = 96f;
         private static HighDPIHelper _instance;
+
         private readonly float _dpiX;
         private readonly float _dpiY;
 
         private HighDPIHelper()
         {
-            using (Graphics graphics = Graphics.FromImage(new Bitmap(1, 1)))
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 _dpiX = graphics.DpiX;
                 _dpiY = graphics.DpiY;
@@ -38,12 +39,12 @@ namespace Tallatix.Common.HighDPI
 
         public int ScaleX(int value)
         {
-            return (int)(value * _dpiX / DesignDpi);
+            return (int)(value * _dpiX / DesignDpi + 0.5f);
         }
 
         public int ScaleY(int value)
         {
-            return (int)(value * _dpiY / DesignDpi);
+            return (int)(value * _dpiY / DesignDpi + 0.5f);
         }
     }
 }
