@@ -106,8 +106,11 @@ namespace VELSAFEN.Net
         {
             string number = segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string;
             string bankCode = segment[Tools.DE_KTF1, Tools.DE_BLZ] as string;
+            string iban = segment[Tools.DE_KTF1, "IBAN"] as string;
             foreach (BACAccount account in accounts)
-                if (BACAccount.AreEqualAccountNumbers(account.AccountNumber, number) &&
+                if (iban != null && iban == account.IBAN)
+                    return account;
+                else if (BACAccount.AreEqualAccountNumbers(account.AccountNumber, number) &&
                     (string.IsNullOrEmpty(bankCode) || bankCode == (account.BankCode ?? BankCode)))
                     return account;
             return null;
@@ -301,6 +304,11 @@ namespace VELSAFEN.Net
             return Contact == null ? null : Contact.BankData.FindBest(segmentType);
         }
 
+        public BACSegment FindOptimalBPDSegment(string segmentType, bool unused)
+        {
+            return FindOptimalBPDSegment(segmentType);
+        }
+
         /// <summary>Account numbers are equal if they differ only in leading zeros or spaces.</summary>
         public static bool AreEqualAccountNumbers(string number1, string number2)
         {
@@ -389,7 +397,18 @@ namespace VELSAFEN.Net
         public string ID { get; set; }
         public string Name { get; set; }
         public int SecurityFunction { get; set; }
-        public string TanProcess { get; set; }
+        public int TanProcess { get; set; }
+        public int ChallengeLength { get; set; }
+        public string ChallengeName { get; set; }
+        public bool ChallengeStructured { get; set; }
+        public bool DelayedTANAllowed { get; set; }
+        public bool MultipleTANAllowed { get; set; }
+        public int NumberOfActiveTanLists { get; set; }
+        public int NumberOfTANMedias { get; set; }
+        public int TANFormat { get; set; }
+        public int TANLength { get; set; }
+        public string ZkaTanVerfahren { get; set; }
+        public string ZkaTanVerfahrenVersion { get; set; }
     }
 
     /// <summary>The two-step procedures that the bank offers, read from its HITANS segments.</summary>
@@ -406,7 +425,7 @@ namespace VELSAFEN.Net
                     {
                         SecurityFunction = Convert.ToInt32(segment["Verfahren" + i, "Sicherheitsfunktion"], CultureInfo.InvariantCulture),
                         ID = Convert.ToString(segment["Verfahren" + i, "Sicherheitsfunktion"], CultureInfo.InvariantCulture),
-                        TanProcess = Convert.ToString(segment["Verfahren" + i, "TanProzess"], CultureInfo.InvariantCulture),
+                        TanProcess = Convert.ToInt32(segment["Verfahren" + i, "TanProzess"], CultureInfo.InvariantCulture),
                         Name = Convert.ToString(segment["Verfahren" + i, "Name"], CultureInfo.InvariantCulture)
                     });
             }

@@ -53,7 +53,16 @@ namespace VELSAFEN.Net
         }
 
         public string Challenge { get; set; }
-        public string ChallengeTimestamp { get; set; }
+        public DateTime ChallengeTimestamp { get; set; }
+        public bool IsTanInputRequired { get; set; } = true;
+        /// <summary>Data shown beside the challenge (e.g. an image).</summary>
+        public object AdditionalData { get; set; }
+        public string DialogHeader { get; set; }
+        public string DialogTitle { get; set; }
+        public string TanDescription { get; set; }
+        public string TANListNumber { get; set; }
+        public byte[] OrderHash { get; set; }
+        public UI.BACOpticalTanParameterData OpticalTanParameterData { get; set; }
         public string OrderReference { get; set; }
         public byte[] ChallengeData { get; set; }
         public string TanMedium { get; set; }

@@ -342,6 +342,12 @@ namespace VELSAFEN.Net
             return max;
         }
 
+        /// <summary>The status that a response code stands for: success below 3000, warning below 9000, else error.</summary>
+        public static BACMessageStatus GetMessageStatus(int code)
+        {
+            return code < 3000 ? BACMessageStatus.Success : code < 9000 ? BACMessageStatus.Warning : BACMessageStatus.Error;
+        }
+
         public bool Success()
         {
             return GetStatusCode() < 9000;

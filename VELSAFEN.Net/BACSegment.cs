@@ -343,6 +343,8 @@ namespace VELSAFEN.Net
         {
             if (value is Swift.BACSwiftStatement || value is Swift.BACSwiftStatementOfHoldings)
                 value = WireEncoding.GetBytes(value.ToString());
+            if (value is BACSepaMessage)
+                value = Encoding.UTF8.GetBytes(value.ToString());
             if (value is byte[])
             {
                 byte[] data = (byte[])value;

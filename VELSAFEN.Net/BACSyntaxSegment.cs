@@ -40,7 +40,7 @@ namespace VELSAFEN.Net
             { "HKEND", "DialogID1" },
             { "HKSAL", "KTV1" + KTV + " AlleKonten1:jn MaxEintraege1:num Aufsetzpunkt1" },
             { "HISAL", "KTV1" + KTV + " Kontoproduktbezeichnung1 Kontowaehrung1 GebuchterSaldo1" + Saldo + " VorgemerkterSaldo1" + Saldo },
-            { "HKKAZ", "KTV1" + KTV + " AlleKonten1:jn VonDatum1:dat BisDatum1:dat MaxEintraege1:num Aufsetzpunkt1" },
+            { "HKKAZ", "KTV1" + KTV + " AlleKonten1:jn DatumVon1:dat DatumBis1:dat MaxEintraege1:num Aufsetzpunkt1" },
             { "HIKAZ", "GebuchteUmsaetze1:bin NichtGebuchteUmsaetze1:bin" },
             { "HKCCS", "KTV1(IBAN,BIC) SEPADescriptor1 SEPApainMessage1:bin" },
             { "HKTAN", "TanProzess1:num Segmentkennung1 Auftragshashwert1 Auftragsreferenz1 WeitereTanFolgt1:jn TanMedium1" },

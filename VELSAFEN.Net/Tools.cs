@@ -83,7 +83,7 @@ namespace VELSAFEN.Net
         public const string DE_EKA_OPTION2_ALLOWED = "KontoauszugsjahrErlaubt";
         public const string DE_EKA_OPTION3 = "MaxEintraegeKontoauszug1";
         public const string DE_EKA_OPTION3_REQUIRED = "QuittierungErforderlich";
-        public const string DE_END = "BisDatum1";
+        public const string DE_END = "DatumBis1";
         public const string DE_EXECUTIONDATE = "Ausfuehrungsdatum1";
         public const string DE_EXECUTIONDAY = "Ausfuehrungstag";
         public const string DE_FIRSTEXECUTION = "ErsteAusfuehrung";
@@ -116,7 +116,7 @@ namespace VELSAFEN.Net
         public const string DE_REMOTE_ACCOUNT = "Empfaenger";
         public const string DE_RESPONSECODE = "Rueckmeldung";
         public const string DE_STANDINGORDER = "Dauerauftrag1";
-        public const string DE_START = "VonDatum1";
+        public const string DE_START = "DatumVon1";
         public const string DE_SUBACCOUNT = "Unterkontomerkmal";
         public const string DE_SYSTEMIDENT = "KundensystemID1";
         public const string DE_TEXTKEY = "Textschluessel1";

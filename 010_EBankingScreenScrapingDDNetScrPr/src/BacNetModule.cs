@@ -10,8 +10,6 @@ using VELSAFEN.Web.Scraper;
 namespace EBanking.ScreenScraping.DDNetScrProxy
 {
 	#region Declarations
-	public delegate void ActionStartedEvent(string value0);
-	public delegate string QueryForTanEvent(string value0, string value1, string value2, string value3);
 
 	/// <summary>
 	/// One instance holds at most one session: a dialog, a security object and a contact, all
@@ -261,6 +259,152 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
       return xmlBankInfo.InnerXml;
     } // GetBankInformation
     // @@@100 end
+
+    /// <summary>
+    /// Opens the session: finds the bank's scraper (GetWebScraperForBLZ), fills the bank's contact parameters
+    /// (user id, split user ids, customer id) from the account info, authenticates the PIN and begins the dialog.
+    /// The answer holds the status and the accounts of the contact.
+    /// Account info: &lt;ACCOUNT_INFO&gt;&lt;FI/&gt;&lt;USERID/&gt; (or USERID1..USERID3) &lt;CUSTOMERID/&gt;&lt;PIN/&gt;&lt;PARAMETER2/&gt;&lt;/ACCOUNT_INFO&gt;
+    /// </summary>
+    public string SignOnDialog(IntPtr iParentWnd, string sXmlAccountInfo)
+    {
+      XmlDocument xmlResponse = new System.Xml.XmlDocument();
+      xmlResponse.LoadXml("<SignOn/>");
+
+      XmlDocument xmlAccountInfo = new System.Xml.XmlDocument();
+      // As in ExecuteDialog, malformed XML reaches the caller as an XmlException.
+      xmlAccountInfo.LoadXml(sXmlAccountInfo);
+
+      BankCodeMapper bcodeMapper = null;
+      try
+      {
+        // A session still open is closed first.
+        if (m_iDialog != null)
+        {
+          this.SignOffDialog();
+        }
+
+        string sBankCode = XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/FI", "");
+        string sWebScraperID = GetWebScraperForBLZ(sBankCode);
+        bcodeMapper = new BankCodeMapper(sBankCode);
+        BACBankInfo bankInfo = BACBankInfo.FindByBlz(bcodeMapper.MapBankCode(sBankCode));
+        IDialog dialog = string.IsNullOrEmpty(sWebScraperID) ? null : BACScrapers.GetWebScraper(sWebScraperID);
+        if (dialog == null)
+        {
+          XmlDataHelper.CreateStatusElementError(xmlResponse.DocumentElement, ResourceDataHelper.GetString("ERROR_SIGNON_NO_WEBSCRAPER"));
+          return xmlResponse.InnerXml;
+        }
+
+        BACWebscrapingConnection objBACWSC = bankInfo.WebscrapingConnection;
+        if (IsParamUserIDSplitted(objBACWSC))
+        {
+          SetContactParameterUserIDSplit(objBACWSC, 1, XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/USERID1", ""));
+          SetContactParameterUserIDSplit(objBACWSC, 2, XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/USERID2", ""));
+          SetContactParameterUserIDSplit(objBACWSC, 3, XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/USERID3", ""));
+        }
+        else
+        {
+          SetContactParameterUserID(objBACWSC, XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/USERID", ""));
+        }
+        SetContactParameterCustomerID(objBACWSC, XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/CUSTOMERID", ""));
+
+        // The contact takes the parameters as its fields; the user id is the user id or its parts joined.
+        BACContact bacContact = new BACContact();
+        bacContact.BankCode = bankInfo.BankCode;
+        string sUserID = "";
+        foreach (BACContactParameter bacContactParam in objBACWSC.Parameters)
+        {
+          if (!string.IsNullOrEmpty(bacContactParam.Value))
+          {
+            bacContact.SetField(bacContactParam.ID, bacContactParam.Value);
+            if (bacContactParam.ID.StartsWith("UserID", StringComparison.Ordinal))
+            {
+              sUserID += bacContactParam.Value;
+            }
+            else if (bacContactParam.ID == "CustomerID")
+            {
+              bacContact.CustomerID = bacContactParam.Value;
+            }
+          }
+        }
+        bacContact.UserID = sUserID;
+
+        if (bcodeMapper.IsCreditCard())
+        {
+          m_accountType = DialogAccountType.acctypeCreditCard;
+        }
+        else if (bcodeMapper.IsLoyaltyProgram())
+        {
+          m_accountType = DialogAccountType.acctypeLoyaltyProg;
+        }
+        else
+        {
+          m_accountType = DialogAccountType.acctypeBank;
+        }
+
+        IBACSecurity iBacSecurity = bacContact.Authenticate(new BACSecureString(ExtractPIN(xmlAccountInfo, sBankCode)));
+        m_iDialog = dialog;
+
+        FireActionStarted("HKIDN");
+        BACMessage bacResult = dialog.BeginDialog(BACDialogTypes.blzDebit, bacContact, iBacSecurity, null, bacContact.CustomerID);
+        BACEvaluateResult evaluation = bacResult.Evaluate();
+        foreach (KeyValuePair<int, string> code in evaluation.Codes)
+        {
+          XmlDataHelper.CreateStatusElement(xmlResponse.DocumentElement, code.Key, MessageStatusToString(BACEvaluateResult.GetMessageStatus(code.Key)), code.Value);
+        }
+        if (!evaluation.Success())
+        {
+          // A failed log-in leaves no session.
+          this.DelSessionMembers();
+        }
+        else
+        {
+          m_iBacSecurity = iBacSecurity;
+          m_bacContact = bacContact;
+          // The accounts are those of the user parameter data (HIUPD) of the answer.
+          XmlElement xmlElemAccounts = XmlDataHelper.CreateElement(xmlResponse.DocumentElement, "ACCOUNTS");
+          foreach (BACTransaction transaction in bacResult.Transactions)
+          {
+            foreach (BACSegment segment in transaction.ResponseSegments)
+            {
+              if (segment.Type == "HIUPD" && bacContact.Accounts.FindAccount(null, null, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string, null, null, null) == null)
+              {
+                bacContact.Accounts.Add(new BACAccount(bacContact, segment));
+              }
+            }
+          }
+          foreach (BACAccount bacAccount in bacContact.Accounts)
+          {
+            XmlElement xmlElemAccount = XmlDataHelper.CreateElementFromTemplate(xmlElemAccounts, "<ACCOUNT><ACCOUNTID CURRENCY=''/><FI/><IBAN/><BIC/><NAME/></ACCOUNT>");
+            XmlDataHelper.SetNodeText(xmlElemAccount, "ACCOUNTID", bacAccount.AccountNumber);
+            XmlDataHelper.SetNodeText(xmlElemAccount, "ACCOUNTID/@CURRENCY", bacAccount.Currency);
+            XmlDataHelper.SetNodeText(xmlElemAccount, "FI", bacAccount.BankCode);
+            XmlDataHelper.SetNodeText(xmlElemAccount, "IBAN", bacAccount.IBAN);
+            XmlDataHelper.SetNodeText(xmlElemAccount, "BIC", bacAccount.BIC);
+            XmlDataHelper.SetNodeText(xmlElemAccount, "NAME", bacAccount.AcctName);
+          }
+        }
+      }
+      catch (System.ApplicationException appException)
+      {
+        this.DelSessionMembers();
+        XmlDataHelper.CreateStatusElementError(xmlResponse.DocumentElement, appException.Message);
+      }
+      catch (Exception exception)
+      {
+        this.DelSessionMembers();
+        this.WrapIntoAppExceptionThrow(exception);
+      }
+      finally
+      {
+        if (bcodeMapper != null)
+        {
+          bcodeMapper.Dispose();
+        }
+      }
+
+      return xmlResponse.InnerXml;
+    } // SignOnDialog
 
     public string SignOffDialog()
     {
@@ -519,6 +663,23 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
       // and CRYPT are always "0" for contact parameters.
       iOptional = bacContactParam.IsMandatory ? 0 : 1;
       xmlElemChild.SetAttribute("OPTIONAL", iOptional.ToString(CultureInfo.InvariantCulture));
+
+      return xmlElemParent.AppendChild(xmlElemChild);
+    }
+
+    protected XmlNode AddParameterElem(ParameterInfo paramInfo, XmlElement xmlElemParent)
+    {
+      XmlElement xmlElemChild;
+
+      xmlElemChild = xmlElemParent.OwnerDocument.CreateElement("PARAMETER");
+
+      // A scraper's parameter (the PIN) is mandatory; CRYPT follows whether it is shown crypted.
+      xmlElemChild.SetAttribute("DESC", paramInfo.Name);
+      xmlElemChild.SetAttribute("TYPE", ((int)paramInfo.Type).ToString(CultureInfo.InvariantCulture));
+      xmlElemChild.SetAttribute("LENMIN", paramInfo.MinLength.ToString(CultureInfo.InvariantCulture));
+      xmlElemChild.SetAttribute("LENMAX", paramInfo.MaxLength.ToString(CultureInfo.InvariantCulture));
+      xmlElemChild.SetAttribute("CRYPT", paramInfo.ShowCrypted ? "1" : "0");
+      xmlElemChild.SetAttribute("OPTIONAL", "0");
 
       return xmlElemParent.AppendChild(xmlElemChild);
     }

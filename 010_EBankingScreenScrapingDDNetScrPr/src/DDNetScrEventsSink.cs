@@ -20,5 +20,15 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         {
             m_pNativeScrProxy = pNativeScrProxy;
         }
+
+        public unsafe void ActionStartedHandler(String sSegmentType)
+        {
+            m_pNativeScrProxy->raise_ActionStarted(sSegmentType);
+        }
+
+        public unsafe String QueryForTanHandler(String sBacContact, String sBacChallengeResponseData, String sBacTwoStepProcedureData, String sBacSegment)
+        {
+            return m_pNativeScrProxy->raise_QueryForTan(sBacContact, sBacChallengeResponseData, sBacTwoStepProcedureData, sBacSegment);
+        }
     }
 }

@@ -355,6 +355,75 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
         #endregion
 
+        #region // #AppendResultStatus()
+        /// <summary>
+        /// Writes the response codes of the bank's answer into the result, one FUNCTION element each (code, severity,
+        /// text), and returns whether the answer holds no error.
+        /// </summary>
+        protected Boolean AppendResultStatus(BACMessage bacMessage)
+        {
+            BACEvaluateResult evaluation = bacMessage.Evaluate();
+            foreach (KeyValuePair<int, string> code in evaluation.Codes) {
+                XmlDataHelper.CreateStatusElement(m_xmlResult.DocumentElement, code.Key,
+                    MessageStatusToString(BACEvaluateResult.GetMessageStatus(code.Key)), code.Value);
+            }
+            return evaluation.Success();
+        }
+        #endregion
+
+        #region // #ProcessOrderResultMessage()
+        /// <summary>
+        /// The answer to an order (transfer, standing order): its status and whether a TAN was used.
+        /// </summary>
+        protected void ProcessOrderResultMessage(BACMessage bacMessage)
+        {
+            m_xmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_GENERIC);
+            m_xmlResult.DocumentElement.SetAttribute("TYPE", GetResponseTypeAttr());
+            AppendResultStatus(bacMessage);
+            XmlDataHelper.CreateTanUsedElement(m_xmlResult.DocumentElement, m_bTanUsed);
+        }
+        #endregion
+
+        #region // #FindResponseSegments()
+        /// <summary>
+        /// The answer segments of the given type (e.g. HISAL), in the order of the answer.
+        /// </summary>
+        protected List<BACSegment> FindResponseSegments(BACMessage bacMessage, string sType)
+        {
+            List<BACSegment> segments = new List<BACSegment>();
+            foreach (BACTransaction transaction in bacMessage.Transactions) {
+                foreach (BACSegment segment in transaction.ResponseSegments) {
+                    if ((sType == null) || (segment.Type == sType)) {
+                        segments.Add(segment);
+                    }
+                }
+            }
+            return segments;
+        }
+        #endregion
+
+        #region // #AppendBalance()
+        /// <summary>
+        /// Writes the booked balance (group GebuchterSaldo1) of the first answer segment that holds one into
+        /// BALANCE of the balance template.
+        /// </summary>
+        protected void AppendBalance(BACMessage bacMessage)
+        {
+            foreach (BACSegment segment in FindResponseSegments(bacMessage, null)) {
+                object value = segment["GebuchterSaldo1", "Wert"];
+                if (null != value) {
+                    char cSollHaben = (Convert.ToString(segment["GebuchterSaldo1", "SollHaben"]) == "D") ? 'D' : 'C';
+                    string sCurrency = Convert.ToString(segment["GebuchterSaldo1", "Waehrung"]);
+                    XmlDataHelper.SetNodeAmount(m_xmlResult.DocumentElement, "BALANCE/VALUE", Math.Abs(Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture)),
+                        string.IsNullOrEmpty(sCurrency) ? "EUR" : sCurrency, cSollHaben);
+                    object date = segment["GebuchterSaldo1", "Datum"];
+                    XmlDataHelper.SetNodeDate(m_xmlResult.DocumentElement, "BALANCE/DATE", (date is DateTime) ? (DateTime)date : DateTime.Today);
+                    break;
+                }
+            }
+        }
+        #endregion
+
         #region // +GetStandingOrderState()
         /// <summary>
         /// Maps the STATE text (new, edit, delete) to an enum value. Any other value, or a missing

@@ -43,6 +43,18 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
         #endregion
 
+        #region // +ProcessResultMessage()
+        /// <summary>
+        /// Writes the booked balance of the answer (HISAL) and its status.
+        /// </summary>
+        public override sealed void ProcessResultMessage(BACMessage bacMessage)
+        {
+            XmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_BALANCE_DATA);
+            AppendBalance(bacMessage);
+            AppendResultStatus(bacMessage);
+        }
+        #endregion
+
         #region // Implementation of IDisposable //
         /// <summary>
         /// The subclass dispose hooks hold no resources of their own and only forward to the base.

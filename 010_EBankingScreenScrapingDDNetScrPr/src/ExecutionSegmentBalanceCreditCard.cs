@@ -43,6 +43,16 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             return segement;
         }
 
+        /// <summary>
+        /// Writes the card's booked balance and the status, as for an account.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            XmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_BALANCE_DATA);
+            AppendBalance(bacMessage);
+            AppendResultStatus(bacMessage);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
         {

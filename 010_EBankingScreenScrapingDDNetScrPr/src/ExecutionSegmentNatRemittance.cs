@@ -73,6 +73,14 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
         #endregion
 
+        /// <summary>
+        /// The answer to the order: its status and whether a TAN was used.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            ProcessOrderResultMessage(bacMessage);
+        }
+
         #region // Implementation of IDisposable //
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override sealed void Dispose(bool bDisposing)

@@ -93,9 +93,8 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
                 // is used.
                 var firstExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/FIRST_EXECUTION/DATE", today);
                 segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] = ((object)firstExecution);
-                // An empty or missing DISPOSTION attribute falls back to "M"; the attribute name
-                // is read exactly as spelled here.
-                segment["Dauerauftragdetails1", "Zeiteinheit1"] = ((object)(XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSTION", "M")));
+                // An empty or missing DISPOSITION attribute falls back to "M".
+                segment["Dauerauftragdetails1", "Zeiteinheit1"] = ((object)(XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSITION", "M")));
                 // PERIODE text is the interval and POINTOFTIME the execution day; both default to
                 // 1 when absent.
                 segment["Dauerauftragdetails1", "Turnus1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE", 1)));
@@ -110,6 +109,14 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             }
 
             return segment;
+        }
+
+        /// <summary>
+        /// The answer to the order: its status and whether a TAN was used.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            ProcessOrderResultMessage(bacMessage);
         }
 
         /// <summary>

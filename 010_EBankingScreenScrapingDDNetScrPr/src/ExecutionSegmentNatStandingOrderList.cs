@@ -49,6 +49,42 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             return "STANDING_ORDERS";
         }
 
+        /// <summary>
+        /// Writes one STANDING_ORDER per standing order of the answer (HIDAB, the elements of the national
+        /// standing-order segments) and the status.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            XmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_STANDINGORDER_DATA);
+            XmlElement xmlList = (XmlElement)XmlResult.DocumentElement.SelectSingleNode("STANDING_ORDERS");
+            foreach (BACSegment segment in FindResponseSegments(bacMessage, "HIDAB"))
+            {
+                XmlElement xmlItem = XmlDataHelper.CreateElementFromTemplate(xmlList, DDNetProxyTemplates.sSTANDINGORDER_DATA_ITEM);
+                XmlDataHelper.SetNodeText(xmlItem, "SO_BANK_ID", System.Convert.ToString(segment["Auftragsidentifikation1", "1"]));
+                XmlDataHelper.SetNodeText(xmlItem, "RECEIVER/ACCOUNT/ACCOUNTID", System.Convert.ToString(segment["EmpfaengerKontoverbindung1", "Kontonummer1"]));
+                XmlDataHelper.SetNodeText(xmlItem, "RECEIVER/ACCOUNT/FI", System.Convert.ToString(segment["EmpfaengerKontoverbindung1", "Kreditinstitutcode1"]));
+                XmlDataHelper.SetNodeText(xmlItem, "RECEIVER/ACCOUNT/ACCOUNTHOLDER", System.Convert.ToString(segment["EmpfaengerNameEins1", "1"]));
+                object amount = segment["Zahlungsbetrag1", "Wert1"];
+                if (amount != null)
+                {
+                    XmlDataHelper.SetNodeAmount(xmlItem, "AMOUNT/VALUE", System.Convert.ToDecimal(amount, System.Globalization.CultureInfo.InvariantCulture), System.Convert.ToString(segment["Zahlungsbetrag1", "Waehrung1"]));
+                }
+                XmlDataHelper.SetNodeText(xmlItem, "TRANSACTION_KEY", System.Convert.ToString(segment["Textschluessel1", "1"]));
+                for (int i = 1; i <= 4; i++)
+                {
+                    XmlDataHelper.CreatePurposeTextElement((XmlElement)xmlItem.SelectSingleNode("PURPOSE"), System.Convert.ToString(segment["Verwendungszweck1", "Zeile" + i]));
+                }
+                if (segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] is System.DateTime)
+                {
+                    XmlDataHelper.SetNodeDate(xmlItem, "FIRST_EXECUTION/DATE", (System.DateTime)segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"]);
+                }
+                XmlDataHelper.SetNodeText(xmlItem, "PERIODE", System.Convert.ToString(segment["Dauerauftragdetails1", "Turnus1"]));
+                XmlDataHelper.SetNodeText(xmlItem, "PERIODE/@DISPOSITION", System.Convert.ToString(segment["Dauerauftragdetails1", "Zeiteinheit1"]));
+                XmlDataHelper.SetNodeText(xmlItem, "PERIODE/@POINTOFTIME", System.Convert.ToString(segment["Dauerauftragdetails1", "Ausfuehrungstag1"]));
+            }
+            AppendResultStatus(bacMessage);
+        }
+
         public sealed override BACSegment CreateBacSegment(BACContact bacContact)
         {
             // The sender account is looked up under //TRANSACTION, not under a SENDER child as in

@@ -20,6 +20,14 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         {
         }
 
+        /// <summary>
+        /// The answer to the order: its status and whether a TAN was used.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            ProcessOrderResultMessage(bacMessage);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
         {

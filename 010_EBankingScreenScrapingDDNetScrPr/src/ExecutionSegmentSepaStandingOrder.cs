@@ -93,7 +93,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
                 // absent.
                 var firstExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/FIRST_EXECUTION/DATE", System.DateTime.Now);
                 segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] = ((object)firstExecution);
-                segment["Dauerauftragdetails1", "Zeiteinheit1"] = ((object)(XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSTION", "M")));
+                segment["Dauerauftragdetails1", "Zeiteinheit1"] = ((object)(XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSITION", "M")));
                 segment["Dauerauftragdetails1", "Turnus1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE", 1)));
                 segment["Dauerauftragdetails1", "Ausfuehrungstag1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@POINTOFTIME", 1)));
                 var lastExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/LAST_EXECUTION/DATE", DateTime.MinValue);
@@ -105,6 +105,14 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             }
 
             return segment;
+        }
+
+        /// <summary>
+        /// The answer to the order: its status and whether a TAN was used.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            ProcessOrderResultMessage(bacMessage);
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -43,6 +43,56 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
 
         /// <summary>
+        /// Writes one STANDING_ORDER per standing order of the answer (HICDB: bank id, the SEPA order with sender,
+        /// receiver, amount and purpose, execution dates and period) and the status.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            XmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_STANDINGORDER_DATA);
+            XmlElement xmlList = (XmlElement)XmlResult.DocumentElement.SelectSingleNode("STANDING_ORDERS");
+            foreach (BACSegment segment in FindResponseSegments(bacMessage, "HICDB"))
+            {
+                var bacSepaMessage = new BACSepaMessage();
+                bacSepaMessage.Segment = segment;
+                XmlElement xmlItem = XmlDataHelper.CreateElementFromTemplate(xmlList, DDNetProxyTemplates.sSTANDINGORDER_DATA_ITEM);
+                XmlDataHelper.SetNodeText(xmlItem, "SO_BANK_ID", System.Convert.ToString(segment["SepaStandingOrder", 1]));
+                XmlDataHelper.SetNodeText(xmlItem, "TRANSACTION_KEY", "1052");
+                if (bacSepaMessage.FromAccount != null)
+                {
+                    SetAccountInfo(xmlItem.SelectSingleNode("SENDER"), bacSepaMessage.FromAccount);
+                }
+                foreach (BACSepaOrder order in bacSepaMessage.Orders)
+                {
+                    XmlDataHelper.SetNodeAmount(xmlItem, "AMOUNT/VALUE", order.Amount, order.CurrencyCode ?? "EUR");
+                    XmlDataHelper.CreatePurposeTextElement((XmlElement)xmlItem.SelectSingleNode("PURPOSE"), order.Purpose, 27);
+                    SetAccountInfo(xmlItem.SelectSingleNode("RECEIVER"), order.ToAccount);
+                }
+                SetExecutionDate(xmlItem, "FIRST_EXECUTION/DATE", segment["TimeUnit", "FirstExecDay"]);
+                SetExecutionDate(xmlItem, "LAST_EXECUTION/DATE", segment["TimeUnit", "ExecDay"]);
+                XmlDataHelper.SetNodeText(xmlItem, "PERIODE", System.Convert.ToString(segment["TimeUnit", "multiplikator"]));
+                XmlDataHelper.SetNodeText(xmlItem, "PERIODE/@DISPOSITION", System.Convert.ToString(segment["TimeUnit", "unit"]));
+                XmlDataHelper.SetNodeText(xmlItem, "PERIODE/@POINTOFTIME", System.Convert.ToString(segment["TimeUnit", "timeunit"]));
+            }
+            AppendResultStatus(bacMessage);
+        }
+
+        /// <summary>
+        /// A date of the answer, as date or as text yyyyMMdd; none leaves the template's date.
+        /// </summary>
+        private static void SetExecutionDate(XmlNode xmlNode, string sXPath, object value)
+        {
+            System.DateTime date;
+            if (value is System.DateTime)
+            {
+                XmlDataHelper.SetNodeDate(xmlNode, sXPath, (System.DateTime)value);
+            }
+            else if (System.DateTime.TryParseExact(System.Convert.ToString(value), "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date))
+            {
+                XmlDataHelper.SetNodeDate(xmlNode, sXPath, date);
+            }
+        }
+
+        /// <summary>
         /// NameEins is written both as ACCOUNTHOLDER and as ADDRESS/NAME, so both request layouts
         /// can read it back.
         /// </summary>

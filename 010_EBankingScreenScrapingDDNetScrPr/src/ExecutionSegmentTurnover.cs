@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Globalization;
+using System.Collections.Generic;
 
 using VELSAFEN.Net;
 using VELSAFEN.Net.Swift;
@@ -65,6 +66,59 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
 
         #endregion
+
+        #region // +ProcessResultMessage()
+        /// <summary>
+        /// Writes the statements of the answer (HIKAZ, MT940 booked and, if wanted, unbooked): the opening balance of
+        /// the first, the closing balance of the last, and one TRANSACTION per statement line.
+        /// </summary>
+        public override sealed void ProcessResultMessage(BACMessage bacMessage)
+        {
+            XmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_TURNOVER_DATA);
+            List<BACSwiftStatement> booked = new List<BACSwiftStatement>();
+            List<BACSwiftStatement> unbooked = new List<BACSwiftStatement>();
+            foreach (BACSegment segment in FindResponseSegments(bacMessage, null)) {
+                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", 1]));
+                if (m_bIncludeUnbooked) {
+                    unbooked.AddRange(ReadStatements(segment["NichtGebuchteUmsaetze1", 1]));
+                }
+            }
+            if (booked.Count > 0) {
+                BACSwiftStatement first = booked[0];
+                BACSwiftStatement last = booked[booked.Count - 1];
+                XmlDataHelper.SetNodeAmount(XmlResult.DocumentElement, @"OPENING_BALANCE/VALUE", first.OpeningBalanceAmount, first.OpeningBalanceCurrencyCode ?? "EUR");
+                XmlDataHelper.SetNodeDate(XmlResult.DocumentElement, @"OPENING_BALANCE/DATE", first.OpeningBalanceDate);
+                XmlDataHelper.SetNodeAmount(XmlResult.DocumentElement, @"CLOSING_BALANCE/VALUE", last.ClosingBalanceAmount, last.ClosingBalanceCurrencyCode ?? "EUR");
+                XmlDataHelper.SetNodeDate(XmlResult.DocumentElement, @"CLOSING_BALANCE/DATE", last.ClosingBalanceDate);
+            }
+            foreach (BACSwiftStatement statement in booked) {
+                foreach (BACSwiftStatementLine line in statement.StatementLines) {
+                    AddTransaction(line, false);
+                }
+            }
+            foreach (BACSwiftStatement statement in unbooked) {
+                foreach (BACSwiftStatementLine line in statement.StatementLines) {
+                    AddTransaction(line, true);
+                }
+            }
+            AppendResultStatus(bacMessage);
+        }
+
+        /// <summary>
+        /// A statement element holds the statement itself (answer of this process) or its MT940 text.
+        /// </summary>
+        private static IEnumerable<BACSwiftStatement> ReadStatements(object value)
+        {
+            if (value is BACSwiftStatement) {
+                return new BACSwiftStatement[] { (BACSwiftStatement)value };
+            }
+            if (value is byte[]) {
+                return BACSwiftStatement.Parse(BACSegment.WireEncoding.GetString((byte[])value));
+            }
+            return new BACSwiftStatement[0];
+        }
+        #endregion
+
         #region // -AddTransaction()
         /// <summary>
         /// Appends one TRANSACTION element under the result's TRANSACTIONS node, so that node must

@@ -56,6 +56,18 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             return segment;
         }
 
+        /// <summary>
+        /// Writes the card's statement as the turnover of an account, unbooked entries included.
+        /// </summary>
+        public sealed override void ProcessResultMessage(BACMessage bacMessage)
+        {
+            using (ExecutionSegmentTurnover turnover = new ExecutionSegmentTurnover(XmlRequest, true))
+            {
+                turnover.ProcessResultMessage(bacMessage);
+                XmlResult.LoadXml(turnover.XmlResult.OuterXml);
+            }
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected sealed override void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
         {

@@ -648,8 +648,9 @@ namespace VELSAFEN.Web.Scraper
                 transaction.OrderSegment[Tools.DE_HKTAN3, 1] = reference;
                 message.AddTransaction(transaction.OrderSegment).ResponseSegments.Add(HITAN);
 
-                FinishTwoStepTransaction(message, tan);
-                transaction.Acknowledgement =
+                // A refused TAN comes back as the acknowledgement of the finished message.
+                message = FinishTwoStepTransaction(message, tan);
+                transaction.Acknowledgement = message.Acknowledgement ??
                   Acknowledgement(Tools.HIRMG, Tools.HIRMG3_SUCCESS, Tools.HS_ADDITIONALINFO);
             }
             else

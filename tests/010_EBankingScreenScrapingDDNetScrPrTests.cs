@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Xml;
+using EBanking.ScreenScraping.DDNetScrProxy;
+using HtmlAgilityPack;
+using HtmlAgilityPackExtensions;
+using Stubs.WebSites;
+using VELSAFEN.Net;
+using VELSAFEN.Web.Scraper;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The test bank's site with transfers confirmed by an smsTAN and a list of SEPA standing orders.</summary>
+    public class ProxyTestBankSite : ISite
+    {
+        public readonly TestBankSite Bank = new TestBankSite();
+        public readonly List<string> Transfers = new List<string>();
+        public string LastTan;
+        private readonly Random random = new Random();
+
+        public IEnumerable<string> Hosts { get { return Bank.Hosts; } }
+
+        public SiteResponse Handle(SiteRequest request)
+        {
+            if (!request.Session.ContainsKey("user") && (request.Path == "transfer" || request.Path == "tan" || request.Path == "standingorders"))
+                return SiteResponse.Html("<html><body>Bitte anmelden</body></html>");
+            switch (request.Path)
+            {
+                case "transfer":
+                    LastTan = random.Next(100000, 999999).ToString(CultureInfo.InvariantCulture);
+                    request.Session["transfer"] = request.Form["iban"] + " " + request.Form["name"] + " " + request.Form["amount"] + " " + request.Form["purpose"];
+                    request.Session["tan"] = LastTan;
+                    return SiteResponse.Html("<html><body><div class='challenge'>Bitte geben Sie die per SMS gesendete TAN ein.</div><input name='reference' value='T" + Transfers.Count + "'/></body></html>");
+                case "tan":
+                    string tan;
+                    if (!request.Session.TryGetValue("tan", out tan) || request.Form["tan"] != tan)
+                        return SiteResponse.Html("<html><body><div class='error'>TAN falsch</div></body></html>");
+                    request.Session.Remove("tan");
+                    Transfers.Add(request.Session["transfer"]);
+                    return SiteResponse.Html("<html><body><div class='done'>Auftrag ausgeführt</div></body></html>");
+                case "standingorders":
+                    return SiteResponse.Html("<html><body><table><tr class='order'><td>DA-1</td><td>Vermieter GmbH</td><td>DE02120300000000202051</td><td>BYLADEM1001</td><td>750,00</td><td>Miete</td><td>01.02.2024</td></tr></table></body></html>");
+            }
+            return Bank.Handle(request);
+        }
+    }
+
+    /// <summary>The test bank's scraper with accounts (user parameter data), SEPA transfers with TAN and the SEPA standing-order list.</summary>
+    public class ProxyTestBankScraper : TestBankScraper
+    {
+        public override void RetrieveBPDs(ref BACSegments segments)
+        {
+            if (segments.Count == 0)
+                segments.Load(Encoding.ASCII.GetBytes("HIBPA:1:3+7+280:12345670+Testbank Online+4'HISALS:2:6+1+1+0'HIKAZS:3:6+1+1+0+90:N:N'HICCSS:4:1+1+1+0'HICDBS:5:1+1+1+0'"));
+        }
+
+        protected override void ProcessHKVVB(BACTransaction transaction)
+        {
+            base.ProcessHKVVB(transaction);
+            var hiupd = new BACSegment("HIUPD", 6);
+            hiupd[Tools.DE_KTF1, Tools.DE_UNTERKONTO] = "1234567";
+            hiupd[Tools.DE_KTF1, Tools.DE_BLZ] = contact.BankCode;
+            hiupd["IBAN1", 1] = DDNetScrProxyTests.Iban;
+            hiupd["Kontowaehrung1", 1] = "EUR";
+            hiupd["NameKontoinhaber1", 1] = "Max Kunde";
+            transaction.ResponseSegments.Add(hiupd);
+        }
+
+        protected override void ExecuteHKCCS(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction, BACSepaMessage message)
+        {
+            BACSepaOrder order = message.Orders[0];
+            var form = new HtmlWebScraper.UrlEncodedFormFields(Encoding.UTF8);
+            form["iban"] = order.ToAccount.IBAN;
+            form["name"] = order.ToAccount.NameEins;
+            form["amount"] = order.Amount.ToString(culture);
+            form["purpose"] = order.Purpose;
+            HtmlDocument doc = Post(form, "https://banking.testbank.example/transfer");
+            RequestSecureAnswer(transaction, doc.SafeSelectSingleNode("//div[@class='challenge']").InnerText,
+                doc.SafeSelectSingleNode("//input[@name='reference']").GetAttributeValue("value", ""));
+        }
+
+        public override BACMessage FinishTwoStepTransactionImpl(BACMessage message, BACSecureString tan)
+        {
+            var form = new HtmlWebScraper.UrlEncodedFormFields(Encoding.UTF8);
+            form["reference"] = (string)message.Transactions[0].OrderSegment[Tools.DE_HKTAN3, 1];
+            form["tan"] = tan.GetPlainString();
+            HtmlDocument doc = Post(form, "https://banking.testbank.example/tan");
+            if (doc.SafeSelectSingleNode("//div[@class='error']") != null)
+                throw new BankProtocol.BankStatusException("9941", doc.SafeSelectSingleNode("//div[@class='error']").InnerText);
+            return message;
+        }
+
+        protected override void ExecuteHKCDB(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction)
+        {
+            foreach (HtmlNode row in Load("https://banking.testbank.example/standingorders").SafeSelectNodes("//tr[@class='order']"))
+            {
+                var hicdb = new BACSegment("HICDB", 1);
+                hicdb["SepaStandingOrder", 1] = row.SelectSingleNode("td[1]").InnerText;
+                hicdb["TimeUnit", "FirstExecDay"] = Utilities.ParseDate(row.SelectSingleNode("td[7]").InnerText).Value.ToString("yyyyMMdd");
+                hicdb["TimeUnit", "multiplikator"] = 1;
+                hicdb["TimeUnit", "unit"] = "M";
+                hicdb["TimeUnit", "timeunit"] = 1;
+                var message = new BACSepaMessage { Segment = hicdb, FromAccount = executingAccount };
+                BACSepaOrder order = message.Orders.Add();
+                order.ToAccount = new BACAccount { NameEins = row.SelectSingleNode("td[2]").InnerText, IBAN = row.SelectSingleNode("td[3]").InnerText, BIC = row.SelectSingleNode("td[4]").InnerText };
+                order.Amount = decimal.Parse(row.SelectSingleNode("td[5]").InnerText, culture);
+                order.CurrencyCode = "EUR";
+                order.Purpose = row.SelectSingleNode("td[6]").InnerText;
+                transaction.ResponseSegments.Add(hicdb);
+            }
+        }
+    }
+
+    /// <summary>Reaches the proxy's trusted AppDomain, as only the proxy's own classes do.</summary>
+    internal class TrustedDomain : TrustedAppDomainProvider
+    {
+        public static void DoCallBack(CrossAppDomainDelegate callBack)
+        {
+            _appDomain.DoCallBack(callBack);
+        }
+    }
+
+    /// <summary>The native host's part: records the actions, answers TAN queries with the TAN the site sent.</summary>
+    public class TestScrHost : IDDNetScrHost
+    {
+        public readonly List<string> Actions = new List<string>();
+        public readonly List<string> Challenges = new List<string>();
+        public Func<string> Tan;
+
+        public void ActionStarted(string segmentType)
+        {
+            Actions.Add(segmentType);
+        }
+
+        public string QueryForTan(string contact, string challengeResponseData, string twoStepProcedureData, string segment)
+        {
+            Challenges.Add(challengeResponseData);
+            return Tan();
+        }
+    }
+
+    /// <summary>The proxy as the native host drives it (XML calls), a scraper of the test bank against the web-site stand-in.</summary>
+    public unsafe class DDNetScrProxyTests : IDisposable
+    {
+        public const string BankCode = "12345670";
+        public static readonly string Iban = new BlzInfo().GenerateIBAN("DE", BankCode, "1234567", null, null);
+
+        private readonly ProxyTestBankSite site = new ProxyTestBankSite();
+        private readonly WebSiteServer server;
+        private readonly TestScrHost host = new TestScrHost();
+        private readonly IntPtr native;
+        private readonly BacNetModuleProxy proxy;
+
+        public DDNetScrProxyTests()
+        {
+            server = new WebSiteServer(18094, site);
+            server.Start();
+            host.Tan = () => site.LastTan;
+            native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
+            *(CDDNetScreenScrapingProxy*)native = new CDDNetScreenScrapingProxy(host);
+            proxy = new BacNetModuleProxy((CDDNetScreenScrapingProxy*)native);
+            TrustedDomain.DoCallBack(RegisterTestBank);
+            proxy.SetBankingOptions("WebScraperBaseAddress", server.BaseAddress);
+        }
+
+        /// <summary>Runs in the trusted domain: the test bank joins the bank-code list with the scraper of this assembly.</summary>
+        private static void RegisterTestBank()
+        {
+            var banks = (Dictionary<string, string[]>)typeof(BlzInfo).GetProperty("Banks", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            banks[BankCode] = new[] { BankCode, "TESTDEFFXXX", "Testbank Online", "WebScraping.ProxyTestBankScraper" };
+        }
+
+        public void Dispose()
+        {
+            proxy.Dispose();
+            ((CDDNetScreenScrapingProxy*)native)->Release();
+            Marshal.FreeHGlobal(native);
+            server.Dispose();
+        }
+
+        private static XmlDocument Xml(string xml)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(xml);
+            return doc;
+        }
+
+        private string SignOn(string pin)
+        {
+            return proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>" + BankCode + "</FI><USERID>kunde1</USERID><PIN>" + pin + "</PIN></ACCOUNT_INFO>");
+        }
+
+        private const string Account = "<ACCOUNT><ACCOUNTID>1234567</ACCOUNTID><FI>" + BankCode + "</FI></ACCOUNT>";
+
+        [Fact]
+        public void SignOnListsTheAccountsAndAWrongPinIsAnError()
+        {
+            XmlDocument info = Xml(proxy.GetBankInformation(BankCode, false));
+            Assert.Equal("Testbank Online", info.DocumentElement.GetAttribute("NAME"));
+            Assert.NotNull(info.SelectSingleNode("//SEGMENT[@TYPE='HICCSS']"));
+
+            XmlDocument wrong = Xml(SignOn("falsch1"));
+            Assert.NotNull(wrong.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
+            Assert.Contains("PIN falsch", wrong.InnerXml);
+            Assert.Contains("Bitte melden", Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='BALANCE'>" + Account + "</TRANSACTION>")).SelectSingleNode("//DESCRIPTION").InnerText);
+
+            XmlDocument signOn = Xml(SignOn("geheim1"));
+            Assert.Null(signOn.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
+            Assert.Equal(Iban, signOn.SelectSingleNode("/SignOn/ACCOUNTS/ACCOUNT[ACCOUNTID='1234567']/IBAN").InnerText);
+            Assert.Equal("Max Kunde", signOn.SelectSingleNode("//ACCOUNT/NAME").InnerText);
+            Assert.Equal("HKIDN", host.Actions[0]);
+        }
+
+        [Fact]
+        public void BalanceComesFromTheSite()
+        {
+            SignOn("geheim1");
+            XmlDocument balance = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='BALANCE'>" + Account + "</TRANSACTION>"));
+            Assert.Equal("BALANCE", balance.DocumentElement.GetAttribute("TYPE"));
+            XmlNode value = balance.SelectSingleNode("/RESPONSE/BALANCE/VALUE");
+            Assert.Equal("1234.56", value.InnerText);
+            Assert.Equal("+", value.Attributes["PREFIX"].Value);
+            Assert.Equal(DateTime.Today.Year.ToString(CultureInfo.InvariantCulture), balance.SelectSingleNode("//BALANCE/DATE/@YEAR").Value);
+            Assert.Equal("SUCCESS", balance.SelectSingleNode("//FUNCTION/SEVERITY").InnerText);
+            Assert.Contains("HKSAL", host.Actions);
+        }
+
+        [Fact]
+        public void TurnoverListsTheBookingsOfThePeriod()
+        {
+            SignOn("geheim1");
+            DateTime from = DateTime.Today.AddDays(-30);
+            XmlDocument turnover = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='TRANSACTION_LIST'>" + Account +
+                string.Format(CultureInfo.InvariantCulture, "<FROM><DATE YEAR='{0:yyyy}' MONTH='{0:MM}' DAY='{0:dd}'/></FROM></TRANSACTION>", from)));
+            XmlNode booking = Assert.Single(turnover.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>());
+            Assert.Equal("750.00", booking.SelectSingleNode("AMOUNT/VALUE").InnerText);
+            Assert.Equal("-", booking.SelectSingleNode("AMOUNT/VALUE/@PREFIX").Value);
+            Assert.Equal("Miete Januar", booking.SelectSingleNode("PURPOSE/TEXT").InnerText);
+            Assert.Equal("1984.56", turnover.SelectSingleNode("//OPENING_BALANCE/VALUE").InnerText);
+            Assert.Equal("1234.56", turnover.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
+        }
+
+        private string Transfer(string amount)
+        {
+            return proxy.ExecuteDialog("<TRANSACTION><TRANSACTION_KEY>153</TRANSACTION_KEY><SENDER>" + Account + "</SENDER>" +
+                "<RECEIVER><ADDRESS><NAME>Vermieter GmbH</NAME></ADDRESS><ACCOUNT><IBAN>DE02120300000000202051</IBAN><BIC>BYLADEM1001</BIC></ACCOUNT></RECEIVER>" +
+                "<AMOUNT><VALUE CURRENCY='EUR' PREFIX='+'>" + amount + "</VALUE></AMOUNT><PURPOSE><TEXT>Miete</TEXT><TEXT>Februar</TEXT></PURPOSE></TRANSACTION>");
+        }
+
+        [Fact]
+        public void SepaTransferAsksTheHostForTheTan()
+        {
+            SignOn("geheim1");
+            XmlDocument done = Xml(Transfer("12.50"));
+            Assert.Equal("SEPA_TRANSFER", done.DocumentElement.GetAttribute("TYPE"));
+            Assert.Null(done.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
+            Assert.Equal("yes", done.SelectSingleNode("//TAN_USED").InnerText);
+            Assert.StartsWith("DE02120300000000202051 Vermieter GmbH 12,50 Miete Februar", Assert.Single(site.Transfers));
+            Assert.Contains("per SMS gesendete TAN", Xml(Assert.Single(host.Challenges)).SelectSingleNode("//Challenge").InnerText);
+            Assert.Contains("HKCCS", host.Actions);
+
+            host.Tan = () => "111111";
+            XmlDocument refused = Xml(Transfer("20.00"));
+            Assert.NotNull(refused.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
+            Assert.Contains("TAN falsch", refused.InnerXml);
+            Assert.Single(site.Transfers);
+        }
+
+        [Fact]
+        public void SepaStandingOrdersAreListed()
+        {
+            SignOn("geheim1");
+            XmlDocument list = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='STANDING_ORDERS' SUBTYPE='SEPA'>" + Account + "</TRANSACTION>"));
+            XmlNode order = Assert.Single(list.SelectNodes("/RESPONSE/STANDING_ORDERS/STANDING_ORDER").Cast<XmlNode>());
+            Assert.Equal("DA-1", order.SelectSingleNode("SO_BANK_ID").InnerText);
+            Assert.Equal("750.00", order.SelectSingleNode("AMOUNT/VALUE").InnerText);
+            Assert.Equal("DE02120300000000202051", order.SelectSingleNode("RECEIVER/ACCOUNT/IBAN").InnerText);
+            Assert.Equal("Vermieter GmbH", order.SelectSingleNode("RECEIVER/ACCOUNT/ACCOUNTHOLDER").InnerText);
+            Assert.Equal(Iban, order.SelectSingleNode("SENDER/ACCOUNT/IBAN").InnerText);
+            Assert.Equal("Miete", order.SelectSingleNode("PURPOSE/TEXT").InnerText);
+            Assert.Equal("2024", order.SelectSingleNode("FIRST_EXECUTION/DATE/@YEAR").Value);
+            Assert.Equal("M", order.SelectSingleNode("PERIODE/@DISPOSITION").Value);
+        }
+
+        [Fact]
+        public void SignOffEndsTheSession()
+        {
+            SignOn("geheim1");
+            XmlDocument signOff = Xml(proxy.SignOffDialog());
+            Assert.Equal("SUCCESS", signOff.SelectSingleNode("/SignOff/FUNCTION/SEVERITY").InnerText);
+            Assert.Equal(1, site.Bank.LogOuts);
+            Assert.Equal("HKEND", host.Actions[host.Actions.Count - 1]);
+            Assert.Contains("Bitte melden", Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='BALANCE'>" + Account + "</TRANSACTION>")).SelectSingleNode("//DESCRIPTION").InnerText);
+        }
+
+        [Fact]
+        public void MalformedRequestsReachTheHostAsXmlErrors()
+        {
+            SignOn("geheim1");
+            Assert.Throws<XmlException>(() => proxy.ExecuteDialog("<TRANSACTION TYPE='BALANCE'>"));
+            Assert.Throws<XmlException>(() => proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO>"));
+            XmlDocument unknown = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='UNKNOWN'/>"));
+            Assert.Equal("ERROR", unknown.SelectSingleNode("//SEVERITY").InnerText);
+        }
+    }
+}
