@@ -101,6 +101,12 @@ namespace VELSAFEN.Net
             return function;
         }
 
+        /// <summary>The two-step procedure of the active security function, or null (one-step PIN).</summary>
+        public BACTwoStepProcedure GetActiveTanMethod()
+        {
+            return GetActiveSecurityFunction().TwoStepProcedure;
+        }
+
         /// <summary>The account named in the order segment's account group, or null.</summary>
         public BACAccount GetExecutingAccount(BACSegment segment)
         {
@@ -287,6 +293,19 @@ namespace VELSAFEN.Net
         public string NameEins { get; set; }
         public string NameZwei { get; set; }
 
+        private readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+        /// <summary>A free field of the account (e.g. "CUSTOM" for accounts a scraper added), or null.</summary>
+        public string this[string name]
+        {
+            get
+            {
+                string value;
+                return fields.TryGetValue(name, out value) ? value : null;
+            }
+            set { fields[name] = value; }
+        }
+
         public bool IsSepa()
         {
             return !string.IsNullOrEmpty(IBAN);
@@ -333,6 +352,17 @@ namespace VELSAFEN.Net
             return value == null ? null : new string(value);
         }
 
+        /// <summary>The number of characters of the secret.</summary>
+        public int Length
+        {
+            get { return value == null ? 0 : value.Length; }
+        }
+
+        public static implicit operator BACSecureString(string value)
+        {
+            return new BACSecureString(value);
+        }
+
         public override string ToString()
         {
             return value == null ? "" : new string('*', value.Length);
@@ -347,7 +377,8 @@ namespace VELSAFEN.Net
 
     public interface IBACSecurityPinTAN : IBACSecurity
     {
-        BACSecureString Pin { get; }
+        /// <summary>The PIN; a scraper that asks the user for it sets it.</summary>
+        BACSecureString Pin { get; set; }
     }
 
     /// <summary>PIN/TAN security: the PIN signs each message.</summary>
@@ -358,7 +389,7 @@ namespace VELSAFEN.Net
             Pin = pin;
         }
 
-        public BACSecureString Pin { get; private set; }
+        public BACSecureString Pin { get; set; }
 
         public string getParameter(string name)
         {

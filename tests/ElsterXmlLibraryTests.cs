@@ -1,10 +1,18 @@
 using System;
+using System.Linq;
+using System.Xml;
 using Lannetra.Components.ElsterInterfaces.V2;
 using Lannetra.Components.ElsterObjects;
+using Lannetra.Components.ElsterSchema.Ebilanz;
 using Lannetra.Components.ElsterSchema.Euer;
+using Lannetra.Components.ElsterSchema.Lsta;
+using Lannetra.Components.ElsterSchema.Zm;
 using Xunit;
+using EBilanz = Lannetra.Components.ElsterXmlLibrary.EBilanz;
 using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
+using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
+using Zm = Lannetra.Components.ElsterXmlLibrary.Zm;
 
 namespace Tests
 {
@@ -39,6 +47,89 @@ namespace Tests
             Assert.Equal(ElsterTaxType.ElstamUmmelden, back.TaxType);
             Assert.IsType<Elstam.Aenderungsliste>(back.DatenTeil.Nutzdatenblock[0].Nutzdaten.Item);
             Assert.False(back.TransferHeader.TestmerkerSpecified);
+        }
+    
+        [Fact]
+        public void LstaSubmissionRoundTripsThroughYearLookup()
+        {
+            var elster = new Lsta.Elster(ElsterObjectsTests.NewClientInfo(true), 1);
+            var block = (Lsta.NutzdatenblockCType)elster.AddNutzdatenBlock(null, 1);
+            block.Nutzdaten.Anmeldungssteuern.version = Lsta.AnmeldungssteuernCTypeVersion.Item201401;
+            block.Nutzdaten.Anmeldungssteuern.Steuerfall = new Lsta.lstaSteuerfallType
+            {
+                Lohnsteueranmeldung = new Lsta.lstaSteuerfallTypeLohnsteueranmeldung
+                {
+                    Jahr = Lsta.lstaJahrSType.Item2014, Zeitraum = Lsta.lstaZeitraumSType.Item03, Steuernummer = "2324012345",
+                    Kz10 = Lsta.Kz10.Item1, Kz10Specified = true
+                }
+            };
+            string xml = elster.SerializeSending(true);
+
+            Type type = LstaSchema.GetTypeOfXml(xml);
+            Assert.Equal(typeof(Lsta.Elster), type);
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, type);
+            Assert.Equal(2014, back.Year);
+            Assert.Equal(3, back.Code);
+            Assert.True(back.IsCorrection);
+            Assert.Equal("2324012345", back.TaxNr);
+            Assert.Equal(Lsta.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
+            Assert.Throws<ArgumentException>(() => LstaSchema.GetTypeOfVersion("199901"));
+        }
+    
+        [Fact]
+        public void EbilanzSubmissionReadsBackAsElsterMain()
+        {
+            var elster = new EBilanz.Elster();
+            elster.Init(ElsterObjectsTests.NewClientInfo(true), 1, null);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 1);
+            var doc = new XmlDocument();
+            doc.LoadXml("<xbrl xmlns='http://www.xbrl.org/2003/instance'><context id='c'><period><instant>2023-12-31</instant></period></context>"
+                + "<g:genInfo.company.id.idNo xmlns:g='http://www.xbrl.de/taxonomies/de-gcd-2020-04-01'><g:genInfo.company.id.idNo.type.companyId.ST13>5133081508159</g:genInfo.company.id.idNo.type.companyId.ST13></g:genInfo.company.id.idNo></xbrl>");
+            block.AddNutzdatenItem(new EBilanz.EBilanzCType { Any = doc.DocumentElement.ChildNodes.Cast<XmlElement>().ToArray() });
+            ((EBilanz.NutzdatenblockCType)block).Nutzdaten.stichtag = "20231231";
+            string xml = elster.SerializeSending(true);
+            Assert.Equal(typeof(EBilanz.Elster), EbilanzStatic.GetTypeOfXml(xml));
+
+            string envelope = xml.Substring(xml.IndexOf("<Elster", StringComparison.Ordinal));
+            var main = Helper.DeserializeEbalance(Helper.GetStream(envelope)) as IElsterMain;
+            Assert.Equal("74931", main.TransferHeader.HerstellerId);
+            var item = (IElsterTaxCaseBase)main.NutzdatenBlockList[0].NutzdatenItemList.Single();
+            Assert.Equal("5133081508159", item.TaxNr);
+            Assert.Equal(2023, ((IElsterTaxCase)main).Year);
+        }
+    
+        [Fact]
+        public void ZmSubmissionRoundTrips()
+        {
+            var elster = new Zm.Elster(ElsterObjectsTests.NewClientInfo(true), 1);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 1);
+            block.AddNutzdatenItem(new Zm.zmType
+            {
+                unternehmer = new[]
+                {
+                    new Zm.zmTypeUnternehmer
+                    {
+                        knri = "DE123456789",
+                        zmzeilen = new[]
+                        {
+                            new Zm.zmTypeUnternehmerZmzeilen
+                            {
+                                mzr = new Zm.zmTypeUnternehmerZmzeilenMzr { quart = 2, jahr = 2023 },
+                                zeile = new[] { new Zm.zmTypeUnternehmerZmzeilenZeile { knre = "ATU12345678", betrag = 1500, umsatzart = Zm.umsatzart_Type.S } }
+                            }
+                        }
+                    }
+                }
+            });
+            Assert.Throws<ArgumentOutOfRangeException>(() => block.AddNutzdatenItem(new Zm.zmType()));
+            string xml = elster.SerializeSending(true);
+
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, ZmSchemaStatic.GetTypeOfXml(xml));
+            Assert.Equal(2023, back.Year);
+            Assert.Equal(2, back.Code);
+            Assert.Equal("DE123456789", back.TaxNr);
+            Assert.Equal(ElsterTaxType.ZusammenfassendeMeldung, back.TaxType);
+            Assert.Equal(Zm.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
         }
     }
 }
