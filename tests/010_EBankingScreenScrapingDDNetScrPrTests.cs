@@ -159,7 +159,7 @@ namespace Tests
 
         public DDNetScrProxyTests()
         {
-            server = new WebSiteServer(18094, site);
+            server = new WebSiteServer(18097, site);
             server.Start();
             host.Tan = () => site.LastTan;
             native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
