@@ -229,6 +229,9 @@ namespace Tests
             Assert.Equal(DateTime.Today.Year.ToString(CultureInfo.InvariantCulture), balance.SelectSingleNode("//BALANCE/DATE/@YEAR").Value);
             Assert.Equal("SUCCESS", balance.SelectSingleNode("//FUNCTION/SEVERITY").InnerText);
             Assert.Contains("HKSAL", host.Actions);
+
+            XmlDocument unknown = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='BALANCE'><ACCOUNT><ACCOUNTID>7654321</ACCOUNTID><FI>" + BankCode + "</FI></ACCOUNT></TRANSACTION>"));
+            Assert.Contains("Auftraggeberkonto", unknown.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']/DESCRIPTION").InnerText);
         }
 
         [Fact]
