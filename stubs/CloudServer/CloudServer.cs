@@ -22,6 +22,8 @@ namespace CloudServer
     {
         public const string PlatformNamespace = "http://services.sp.vendor.example/schemas/BusinessPlatform/1.0/";
         public const string CertificateIssuerName = "ServiceCloud-CA";
+        private const string TaxIdServiceId = "SIDN0024";
+        private const string TaxIdServicePath = "TaxIdNumber/TaxIdNumberServiceService";
         private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 
         // Private key of the registration server; the client encrypts the message key with its public half.
@@ -136,7 +138,9 @@ namespace CloudServer
             {
                 lock (_lock)
                 {
-                    answer = path.EndsWith("DesktopAuthWSService", StringComparison.Ordinal) ? DesktopAuth(body) : Platform(body.Elements().First(), token);
+                    answer = path.EndsWith("DesktopAuthWSService", StringComparison.Ordinal) ? DesktopAuth(body)
+                        : path.EndsWith(TaxIdServicePath, StringComparison.Ordinal) ? TaxIdCheck.Check(body.Elements().First(), SessionOf(token) != null && _subscriptions.Contains(TaxIdServiceId))
+                        : Platform(body.Elements().First(), token);
                 }
             }
             catch (FaultException ex)
@@ -220,6 +224,7 @@ namespace CloudServer
                 new XElement(ns + "Version", "1.0"),
                 new XElement(ns + "UsagePeriod", subscribed ? 8 : 0),
                 new XElement(ns + "UsagePeriodSpecified", true),
+                new XElement(ns + "WebServiceUrl", serviceId == TaxIdServiceId ? BaseUrl + TaxIdServicePath : string.Empty),
                 new XElement(ns + "DescriptionUrl", BaseUrl + "services/" + serviceId));
         }
 
@@ -400,7 +405,7 @@ namespace CloudServer
             context.Response.Close();
         }
 
-        private sealed class FaultException : Exception
+        internal sealed class FaultException : Exception
         {
             public FaultException(string message)
                 : base(message)
