@@ -16,32 +16,44 @@ namespace Tests
             using (var server = new CloudServer.CloudServer(ServiceCloudStandIn.Port))
             {
                 server.Subscribe("SIDN0024");
-                string host = Path.GetFullPath(Path.Combine(typeof(ServiceCloudComWrapperTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
-                var start = new ProcessStartInfo("mono", "\"" + host + "\" servicecloud com SIDN0024 " + ServiceCloudStandIn.Port) { UseShellExecute = false, RedirectStandardOutput = true };
-                // The host keeps its certificate and service cache in a folder of its own.
                 string folder = Path.Combine(Path.GetTempPath(), "servicecloud-host-" + System.Guid.NewGuid().ToString("N"));
-                start.EnvironmentVariables["XDG_CONFIG_HOME"] = folder;
-                using (Process process = Process.Start(start))
-                {
-                    var output = new System.Text.StringBuilder();
-                    process.OutputDataReceived += (sender, e) => { lock (output) { output.AppendLine(e.Data); } };
-                    process.BeginOutputReadLine();
-                    if (!process.WaitForExit(90000))
-                    {
-                        process.Kill();
-                    }
-                    process.WaitForExit();
+                string output = RunHost("servicecloud com SIDN0024 " + ServiceCloudStandIn.Port, folder);
 
-                    Assert.True(process.ExitCode == 0, output.ToString());
-                    Assert.Contains("IsConnected=True", output.ToString());
-                    Assert.Contains("OnlineState=Online", output.ToString());
-                    Assert.Contains("IsSubscribed=True", output.ToString());
-                    Assert.Contains("ServiceState=Subscribed", output.ToString());
-                }
+                Assert.Contains("IsConnected=True", output);
+                Assert.Contains("OnlineState=Online", output);
+                Assert.Contains("IsSubscribed=True", output);
+                Assert.Contains("ServiceState=Subscribed", output);
                 if (Directory.Exists(folder))
                 {
                     Directory.Delete(folder, true);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs examples/Host with the arguments (its certificate store and caches in the folder, if given)
+        /// and returns its output; fails when it doesn't end with 0 within 90 seconds.
+        /// </summary>
+        internal static string RunHost(string arguments, string folder)
+        {
+            string host = Path.GetFullPath(Path.Combine(typeof(ServiceCloudComWrapperTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
+            var start = new ProcessStartInfo("mono", "\"" + host + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            if (folder != null)
+            {
+                start.EnvironmentVariables["XDG_CONFIG_HOME"] = folder;
+            }
+            using (Process process = Process.Start(start))
+            {
+                var output = new System.Text.StringBuilder();
+                process.OutputDataReceived += (sender, e) => { lock (output) { output.AppendLine(e.Data); } };
+                process.BeginOutputReadLine();
+                if (!process.WaitForExit(90000))
+                {
+                    process.Kill();
+                }
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, output.ToString());
+                return output.ToString();
             }
         }
     }

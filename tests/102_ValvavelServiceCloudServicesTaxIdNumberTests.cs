@@ -50,14 +50,14 @@ namespace Tests
         }
 
         [Fact]
-        public void ComFacadeChecksTheStructure()
+        public void HostChecksTheStructureThroughTheComFacade()
         {
-            var com = new TaxIdNumberServiceCom();
+            string output = ServiceCloudComWrapperTests.RunHost("servicecloud taxid DE ATU12345678 DE12345 XX123", null);
 
-            Assert.Equal(TaxIdStructureCheckResult.SuccessfulMatch, com.CheckTaxIdNumberStructure("ATU12345678"));
-            Assert.Equal(TaxIdStructureCheckResult.Error, com.CheckTaxIdNumberStructure("DE12345"));
-            Assert.Equal(TaxIdStructureCheckResult.NotFound, com.CheckTaxIdNumberStructure("XX123"));
-            Assert.Contains("GmbH", com.GetCountryLegalFormsXml("DE"));
+            Assert.Contains("<name>GmbH</name>", output);
+            Assert.Contains("ATU12345678=SuccessfulMatch", output);
+            Assert.Contains("DE12345=Error", output);
+            Assert.Contains("XX123=NotFound", output);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Valvavel.ServiceCloud.ComWrapper;
 using Valvavel.ServiceCloud.Core;
 
@@ -9,6 +10,8 @@ namespace Host
     /// servicecloud com &lt;serviceId&gt; [port]: the native product's part: it connects the platform at its start
     /// (BusinessPlatformConnector) and then asks the COM facade (BusinessPlatformCom) as its COM clients do.
     /// The context help's URLs in Host.exe.config point at the stand-in on port 18734; a port given moves them.
+    /// servicecloud taxid &lt;country&gt; &lt;taxId&gt;...: the tax-id COM facade (TaxIdNumberServiceCom) as a native
+    /// caller uses it: the country's legal forms and the structure check of each number.
     /// </summary>
     public static class ServiceCloudArea
     {
@@ -29,9 +32,19 @@ namespace Host
                 }
                 return 0;
             }
+            if (args.Length > 1 && args[0] == "taxid")
+            {
+                var taxIdCom = new Valvavel.ServiceCloud.Services.TaxIdNumber.TaxIdNumberServiceCom();
+                Console.WriteLine(taxIdCom.GetCountryLegalFormsXml(args[1]));
+                foreach (string taxId in args.Skip(2))
+                {
+                    Console.WriteLine(taxId + "=" + taxIdCom.CheckTaxIdNumberStructure(taxId));
+                }
+                return 0;
+            }
             if (args.Length < 2 || args[0] != "com")
             {
-                Console.Error.WriteLine("usage: servicecloud server [port] [e-mail password] | servicecloud com <serviceId> [port]");
+                Console.Error.WriteLine("usage: servicecloud server [port] [e-mail password] | servicecloud com <serviceId> [port] | servicecloud taxid <country> <taxId>...");
                 return 2;
             }
             if (args.Length > 2)

@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Valvavel.ServiceCloud.Core;
+using Valvavel.ServiceCloud.Services.TaxIdNumber;
+using Valvavel.ServiceCloud.Services.TaxIdNumber.Contracts;
+using Valvavel.ServiceCloud.Services.TaxIdNumber.Views;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The tax-id wizard (103 MainView, opened by the service's Show) under Xvfb: its pages through a check.
+    /// </summary>
+    public class TaxIdNumberViewsTests : ServiceCloudStandIn
+    {
+        [Fact]
+        public void WizardChecksTheNumberAndShowsItsResult()
+        {
+            Server.Subscribe("SIDN0024");
+            TaxIdResultCode result;
+            Assert.Equal(new[] { "StartPage", "RequestDataView" }, RunWizard("DE123456788", out result));
+            Assert.Equal(TaxIdResultCode.Valid, result);
+            Assert.Equal(new[] { "StartPage", "ResultInfoTaxIdError" }, RunWizard("DE123456789", out result));
+            Assert.Equal(TaxIdResultCode.InvalidRequestTaxIdNumber, result);
+        }
+
+        [Fact]
+        public void WizardShowsTheErrorPageWithoutOrder()
+        {
+            TaxIdResultCode result;
+            Assert.Equal(new[] { "ErrorPage" }, RunWizard("DE123456788", out result));
+        }
+
+        /// <summary>
+        /// Opens the wizard for the number, notes each page that comes up (the progress page is too short to
+        /// be seen), goes on from the start page and closes the wizard at the page after it.
+        /// </summary>
+        private static List<string> RunWizard(string requestTaxId, out TaxIdResultCode result)
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            var service = (ITaxIdNumberService)Platform.GetService("SIDN0024");
+            service.OwnTaxId = "DE136695976";
+            service.RequestTaxId = requestTaxId;
+            service.CompanyName = "Muster";
+            service.City = "Berlin";
+            service.ZipCode = "10115";
+            service.Street = "Hauptstr. 1";
+
+            var pages = new List<string>();
+            var timer = new Timer { Interval = 200 };
+            int ticks = 0;
+            timer.Tick += (sender, e) =>
+            {
+                Form view = Application.OpenForms.OfType<MainView>().FirstOrDefault();
+                if (view == null || ++ticks > 100)
+                {
+                    return;
+                }
+                Control page = view.Controls.Find("_panel", true)[0].Controls.Cast<Control>().FirstOrDefault(c => c.Visible);
+                if (page == null || page is ProgressPage || (pages.Count > 0 && pages[pages.Count - 1] == page.GetType().Name))
+                {
+                    return;
+                }
+                pages.Add(page.GetType().Name);
+                if (page is StartPage)
+                {
+                    ((Button)view.Controls.Find("btnWizardControl", true)[0]).PerformClick();
+                }
+                else
+                {
+                    view.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                service.Show(System.IntPtr.Zero, TaxIdDialogMode.EmbeddedRequest);
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            result = service.ResultCode;
+            return pages;
+        }
+    }
+}
