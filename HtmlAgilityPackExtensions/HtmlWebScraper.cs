@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Web;
@@ -52,11 +53,91 @@ namespace HtmlAgilityPackExtensions
         public HtmlDocument Post(HtmlNode form, HtmlNode submit)
         {
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
-            foreach (HtmlNode input in form.SelectNodes(".//input|.//select|.//textarea") ?? new HtmlNodeCollection(form))
+            AddFormFields(fields, form, submit);
+            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
+            if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
+                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
+            return Post(fields, action);
+        }
+
+        /// <summary>
+        /// Submits the form of <paramref name="node"/> (the node itself, a form inside it, or the form around it): to
+        /// <paramref name="target"/> if that is an address, with the button that <paramref name="target"/> selects if it is
+        /// an XPath ("/", "."), else to the form's action.
+        /// </summary>
+        public HtmlDocument Post(HtmlNode node, string target)
+        {
+            HtmlNode submit = null;
+            if (!string.IsNullOrEmpty(target) && (target[0] == '/' || target[0] == '.'))
+            {
+                submit = node.SelectSingleNode(target);
+                node = submit ?? node;
+                target = null;
+            }
+            HtmlNode form = node.Name == "form" ? node : node.SelectSingleNode(".//form") ?? node.Ancestors("form").FirstOrDefault() ?? node;
+            if (string.IsNullOrEmpty(target))
+                return Post(form, submit);
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            AddFormFields(fields, form, submit);
+            return Post(fields, target);
+        }
+
+        public HtmlDocument Post(HtmlDocument doc, string target)
+        {
+            return Post(doc.DocumentNode, target);
+        }
+
+        /// <summary>Posts fields to the action of a form, with the form's own fields.</summary>
+        public HtmlDocument Post(FormFields fields, HtmlNode form)
+        {
+            AddFormFields(fields, form, null);
+            return Post(fields, HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
+        }
+
+        /// <summary>Loads the address a node points to, as a link of <paramref name="page"/>.</summary>
+        public HtmlDocument Load(HtmlNode node, HtmlDocument page)
+        {
+            return Load(node);
+        }
+
+        public HtmlDocument Load(HtmlNode node, HtmlNode page)
+        {
+            return Load(node);
+        }
+
+        /// <summary>Marks an input as holding a TAN or password: posting its form does not trace its value.</summary>
+        public static HtmlNode MarkTanInputField(HtmlNode input)
+        {
+            if (input != null)
+                input.SetAttributeValue(SecretMark, "1");
+            return input;
+        }
+
+        private const string SecretMark = "data-scraper-secret";
+
+        /// <summary>Posts fields to an address; the fields of the current page's form for that address are sent with them.</summary>
+        public HtmlDocument Post(FormFields fields, string url)
+        {
+            Uri target = MapAddress(Resolve(url));
+            if (currentDoc != null)
+                foreach (HtmlNode form in currentDoc.DocumentNode.SelectNodes("//form") ?? new HtmlNodeCollection(null))
+                    if (form.GetAttributeValue("action", null) != null &&
+                        MapAddress(Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", "")))) == target)
+                        AddFormFields(fields, form, null);
+            if (m_aTicket != null)
+                m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
+            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
+        }
+
+        /// <summary>Adds the named fields of a form that <paramref name="fields"/> does not hold yet (checked boxes, the pressed button only).</summary>
+        private static void AddFormFields(FormFields fields, HtmlNode form, HtmlNode submit)
+        {
+            foreach (HtmlNode input in form.SelectNodes(".//input|.//select|.//textarea|.//button") ?? new HtmlNodeCollection(form))
             {
                 string name = input.GetAttributeValue("name", null);
-                string type = input.GetAttributeValue("type", "text").ToLowerInvariant();
-                if (name == null || ((type == "submit" || type == "button" || type == "image") && input != submit) ||
+                string type = input.GetAttributeValue("type", input.Name == "button" ? "submit" : "text").ToLowerInvariant();
+                if (name == null || fields.Exists(f => f.Name == name) ||
+                    ((type == "submit" || type == "button" || type == "image") && input != submit) ||
                     ((type == "checkbox" || type == "radio") && !input.Attributes.Contains("checked")))
                     continue;
                 string value = input.GetAttributeValue("value", "");
@@ -67,21 +148,9 @@ namespace HtmlAgilityPackExtensions
                 }
                 else if (input.Name == "textarea")
                     value = input.InnerText;
-                fields.Add(type == "password" ? new SecretFormField(name, HttpUtility.HtmlDecode(value)) : new FormField(name, HttpUtility.HtmlDecode(value)));
+                value = HttpUtility.HtmlDecode(value);
+                fields.Add(type == "password" || input.Attributes.Contains(SecretMark) ? new SecretFormField(name, value) : new FormField(name, value));
             }
-            if (submit != null && submit.GetAttributeValue("name", null) != null && !fields.Exists(f => f.Name == submit.GetAttributeValue("name", null)))
-                fields.Add(new FormField(submit.GetAttributeValue("name", null), submit.GetAttributeValue("value", "")));
-            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
-            if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
-                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
-            return Post(fields, action);
-        }
-
-        public HtmlDocument Post(FormFields fields, string url)
-        {
-            if (m_aTicket != null)
-                m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
-            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
         }
 
         /// <summary>Ends the session: cookies, current page and address are dropped.</summary>
@@ -181,6 +250,11 @@ namespace HtmlAgilityPackExtensions
                     else
                         field.Value = value;
                 }
+            }
+
+            public void Add(string name, string value)
+            {
+                Add(new FormField(name, value));
             }
 
             public abstract string ContentType { get; }

@@ -1,5 +1,5 @@
 // Stand-in for the host's COM server "LxContextHelpManager" (type library LxContextHelpManagerLib):
-// the product's context help, application values, online state and URL table. Application values
+// the product's context help, dialog ids by window, application values, online state and URL table. Application values
 // live for the process (SetApplicationValue writes them); their first values, the URL table and the
 // options come from the program's appSettings: "LxContextHelp.<name>", "LxContextHelp.Url.<id>",
 // "LxContextHelp.Option.<name>"; the host may point single URLs elsewhere (SetUrl). The online check
@@ -14,6 +14,22 @@ using System.Xml.Linq;
 
 namespace LxContextHelpManagerLib
 {
+    /// <summary>
+    /// The application values of the installation that the context help keeps (their first values come from the
+    /// program's appSettings "LxContextHelp.&lt;name&gt;").
+    /// </summary>
+    public enum enApplicationValue
+    {
+        MaterialNr,
+        FullProductCode,
+        VersionNr,
+        Components,
+        ApplicationNr,
+        LicenseKey,
+        SerialNumber,
+        UpdateGuaranteeModel
+    }
+
     public interface ILXContextHelpManager
     {
         string GetApplicationValue(string name);
@@ -37,6 +53,18 @@ namespace LxContextHelpManagerLib
         int GetOption(string name);
 
         string GetWebContent(string url, ref int responseCode);
+
+        void RegisterDialog(int hWnd, string dialogId);
+
+        int IsDebug();
+
+        string GetPortalInfoXml();
+
+        void SetPortalInfoXml(string xml);
+
+        string GetHelpFile();
+
+        void ReadHelpFile(string file);
     }
 
     public class LXContextHelpManagerClass : ILXContextHelpManager
@@ -59,6 +87,20 @@ namespace LxContextHelpManagerLib
             lock (Urls)
             {
                 Urls[id] = url;
+            }
+        }
+        private static readonly Dictionary<int, string> _dialogs = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The dialog ids by window handle, shared as the one COM server of the process would share them.
+        /// </summary>
+        public static IDictionary<int, string> Dialogs { get { return _dialogs; } }
+
+        public void RegisterDialog(int hWnd, string dialogId)
+        {
+            lock (_dialogs)
+            {
+                _dialogs[hWnd] = dialogId;
             }
         }
 
@@ -100,6 +142,55 @@ namespace LxContextHelpManagerLib
             lock (Values)
             {
                 Values[name] = value;
+            }
+        }
+
+        /// <summary>
+        /// Non-zero where the option "debug" is set: exceptions are then shown to the developer.
+        /// </summary>
+        public int IsDebug()
+        {
+            return GetOption("debug");
+        }
+
+        /// <summary>
+        /// The portal settings (XML) of the portal window's settings dialog, an application value.
+        /// </summary>
+        public string GetPortalInfoXml()
+        {
+            return GetApplicationValue("PortalInfoXml") ?? "<PortalInfo />";
+        }
+
+        public void SetPortalInfoXml(string xml)
+        {
+            SetApplicationValue("PortalInfoXml", xml);
+        }
+
+        /// <summary>
+        /// The file of the help's settings (lines "name=value"): the setting "LxContextHelp.HelpFile", else
+        /// LxContextHelp.ini beside the program.
+        /// </summary>
+        public string GetHelpFile()
+        {
+            return Setting("LxContextHelp.HelpFile") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LxContextHelp.ini");
+        }
+
+        /// <summary>
+        /// Reads the lines "name=value" of the file into the application values.
+        /// </summary>
+        public void ReadHelpFile(string file)
+        {
+            if (!File.Exists(file))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(file))
+            {
+                int index = line.IndexOf('=');
+                if (index > 0)
+                {
+                    SetApplicationValue(line.Substring(0, index).Trim(), line.Substring(index + 1).Trim());
+                }
             }
         }
 
