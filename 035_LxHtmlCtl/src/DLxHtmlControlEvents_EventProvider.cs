@@ -44,7 +44,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_ShowContextMenu(DLxHtmlControlEvents_ShowContextMenuEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -80,7 +79,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_ShowContextMenu(DLxHtmlControlEvents_ShowContextMenuEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -133,7 +131,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_GetHostInfo(DLxHtmlControlEvents_GetHostInfoEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -159,7 +156,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_GetHostInfo(DLxHtmlControlEvents_GetHostInfoEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -197,7 +193,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_ShowUI(DLxHtmlControlEvents_ShowUIEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -222,7 +217,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_ShowUI(DLxHtmlControlEvents_ShowUIEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -260,7 +254,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_HideUI(DLxHtmlControlEvents_HideUIEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -285,7 +278,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_HideUI(DLxHtmlControlEvents_HideUIEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -323,7 +315,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_UpdateUI(DLxHtmlControlEvents_UpdateUIEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -348,7 +339,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_UpdateUI(DLxHtmlControlEvents_UpdateUIEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -385,7 +375,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_EnableModeless(DLxHtmlControlEvents_EnableModelessEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -411,7 +400,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_EnableModeless(DLxHtmlControlEvents_EnableModelessEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -447,7 +435,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDocWindowActivate(DLxHtmlControlEvents_OnDocWindowActivateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -473,7 +460,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDocWindowActivate(DLxHtmlControlEvents_OnDocWindowActivateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -510,7 +496,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnFrameWindowActivate(DLxHtmlControlEvents_OnFrameWindowActivateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -535,7 +520,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnFrameWindowActivate(DLxHtmlControlEvents_OnFrameWindowActivateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -572,7 +556,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_ResizeBorder(DLxHtmlControlEvents_ResizeBorderEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -596,7 +579,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_ResizeBorder(DLxHtmlControlEvents_ResizeBorderEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -632,7 +614,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_TranslateAccelerator(DLxHtmlControlEvents_TranslateAcceleratorEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -657,7 +638,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_TranslateAccelerator(DLxHtmlControlEvents_TranslateAcceleratorEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -694,7 +674,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_GetOptionKeyPath(DLxHtmlControlEvents_GetOptionKeyPathEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -718,7 +697,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_GetOptionKeyPath(DLxHtmlControlEvents_GetOptionKeyPathEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -754,7 +732,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_GetDropTarget(DLxHtmlControlEvents_GetDropTargetEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -779,7 +756,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_GetDropTarget(DLxHtmlControlEvents_GetDropTargetEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -815,7 +791,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_GetExternal(DLxHtmlControlEvents_GetExternalEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -840,7 +815,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_GetExternal(DLxHtmlControlEvents_GetExternalEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -876,7 +850,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_TranslateUrl(DLxHtmlControlEvents_TranslateUrlEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -900,7 +873,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_TranslateUrl(DLxHtmlControlEvents_TranslateUrlEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -936,7 +908,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_FilterDataObject(DLxHtmlControlEvents_FilterDataObjectEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -960,7 +931,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_FilterDataObject(DLxHtmlControlEvents_FilterDataObjectEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -997,7 +967,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_ShowHelp(DLxHtmlControlEvents_ShowHelpEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1021,7 +990,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_ShowHelp(DLxHtmlControlEvents_ShowHelpEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1058,7 +1026,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_ShowMessage(DLxHtmlControlEvents_ShowMessageEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1082,7 +1049,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_ShowMessage(DLxHtmlControlEvents_ShowMessageEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1118,7 +1084,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnBeforeNavigate2(DLxHtmlControlEvents_OnBeforeNavigate2EventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1143,7 +1108,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnBeforeNavigate2(DLxHtmlControlEvents_OnBeforeNavigate2EventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1179,7 +1143,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnClientToHostWindow(DLxHtmlControlEvents_OnClientToHostWindowEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1204,7 +1167,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnClientToHostWindow(DLxHtmlControlEvents_OnClientToHostWindowEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1240,7 +1202,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnCommandStateChange(DLxHtmlControlEvents_OnCommandStateChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1265,7 +1226,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnCommandStateChange(DLxHtmlControlEvents_OnCommandStateChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1301,7 +1261,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDocumentComplete(DLxHtmlControlEvents_OnDocumentCompleteEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1325,7 +1284,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDocumentComplete(DLxHtmlControlEvents_OnDocumentCompleteEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1361,7 +1319,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDownloadBegin(DLxHtmlControlEvents_OnDownloadBeginEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1386,7 +1343,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDownloadBegin(DLxHtmlControlEvents_OnDownloadBeginEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1421,7 +1377,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDownloadComplete(DLxHtmlControlEvents_OnDownloadCompleteEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1445,7 +1400,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDownloadComplete(DLxHtmlControlEvents_OnDownloadCompleteEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1482,7 +1436,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnFileDownload(DLxHtmlControlEvents_OnFileDownloadEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1506,7 +1459,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnFileDownload(DLxHtmlControlEvents_OnFileDownloadEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1542,7 +1494,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnNavigateComplete2(DLxHtmlControlEvents_OnNavigateComplete2EventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1567,7 +1518,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnNavigateComplete2(DLxHtmlControlEvents_OnNavigateComplete2EventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1603,7 +1553,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnNavigateError(DLxHtmlControlEvents_OnNavigateErrorEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1627,7 +1576,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnNavigateError(DLxHtmlControlEvents_OnNavigateErrorEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1662,7 +1610,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnNewWindow2(DLxHtmlControlEvents_OnNewWindow2EventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1686,7 +1633,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnNewWindow2(DLxHtmlControlEvents_OnNewWindow2EventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1722,7 +1668,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnFullScreen(DLxHtmlControlEvents_OnFullScreenEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1746,7 +1691,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnFullScreen(DLxHtmlControlEvents_OnFullScreenEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1782,7 +1726,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMenuBar(DLxHtmlControlEvents_OnMenuBarEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1807,7 +1750,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMenuBar(DLxHtmlControlEvents_OnMenuBarEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1843,7 +1785,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnQuit(DLxHtmlControlEvents_OnQuitEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1867,7 +1808,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnQuit(DLxHtmlControlEvents_OnQuitEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1903,7 +1843,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnStatusBar(DLxHtmlControlEvents_OnStatusBarEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1927,7 +1866,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnStatusBar(DLxHtmlControlEvents_OnStatusBarEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -1963,7 +1901,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnTheaterMode(DLxHtmlControlEvents_OnTheaterModeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -1988,7 +1925,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnTheaterMode(DLxHtmlControlEvents_OnTheaterModeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2024,7 +1960,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnToolBar(DLxHtmlControlEvents_OnToolBarEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2048,7 +1983,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnToolBar(DLxHtmlControlEvents_OnToolBarEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2084,7 +2018,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnVisible(DLxHtmlControlEvents_OnVisibleEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2108,7 +2041,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnVisible(DLxHtmlControlEvents_OnVisibleEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2144,7 +2076,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnPrivacyImpactedStateChange(DLxHtmlControlEvents_OnPrivacyImpactedStateChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2168,7 +2099,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnPrivacyImpactedStateChange(DLxHtmlControlEvents_OnPrivacyImpactedStateChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2205,7 +2135,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnProgressChange(DLxHtmlControlEvents_OnProgressChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2230,7 +2159,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnProgressChange(DLxHtmlControlEvents_OnProgressChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2266,7 +2194,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWBPropertyChange(DLxHtmlControlEvents_OnWBPropertyChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2290,7 +2217,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWBPropertyChange(DLxHtmlControlEvents_OnWBPropertyChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2326,7 +2252,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnStatusTextChange(DLxHtmlControlEvents_OnStatusTextChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2350,7 +2275,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnStatusTextChange(DLxHtmlControlEvents_OnStatusTextChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2386,7 +2310,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnTitleChange(DLxHtmlControlEvents_OnTitleChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2410,7 +2333,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnTitleChange(DLxHtmlControlEvents_OnTitleChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2446,7 +2368,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWindowClosing(DLxHtmlControlEvents_OnWindowClosingEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2470,7 +2391,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWindowClosing(DLxHtmlControlEvents_OnWindowClosingEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2506,7 +2426,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWindowSetHeight(DLxHtmlControlEvents_OnWindowSetHeightEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2530,7 +2449,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWindowSetHeight(DLxHtmlControlEvents_OnWindowSetHeightEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2566,7 +2484,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWindowSetLeft(DLxHtmlControlEvents_OnWindowSetLeftEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2591,7 +2508,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWindowSetLeft(DLxHtmlControlEvents_OnWindowSetLeftEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2627,7 +2543,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWindowSetResizable(DLxHtmlControlEvents_OnWindowSetResizableEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2652,7 +2567,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWindowSetResizable(DLxHtmlControlEvents_OnWindowSetResizableEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2688,7 +2602,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWindowSetTop(DLxHtmlControlEvents_OnWindowSetTopEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2712,7 +2625,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWindowSetTop(DLxHtmlControlEvents_OnWindowSetTopEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2747,7 +2659,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnWindowSetWidth(DLxHtmlControlEvents_OnWindowSetWidthEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2772,7 +2683,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnWindowSetWidth(DLxHtmlControlEvents_OnWindowSetWidthEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2808,7 +2718,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnNewWindow3(DLxHtmlControlEvents_OnNewWindow3EventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2832,7 +2741,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnNewWindow3(DLxHtmlControlEvents_OnNewWindow3EventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2867,7 +2775,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnHelp(DLxHtmlControlEvents_OnHelpEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2891,7 +2798,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnHelp(DLxHtmlControlEvents_OnHelpEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2927,7 +2833,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnClick(DLxHtmlControlEvents_OnClickEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -2952,7 +2857,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnClick(DLxHtmlControlEvents_OnClickEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -2988,7 +2892,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDblClick(DLxHtmlControlEvents_OnDblClickEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3012,7 +2915,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDblClick(DLxHtmlControlEvents_OnDblClickEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3049,7 +2951,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnKeyDown(DLxHtmlControlEvents_OnKeyDownEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3073,7 +2974,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnKeyDown(DLxHtmlControlEvents_OnKeyDownEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3108,7 +3008,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnKeyUp(DLxHtmlControlEvents_OnKeyUpEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3133,7 +3032,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnKeyUp(DLxHtmlControlEvents_OnKeyUpEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3169,7 +3067,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnKeyPress(DLxHtmlControlEvents_OnKeyPressEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3193,7 +3090,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnKeyPress(DLxHtmlControlEvents_OnKeyPressEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3228,7 +3124,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMouseDown(DLxHtmlControlEvents_OnMouseDownEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3252,7 +3147,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMouseDown(DLxHtmlControlEvents_OnMouseDownEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3288,7 +3182,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMouseMove(DLxHtmlControlEvents_OnMouseMoveEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3312,7 +3205,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMouseMove(DLxHtmlControlEvents_OnMouseMoveEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3347,7 +3239,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMouseUp(DLxHtmlControlEvents_OnMouseUpEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3372,7 +3263,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMouseUp(DLxHtmlControlEvents_OnMouseUpEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3408,7 +3298,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMouseOut(DLxHtmlControlEvents_OnMouseOutEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3432,7 +3321,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMouseOut(DLxHtmlControlEvents_OnMouseOutEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3467,7 +3355,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMouseOver(DLxHtmlControlEvents_OnMouseOverEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3491,7 +3378,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMouseOver(DLxHtmlControlEvents_OnMouseOverEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3527,7 +3413,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnReadyStateChange(DLxHtmlControlEvents_OnReadyStateChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3552,7 +3437,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnReadyStateChange(DLxHtmlControlEvents_OnReadyStateChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3587,7 +3471,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnBeforeUpdate(DLxHtmlControlEvents_OnBeforeUpdateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3611,7 +3494,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnBeforeUpdate(DLxHtmlControlEvents_OnBeforeUpdateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3647,7 +3529,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnAfterUpdate(DLxHtmlControlEvents_OnAfterUpdateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3671,7 +3552,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnAfterUpdate(DLxHtmlControlEvents_OnAfterUpdateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3707,7 +3587,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnRowExit(DLxHtmlControlEvents_OnRowExitEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3731,7 +3610,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnRowExit(DLxHtmlControlEvents_OnRowExitEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3767,7 +3645,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnRowEnter(DLxHtmlControlEvents_OnRowEnterEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3791,7 +3668,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnRowEnter(DLxHtmlControlEvents_OnRowEnterEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3826,7 +3702,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDragStart(DLxHtmlControlEvents_OnDragStartEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3850,7 +3725,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDragStart(DLxHtmlControlEvents_OnDragStartEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3886,7 +3760,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnSelectStart(DLxHtmlControlEvents_OnSelectStartEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3911,7 +3784,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnSelectStart(DLxHtmlControlEvents_OnSelectStartEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -3946,7 +3818,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnErrorUpdate(DLxHtmlControlEvents_OnErrorUpdateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -3970,7 +3841,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnErrorUpdate(DLxHtmlControlEvents_OnErrorUpdateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4006,7 +3876,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnContextMenu(DLxHtmlControlEvents_OnContextMenuEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4030,7 +3899,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnContextMenu(DLxHtmlControlEvents_OnContextMenuEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4066,7 +3934,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnStop(DLxHtmlControlEvents_OnStopEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4090,7 +3957,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnStop(DLxHtmlControlEvents_OnStopEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4126,7 +3992,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnRowsDelete(DLxHtmlControlEvents_OnRowsDeleteEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4150,7 +4015,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnRowsDelete(DLxHtmlControlEvents_OnRowsDeleteEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4185,7 +4049,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnRowsInserted(DLxHtmlControlEvents_OnRowsInsertedEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4209,7 +4072,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnRowsInserted(DLxHtmlControlEvents_OnRowsInsertedEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4245,7 +4107,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnCellChange(DLxHtmlControlEvents_OnCellChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4270,7 +4131,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnCellChange(DLxHtmlControlEvents_OnCellChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4305,7 +4165,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDocPropertyChange(DLxHtmlControlEvents_OnDocPropertyChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4329,7 +4188,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDocPropertyChange(DLxHtmlControlEvents_OnDocPropertyChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4365,7 +4223,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDataSetChanged(DLxHtmlControlEvents_OnDataSetChangedEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4389,7 +4246,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDataSetChanged(DLxHtmlControlEvents_OnDataSetChangedEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4424,7 +4280,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDataAvailable(DLxHtmlControlEvents_OnDataAvailableEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4448,7 +4303,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDataAvailable(DLxHtmlControlEvents_OnDataAvailableEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4484,7 +4338,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDataSetComplete(DLxHtmlControlEvents_OnDataSetCompleteEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4508,7 +4361,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDataSetComplete(DLxHtmlControlEvents_OnDataSetCompleteEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4544,7 +4396,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnBeforeEditFocus(DLxHtmlControlEvents_OnBeforeEditFocusEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4568,7 +4419,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnBeforeEditFocus(DLxHtmlControlEvents_OnBeforeEditFocusEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4603,7 +4453,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnSelectionChange(DLxHtmlControlEvents_OnSelectionChangeEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4628,7 +4477,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnSelectionChange(DLxHtmlControlEvents_OnSelectionChangeEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4664,7 +4512,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnControlSelect(DLxHtmlControlEvents_OnControlSelectEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4688,7 +4535,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnControlSelect(DLxHtmlControlEvents_OnControlSelectEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4723,7 +4569,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnMouseWheel(DLxHtmlControlEvents_OnMouseWheelEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4747,7 +4592,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnMouseWheel(DLxHtmlControlEvents_OnMouseWheelEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4783,7 +4627,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnFocusIn(DLxHtmlControlEvents_OnFocusInEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4808,7 +4651,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnFocusIn(DLxHtmlControlEvents_OnFocusInEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4844,7 +4686,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnFocusOut(DLxHtmlControlEvents_OnFocusOutEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4868,7 +4709,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnFocusOut(DLxHtmlControlEvents_OnFocusOutEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4904,7 +4744,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnActivate(DLxHtmlControlEvents_OnActivateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4928,7 +4767,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnActivate(DLxHtmlControlEvents_OnActivateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -4963,7 +4801,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDeactivate(DLxHtmlControlEvents_OnDeactivateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -4988,7 +4825,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDeactivate(DLxHtmlControlEvents_OnDeactivateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -5024,7 +4860,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnBeforeActivate(DLxHtmlControlEvents_OnBeforeActivateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -5048,7 +4883,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnBeforeActivate(DLxHtmlControlEvents_OnBeforeActivateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -5083,7 +4917,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnBeforeDeactivate(DLxHtmlControlEvents_OnBeforeDeactivateEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -5107,7 +4940,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnBeforeDeactivate(DLxHtmlControlEvents_OnBeforeDeactivateEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -5143,7 +4975,6 @@ namespace LxHtmlCtl {
             }    
         }
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void add_OnDestroy(DLxHtmlControlEvents_OnDestroyEventHandler h)
         {
             DLxHtmlControlEvents_SinkHelper tmpSinkHelper;
@@ -5168,7 +4999,6 @@ namespace LxHtmlCtl {
         }
 
         /// <summary>See DLxHtmlControlEvents for more details.</summary>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public void remove_OnDestroy(DLxHtmlControlEvents_OnDestroyEventHandler h)
         {
             int tmpAdviseCount, tmpCookie;
@@ -5216,7 +5046,6 @@ namespace LxHtmlCtl {
         /// You will need to create an instance of this class when you want to
         /// subscribe or unsubscribe to events in the DLxHtmlControlEvents_Event interface that are supported by the underlying COM object.
         /// </remarks>
-        [TypeLibType(TypeLibTypeFlags.FHidden)]
         public DLxHtmlControlEvents_EventProvider(object objToWrap)
         {
             // The object is held weakly, so this provider does not keep the COM object alive. The
@@ -5234,7 +5063,7 @@ namespace LxHtmlCtl {
         public void Dispose() {
             // The cleanup call comes before SuppressFinalize, so if it throws, the finalizer is
             // still scheduled to run later.
-            Finalize();
+            Cleanup();
             // Stops the runtime from running this object's finalizer after the cleanup above has
             // already run.
             GC.SuppressFinalize(this);

@@ -234,8 +234,9 @@ namespace LxHtmlCtl
         /// handler stored, whatever the handler assigns replaces the incoming value. Without one,
         /// the incoming value is returned as is.
         /// </summary>
-        public void GetOptionKeyPath(ref string a, int b, ref int c)
+        public void GetOptionKeyPath(out string a, int b, ref int c)
         {
+            a = null;
             if (m_GetOptionKeyPathDelegate != null)
             {
                 // The out argument is assigned before the call returns, because C# requires every
@@ -249,8 +250,9 @@ namespace LxHtmlCtl
         /// The handler receives the second argument as out, so the object reference it assigns is
         /// what the control gets back. Without a handler, the control gets its own reference back.
         /// </summary>
-        public void GetDropTarget(object a, ref object b, ref int c)
+        public void GetDropTarget(object a, out object b, ref int c)
         {
+            b = null;
             if (m_GetDropTargetDelegate != null)
             {
                 m_GetDropTargetDelegate(a, out b, ref c);
@@ -262,8 +264,9 @@ namespace LxHtmlCtl
         /// The handler must assign the first argument, and that object is returned to the control.
         /// The int can be updated or left alone.
         /// </summary>
-        public void GetExternal(ref object a, ref int b)
+        public void GetExternal(out object a, ref int b)
         {
+            a = null;
             if (m_GetExternalDelegate != null)
             {
                 m_GetExternalDelegate(out a, ref b);
@@ -275,8 +278,9 @@ namespace LxHtmlCtl
         /// The incoming string b is read-only for the handler. Its result goes only through c,
         /// which the handler must assign, and the int d travels both ways.
         /// </summary>
-        public void TranslateUrl(int a, string b, ref string c, ref int d)
+        public void TranslateUrl(int a, string b, out string c, ref int d)
         {
+            c = null;
             if (m_TranslateUrlDelegate != null)
             {
                 m_TranslateUrlDelegate(a, b, out c, ref d);
@@ -288,8 +292,9 @@ namespace LxHtmlCtl
         /// Same shape as GetDropTarget: a read-only input object, an object the handler must
         /// produce as out, and an int passed both ways.
         /// </summary>
-        public void FilterDataObject(object a, ref object b, ref int c)
+        public void FilterDataObject(object a, out object b, ref int c)
         {
+            b = null;
             if (m_FilterDataObjectDelegate != null)
             {
                 m_FilterDataObjectDelegate(a, out b, ref c);
@@ -314,8 +319,9 @@ namespace LxHtmlCtl
         /// whatever value came in is discarded. h is passed by reference and keeps its incoming
         /// value unless the handler changes it.
         /// </summary>
-        public void ShowMessage(int a, string b, string c, int d, string e, int f, ref int g, ref int h)
+        public void ShowMessage(int a, string b, string c, int d, string e, int f, out int g, ref int h)
         {
+            g = 0;
             if (m_ShowMessageDelegate != null)
             {
                 m_ShowMessageDelegate(a, b, c, d, e, f, out g, ref h);
