@@ -36,7 +36,7 @@ namespace Lannetra.Components.Registration
                 if (_wizard == null)
                     return RegistrationResult.Unknown;
 
-                return _wizard.RegistrationResult;
+                return (RegistrationResult)_wizard.RegistrationResult;
             }
         }
 
@@ -106,7 +106,7 @@ namespace Lannetra.Components.Registration
                 _wizard = new RegistrationWizardForm(_productModel);
                 // Blocks until the user closes the wizard; the result is read only after that.
                 _wizard.ShowDialog();
-                return _wizard.RegistrationResult;
+                return (RegistrationResult)_wizard.RegistrationResult;
             }
             catch
             {

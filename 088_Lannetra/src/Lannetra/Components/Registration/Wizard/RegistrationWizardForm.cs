@@ -282,7 +282,7 @@ namespace Lannetra.Components.Registration.Wizard
             // printing. If there is no history to go back to, the online error page is shown
             // instead.
             var document = _webBrowser.HtmlDocument as mshtml.HTMLDocument;
-            var browser = _webBrowser.WebBrowser as WebBrowser;
+            var browser = _webBrowser.WebBrowser as IWebBrowser2;
             if (document == null || browser == null)
             {
                 MessageBox.Show(Resources.dialogPrintErrorText);
