@@ -60,6 +60,37 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void OfflineDialogConnectsThroughTheContextHelp()
+        {
+            string state = null;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is Valvavel.ServiceCloud.Core.UI.OfflineDialog);
+                if (dialog == null)
+                {
+                    return;
+                }
+                var connect = (LinkLabel)dialog.Controls.Find("_linkConnectToInternet", true)[0];
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(connect, new object[] { new LinkLabelLinkClickedEventArgs(connect.Links[0]) });
+                state = dialog.Controls.Find("_labelConnectionState", true)[0].Text;
+                dialog.Close();
+            };
+            timer.Start();
+            try
+            {
+                Platform.ShowUI(System.IntPtr.Zero, string.Empty, DialogType.None);
+            }
+            finally
+            {
+                timer.Stop();
+            }
+
+            Assert.Equal("Die Verbindung zum Internet wurde hergestellt.", state);
+        }
+
         private static IEnumerable<Control> All(Control parent)
         {
             foreach (Control child in parent.Controls)
