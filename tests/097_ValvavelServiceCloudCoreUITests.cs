@@ -33,15 +33,17 @@ namespace Tests
             {
                 Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.LoginFailed);
                 Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.ProductWelcomePageLocalSubscribed);
+                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.RegisterServiceOffline);
             }
             finally
             {
                 timer.Stop();
             }
 
-            Assert.Equal(2, shown.Count);
+            Assert.Equal(3, shown.Count);
             Assert.Contains("Die Anmeldung für den Dienst \"Online-Backup\" ist fehlgeschlagen.", shown[0]);
             Assert.Contains("Der Dienst \"Online-Backup\" ist noch nicht bestellt.", shown[1]);
+            Assert.Equal("Für diesen Dienst ist keine Bestelladresse bekannt.", shown[2]);
         }
 
         [Fact]

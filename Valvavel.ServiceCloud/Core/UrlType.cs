@@ -3,7 +3,7 @@ using System;
 namespace Valvavel.ServiceCloud.Core
 {
     /// <summary>
-    /// Kinds of URLs the platform and the service infos give.
+    /// Kinds of URLs the platform and the service infos give; a service's registration and description pages also go by RegisterService and ShowService.
     /// </summary>
     public enum UrlType
     {
@@ -16,9 +16,9 @@ namespace Valvavel.ServiceCloud.Core
         CoreOnlineHelpUrl,
         CoreFragmentFile,
         Description,
-        ShowService,
-        RegisterService,
+        ShowService = Description,
         Registration,
+        RegisterService = Registration,
         RegisterBusinessPlatform,
         AlreadyRegistered,
         OutOfService,
