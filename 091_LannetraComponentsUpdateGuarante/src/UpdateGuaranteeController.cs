@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Valvavel.InstallationService.Client;
 using LxContextHelpManagerLib;
 using Lannetra.Components.Registration;
-using Tallatix.Common.UI.PortalWindowInterface40;
 using Tallatix.Components.LxWebAccess;
 using LXFAIRUSELib;
 

@@ -118,7 +118,9 @@ namespace Lannetra.Components.UpdateGuaranteeController
 
                 ILXContextHelpManager contexthelp = ComFactory.CreateComObject<LXContextHelpManagerClass>();
                 wizard.DatabaseGuid = contexthelp.GetApplicationValue("LicenseKey");
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(contexthelp);
+                // Managed stand-ins of the COM servers have nothing to release.
+                if (Marshal.IsComObject(contexthelp))
+                    Marshal.ReleaseComObject(contexthelp);
             }
             catch (Exception)
             {
@@ -190,7 +192,8 @@ namespace Lannetra.Components.UpdateGuaranteeController
         {
             // Cleanup releases the COM object even when it was handed in through
             // SetFairUseInterface.
-            if (FairUseInstance != null)
+            // Managed stand-ins of the COM servers have nothing to release.
+            if (FairUseInstance != null && Marshal.IsComObject(FairUseInstance))
                 Marshal.ReleaseComObject(FairUseInstance);
             FairUseInstance = null;
         }
@@ -763,7 +766,9 @@ namespace Lannetra.Components.UpdateGuaranteeController
             _logger.Info(CultureInfo.InvariantCulture, "values successfully set in ContextHelp");
 
             SetContextHelpShowBlocking(contextHelp);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(contextHelp);
+            // Managed stand-ins of the COM servers have nothing to release.
+            if (Marshal.IsComObject(contextHelp))
+                Marshal.ReleaseComObject(contextHelp);
         }
 
         private static void SetContextHelpShowBlocking(ILXContextHelpManager contextHelp)
@@ -794,7 +799,9 @@ namespace Lannetra.Components.UpdateGuaranteeController
             // The online state is read on this thread, before the worker starts, and the COM
             // object is released here.
             bool isOnline = contextHelp.IsOnline() != 0;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(contextHelp);
+            // Managed stand-ins of the COM servers have nothing to release.
+            if (Marshal.IsComObject(contextHelp))
+                Marshal.ReleaseComObject(contextHelp);
 
             var startupThread = new Thread(
                 () =>
@@ -825,7 +832,9 @@ namespace Lannetra.Components.UpdateGuaranteeController
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(contextHelp);
+                // Managed stand-ins of the COM servers have nothing to release.
+                if (Marshal.IsComObject(contextHelp))
+                    Marshal.ReleaseComObject(contextHelp);
             }
 
             // An injected BusinessPlatform is kept. Only a missing one falls back to the service
@@ -881,7 +890,9 @@ namespace Lannetra.Components.UpdateGuaranteeController
                 provider.GetOfflineAndOnlineNewsDocument(contextHelp, startPageDirectory,
                                                                   out newsIdentifier);
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(contextHelp);
+            // Managed stand-ins of the COM servers have nothing to release.
+            if (Marshal.IsComObject(contextHelp))
+                Marshal.ReleaseComObject(contextHelp);
             InfoCenterNewsId = newsIdentifier;
         }
 

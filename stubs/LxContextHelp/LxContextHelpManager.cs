@@ -67,6 +67,10 @@ namespace LxContextHelpManagerLib
         string GetHelpFile();
 
         void ReadHelpFile(string file);
+
+        int EvaluateVersionCondition(object item);
+
+        int CheckNewsInterval { get; }
     }
 
     public class LXContextHelpManagerClass : ILXContextHelpManager
@@ -194,6 +198,23 @@ namespace LxContextHelpManagerLib
                     SetApplicationValue(line.Substring(0, index).Trim(), line.Substring(index + 1).Trim());
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether a news item applies to this installation. The version conditions of the native help are not
+        /// known here, so every item applies.
+        /// </summary>
+        public int EvaluateVersionCondition(object item)
+        {
+            return 1;
+        }
+
+        /// <summary>
+        /// Minutes between two downloads of the news (option "CheckNewsInterval").
+        /// </summary>
+        public int CheckNewsInterval
+        {
+            get { return GetOption("CheckNewsInterval"); }
         }
 
         public int IsOnline()

@@ -1,0 +1,78 @@
+using System;
+using Lannetra.Components.UpdateGuaranteeController;
+using LxContextHelpManagerLib;
+using LXFAIRUSELib;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The update-guarantee controller (091) as the native product drives it: singleton, the licence module handed
+    /// in, the initial state determined from its serial numbers and read back.
+    /// </summary>
+    public class UpdateGuaranteeControllerTests
+    {
+        private static UpdateGuaranteeController Determine(FairUseClass fairUse)
+        {
+            var controller = new UpdateGuaranteeController();
+            controller.CreateSingleton();
+            controller.SetFairUseInterface(fairUse);
+            controller.DetermineInitialState();
+            return controller;
+        }
+
+        [Fact]
+        public void StateComesFromTheLatestRegularSerialNumber()
+        {
+            var fairUse = new FairUseClass();
+            fairUse.SaveSerialNrInfo(new SerialNumberInfo
+            {
+                SerialNumber = "1111-2222-3333",
+                ProductCode = "12345",
+                FullProductCode = "123456789",
+                ProductName = "Buchhaltung",
+                LicenseType = (int)enumLicenseType.licRegular,
+                ContractType = (int)enumContractType.Subscription,
+                UpdateGuaranteeModel = true,
+                InstallationDate = DateTime.Now.AddDays(-40).AddHours(-1)
+            });
+            fairUse.SaveSerialNrInfo(new SerialNumberInfo { SerialNumber = "9999-0000-1111", ProductCode = "77777", LicenseType = (int)enumLicenseType.licDemo });
+            UpdateGuaranteeController controller = Determine(fairUse);
+            try
+            {
+                Assert.Equal(40, controller.DaysSinceInstallation);
+                // A subscription expires 365 days after its start; whole days are counted toward zero.
+                Assert.Equal(-324, controller.DaysAfterGuaranteeEndDate);
+                Assert.Equal(ContractType.DirectSales, controller.ContractType);
+                Assert.Equal(new[] { "12345" }, controller.ProductCodes);
+                // No installation service here: no updates, no first start known.
+                Assert.Equal(0, controller.UpdatesAvailableCount);
+                Assert.False(controller.FirstStart);
+                var contextHelp = new LXContextHelpManagerClass();
+                Assert.Equal("40", contextHelp.GetApplicationValue("datacompare.UpdateGuarantee.DaysSinceInstallation"));
+                Assert.Equal("1", contextHelp.GetApplicationValue("UpdateGuaranteeModel"));
+                Assert.Throws<InvalidOperationException>(() => controller.DetermineInitialState());
+            }
+            finally
+            {
+                controller.DestroySingleton();
+            }
+        }
+
+        [Fact]
+        public void LicenceModuleWithoutSerialNumbersGivesNoGuarantee()
+        {
+            UpdateGuaranteeController controller = Determine(new FairUseClass());
+            try
+            {
+                Assert.Equal(0, controller.DaysSinceInstallation);
+                Assert.Equal(ContractType.Undefined, controller.ContractType);
+                Assert.Empty(controller.ProductCodes);
+            }
+            finally
+            {
+                controller.DestroySingleton();
+            }
+        }
+    }
+}
