@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using Lannetra.Components.UpdateGuaranteeController;
 using LxContextHelpManagerLib;
 using LXFAIRUSELib;
+using Stubs.NewsServer;
 using Xunit;
 
 namespace Tests
@@ -73,6 +75,48 @@ namespace Tests
             {
                 controller.DestroySingleton();
             }
+        }
+
+        [Fact]
+        public void NewsAreDownloadedAndMergedWithTheOfflineNews()
+        {
+            const string feed = "<rss><channel><blockingInactive from=\"01.01.2000 00:00\" to=\"31.12.2099 00:00\" />"
+                + "<item><guid>n1</guid><title>Neu</title></item></channel></rss>";
+            string folder = Path.Combine(Path.GetTempPath(), "news-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "feed.xml"), feed);
+            using (var server = new NewsServer(folder, 18741))
+            using (var provider = new InfoCenterNewsProvider())
+            {
+                LXContextHelpManagerClass.SetUrl(23, server.BaseAddress + "feed.xml");
+                provider.Initialize();
+                Assert.EndsWith("Tallatix.MyTallatix40.12345.xml", provider.OnlineNewsCacheFile);
+                Directory.CreateDirectory(Path.GetDirectoryName(provider.OnlineNewsCacheFile));
+                File.Delete(provider.OnlineNewsCacheFile);
+                bool finished = false;
+
+                provider.DownloadNewsAsync(true, () => finished = true);
+
+                Assert.True(finished);
+                Assert.Equal(feed, File.ReadAllText(provider.OnlineNewsCacheFile));
+            }
+
+            // The update-guarantee state reads the downloaded news: "now" lies in its time without blocking pop-ups.
+            UpdateGuaranteeController controller = Determine(new FairUseClass());
+            try
+            {
+                controller.HtmlPath = folder;
+                controller.UpdateOnlineState();
+
+                Assert.Equal("0", new LXContextHelpManagerClass().GetApplicationValue("datacompare.UpdateGuarantee.ShowBlocking"));
+                // The native news reader (lxiuum20.dll) is not here: the merged news hold no item to show at start.
+                Assert.Equal(0, controller.ShowInfoCenterAtStart);
+            }
+            finally
+            {
+                controller.DestroySingleton();
+            }
+            Directory.Delete(folder, true);
         }
     }
 }
