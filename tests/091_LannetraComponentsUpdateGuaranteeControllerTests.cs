@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Lannetra.Components.UpdateGuaranteeController;
 using LxContextHelpManagerLib;
 using LXFAIRUSELib;
@@ -117,6 +118,51 @@ namespace Tests
                 controller.DestroySingleton();
             }
             Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
+    /// The online state of the update-guarantee controller against the service-cloud stand-in.
+    /// </summary>
+    public class UpdateGuaranteeOnlineTests : ServiceCloudStandIn
+    {
+        [Fact]
+        public void OnlineTheCloudsInstallationDateComesToTheSerialNumber()
+        {
+            Platform.LogOn(new Valvavel.ServiceCloud.Core.Credentials { Mode = Valvavel.ServiceCloud.Core.Credentials.LogonMode.UsePersonalAccount });
+            string serialNumber = Platform.ProductInfo.SerialNumber;
+            var firstInstallation = new DateTime(2025, 3, 1, 0, 0, 0);
+            Platform.UpdateDesktopInformation(serialNumber, "HASH-OTHER-PC", firstInstallation);
+            var fairUse = new FairUseClass();
+            var info = new SerialNumberInfo
+            {
+                SerialNumber = serialNumber,
+                ProductCode = "12345",
+                LicenseType = (int)enumLicenseType.licRegular,
+                InstallationDate = new DateTime(2026, 1, 2)
+            };
+            fairUse.SaveSerialNrInfo(info);
+            var controller = new UpdateGuaranteeController();
+            controller.CreateSingleton();
+            try
+            {
+                controller.SetFairUseInterface(fairUse);
+                controller.DetermineInitialState();
+                controller.HtmlPath = Path.GetTempPath();
+
+                controller.UpdateOnlineState();
+
+                // The serial numbers go to the cloud on a worker thread.
+                for (int i = 0; i < 100 && info.OnlineInstallationDate == null; i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Equal(firstInstallation, fairUse.GetSerialNrInfo(serialNumber).OnlineInstallationDate);
+            }
+            finally
+            {
+                controller.DestroySingleton();
+            }
         }
     }
 }
