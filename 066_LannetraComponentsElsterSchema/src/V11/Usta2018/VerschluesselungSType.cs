@@ -1,0 +1,25 @@
+namespace Lannetra.Components.Elster.Schema.V11.Usta2018
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/elsterxml/schema/headerbasis/v3")]
+    public enum VerschluesselungSType {
+
+        [System.Xml.Serialization.XmlEnumAttribute("PKCS#7v1.5")]
+        PKCS7v15,
+
+        [System.Xml.Serialization.XmlEnumAttribute("PKCS#7v1.5enveloped")]
+        PKCS7v15enveloped,
+
+        NO_BASE64,
+
+        CMSEncryptedData,
+
+        CMSEnvelopedData,
+
+        [System.Xml.Serialization.XmlEnumAttribute("EnvelopedData;RSA-OAEP;AES-128;GZip;B64")]
+        EnvelopedDataRSAOAEPAES128GZipB64,
+    }
+}
