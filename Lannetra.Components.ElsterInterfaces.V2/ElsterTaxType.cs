@@ -26,6 +26,7 @@ namespace Lannetra.Components.ElsterInterfaces.V2
         ElstamAbmelden,
         ElstamUmmelden,
         Wiag,
+        Dauerfristverlaengerung_Erstattung_Samm,
 
         LSTA = Lohnsteueranmeldung,
         Lsta = Lohnsteueranmeldung,

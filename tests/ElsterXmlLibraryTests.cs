@@ -12,6 +12,7 @@ using EBilanz = Lannetra.Components.ElsterXmlLibrary.EBilanz;
 using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
 using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
+using Usta = Lannetra.Components.ElsterXmlLibrary.Usta2014;
 using Zm = Lannetra.Components.ElsterXmlLibrary.Zm;
 
 namespace Tests
@@ -130,6 +131,29 @@ namespace Tests
             Assert.Equal("DE123456789", back.TaxNr);
             Assert.Equal(ElsterTaxType.ZusammenfassendeMeldung, back.TaxType);
             Assert.Equal(Zm.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
+        }
+    
+        [Fact]
+        public void UstvaSubmissionRoundTrips()
+        {
+            var elster = new Usta.Elster(ElsterObjectsTests.NewClientInfo(true), 1, Usta.DatenArtSType.UStVA);
+            var block = (Usta.NutzdatenblockCType)elster.AddNutzdatenBlock(null, 1);
+            block.Nutzdaten.Anmeldungssteuern.Steuerfall = new Usta.usta_SteuerfallCType
+            {
+                Item = new Usta.usta_UmsatzsteuervoranmeldungCType
+                {
+                    Jahr = Usta.usta_JahrSType.Item2014, Zeitraum = Usta.usta_ZeitraumSType.Item41, Steuernummer = "9198012345678",
+                    Kz10 = Usta.usta_Kz10SType.Item1, Kz10Specified = true
+                }
+            };
+            string xml = elster.SerializeSending(true);
+
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, typeof(Usta.Elster));
+            Assert.Equal(2014, back.Year);
+            Assert.Equal("9198012345678", back.TaxNr);
+            Assert.True(back.IsCorrection);
+            Assert.Equal(ElsterTaxType.Usta, back.TaxType);
+            Assert.Equal(Usta.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
         }
     }
 }

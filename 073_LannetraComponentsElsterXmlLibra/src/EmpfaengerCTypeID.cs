@@ -1,0 +1,12 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    public enum EmpfaengerCTypeID {
+
+        /// <remarks/>
+        L,
+    }
+}

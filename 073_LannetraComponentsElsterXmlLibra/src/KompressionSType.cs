@@ -1,0 +1,16 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
+{
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/headerbasis02/XMLSchema")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum KompressionSType {
+
+        GZIP,
+
+        none,
+
+        NO_BASE64,
+    }
+}

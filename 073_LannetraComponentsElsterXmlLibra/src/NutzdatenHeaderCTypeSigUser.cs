@@ -1,0 +1,30 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using Lannetra.Components.ElsterInterfaces.V2;
+
+    /// <remarks/>
+    [Serializable]
+    [GeneratedCode("xsd", "4.0.30319.1")]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.elster.de/2002/XMLSchema")]
+    public class NutzdatenHeaderCTypeSigUser : IElsterSigUser
+    {
+        private string[] textField;
+
+        /// <remarks/>
+        [XmlText]
+        public string[] Text
+        {
+            get { return this.textField; }
+            set { this.textField = value; }
+        }
+
+        System.Collections.Generic.IList<string> IElsterSigUser.Text => this.Text;
+    }
+}

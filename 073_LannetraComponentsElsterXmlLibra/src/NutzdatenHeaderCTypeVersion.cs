@@ -1,0 +1,16 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
+{
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum NutzdatenHeaderCTypeVersion {
+
+        [System.Xml.Serialization.XmlEnumAttribute("10")]
+        Item10,
+
+        [System.Xml.Serialization.XmlEnumAttribute("000010")]
+        Item000010,
+    }
+}

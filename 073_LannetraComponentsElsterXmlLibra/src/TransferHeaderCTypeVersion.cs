@@ -1,0 +1,16 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
+{
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum TransferHeaderCTypeVersion {
+
+        [System.Xml.Serialization.XmlEnumAttribute("8")]
+        Item8,
+
+        [System.Xml.Serialization.XmlEnumAttribute("000008")]
+        Item000008,
+    }
+}

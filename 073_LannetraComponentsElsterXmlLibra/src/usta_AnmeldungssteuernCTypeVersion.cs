@@ -1,0 +1,13 @@
+namespace Lannetra.Components.ElsterXmlLibrary.Usta2014 {
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public enum usta_AnmeldungssteuernCTypeVersion {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("201401")]
+        Item201401,
+    }
+}
