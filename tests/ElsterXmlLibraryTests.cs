@@ -6,6 +6,7 @@ using Lannetra.Components.ElsterObjects;
 using Lannetra.Components.ElsterSchema.Ebilanz;
 using Lannetra.Components.ElsterSchema.Euer;
 using Lannetra.Components.ElsterSchema.Lsta;
+using Lannetra.Components.ElsterSchema.Usta;
 using Lannetra.Components.ElsterSchema.Zm;
 using Xunit;
 using EBilanz = Lannetra.Components.ElsterXmlLibrary.EBilanz;
@@ -148,7 +149,8 @@ namespace Tests
             };
             string xml = elster.SerializeSending(true);
 
-            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, typeof(Usta.Elster));
+            Assert.Equal(typeof(Usta.Elster), UstaSchema.GetTypeOfXml(xml));
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, UstaSchema.GetTypeOfXml(xml));
             Assert.Equal(2014, back.Year);
             Assert.Equal("9198012345678", back.TaxNr);
             Assert.True(back.IsCorrection);

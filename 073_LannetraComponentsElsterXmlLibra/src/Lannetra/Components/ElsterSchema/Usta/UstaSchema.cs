@@ -30,29 +30,29 @@ public static class UstaSchema
         switch (version)
         {
             case "200401":
-                return typeof(ElsterXmlLibrary.Usta2004.Elster);
+                return typeof(Elster.Schema.V01.Usta2004.Elster);
             case "200501":
-                return typeof(ElsterXmlLibrary.Usta2005.Elster);
+                return typeof(Elster.Schema.V01.Usta2005.Elster);
             case "200601":
-                return typeof(ElsterXmlLibrary.Usta2006.Elster);
+                return typeof(Elster.Schema.V01.Usta2006.Elster);
             case "200701":
-                return typeof(ElsterXmlLibrary.Usta2007.Elster);
+                return typeof(Elster.Schema.V11.Usta2007.Elster);
             case "200801":
-                return typeof(ElsterXmlLibrary.Usta2008.Elster);
+                return typeof(Elster.Schema.V11.Usta2008.Elster);
             case "200901":
-                return typeof(ElsterXmlLibrary.Usta2009.Elster);
+                return typeof(Elster.Schema.V01.Usta2009.Elster);
             case "201001":
-                return typeof(ElsterXmlLibrary.Usta2010.Elster);
+                return typeof(Elster.Schema.V01.Usta2010.Elster);
             case "201101":
-                return typeof(ElsterXmlLibrary.Usta2011.Elster);
+                return typeof(Elster.Schema.V01.Usta2011.Elster);
             case "201201":
-                return typeof(ElsterXmlLibrary.Usta2012.Elster);
+                return typeof(Elster.Schema.V11.Usta2012.Elster);
             case "201301":
-                return typeof(ElsterXmlLibrary.Usta2013.Elster);
+                return typeof(Elster.Schema.V01.Usta2013.Elster);
             case "201401":
                 return typeof(ElsterXmlLibrary.Usta2014.Elster);
             case "201501":
-                return typeof(ElsterXmlLibrary.Usta2015.Elster);
+                return typeof(Elster.Schema.V01.Usta2015.Elster);
             // Unknown versions throw rather than return null, unlike GetTypeOfXml's not-found
             // case.
             default:

@@ -1,0 +1,62 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2004
+{
+    using System.Xml.Serialization;
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/headerbasis02/XMLSchema")]
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum BundeslandSType {
+
+        BW,
+
+        BY,
+
+        BE,
+
+        BB,
+
+        HB,
+
+        HH,
+
+        HE,
+
+        MV,
+
+        ND,
+
+        NW,
+
+        RP,
+
+        SL,
+
+        SN,
+
+        ST,
+
+        SH,
+
+        TH,
+
+        EC,
+
+        BFF,
+
+        BF,
+
+        CS,
+
+        CD,
+
+        CM,
+
+        OP,
+
+        TK,
+
+        ZF,
+
+        DS,
+    }
+}

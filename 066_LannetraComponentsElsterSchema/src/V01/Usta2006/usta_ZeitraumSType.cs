@@ -1,0 +1,73 @@
+namespace Lannetra.Components.Elster.Schema.V01.Usta2006 {
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/2002/XMLSchema")]
+    public enum usta_ZeitraumSType {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("01")]
+        Item01,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("02")]
+        Item02,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("03")]
+        Item03,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("04")]
+        Item04,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("05")]
+        Item05,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("06")]
+        Item06,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("07")]
+        Item07,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("08")]
+        Item08,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("09")]
+        Item09,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("10")]
+        Item10,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("11")]
+        Item11,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("12")]
+        Item12,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("41")]
+        Item41,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("42")]
+        Item42,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("43")]
+        Item43,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("44")]
+        Item44,
+    }
+}

@@ -1,0 +1,26 @@
+namespace Lannetra.Components.Elster.Schema.V11.Usta2012
+{
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.elster.de/elsterxml/schema/headerbasis/v3")]
+    [System.Xml.Serialization.XmlRootAttribute("Vorgang", Namespace="http://www.elster.de/elsterxml/schema/v11", IsNullable=false)]
+    public enum VorgangSType {
+
+        [System.Xml.Serialization.XmlEnumAttribute("send-Auth")]
+        sendAuth,
+
+        [System.Xml.Serialization.XmlEnumAttribute("send-NoSig")]
+        sendNoSig,
+
+        [System.Xml.Serialization.XmlEnumAttribute("send-Auth-Part")]
+        sendAuthPart,
+
+        [System.Xml.Serialization.XmlEnumAttribute("send-NoSig-Part")]
+        sendNoSigPart,
+
+        [System.Xml.Serialization.XmlEnumAttribute("send-Auth-Continue")]
+        sendAuthContinue,
+    }
+}
