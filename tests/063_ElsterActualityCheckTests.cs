@@ -67,6 +67,8 @@ namespace Tests
                 key.SetValue("Prog", Path.Combine(Path.GetTempPath(), "NoElster" + Guid.NewGuid().ToString("N")));
             using (RegistryKey user = Registry.CurrentUser.CreateSubKey(UserKey))
                 user.SetValue("LastUpdate", DateTime.Today.ToString("yyyyMMdd"));
+            using (RegistryKey options = Registry.CurrentUser.CreateSubKey(UserKey + @"\Optionen"))
+                options.SetValue("ActualityCheckResult", string.Empty);
 
             string title = null;
             Thread closer = CloseDialog(text => title = text);
