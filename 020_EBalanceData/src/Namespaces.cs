@@ -11,10 +11,6 @@ namespace EBalanceData.Model.Validations
 {
 }
 
-namespace EBalanceData.Elster
-{
-}
-
 namespace EBalanceData.Extensions
 {
 }

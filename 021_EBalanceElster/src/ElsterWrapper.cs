@@ -27,6 +27,7 @@ namespace EBalanceElster
   using Lannetra.Components.Elster.Objects;
   using Lannetra.Components.ElsterInterfaces.V2;
   using Lannetra.Components.ElsterObjects;
+  using IElsterController = Lannetra.Components.ElsterInterfaces.V2.IElsterController;
   using Valvavel.Core.Diagnostics.Logging;
 
   /// <summary>
