@@ -35,10 +35,10 @@ namespace HtmlAgilityPackExtensions
             return currentDoc = base.Load(url);
         }
 
-        /// <summary>Loads the address a node points to: a link's href, a form's action, or a refresh meta tag's url.</summary>
+        /// <summary>Loads the address a node points to: a link's href, a form's action, a script's src, or a refresh meta tag's url.</summary>
         public HtmlDocument Load(HtmlNode node)
         {
-            string url = node.GetAttributeValue("href", null) ?? node.GetAttributeValue("action", null);
+            string url = node.GetAttributeValue("href", null) ?? node.GetAttributeValue("action", null) ?? node.GetAttributeValue("src", null);
             if (url == null)
             {
                 string content = node.GetAttributeValue("content", "");
@@ -57,6 +57,16 @@ namespace HtmlAgilityPackExtensions
             if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
                 return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
             return Post(fields, action);
+        }
+
+        /// <summary>Submits a form's fields to an address (its action if <paramref name="url"/> is empty).</summary>
+        public HtmlDocument Post(HtmlNode form, string url)
+        {
+            if (string.IsNullOrEmpty(url))
+                return Post(form, (HtmlNode)null);
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            AddFormFields(fields, form, null);
+            return Post(fields, url);
         }
 
         /// <summary>Posts fields to an address; the fields of the current page's form for that address are sent with them.</summary>

@@ -43,6 +43,12 @@ namespace VELSAFEN.Net
             get { return accounts; }
         }
 
+        /// <summary>Adds an account that the bank's data does not list (marked "CUSTOM").</summary>
+        public void AddCustomAccount(BACAccount account)
+        {
+            accounts.Add(account);
+        }
+
         /// <summary>The bank parameter data.</summary>
         public BACSegments BankData
         {
@@ -255,6 +261,26 @@ namespace VELSAFEN.Net
             AccountNumber = accountNumber;
         }
 
+        /// <summary>An account of the contact, as a bank's account segment names it.</summary>
+        public BACAccount(BACContact contact, BACSegment segment)
+            : this(segment[Tools.DE_KTF1, Tools.DE_BLZ] as string ?? contact.BankCode, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string)
+        {
+            Contact = contact;
+        }
+
+        private readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+        /// <summary>A named field of the account (e.g. "CUSTOM" for an account the user added).</summary>
+        public string this[string name]
+        {
+            get
+            {
+                string value;
+                return fields.TryGetValue(name, out value) ? value : null;
+            }
+            set { fields[name] = value; }
+        }
+
         public BACContact Contact { get; internal set; }
 
         public string AccountNumber { get; set; }
@@ -284,6 +310,12 @@ namespace VELSAFEN.Net
         public BACSegment FindOptimalBPDSegment(string segmentType)
         {
             return Contact == null ? null : Contact.BankData.FindBest(segmentType);
+        }
+
+        /// <summary>Compares an account number held in a segment's element with another.</summary>
+        public static bool AreEqualAccountNumbers(object number1, string number2)
+        {
+            return AreEqualAccountNumbers(number1 as string, number2);
         }
 
         /// <summary>Account numbers are equal if they differ only in leading zeros or spaces.</summary>
@@ -318,7 +350,7 @@ namespace VELSAFEN.Net
 
     public interface IBACSecurity
     {
-        object getParameter(string name);
+        string getParameter(string name);
     }
 
     public interface IBACSecurityPinTAN : IBACSecurity
@@ -336,9 +368,15 @@ namespace VELSAFEN.Net
 
         public BACSecureString Pin { get; private set; }
 
-        public object getParameter(string name)
+        /// <summary>The values the user gave for a web scraper's parameters (by their ID).</summary>
+        public Dictionary<string, string> Parameters { get; } = new Dictionary<string, string>();
+
+        public string getParameter(string name)
         {
-            return name == "PIN" ? Pin : null;
+            string value;
+            if (Parameters.TryGetValue(name, out value))
+                return value;
+            return name == "PIN" && Pin != null ? Pin.GetPlainString() : null;
         }
     }
 

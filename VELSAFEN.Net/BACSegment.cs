@@ -68,6 +68,23 @@ namespace VELSAFEN.Net
             }
         }
 
+        /// <summary>Gets or sets an element by the 0-based positions of its group and of the element in the group.</summary>
+        public object this[int deg, int de]
+        {
+            get
+            {
+                Element e = deg < groups.Count ? groups[deg].Find(de + 1, false) : null;
+                return e == null ? null : e.Value;
+            }
+            set
+            {
+                BACSyntaxSegment syntax = Syntax;
+                while (groups.Count <= deg)
+                    groups.Add(new Group(syntax == null ? (groups.Count + 1).ToString(CultureInfo.InvariantCulture) : syntax.GroupName(groups.Count + 1), syntax));
+                groups[deg].Find(de + 1, true).Value = value;
+            }
+        }
+
         public bool Exists(string deg, string de)
         {
             Group g = FindGroup(deg, false);

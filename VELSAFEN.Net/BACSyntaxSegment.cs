@@ -52,6 +52,7 @@ namespace VELSAFEN.Net
             { "HIUPD", "KTV1" + KTV + " IBAN1 KundenID1 Kontoart1:num Kontowaehrung1 NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1" },
             { "HISALS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num" },
             { "HIKAZS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn,AlleKontenErlaubt:jn)" },
+            { "DIKKUS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn)" },
             { "HITANS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Verfahren*(Sicherheitsfunktion:num,TanProzess,Name)" },
             { "HIPINS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(MinPinLaenge:num,MaxPinLaenge:num,MaxTanLaenge:num,EingabeAnzahlErlaubt:jn)" },
             { "HISPAS", "Kontoverbindung*(IstSepaKonto,IBAN,BIC,Kontonummer,Unterkontomerkmal,Laenderkennzeichen,Kreditinstitutscode)" },

@@ -55,6 +55,41 @@ namespace VELSAFEN.Web.Scraper
             return null;
         }
 
+        /// <summary>Reads an amount in the sites' form ("1.234,56", "-12,00 EUR"); null if there is none.</summary>
+        public static decimal? ParseDecimal(string text)
+        {
+            string currency = null;
+            return ParseDecimal(text, ref currency);
+        }
+
+        /// <summary>Reads an amount; a currency written beside it (EUR, €, USD...) replaces <paramref name="currency"/>.</summary>
+        public static decimal? ParseDecimal(string text, ref string currency)
+        {
+            Match m = Regex.Match(HtmlDecode(text ?? ""), @"([+-]?)\s*([0-9][0-9\.]*(,[0-9]+)?)\s*([+-]?)");
+            decimal value;
+            if (!m.Success || !decimal.TryParse(m.Groups[2].Value, NumberStyles.Number, HtmlAgilityPackExtensions.HtmlWebScraper.culture, out value))
+                return null;
+            if (m.Groups[1].Value == "-" || m.Groups[4].Value == "-")
+                value = -value;
+            Match c = Regex.Match(HtmlDecode(text), @"€|\b[A-Z]{3}\b");
+            if (c.Success)
+                currency = c.Value == "€" ? "EUR" : c.Value;
+            return value;
+        }
+
+        /// <summary>Decodes the HTML entities of a text.</summary>
+        public static string HtmlDecode(string text)
+        {
+            return System.Web.HttpUtility.HtmlDecode(text);
+        }
+
+        /// <summary>Lists the business transactions allowed for an account in its segment (as UPD names them).</summary>
+        public static void AppendTransactionsToUpd(BACSegment segment, params string[] transactions)
+        {
+            foreach (string transaction in transactions)
+                segment["ErlaubteGeschaeftsvorfaelle", transaction] = transaction;
+        }
+
         /// <summary>Writes a loyalty points amount as a plain number: "1.234" or "1.234,5" become "1234" and "1234.5".</summary>
         public static string FormatLoyaltyProgramAmount(string amount)
         {

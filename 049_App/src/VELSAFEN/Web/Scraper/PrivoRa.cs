@@ -144,7 +144,7 @@ namespace VELSAFEN.Web.Scraper
 						seg[2, 3] = seg[1, 2];
 						seg[2, 4] = DateTime.Today;
 						
-						tempSegmentsHIKAZ.Add(seg);
+						balanceSegments.Add(seg);
 					
 						BACSegment seg2 = new BACSegment("HIKAU", 1);
 						seg2[1, 0] = acn;

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using Stubs.WebSites;
+using VELSAFEN.Net;
+using VELSAFEN.Web.Scraper;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The credit-card scrapers (issue 6), each run as its caller runs it (BACScrapers, then log-in, card balance
+    /// DKKKS, card turnover DKKKU, end) against its site's stand-in, and one wrong PIN each.</summary>
+    public class CardScrapersTests
+    {
+        private const int Port = 18094;
+
+        /// <summary>A dialog of the scraper with the site's stand-in: the contact holds the card as its account,
+        /// the security the values of the scraper's parameters (the PIN under its parameter's ID).</summary>
+        private static BACMessage Begin(string scraper, string user, string card, string pin, out IDialog dialog, params string[] parameters)
+        {
+            BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
+            dialog = BACScrapers.GetWebScraper(scraper);
+            dialog.Ticket = new BACTicket();
+            var contact = new BACContact { BankCode = "00000000", UserID = user };
+            contact.Accounts.Add(new BACAccount("00000000", card));
+            var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(pin));
+            for (int i = 0; i < parameters.Length; i += 2)
+                security.Parameters[parameters[i]] = parameters[i + 1];
+            return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
+        }
+
+        private static BACSegment Order(string type, string card, DateTime? from = null)
+        {
+            var order = new BACSegment(type, 1);
+            order.InsertOrderingAccount(new BACAccount("00000000", card));
+            if (from != null)
+            {
+                order[Tools.DE_START, 1] = from.Value;
+                order[Tools.DE_END, 1] = DateTime.Today;
+            }
+            return order;
+        }
+
+        private static BACSegment Answer(IDialog dialog, BACSegment order)
+        {
+            BACMessage answer = dialog.Execute(order);
+            Assert.True(answer.Evaluate().Success(), answer.ToString());
+            return Assert.Single(answer.Transactions[0].ResponseSegments);
+        }
+
+        [Fact]
+        public void PrivoRaCardBalanceAndTurnover()
+        {
+            var site = new PrivoRaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("PrivoRa", "12345678", "4711081512345678", "654321", out dialog, "password", "654321");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                BACSegment balance = Answer(dialog, Order(Tools.DKKKS, "4711081512345678"));
+                Assert.Equal(123.45m, balance[2, 2]);
+                Assert.Equal("D", balance[2, 1]);
+
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
+                Assert.Equal(45.10m, turnover["buchung1", "betrag"]);
+                Assert.Equal("D", turnover["buchung1", "bdmk"]);
+                Assert.Equal("Tankstelle Nord", turnover["buchung1", "Buchungstext1"]);
+                Assert.Equal(DateTime.Today.AddDays(-12), turnover["buchung2", "datum"]);
+                Assert.Null(turnover["buchung3", "betrag"]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void PrivoRaWrongPin()
+        {
+            using (var server = new WebSiteServer(Port, new PrivoRaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("PrivoRa", "12345678", "4711081512345678", "111111", out dialog, "password", "111111");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Vertragsnummer oder PIN falsch", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+    }
+}
