@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Web;
@@ -53,10 +54,28 @@ namespace HtmlAgilityPackExtensions
         {
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
             AddFormFields(fields, form, submit);
-            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
+            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", form.GetAttributeValue("href", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
             if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
                 return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
             return Post(fields, action);
+        }
+
+        /// <summary>Loads the address of a node, or of <paramref name="fallback"/> (e.g. the link around a button) if the node has none.</summary>
+        public HtmlDocument Load(HtmlNode node, HtmlNode fallback)
+        {
+            bool hasAddress = node != null && (node.Attributes.Contains("href") || node.Attributes.Contains("action") || node.Attributes.Contains("src"));
+            return Load(hasAddress ? node : fallback);
+        }
+
+        /// <summary>Submits a page's form: the one of the button that <paramref name="target"/> selects (an XPath), else the
+        /// page's first form, to the address <paramref name="target"/> gives, else to the form's action.</summary>
+        public HtmlDocument Post(HtmlDocument doc, string target)
+        {
+            HtmlNode submit = target != null && target.StartsWith("/", StringComparison.Ordinal) ? doc.DocumentNode.SelectSingleNode(target) : null;
+            HtmlNode form = submit != null ? submit.Ancestors("form").FirstOrDefault() : doc.DocumentNode.SelectSingleNode("//form");
+            if (submit != null)
+                return Post(form, submit);
+            return Post(form, target);
         }
 
         /// <summary>Submits a form's fields to an address (its action if <paramref name="url"/> is empty).</summary>
@@ -278,6 +297,12 @@ namespace HtmlAgilityPackExtensions
         {
             string text = value is byte[] ? Encoding.UTF8.GetString((byte[])value) : Convert.ToString(value, CultureInfo.InvariantCulture);
             buffer.Append(name).Append(':').Append(isContent ? "\r\n" : " ").Append(text).Append("\r\n");
+        }
+
+        /// <summary>Writes a line of site content (which may hold personal data) to the ticket's trace.</summary>
+        public static void WriteEncryptedLine(BACTicket ticket, string line)
+        {
+            Write(ticket, line, BACMonitorTraceLevel.High);
         }
 
         public static void Write(BACTicket ticket, object log, BACMonitorTraceLevel level)

@@ -168,6 +168,12 @@ namespace VELSAFEN.Net
         }
 
         /// <summary>Converts text to the FinTS character set (ISO 8859-1); characters outside it become '?' unless dropped.</summary>
+        /// <summary>Whether this runtime can use TLS 1.1 or 1.2 for https.</summary>
+        public static bool isTLS11Or12Available()
+        {
+            return Enum.IsDefined(typeof(System.Net.SecurityProtocolType), "Tls12") || Enum.IsDefined(typeof(System.Net.SecurityProtocolType), "Tls11");
+        }
+
         public static string ConvertStringToHBCI(string text, bool removeInvalid)
         {
             if (text == null)

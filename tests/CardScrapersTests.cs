@@ -15,13 +15,13 @@ namespace Tests
 
         /// <summary>A dialog of the scraper with the site's stand-in: the contact holds the card as its account,
         /// the security the values of the scraper's parameters (the PIN under its parameter's ID).</summary>
-        private static BACMessage Begin(string scraper, string user, string card, string pin, out IDialog dialog, params string[] parameters)
+        private static BACMessage Begin(string scraper, string bankCode, string user, string card, string pin, out IDialog dialog, params string[] parameters)
         {
             BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
             dialog = BACScrapers.GetWebScraper(scraper);
             dialog.Ticket = new BACTicket();
-            var contact = new BACContact { BankCode = "00000000", UserID = user };
-            contact.Accounts.Add(new BACAccount("00000000", card));
+            var contact = new BACContact { BankCode = bankCode, UserID = user };
+            contact.Accounts.Add(new BACAccount(bankCode, card));
             var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(pin));
             for (int i = 0; i < parameters.Length; i += 2)
                 security.Parameters[parameters[i]] = parameters[i + 1];
@@ -30,8 +30,10 @@ namespace Tests
 
         private static BACSegment Order(string type, string card, DateTime? from = null)
         {
-            var order = new BACSegment(type, 1);
-            order.InsertOrderingAccount(new BACAccount("00000000", card));
+            var order = new BACSegment(type, type == Tools.HKSAL ? 6 : 1);
+            order.InsertOrderingAccount(new BACAccount(null, card));
+            if (type == Tools.HKSAL)
+                order[Tools.DE_KTF5, 1] = false;
             if (from != null)
             {
                 order[Tools.DE_START, 1] = from.Value;
@@ -55,7 +57,7 @@ namespace Tests
             {
                 server.Start();
                 IDialog dialog;
-                BACMessage init = Begin("PrivoRa", "12345678", "4711081512345678", "654321", out dialog, "password", "654321");
+                BACMessage init = Begin("PrivoRa", "00000000", "12345678", "4711081512345678", "654321", out dialog, "password", "654321");
                 Assert.True(init.Evaluate().Success(), init.ToString());
 
                 BACSegment balance = Answer(dialog, Order(Tools.DKKKS, "4711081512345678"));
@@ -81,9 +83,49 @@ namespace Tests
             {
                 server.Start();
                 IDialog dialog;
-                BACMessage init = Begin("PrivoRa", "12345678", "4711081512345678", "111111", out dialog, "password", "111111");
+                BACMessage init = Begin("PrivoRa", "00000000", "12345678", "4711081512345678", "111111", out dialog, "password", "111111");
                 Assert.False(init.Evaluate().Success());
                 Assert.Contains("Vertragsnummer oder PIN falsch", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
+        public void MelraRixCardBalanceAndTurnover()
+        {
+            var site = new MelraRixSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("MelraRix", "70050000", "kunde7", "4711081512345678", "geheim12", out dialog, "password", "geheim12");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "4711081512345678"));
+                Assert.Equal(123.45m, balance["balance", "amount"]);
+                Assert.Equal("D", balance["balance", "shift"]);
+
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
+                Assert.Equal(78.35m, turnover["stla.1", "value"]);
+                Assert.Equal("D", turnover["stla.1", "shift"]);
+                Assert.Equal("Buchhandlung am Markt", turnover["stla.1", "textkey"]);
+                Assert.Equal(DateTime.Today.AddDays(-3), turnover["stla.2", "bookdate"]);
+                Assert.Equal(DateTime.Today.AddDays(-2), turnover["stla.2", "postdate"]);
+                Assert.Null(turnover["stla.3", "value"]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void MelraRixWrongPassword()
+        {
+            using (var server = new WebSiteServer(Port, new MelraRixSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("MelraRix", "70050000", "kunde7", "4711081512345678", "falsch12", out dialog, "password", "falsch12");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Fehler bei Eingabe von User ID und Password.", init.Transactions[0].Acknowledgement.ToString());
             }
         }
     }

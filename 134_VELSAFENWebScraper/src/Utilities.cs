@@ -28,6 +28,15 @@ namespace VELSAFEN.Web.Scraper
             return lines.ToArray();
         }
 
+        /// <summary>Cuts text into pieces of <paramref name="width"/> characters (the last may be shorter).</summary>
+        public static string[] SplitText(string text, int width)
+        {
+            List<string> pieces = new List<string>();
+            for (int i = 0; text != null && i < text.Length; i += width)
+                pieces.Add(text.Substring(i, Math.Min(width, text.Length - i)));
+            return pieces.ToArray();
+        }
+
         /// <summary>Wraps text into at most <paramref name="lines"/> lines of <paramref name="width"/> characters.</summary>
         public static string[] WrapTextBlock(string text, int lines, int width)
         {
