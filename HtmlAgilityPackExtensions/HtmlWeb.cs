@@ -21,7 +21,7 @@ namespace HtmlAgilityPack
 
         public PostResponseHandler PostResponse;
 
-        private CookieContainer cookies = new CookieContainer();
+        protected CookieContainer cookies = new CookieContainer();
 
         public virtual string UserAgent { get; set; } = "Mozilla/5.0 (Windows NT 10.0; Win64; x64)";
 

@@ -30,10 +30,13 @@ namespace HtmlAgilityPackExtensions
             set { m_aTicket = value; }
         }
 
-        /// <summary>Loads a page; it becomes the current page.</summary>
+        /// <summary>The page loaded last, whose forms' fields a post of fields to their address takes along.</summary>
+        private HtmlDocument lastDoc;
+
+        /// <summary>Loads a page; a scraper that keeps it as its current page sets <see cref="currentDoc"/>.</summary>
         public new HtmlDocument Load(string url)
         {
-            return currentDoc = base.Load(url);
+            return lastDoc = base.Load(url);
         }
 
         /// <summary>Loads the address a node points to: a link's href, a form's action, a script's src, or a refresh meta tag's url.</summary>
@@ -46,7 +49,7 @@ namespace HtmlAgilityPackExtensions
                 int index = content.IndexOf("url=", StringComparison.OrdinalIgnoreCase);
                 url = index < 0 ? content : content.Substring(index + 4).Trim('\'', '"', ' ');
             }
-            return currentDoc = Load(HttpUtility.HtmlDecode(url));
+            return Load(HttpUtility.HtmlDecode(url));
         }
 
         /// <summary>Submits a form with the values of its fields (and the name of the pressed button).</summary>
@@ -56,7 +59,7 @@ namespace HtmlAgilityPackExtensions
             AddFormFields(fields, form, submit);
             string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", form.GetAttributeValue("href", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
             if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
-                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
+                return Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
             return Post(fields, action);
         }
 
@@ -65,6 +68,18 @@ namespace HtmlAgilityPackExtensions
         {
             bool hasAddress = node != null && (node.Attributes.Contains("href") || node.Attributes.Contains("action") || node.Attributes.Contains("src"));
             return Load(hasAddress ? node : fallback);
+        }
+
+        /// <summary>Loads the last page again.</summary>
+        public HtmlDocument Refresh()
+        {
+            return Load(LastResponseUri.AbsoluteUri);
+        }
+
+        /// <summary>Submits the page's (first) form to its action.</summary>
+        public HtmlDocument Post(HtmlDocument doc)
+        {
+            return Post(doc, (string)null);
         }
 
         /// <summary>Submits a page's form: the one of the button that <paramref name="target"/> selects (an XPath), else the
@@ -88,18 +103,18 @@ namespace HtmlAgilityPackExtensions
             return Post(fields, url);
         }
 
-        /// <summary>Posts fields to an address; the fields of the current page's form for that address are sent with them.</summary>
+        /// <summary>Posts fields to an address; the fields of the last loaded page's form for that address are sent with them.</summary>
         public HtmlDocument Post(FormFields fields, string url)
         {
             Uri target = MapAddress(Resolve(url));
-            if (currentDoc != null)
-                foreach (HtmlNode form in currentDoc.DocumentNode.SelectNodes("//form") ?? new HtmlNodeCollection(null))
+            if (lastDoc != null)
+                foreach (HtmlNode form in lastDoc.DocumentNode.SelectNodes("//form") ?? new HtmlNodeCollection(null))
                     if (form.GetAttributeValue("action", null) != null &&
                         MapAddress(Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", "")))) == target)
                         AddFormFields(fields, form, null);
             if (m_aTicket != null)
                 m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
-            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
+            return lastDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
         }
 
         /// <summary>Adds the named fields of a form that <paramref name="fields"/> does not hold yet (checked boxes, the pressed button only).</summary>
@@ -130,7 +145,7 @@ namespace HtmlAgilityPackExtensions
         public virtual void Reset()
         {
             Cookies = new CookieContainer();
-            currentDoc = null;
+            currentDoc = lastDoc = null;
             LastResponseUri = null;
         }
 

@@ -145,6 +145,12 @@ namespace VELSAFEN.Net
             return new MemoryStream(content, false);
         }
 
+        /// <summary>The content as text in <paramref name="encoding"/> (null: the answer's own).</summary>
+        public string GetContent(Encoding encoding)
+        {
+            return (encoding ?? GetEncoding()).GetString(content);
+        }
+
         public byte[] GetContent()
         {
             return (byte[])content.Clone();

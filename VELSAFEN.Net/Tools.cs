@@ -174,7 +174,7 @@ namespace VELSAFEN.Net
             return Enum.IsDefined(typeof(System.Net.SecurityProtocolType), "Tls12") || Enum.IsDefined(typeof(System.Net.SecurityProtocolType), "Tls11");
         }
 
-        public static string ConvertStringToHBCI(string text, bool removeInvalid)
+        public static string ConvertStringToHBCI(this string text, bool removeInvalid)
         {
             if (text == null)
                 return null;

@@ -128,5 +128,50 @@ namespace Tests
                 Assert.Contains("Fehler bei Eingabe von User ID und Password.", init.Transactions[0].Acknowledgement.ToString());
             }
         }
+        [Fact]
+        public void MilesAndMoreCardBalanceAndTurnover()
+        {
+            var site = new MilesAndMoreSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("MilesAndMoreKKScraper", "00000000", "mmkunde", "5678", "geheim9", out dialog, ParameterInfo.ParameterUserID, "geheim9");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+                BACSegment card = Assert.Single(init.Transactions[1].ResponseSegments, s => s.Type == "HKKTU");
+                Assert.Equal("5678", card[1, 2]);
+
+                BACSegment balance = Answer(dialog, Order(Tools.DKKKS, "5678"));
+                Assert.Equal(1876.55m, balance[2, 1]);
+                Assert.Equal("C", balance[2, 2]);
+                Assert.Equal(2000m, balance[3, 1]);
+
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "5678", DateTime.Today.AddDays(-30)));
+                Assert.Equal(123.45m, turnover[4, 1]);
+                Assert.Equal("D", turnover[4, 2]);
+                const string first = "StatementOfAccountRecordTransactionFieldGroup1", second = "StatementOfAccountRecordTransactionFieldGroup2";
+                Assert.Equal(78.35m, turnover[first, 9]);
+                Assert.Equal("D", turnover[first, 11]);
+                Assert.Equal("Buchhandlung am Markt", turnover[first, 12]);
+                Assert.Equal(DateTime.Today.AddDays(-3), turnover[second, 4]);
+                Assert.Null(turnover["StatementOfAccountRecordTransactionFieldGroup3", 9]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void MilesAndMoreWrongPassword()
+        {
+            using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("MilesAndMoreKKScraper", "00000000", "mmkunde", "5678", "falsch9", out dialog, ParameterInfo.ParameterUserID, "falsch9");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains(VELSAFEN.Web.Exceptions.BACErrorTexts.ErrorMsgUnknownUserIDOrPIN, init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
     }
 }

@@ -10,6 +10,9 @@ namespace VELSAFEN.Web.Scraper
     /// </summary>
     public partial class BACWebScraper
     {
+        /// <summary>The status of a log-in that the bank refuses until the PIN is changed (or terms confirmed) in its web banking.</summary>
+        public const string SYS_ERROR_PIN_MUST_BE_CHANGED = "9931";
+
         /// <summary>The transport item of the dialog.</summary>
         protected BACTransportItem m_aTransport;
 

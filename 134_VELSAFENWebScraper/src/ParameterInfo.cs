@@ -21,6 +21,9 @@ namespace VELSAFEN.Web.Scraper
     /// <summary>A parameter that a scraper or loyalty target asks the user for (log-in name, PIN, dates).</summary>
     public class ParameterInfo
     {
+        /// <summary>The ID of a scraper's log-in parameter that the user gives beside the contact's user ID.</summary>
+        public const string ParameterUserID = "UserID";
+
         public string ID { get; set; }
         public string Name { get; set; }
         public string Info { get; set; }

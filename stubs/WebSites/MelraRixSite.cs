@@ -68,9 +68,6 @@ namespace Stubs.WebSites
                             "<td><span><strong>{2:N2}</strong></span></td></tr><tr><td><span class='transactioncell transaction-date-cell'>Valuta {3:dd.MM.yyyy}</span></td>" +
                             "<td><div class='details-line-text'></div></td></tr>", b.Date, WebSiteServer.Escape(b.Text), b.Amount, b.ValueDate);
                     return Page("<div><div><a class='button view-checknextarrow' href='statements.do'>Fr&uuml;here Abrechnungen</a></div><table><tbody>" + rows + "</tbody></table></div>" + logout);
-                case "statements.do":
-                    // The earlier statements, latest first: one a month before the current period.
-                    return Page(string.Format(German, "<table><tbody><tr value='{0:dd.MM.yyyy}'><td>Abrechnung vom {0:dd.MM.yyyy}</td></tr></tbody></table>{1}", DateTime.Today.AddDays(-31), logout));
                 case "logout.do":
                     request.Session.Remove("login");
                     LogOuts++;

@@ -17,6 +17,9 @@ namespace ErrorDetails
         public DetailedException(string key, string value) : base(key, value) { SetError(key, value); }
         public DetailedException(string key, string value, string detail) : base(key, value, detail) { SetError(key, value); this.detail = detail; }
         public DetailedException(string key, string value, Exception innerException) : base(key, value, innerException) { SetError(key, value); }
+        public DetailedException(int key, string value) : this(key.ToString(), value) { }
+        public DetailedException(int key, string value, string detail) : this(key.ToString(), value, detail) { }
+        public DetailedException(int key, string value, Exception innerException) : this(key.ToString(), value, innerException) { }
 
         private void SetError(string key, string value)
         {

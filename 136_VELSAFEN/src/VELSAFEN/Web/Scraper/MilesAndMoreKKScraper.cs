@@ -23,6 +23,9 @@ namespace VELSAFEN.Web.Scraper
     /// </summary>
     static BACSegments bpdSegments = new BACSegments();
 
+    /// <summary>The message whose error code the site's failures report (outside Login, that of an empty message).</summary>
+    BACMessage message = new BACMessage();
+
     public MilesAndMoreKKScraper()
     {
       RetrieveBPDs(ref bpdSegments);
@@ -164,7 +167,7 @@ namespace VELSAFEN.Web.Scraper
         
         // try to normalize balance
         string currency = "";
-        decimal? accountBalance = Utilities.ParseDecimal(plainAccountBalance, out currency);
+        decimal? accountBalance = Utilities.ParseDecimal(plainAccountBalance, ref currency);
         if (accountBalance == null)
         {
           throw new MessageException("Kontostand kann nicht ermittelt werden.");
@@ -212,7 +215,7 @@ namespace VELSAFEN.Web.Scraper
       string outCurrency = "";
       string[] ltRawValues = kreditkartenNode.SafeSelectSingleNode ("td[2]").InnerText.Split (new char[] {'\n'});
 
-      decimal? availLimit10 = Utilities.ParseDecimal(ltRawValues[1].Split(new char[]{':'})[1], out outCurrency);
+      decimal? availLimit10 = Utilities.ParseDecimal(ltRawValues[1].Split(new char[]{':'})[1], ref outCurrency);
       if (availLimit10 != null)
       {
         // The sign becomes the debit/credit flag. For example, -150.00 is stored as 150.00 with
@@ -222,7 +225,7 @@ namespace VELSAFEN.Web.Scraper
         hIKAZ [2, 3] = outCurrency;
       }
 
-      decimal? limit10 = Utilities.ParseDecimal(kreditkartenNode.SafeSelectSingleNode ("td[3]").InnerText, out outCurrency);
+      decimal? limit10 = Utilities.ParseDecimal(kreditkartenNode.SafeSelectSingleNode ("td[3]").InnerText, ref outCurrency);
 
       hIKAZ [3, 1] = Math.Abs (limit10.Value);
       hIKAZ [3, 2] = ((limit10.Value) < 0 ? ("D") : ("C"));
@@ -300,7 +303,7 @@ namespace VELSAFEN.Web.Scraper
       hIKAZ [4, 3] = Utilities.ParseDate(saldoNode.InnerText);
 
       string outCurrency = null;
-      decimal? balance = Utilities.ParseDecimal (saldoNode.SafeSelectSingleNode("span").InnerText, out outCurrency);
+      decimal? balance = Utilities.ParseDecimal (saldoNode.SafeSelectSingleNode("span").InnerText, ref outCurrency);
 
       hIKAZ [4, 1] = Math.Abs (balance.Value);
       hIKAZ [4, 2] = ((balance.Value) < 0 ? ("D") : ("C"));
@@ -432,7 +435,7 @@ namespace VELSAFEN.Web.Scraper
         if (!string.IsNullOrEmpty(strBetragFrg))
         {
           string outCurrency="";
-          decimal? foreignAmount = Utilities.ParseDecimal (strBetragFrg, out outCurrency);
+          decimal? foreignAmount = Utilities.ParseDecimal (strBetragFrg, ref outCurrency);
           if (!foreignAmount.HasValue)
           {
             throw new KeyValueException(null, BACErrorTexts.GetErrorMessage(BACErrorTexts.ErrorMsgWrongCSVFormat), "Fehler in der Darstellung des Betrages: " + strBetragFrg + "'");
