@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Net;
 using System.Text;
 using System.Web;
@@ -18,6 +19,12 @@ namespace HtmlAgilityPackExtensions
     {
         /// <summary>The culture of the sites' numbers and dates.</summary>
         public static CultureInfo culture = CultureInfo.GetCultureInfo("de-DE");
+
+        /// <summary>A card number as the sites show it: four groups of four digits (the middle ones may be masked), with spaces or dashes.</summary>
+        public static Regex creditCardNumberRegex = new Regex(@"[0-9]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9]{4}");
+
+        /// <summary>The host name of the bank's site, for scrapers whose addresses are built from it.</summary>
+        public string Host { get; set; }
 
         protected BACTicket m_aTicket;
 
@@ -52,9 +59,15 @@ namespace HtmlAgilityPackExtensions
             return Load(HttpUtility.HtmlDecode(url));
         }
 
-        /// <summary>Submits a form with the values of its fields (and the name of the pressed button).</summary>
+        /// <summary>Submits a form with the values of its fields (and the name of the pressed button); the two may come in either order.</summary>
         public HtmlDocument Post(HtmlNode form, HtmlNode submit)
         {
+            if (form.Name != "form" && submit != null && submit.Name == "form")
+            {
+                HtmlNode button = form;
+                form = submit;
+                submit = button;
+            }
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
             AddFormFields(fields, form, submit);
             string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", form.GetAttributeValue("href", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
@@ -96,11 +109,18 @@ namespace HtmlAgilityPackExtensions
         /// <summary>Submits a form's fields to an address (its action if <paramref name="url"/> is empty).</summary>
         public HtmlDocument Post(HtmlNode form, string url)
         {
+            HtmlNode enclosing = form.Name == "form" ? null : form.Ancestors("form").FirstOrDefault();
             if (string.IsNullOrEmpty(url))
-                return Post(form, (HtmlNode)null);
+                return enclosing != null ? Post(enclosing, form) : Post(form, (HtmlNode)null);
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
             AddFormFields(fields, form, null);
             return Post(fields, url);
+        }
+
+        /// <summary>Posts fields to a form's action.</summary>
+        public HtmlDocument Post(FormFields fields, HtmlNode form)
+        {
+            return Post(fields, HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
         }
 
         /// <summary>Posts fields to an address; the fields of the last loaded page's form for that address are sent with them.</summary>
@@ -180,6 +200,22 @@ namespace HtmlAgilityPackExtensions
             return doc.SafeGetElementById(id);
         }
 
+        /// <summary>Follows the XPaths one within the other; null as soon as one finds nothing.</summary>
+        public static HtmlNode SafeSelectSingleNode(HtmlNode node, params string[] xpaths)
+        {
+            foreach (string xpath in xpaths)
+                node = node.SafeSelectSingleNode(xpath);
+            return node;
+        }
+
+        /// <summary>Marks an input as taking a TAN or secret, so its value is sent but not traced.</summary>
+        public static HtmlNode MarkTanInputField(HtmlNode input)
+        {
+            if (input != null)
+                input.SetAttributeValue("type", "password");
+            return input;
+        }
+
         /// <summary>A field of a form.</summary>
         public class FormField
         {
@@ -238,6 +274,11 @@ namespace HtmlAgilityPackExtensions
                     else
                         field.Value = value;
                 }
+            }
+
+            public void Add(string name, string value)
+            {
+                Add(new FormField(name, value));
             }
 
             public abstract string ContentType { get; }

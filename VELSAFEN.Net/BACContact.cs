@@ -43,6 +43,12 @@ namespace VELSAFEN.Net
             get { return accounts; }
         }
 
+        /// <summary>Whether a web scraper serves the contact (it has no FinTS server address).</summary>
+        public bool IsWebScraping()
+        {
+            return string.IsNullOrEmpty(Url);
+        }
+
         /// <summary>Adds an account that the bank's data does not list (marked "CUSTOM").</summary>
         public void AddCustomAccount(BACAccount account)
         {

@@ -116,6 +116,11 @@ namespace VELSAFEN.Net
             return FindDEGPos(deg, 1);
         }
 
+        public int GetDEGPos(string deg, int n)
+        {
+            return FindDEGPos(deg, n);
+        }
+
         /// <summary>Reads element <paramref name="n"/> of the group at position <paramref name="pos"/> as a number.</summary>
         public int GetGDInteger(int pos, string de, int n)
         {

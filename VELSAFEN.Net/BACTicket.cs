@@ -176,6 +176,12 @@ namespace VELSAFEN.Net
             }
         }
 
+        /// <summary>Whether card turnover is read from the billed statements only (option "DKBCreditCardBilled").</summary>
+        public static bool DKBCreditCardBilled
+        {
+            get { return string.Equals(GetOption("DKBCreditCardBilled"), "true", StringComparison.OrdinalIgnoreCase); }
+        }
+
         /// <summary>Whether the library runs inside the online service (option "RunningOnService").</summary>
         public static bool RunningOnService
         {

@@ -28,6 +28,22 @@ namespace VELSAFEN.Web.Scraper
             return lines.ToArray();
         }
 
+        /// <summary>Wraps a booking's purpose into lines of 27 characters (the width of a statement's purpose line).</summary>
+        public static string[] WrapPurpose(string text)
+        {
+            return WrapText(text, 27);
+        }
+
+        /// <summary>A regular expression that must hold each of the named groups <paramref name="labels"/>.</summary>
+        public static Regex CreateLabeledRegex(string pattern, string[] labels)
+        {
+            Regex regex = new Regex(pattern);
+            foreach (string label in labels)
+                if (Array.IndexOf(regex.GetGroupNames(), label) < 0)
+                    throw new ArgumentException("Group '" + label + "' missing in " + pattern, "labels");
+            return regex;
+        }
+
         /// <summary>Cuts text into pieces of <paramref name="width"/> characters (the last may be shorter).</summary>
         public static string[] SplitText(string text, int width)
         {

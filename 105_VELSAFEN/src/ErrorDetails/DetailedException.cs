@@ -14,6 +14,7 @@ namespace ErrorDetails
         private int selectedError;
         private string detail;
 
+        public DetailedException(string key) : this(key, null) { }
         public DetailedException(string key, string value) : base(key, value) { SetError(key, value); }
         public DetailedException(string key, string value, string detail) : base(key, value, detail) { SetError(key, value); this.detail = detail; }
         public DetailedException(string key, string value, Exception innerException) : base(key, value, innerException) { SetError(key, value); }

@@ -189,7 +189,7 @@ namespace VELSAFEN.Web.Scraper
             // code.
             if (currentDoc.DocumentNode.SelectSingleNode("//p[@class='uiAlertTitle']") != null)
             {
-                if (contact.GetActiveSecurityFunction().Id == "902")
+                if (contact.GetActiveSecurityFunction().Id == 902)
                 {
                     contact["Optical.StepNumber"] = "1";
                     sKm5sDJ21v(message, Dialog.DialogType);
@@ -269,7 +269,7 @@ namespace VELSAFEN.Web.Scraper
 
             HtmlNode loginForm = HtmlWebScraper.SafeSelectSingleNode(currentDoc.DocumentNode, "//form[@id='formid']");
             HtmlRadioButtonGroup codeTypeGroup = new HtmlRadioButtonGroup(HtmlWebScraper.SafeSelectNodes(loginForm, "//input[@type='radio']"));
-            if (contact.GetActiveSecurityFunction().Id == "942")
+            if (contact.GetActiveSecurityFunction().Id == 942)
             {
                 codeTypeGroup.SelectRadioButton("savedDevice");
                 currentDoc = CheckForErrors(Post(loginForm, "https://global.americanexpress.com/myca/logon/emea/action/Login"));
@@ -478,7 +478,7 @@ namespace VELSAFEN.Web.Scraper
                     }
                     balanceSegment["6", "1.3"] = balanceSegment["7", 1];
                     balanceSegment["6", "1.4"] = System.DateTime.Today;
-                    vIS5pcNfQU.Add(balanceSegment);
+                    balanceSegments.Add(balanceSegment);
                 }
                 else
                 {
@@ -489,7 +489,7 @@ namespace VELSAFEN.Web.Scraper
 
         protected override void ExecuteHKSAL(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction, bool allAccounts)
         {
-            foreach (BACSegment s in vIS5pcNfQU)
+            foreach (BACSegment s in balanceSegments)
             {
                 if (allAccounts || ((string)s["2", "3"] == executingAccount.BankCode && BACAccount.AreEqualAccountNumbers((string)s["2", "1"], executingAccount.AccountNumber)))
                 {

@@ -146,7 +146,7 @@ namespace VELSAFEN.Web.Scraper
             HtmlWebScraper.MarkTanInputField( HtmlWebScraper.SafeSelectSingleNode( loginForm, "//input[@id='infoId']" ) ).SetAttributeValue( "value", security.getParameter( "TAN" ) );
 
             // The posted form data is encoded as UTF-8 from here on.
-            currentDoc.Encoding = Encoding.UTF8;
+            currentDoc.OptionDefaultStreamEncoding = Encoding.UTF8;
             currentDoc = CheckHtmlResult( Post( loginForm, HtmlWebScraper.SafeGetElementById( currentDoc, "login" ) ) );
 
             // CAPTCHA
