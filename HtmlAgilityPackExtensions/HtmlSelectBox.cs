@@ -18,6 +18,11 @@ namespace HtmlAgilityPackExtensions
             get { return select.SelectNodes(".//option") == null ? new HtmlNode[0] : select.SelectNodes(".//option").ToArray(); }
         }
 
+        public HtmlNode[] GetOptions()
+        {
+            return Options;
+        }
+
         public void SelectOption(int index)
         {
             SelectOption(Options[index]);

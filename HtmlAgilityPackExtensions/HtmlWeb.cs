@@ -25,6 +25,9 @@ namespace HtmlAgilityPack
 
         public virtual string UserAgent { get; set; } = "Mozilla/5.0 (Windows NT 10.0; Win64; x64)";
 
+        /// <summary>The character set to read answers in, whatever they declare (null: their own).</summary>
+        public string OverrideResponseEncoding { get; set; }
+
         public CookieContainer Cookies
         {
             get { return cookies; }
@@ -66,7 +69,7 @@ namespace HtmlAgilityPack
                 PostResponse(request, response, traceBuffer);
             OnResponse(response, traceBuffer);
             HtmlDocument doc = new HtmlDocument();
-            doc.Load(response.GetResponseStream(), response.GetEncoding());
+            doc.Load(response.GetResponseStream(), OverrideResponseEncoding != null ? Encoding.GetEncoding(OverrideResponseEncoding) : response.GetEncoding());
             return doc;
         }
 

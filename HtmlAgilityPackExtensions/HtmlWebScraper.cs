@@ -83,6 +83,12 @@ namespace HtmlAgilityPackExtensions
             return Load(hasAddress ? node : fallback);
         }
 
+        /// <summary>The address a form posts to (its action, relative to the page).</summary>
+        protected Uri extractFormAction(HtmlNode form)
+        {
+            return Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
+        }
+
         /// <summary>Loads the last page again.</summary>
         public HtmlDocument Refresh()
         {

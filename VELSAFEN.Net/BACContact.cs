@@ -396,6 +396,37 @@ namespace VELSAFEN.Net
     public class BACTransportItem
     {
         public string Url { get; set; }
+
+        /// <summary>The form fields that the transport's side fills in (PIN, TAN) and their rules.</summary>
+        public List<BACSecurityField> FormFields { get; } = new List<BACSecurityField>();
+
+        public void AppendFormField(string id, string name, string type, string label, int minLength, int maxLength)
+        {
+            FormFields.Add(new BACSecurityField(name, type, label, minLength, maxLength) { ID = id });
+        }
+    }
+
+    /// <summary>A secret that a site asks for during log-in (a security question, a TAN): its form field, kind, label and length.</summary>
+    public class BACSecurityField
+    {
+        public BACSecurityField(string name, string type, string label, int minLength, int maxLength)
+        {
+            Name = name;
+            Type = type;
+            Label = label;
+            MinLength = minLength;
+            MaxLength = maxLength;
+        }
+
+        public string ID { get; set; }
+        public string Name { get; private set; }
+        public string Type { get; private set; }
+        public string Label { get; private set; }
+        public int MinLength { get; private set; }
+        public int MaxLength { get; private set; }
+
+        /// <summary>The answer, once given.</summary>
+        public BACSecureString Value { get; set; }
     }
 
     public class BACSecurityFunction

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 namespace VELSAFEN.Net
@@ -26,6 +27,20 @@ namespace VELSAFEN.Net
                                                  BACTwoStepProcedure procedure, BACSegment orderSegment)
         {
             return contact != null && contact.GetTan() != null ? BACDialogResults.Ok : BACDialogResults.Retry;
+        }
+
+        /// <summary>Asks the user for the answers of a site's security fields; without a user interface they come from
+        /// the contact's fields of the same names (Cancel if one is missing).</summary>
+        public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, IEnumerable<BACSecurityField> fields)
+        {
+            foreach (BACSecurityField field in fields)
+            {
+                string answer = contact == null ? null : contact[field.Name];
+                if (answer == null)
+                    return BACDialogResults.DialogCancel;
+                field.Value = new BACSecureString(answer);
+            }
+            return BACDialogResults.Ok;
         }
 
         /// <summary>Runs <paramref name="action"/> where the user interface runs; without one, right here.</summary>

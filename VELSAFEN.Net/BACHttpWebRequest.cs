@@ -145,10 +145,10 @@ namespace VELSAFEN.Net
             return new MemoryStream(content, false);
         }
 
-        /// <summary>The content as text in <paramref name="encoding"/> (null: the answer's own).</summary>
-        public string GetContent(Encoding encoding)
+        /// <summary>The content as text in the character set <paramref name="charset"/> (null: the answer's own).</summary>
+        public string GetContent(string charset)
         {
-            return (encoding ?? GetEncoding()).GetString(content);
+            return (charset == null ? GetEncoding() : Encoding.GetEncoding(charset)).GetString(content);
         }
 
         public byte[] GetContent()
