@@ -62,7 +62,7 @@ namespace HtmlAgilityPack
             if (PreRequest != null && !PreRequest(request))
                 return null;
             BACHttpWebResponse response = request.GetResponse();
-            LastResponseUri = response.ResponseUri;
+            LastResponseUri = UnmapAddress(response.ResponseUri);
             StringBuilder traceBuffer = new StringBuilder();
             traceBuffer.Append(method).Append(' ').Append(request.RequestUri).Append(" -> ").Append((int)response.StatusCode).Append("\r\n");
             if (PostResponse != null)
@@ -82,6 +82,20 @@ namespace HtmlAgilityPack
         /// <summary>Called after each answer with the trace of the request.</summary>
         protected virtual void OnResponse(BACHttpWebResponse response, StringBuilder traceBuffer)
         {
+        }
+
+        /// <summary>The site's own (https) address of an answer that came through the option "WebScraperBaseAddress", so
+        /// that addresses relative to it (also those from the site's root) stay on the site.</summary>
+        internal static Uri UnmapAddress(Uri uri)
+        {
+            string baseAddress = BACConfig.GetOption("WebScraperBaseAddress");
+            if (string.IsNullOrEmpty(baseAddress) || uri == null)
+                return uri;
+            Uri target = new Uri(baseAddress);
+            string[] parts = uri.AbsolutePath.TrimStart('/').Split(new[] { '/' }, 2);
+            if (uri.Host != target.Host || uri.Port != target.Port || parts[0].Length == 0)
+                return uri;
+            return new Uri("https://" + parts[0] + "/" + (parts.Length > 1 ? parts[1] : "") + uri.Query);
         }
 
         internal static Uri MapAddress(Uri uri)
