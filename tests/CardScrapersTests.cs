@@ -173,5 +173,39 @@ namespace Tests
                 Assert.Contains(VELSAFEN.Web.Exceptions.BACErrorTexts.ErrorMsgUnknownUserIDOrPIN, init.Transactions[0].Acknowledgement.ToString());
             }
         }
+        [Fact]
+        public void TorvaNoCardBalance()
+        {
+            var site = new TorvaNoSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("TorvaNo", "00000000700", "elvikunde", "661234567890123", "12345678", out dialog, "TAN", "12345678");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+                BACSegment card = Assert.Single(init.Transactions[1].ResponseSegments, s => s.Type == "HITAB");
+                Assert.Equal("Elvibex Gold Card", card["4", 1]);
+
+                BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "661234567890123"));
+                Assert.Equal(123.45m, balance["6", "1.2"]);
+                Assert.Equal("D", balance["6", "1.1"]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOffs);
+            }
+        }
+
+        [Fact]
+        public void TorvaNoWrongPassword()
+        {
+            using (var server = new WebSiteServer(Port, new TorvaNoSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("TorvaNo", "00000000700", "elvikunde", "661234567890123", "87654321", out dialog, "TAN", "87654321");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Benutzer-ID oder Passwort ist nicht korrekt.", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
     }
 }
