@@ -174,7 +174,7 @@ namespace Tests
             }
         }
         [Fact]
-        public void TorvaNoCardBalance()
+        public void TorvaNoCardBalanceAndTurnover()
         {
             var site = new TorvaNoSite();
             using (var server = new WebSiteServer(Port, site))
@@ -189,6 +189,13 @@ namespace Tests
                 BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "661234567890123"));
                 Assert.Equal(123.45m, balance["6", "1.2"]);
                 Assert.Equal("D", balance["6", "1.1"]);
+
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "661234567890123", DateTime.Today.AddDays(-30)));
+                Assert.Equal(78.35m, turnover["STLZ1", "3.2"]);
+                Assert.Equal("D", turnover["STLZ1", "3.3"]);
+                Assert.Equal("Buchhandlung am Markt", turnover["STLZ1", "4.1"]);
+                Assert.Equal(DateTime.Today.AddDays(-2), turnover["STLZ2", "2.2"]);
+                Assert.Null(turnover["STLZ3", "3.2"]);
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOffs);
