@@ -20,25 +20,25 @@ namespace HtmlAgilityPackExtensions
         /// <summary>The culture of the sites' numbers and dates.</summary>
         public static CultureInfo culture = CultureInfo.GetCultureInfo("de-DE");
 
+        protected BACTicket m_aTicket;
+
+        /// <summary>The scraper's current page (the scraper sets it).</summary>
+        protected HtmlDocument currentDoc;
+
+        /// <summary>The page loaded last, whose forms' fields a post of fields to their address takes along.</summary>
+        private HtmlDocument lastDoc;
+
         /// <summary>A card number as the sites show it: four groups of four digits (the middle ones may be masked), with spaces or dashes.</summary>
         public static Regex creditCardNumberRegex = new Regex(@"[0-9]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9]{4}");
 
         /// <summary>The host name of the bank's site, for scrapers whose addresses are built from it.</summary>
         public string Host { get; set; }
 
-        protected BACTicket m_aTicket;
-
-        /// <summary>The page loaded last.</summary>
-        protected HtmlDocument currentDoc;
-
         public BACTicket Ticket
         {
             get { return m_aTicket; }
             set { m_aTicket = value; }
         }
-
-        /// <summary>The page loaded last, whose forms' fields a post of fields to their address takes along.</summary>
-        private HtmlDocument lastDoc;
 
         /// <summary>Loads a page; a scraper that keeps it as its current page sets <see cref="currentDoc"/>.</summary>
         public new HtmlDocument Load(string url)
@@ -59,15 +59,9 @@ namespace HtmlAgilityPackExtensions
             return Load(HttpUtility.HtmlDecode(url));
         }
 
-        /// <summary>Submits a form with the values of its fields (and the name of the pressed button); the two may come in either order.</summary>
+        /// <summary>Submits a form with the values of its fields (and the name of the pressed button).</summary>
         public HtmlDocument Post(HtmlNode form, HtmlNode submit)
         {
-            if (form.Name != "form" && submit != null && submit.Name == "form")
-            {
-                HtmlNode button = form;
-                form = submit;
-                submit = button;
-            }
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
             AddFormFields(fields, form, submit);
             string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", form.GetAttributeValue("href", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
@@ -76,17 +70,51 @@ namespace HtmlAgilityPackExtensions
             return Post(fields, action);
         }
 
-        /// <summary>Loads the address of a node, or of <paramref name="fallback"/> (e.g. the link around a button) if the node has none.</summary>
-        public HtmlDocument Load(HtmlNode node, HtmlNode fallback)
+        /// <summary>
+        /// Submits the form of <paramref name="node"/> (the node itself, a form inside it, or the form around it): to
+        /// <paramref name="target"/> if that is an address, with the button that <paramref name="target"/> selects if it is
+        /// an XPath ("/", "."), else to the form's action.
+        /// </summary>
+        public HtmlDocument Post(HtmlNode node, string target)
         {
-            bool hasAddress = node != null && (node.Attributes.Contains("href") || node.Attributes.Contains("action") || node.Attributes.Contains("src"));
-            return Load(hasAddress ? node : fallback);
+            HtmlNode submit = null;
+            if (!string.IsNullOrEmpty(target) && (target[0] == '/' || target[0] == '.'))
+            {
+                submit = node.SelectSingleNode(target);
+                node = submit ?? node;
+                target = null;
+            }
+            HtmlNode form = node.Name == "form" ? node : node.SelectSingleNode(".//form") ?? node.Ancestors("form").FirstOrDefault() ?? node;
+            if (string.IsNullOrEmpty(target))
+                return Post(form, submit);
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            AddFormFields(fields, form, submit);
+            return Post(fields, target);
         }
 
-        /// <summary>The address a form posts to (its action, relative to the page).</summary>
-        protected Uri extractFormAction(HtmlNode form)
+        public HtmlDocument Post(HtmlDocument doc, string target)
         {
-            return Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
+            return Post(doc.DocumentNode, target);
+        }
+
+        /// <summary>Posts fields to the action of a form, with the form's own fields.</summary>
+        public HtmlDocument Post(FormFields fields, HtmlNode form)
+        {
+            AddFormFields(fields, form, null);
+            return Post(fields, HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
+        }
+
+        /// <summary>Loads the address a node points to, as a link of <paramref name="page"/>.</summary>
+        public HtmlDocument Load(HtmlNode node, HtmlDocument page)
+        {
+            return Load(node);
+        }
+
+        /// <summary>Loads the address of a node, or of <paramref name="page"/> (e.g. the link around a button) if the node has none.</summary>
+        public HtmlDocument Load(HtmlNode node, HtmlNode page)
+        {
+            bool hasAddress = node != null && (node.Attributes.Contains("href") || node.Attributes.Contains("action") || node.Attributes.Contains("src"));
+            return Load(hasAddress ? node : page);
         }
 
         /// <summary>Loads the last page again.</summary>
@@ -98,36 +126,24 @@ namespace HtmlAgilityPackExtensions
         /// <summary>Submits the page's (first) form to its action.</summary>
         public HtmlDocument Post(HtmlDocument doc)
         {
-            return Post(doc, (string)null);
+            return Post(doc.DocumentNode, (string)null);
         }
 
-        /// <summary>Submits a page's form: the one of the button that <paramref name="target"/> selects (an XPath), else the
-        /// page's first form, to the address <paramref name="target"/> gives, else to the form's action.</summary>
-        public HtmlDocument Post(HtmlDocument doc, string target)
+        /// <summary>The address a form posts to (its action, relative to the page).</summary>
+        protected Uri extractFormAction(HtmlNode form)
         {
-            HtmlNode submit = target != null && target.StartsWith("/", StringComparison.Ordinal) ? doc.DocumentNode.SelectSingleNode(target) : null;
-            HtmlNode form = submit != null ? submit.Ancestors("form").FirstOrDefault() : doc.DocumentNode.SelectSingleNode("//form");
-            if (submit != null)
-                return Post(form, submit);
-            return Post(form, target);
+            return Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
         }
 
-        /// <summary>Submits a form's fields to an address (its action if <paramref name="url"/> is empty).</summary>
-        public HtmlDocument Post(HtmlNode form, string url)
+        /// <summary>Marks an input as holding a TAN or password: posting its form does not trace its value.</summary>
+        public static HtmlNode MarkTanInputField(HtmlNode input)
         {
-            HtmlNode enclosing = form.Name == "form" ? null : form.Ancestors("form").FirstOrDefault();
-            if (string.IsNullOrEmpty(url))
-                return enclosing != null ? Post(enclosing, form) : Post(form, (HtmlNode)null);
-            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
-            AddFormFields(fields, form, null);
-            return Post(fields, url);
+            if (input != null)
+                input.SetAttributeValue(SecretMark, "1");
+            return input;
         }
 
-        /// <summary>Posts fields to a form's action.</summary>
-        public HtmlDocument Post(FormFields fields, HtmlNode form)
-        {
-            return Post(fields, HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
-        }
+        private const string SecretMark = "data-scraper-secret";
 
         /// <summary>Posts fields to an address; the fields of the last loaded page's form for that address are sent with them.</summary>
         public HtmlDocument Post(FormFields fields, string url)
@@ -163,7 +179,7 @@ namespace HtmlAgilityPackExtensions
                 else if (input.Name == "textarea")
                     value = input.InnerText;
                 value = HttpUtility.HtmlDecode(value);
-                fields.Add(type == "password" ? new SecretFormField(name, value) : new FormField(name, value));
+                fields.Add(type == "password" || input.Attributes.Contains(SecretMark) ? new SecretFormField(name, value) : new FormField(name, value));
             }
         }
 
@@ -212,14 +228,6 @@ namespace HtmlAgilityPackExtensions
             foreach (string xpath in xpaths)
                 node = node.SafeSelectSingleNode(xpath);
             return node;
-        }
-
-        /// <summary>Marks an input as taking a TAN or secret, so its value is sent but not traced.</summary>
-        public static HtmlNode MarkTanInputField(HtmlNode input)
-        {
-            if (input != null)
-                input.SetAttributeValue("type", "password");
-            return input;
         }
 
         /// <summary>A field of a form.</summary>

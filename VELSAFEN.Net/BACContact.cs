@@ -38,21 +38,15 @@ namespace VELSAFEN.Net
         /// <summary>The address of the bank's FinTS server.</summary>
         public string Url { get; set; }
 
-        public BACAccounts Accounts
-        {
-            get { return accounts; }
-        }
-
         /// <summary>Whether a web scraper serves the contact (it has no FinTS server address).</summary>
         public bool IsWebScraping()
         {
             return string.IsNullOrEmpty(Url);
         }
 
-        /// <summary>Adds an account that the bank's data does not list (marked "CUSTOM").</summary>
-        public void AddCustomAccount(BACAccount account)
+        public BACAccounts Accounts
         {
-            accounts.Add(account);
+            get { return accounts; }
         }
 
         /// <summary>The bank parameter data.</summary>
@@ -64,6 +58,12 @@ namespace VELSAFEN.Net
         public BACAccountData AccountData
         {
             get { return accountData; }
+        }
+
+        /// <summary>Adds an account that the user or a scraper found (not from the bank's user parameter data).</summary>
+        public void AddCustomAccount(BACAccount account)
+        {
+            accounts.Add(account);
         }
 
         public string this[string name]
@@ -97,16 +97,20 @@ namespace VELSAFEN.Net
         /// </summary>
         public BACSecurityFunction GetActiveSecurityFunction()
         {
-            int id;
-            if (!int.TryParse(this["SecurityFunction"], NumberStyles.None, CultureInfo.InvariantCulture, out id))
-                id = 999;
+            string id = this["SecurityFunction"] ?? "999";
             BACSecurityFunction function = new BACSecurityFunction { Id = id };
             foreach (BACTwoStepProcedure procedure in new BACTwoStepProcedures(bankData))
-                if (procedure.SecurityFunction == id)
+                if (procedure.ID == id)
                     function.TwoStepProcedure = procedure;
             if (this["TanMedium"] != null)
                 function.TanMedium = new BACTanMedium { TANMediumBezeichnung = this["TanMedium"] };
             return function;
+        }
+
+        /// <summary>The two-step procedure of the active security function, or null (one-step PIN).</summary>
+        public BACTwoStepProcedure GetActiveTanMethod()
+        {
+            return GetActiveSecurityFunction().TwoStepProcedure;
         }
 
         /// <summary>The account named in the order segment's account group, or null.</summary>
@@ -114,8 +118,11 @@ namespace VELSAFEN.Net
         {
             string number = segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string;
             string bankCode = segment[Tools.DE_KTF1, Tools.DE_BLZ] as string;
+            string iban = segment[Tools.DE_KTF1, "IBAN"] as string;
             foreach (BACAccount account in accounts)
-                if (BACAccount.AreEqualAccountNumbers(account.AccountNumber, number) &&
+                if (iban != null && iban == account.IBAN)
+                    return account;
+                else if (BACAccount.AreEqualAccountNumbers(account.AccountNumber, number) &&
                     (string.IsNullOrEmpty(bankCode) || bankCode == (account.BankCode ?? BankCode)))
                     return account;
             return null;
@@ -128,11 +135,11 @@ namespace VELSAFEN.Net
             string plain = pin == null ? null : pin.GetPlainString();
             if (string.IsNullOrEmpty(plain) || plain.Length < BACSecurityMediaDetail.GetMinPinLength(media) ||
                 plain.Length > BACSecurityMediaDetail.GetMaxPinLength(media))
-                throw new BACException(BACException.ErrorCode.WRONG_PINTAN, "The PIN does not meet the rules: " + BACSecurityMediaDetail.GetPinRequirements(media));
+                throw new BACException(BACException.Types.Authentication, "The PIN does not meet the rules: " + BACSecurityMediaDetail.GetPinRequirements(media)) { Code = BACException.ErrorCode.WRONG_PINTAN };
             if (BACSecurityMediaDetail.IsPinOnlyNumeric(media))
                 foreach (char c in plain)
                     if (!char.IsDigit(c))
-                        throw new BACException(BACException.ErrorCode.WRONG_PINTAN, "The PIN must hold digits only.");
+                        throw new BACException(BACException.Types.Authentication, "The PIN must hold digits only.") { Code = BACException.ErrorCode.WRONG_PINTAN };
             return new BACSecurityPinTan(pin);
         }
 
@@ -267,24 +274,15 @@ namespace VELSAFEN.Net
             AccountNumber = accountNumber;
         }
 
-        /// <summary>An account of the contact, as a bank's account segment names it.</summary>
+        /// <summary>An account of a contact from its user parameter segment (HIUPD: account group, IBAN, currency, owner).</summary>
         public BACAccount(BACContact contact, BACSegment segment)
             : this(segment[Tools.DE_KTF1, Tools.DE_BLZ] as string ?? contact.BankCode, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string)
         {
             Contact = contact;
-        }
-
-        private readonly Dictionary<string, string> fields = new Dictionary<string, string>();
-
-        /// <summary>A named field of the account (e.g. "CUSTOM" for an account the user added).</summary>
-        public string this[string name]
-        {
-            get
-            {
-                string value;
-                return fields.TryGetValue(name, out value) ? value : null;
-            }
-            set { fields[name] = value; }
+            SubAccountNumber = segment[Tools.DE_KTF1, Tools.DE_SUBACCOUNT] as string;
+            IBAN = segment["IBAN1", 1] as string;
+            Currency = segment["Kontowaehrung1", 1] as string ?? "EUR";
+            AcctName = segment[Tools.DE_KONTOINHABER1, 1] as string;
         }
 
         public BACContact Contact { get; internal set; }
@@ -300,6 +298,19 @@ namespace VELSAFEN.Net
         public string AcctName { get; set; }
         public string NameEins { get; set; }
         public string NameZwei { get; set; }
+
+        private readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+        /// <summary>A free field of the account (e.g. "CUSTOM" for accounts a scraper added), or null.</summary>
+        public string this[string name]
+        {
+            get
+            {
+                string value;
+                return fields.TryGetValue(name, out value) ? value : null;
+            }
+            set { fields[name] = value; }
+        }
 
         public bool IsSepa()
         {
@@ -318,13 +329,18 @@ namespace VELSAFEN.Net
             return Contact == null ? null : Contact.BankData.FindBest(segmentType);
         }
 
+        public BACSegment FindOptimalBPDSegment(string segmentType, bool unused)
+        {
+            return FindOptimalBPDSegment(segmentType);
+        }
+
+        /// <summary>Account numbers are equal if they differ only in leading zeros or spaces.</summary>
         /// <summary>Compares an account number held in a segment's element with another.</summary>
         public static bool AreEqualAccountNumbers(object number1, string number2)
         {
             return AreEqualAccountNumbers(number1 as string, number2);
         }
 
-        /// <summary>Account numbers are equal if they differ only in leading zeros or spaces.</summary>
         public static bool AreEqualAccountNumbers(string number1, string number2)
         {
             if (number1 == null || number2 == null)
@@ -348,6 +364,17 @@ namespace VELSAFEN.Net
             return value == null ? null : new string(value);
         }
 
+        /// <summary>The number of characters of the secret.</summary>
+        public int Length
+        {
+            get { return value == null ? 0 : value.Length; }
+        }
+
+        public static implicit operator BACSecureString(string value)
+        {
+            return new BACSecureString(value);
+        }
+
         public override string ToString()
         {
             return value == null ? "" : new string('*', value.Length);
@@ -356,12 +383,14 @@ namespace VELSAFEN.Net
 
     public interface IBACSecurity
     {
+        /// <summary>A parameter of the security by name (the PIN as "PIN" or "Password"), or null.</summary>
         string getParameter(string name);
     }
 
     public interface IBACSecurityPinTAN : IBACSecurity
     {
-        BACSecureString Pin { get; }
+        /// <summary>The PIN; a scraper that asks the user for it sets it.</summary>
+        BACSecureString Pin { get; set; }
     }
 
     /// <summary>PIN/TAN security: the PIN signs each message.</summary>
@@ -372,9 +401,9 @@ namespace VELSAFEN.Net
             Pin = pin;
         }
 
-        public BACSecureString Pin { get; private set; }
+        public BACSecureString Pin { get; set; }
 
-        /// <summary>The values the user gave for a web scraper's parameters (by their ID).</summary>
+        /// <summary>The values the user gave for a web scraper's other parameters (by their ID).</summary>
         public Dictionary<string, string> Parameters { get; } = new Dictionary<string, string>();
 
         public string getParameter(string name)
@@ -382,7 +411,8 @@ namespace VELSAFEN.Net
             string value;
             if (Parameters.TryGetValue(name, out value))
                 return value;
-            return name == "PIN" && Pin != null ? Pin.GetPlainString() : null;
+            return string.Equals(name, "PIN", StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Password", StringComparison.OrdinalIgnoreCase)
+                ? Pin.GetPlainString() : null;
         }
     }
 
@@ -402,36 +432,14 @@ namespace VELSAFEN.Net
 
         public void AppendFormField(string id, string name, string type, string label, int minLength, int maxLength)
         {
-            FormFields.Add(new BACSecurityField(name, type, label, minLength, maxLength) { ID = id });
+            FormFields.Add(new BACSecurityField(id, name, label, minLength, maxLength));
         }
-    }
-
-    /// <summary>A secret that a site asks for during log-in (a security question, a TAN): its form field, kind, label and length.</summary>
-    public class BACSecurityField
-    {
-        public BACSecurityField(string name, string type, string label, int minLength, int maxLength)
-        {
-            Name = name;
-            Type = type;
-            Label = label;
-            MinLength = minLength;
-            MaxLength = maxLength;
-        }
-
-        public string ID { get; set; }
-        public string Name { get; private set; }
-        public string Type { get; private set; }
-        public string Label { get; private set; }
-        public int MinLength { get; private set; }
-        public int MaxLength { get; private set; }
-
-        /// <summary>The answer, once given.</summary>
-        public BACSecureString Value { get; set; }
     }
 
     public class BACSecurityFunction
     {
-        public int Id { get; set; }
+        /// <summary>The security function code (999: one-step PIN; 9xx: a two-step procedure).</summary>
+        public string Id { get; set; }
         public BACTanMedium TanMedium { get; set; }
         public BACTwoStepProcedure TwoStepProcedure { get; set; }
     }
@@ -446,7 +454,18 @@ namespace VELSAFEN.Net
         public string ID { get; set; }
         public string Name { get; set; }
         public int SecurityFunction { get; set; }
-        public string TanProcess { get; set; }
+        public int TanProcess { get; set; }
+        public int ChallengeLength { get; set; }
+        public string ChallengeName { get; set; }
+        public bool ChallengeStructured { get; set; }
+        public bool DelayedTANAllowed { get; set; }
+        public bool MultipleTANAllowed { get; set; }
+        public int NumberOfActiveTanLists { get; set; }
+        public int NumberOfTANMedias { get; set; }
+        public int TANFormat { get; set; }
+        public int TANLength { get; set; }
+        public string ZkaTanVerfahren { get; set; }
+        public string ZkaTanVerfahrenVersion { get; set; }
     }
 
     /// <summary>The two-step procedures that the bank offers, read from its HITANS segments.</summary>
@@ -463,7 +482,7 @@ namespace VELSAFEN.Net
                     {
                         SecurityFunction = Convert.ToInt32(segment["Verfahren" + i, "Sicherheitsfunktion"], CultureInfo.InvariantCulture),
                         ID = Convert.ToString(segment["Verfahren" + i, "Sicherheitsfunktion"], CultureInfo.InvariantCulture),
-                        TanProcess = Convert.ToString(segment["Verfahren" + i, "TanProzess"], CultureInfo.InvariantCulture),
+                        TanProcess = Convert.ToInt32(segment["Verfahren" + i, "TanProzess"], CultureInfo.InvariantCulture),
                         Name = Convert.ToString(segment["Verfahren" + i, "Name"], CultureInfo.InvariantCulture)
                     });
             }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 
 namespace VELSAFEN.Net
@@ -29,16 +28,18 @@ namespace VELSAFEN.Net
             return contact != null && contact.GetTan() != null ? BACDialogResults.Ok : BACDialogResults.Retry;
         }
 
-        /// <summary>Asks the user for the answers of a site's security fields; without a user interface they come from
-        /// the contact's fields of the same names (Cancel if one is missing).</summary>
-        public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, IEnumerable<BACSecurityField> fields)
+        /// <summary>
+        /// Asks for the values of security fields (PIN, TAN...). This base has no window: each field takes the contact's
+        /// field of its name; <see cref="BACDialogResults.Cancel"/> if one of them is missing.
+        /// </summary>
+        public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, System.Collections.Generic.IEnumerable<BACSecurityField> fields)
         {
             foreach (BACSecurityField field in fields)
             {
                 string answer = contact == null ? null : contact[field.Name];
-                if (answer == null)
-                    return BACDialogResults.DialogCancel;
-                field.Value = new BACSecureString(answer);
+                if (string.IsNullOrEmpty(answer))
+                    return BACDialogResults.Cancel;
+                field.Value = answer;
             }
             return BACDialogResults.Ok;
         }
@@ -48,6 +49,26 @@ namespace VELSAFEN.Net
         {
             action();
         }
+    }
+
+    /// <summary>A field the user is asked for by <see cref="BACDialogDataProvider.QuerySecurityQuestion"/>.</summary>
+    public class BACSecurityField
+    {
+        public BACSecurityField(string id, string name, string label, int minLength, int maxLength)
+        {
+            ID = id;
+            Name = name;
+            Label = label;
+            MinLength = minLength;
+            MaxLength = maxLength;
+        }
+
+        public string ID { get; private set; }
+        public string Name { get; private set; }
+        public string Label { get; private set; }
+        public int MinLength { get; private set; }
+        public int MaxLength { get; private set; }
+        public BACSecureString Value { get; set; }
     }
 
     /// <summary>The challenge of a two-step order (from the bank's HITAN) for the TAN input.</summary>
@@ -68,7 +89,16 @@ namespace VELSAFEN.Net
         }
 
         public string Challenge { get; set; }
-        public string ChallengeTimestamp { get; set; }
+        public DateTime ChallengeTimestamp { get; set; }
+        public bool IsTanInputRequired { get; set; } = true;
+        /// <summary>Data shown beside the challenge (e.g. an image).</summary>
+        public object AdditionalData { get; set; }
+        public string DialogHeader { get; set; }
+        public string DialogTitle { get; set; }
+        public string TanDescription { get; set; }
+        public string TANListNumber { get; set; }
+        public byte[] OrderHash { get; set; }
+        public UI.BACOpticalTanParameterData OpticalTanParameterData { get; set; }
         public string OrderReference { get; set; }
         public byte[] ChallengeData { get; set; }
         public string TanMedium { get; set; }

@@ -68,20 +68,22 @@ namespace VELSAFEN.Net
             }
         }
 
-        /// <summary>Gets or sets an element by the 0-based positions of its group and of the element in the group.</summary>
-        public object this[int deg, int de]
+        /// <summary>Element <paramref name="element"/> of group <paramref name="group"/> by position (both 0-based); null if unset.</summary>
+        public object this[int group, int element]
         {
             get
             {
-                Element e = deg < groups.Count ? groups[deg].Find(de + 1, false) : null;
+                if (group < 0 || group >= groups.Count)
+                    return null;
+                Element e = groups[group].Find(element + 1, false);
                 return e == null ? null : e.Value;
             }
             set
             {
                 BACSyntaxSegment syntax = Syntax;
-                while (groups.Count <= deg)
+                while (groups.Count <= group)
                     groups.Add(new Group(syntax == null ? (groups.Count + 1).ToString(CultureInfo.InvariantCulture) : syntax.GroupName(groups.Count + 1), syntax));
-                groups[deg].Find(de + 1, true).Value = value;
+                groups[group].Find(element + 1, true).Value = value;
             }
         }
 
@@ -351,8 +353,10 @@ namespace VELSAFEN.Net
 
         private static string Escape(object value)
         {
-            if (value is Swift.BACSwiftStatement)
+            if (value is Swift.BACSwiftStatement || value is Swift.BACSwiftStatementOfHoldings)
                 value = WireEncoding.GetBytes(value.ToString());
+            if (value is BACSepaMessage)
+                value = Encoding.UTF8.GetBytes(value.ToString());
             if (value is byte[])
             {
                 byte[] data = (byte[])value;

@@ -83,7 +83,7 @@ namespace VELSAFEN.Net
         public const string DE_EKA_OPTION2_ALLOWED = "KontoauszugsjahrErlaubt";
         public const string DE_EKA_OPTION3 = "MaxEintraegeKontoauszug1";
         public const string DE_EKA_OPTION3_REQUIRED = "QuittierungErforderlich";
-        public const string DE_END = "BisDatum1";
+        public const string DE_END = "DatumBis1";
         public const string DE_EXECUTIONDATE = "Ausfuehrungsdatum1";
         public const string DE_EXECUTIONDAY = "Ausfuehrungstag";
         public const string DE_FIRSTEXECUTION = "ErsteAusfuehrung";
@@ -116,7 +116,7 @@ namespace VELSAFEN.Net
         public const string DE_REMOTE_ACCOUNT = "Empfaenger";
         public const string DE_RESPONSECODE = "Rueckmeldung";
         public const string DE_STANDINGORDER = "Dauerauftrag1";
-        public const string DE_START = "VonDatum1";
+        public const string DE_START = "DatumVon1";
         public const string DE_SUBACCOUNT = "Unterkontomerkmal";
         public const string DE_SYSTEMIDENT = "KundensystemID1";
         public const string DE_TEXTKEY = "Textschluessel1";
@@ -167,13 +167,13 @@ namespace VELSAFEN.Net
             ServicePointManager.Expect100Continue = false;
         }
 
-        /// <summary>Converts text to the FinTS character set (ISO 8859-1); characters outside it become '?' unless dropped.</summary>
-        /// <summary>Whether this runtime can use TLS 1.1 or 1.2 for https.</summary>
+        /// <summary>Whether TLS 1.1 or 1.2 can be used for HTTPS (always, on .NET Framework 4.8 and Mono).</summary>
         public static bool isTLS11Or12Available()
         {
-            return Enum.IsDefined(typeof(System.Net.SecurityProtocolType), "Tls12") || Enum.IsDefined(typeof(System.Net.SecurityProtocolType), "Tls11");
+            return Enum.IsDefined(typeof(SecurityProtocolType), SecurityProtocolType.Tls12);
         }
 
+        /// <summary>Converts text to the FinTS character set (ISO 8859-1); characters outside it become '?' unless dropped.</summary>
         public static string ConvertStringToHBCI(this string text, bool removeInvalid)
         {
             if (text == null)

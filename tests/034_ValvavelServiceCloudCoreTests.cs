@@ -7,41 +7,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The platform client against the service-cloud stand-in (stubs/CloudServer) on the port that
-    /// tests/App.config gives the context help.
+    /// The platform client against the service-cloud stand-in (see ServiceCloudStandIn).
     /// </summary>
-    public class ServiceCloudCoreTests : IDisposable
+    public class ServiceCloudCoreTests : ServiceCloudStandIn
     {
-        internal const int Port = 18734;
-        private readonly CloudServer.CloudServer _server;
-
-        public ServiceCloudCoreTests()
-        {
-            Certificate.DeleteAllServiceCloudCertificates();
-            _server = new CloudServer.CloudServer(Port);
-            try
-            {
-                _server.AddUser("anna@example.org", "geheim");
-                Platform.LogOff();
-                Platform.Connect();
-            }
-            catch
-            {
-                _server.Dispose();
-                throw;
-            }
-        }
-
-        private static IBusinessPlatform Platform
-        {
-            get { return ServiceCloudKernel.BusinessPlatform; }
-        }
-
-        public void Dispose()
-        {
-            _server.Dispose();
-        }
-
         [Fact]
         public void LogOnCreatesTheAccountAndLogOffEndsTheSession()
         {
@@ -74,7 +43,7 @@ namespace Tests
 
             Assert.Contains("SIDN0025", Platform.GetAvailableServices(true).Select(s => s.Id));
             Assert.False(Platform.GetServiceInfo("SIDN0025").IsSubscribed);
-            _server.Subscribe("SIDN0025");
+            Server.Subscribe("SIDN0025");
             Platform.GetAvailableServices(true);
             Assert.True(Platform.GetServiceInfo("SIDN0025").IsSubscribed);
             Assert.Throws<ServiceCloudException>(() => Platform.GetServiceInfo("SIDN9999"));
@@ -83,16 +52,16 @@ namespace Tests
         [Fact]
         public void PortalLinksComeFromTheServer()
         {
-            Assert.Equal(_server.BaseUrl + "administration", Platform.Url[UrlType.AccountManagementUrl].OriginalString);
-            Assert.Equal(_server.BaseUrl + "sso", Platform.Url[UrlType.AccountRegistrationUrl].OriginalString);
-            Assert.Equal(_server.BaseUrl + "servicecenter", Platform.Url[UrlType.ServiceCenterUrl].OriginalString);
+            Assert.Equal(Server.BaseUrl + "administration", Platform.Url[UrlType.AccountManagementUrl].OriginalString);
+            Assert.Equal(Server.BaseUrl + "sso", Platform.Url[UrlType.AccountRegistrationUrl].OriginalString);
+            Assert.Equal(Server.BaseUrl + "servicecenter", Platform.Url[UrlType.ServiceCenterUrl].OriginalString);
         }
 
         [Fact]
         public void OnlineStateFollowsTheServer()
         {
             Assert.Equal(OnlineState.Online, RefreshAndWait());
-            _server.Dispose();
+            Server.Dispose();
             Assert.Equal(OnlineState.Offline, RefreshAndWait());
         }
 

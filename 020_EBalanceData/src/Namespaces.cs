@@ -6,3 +6,15 @@ namespace EBalanceCommon.Files
 namespace EBalanceData.Repositories.Interfaces
 {
 }
+
+namespace EBalanceData.Model.Validations
+{
+}
+
+namespace EBalanceData.Elster
+{
+}
+
+namespace EBalanceData.Extensions
+{
+}

@@ -189,7 +189,7 @@ namespace VELSAFEN.Web.Scraper
             // code.
             if (currentDoc.DocumentNode.SelectSingleNode("//p[@class='uiAlertTitle']") != null)
             {
-                if (contact.GetActiveSecurityFunction().Id == 902)
+                if (contact.GetActiveSecurityFunction().Id == "902")
                 {
                     contact["Optical.StepNumber"] = "1";
                     sKm5sDJ21v(message, Dialog.DialogType);
@@ -269,7 +269,7 @@ namespace VELSAFEN.Web.Scraper
 
             HtmlNode loginForm = HtmlWebScraper.SafeSelectSingleNode(currentDoc.DocumentNode, "//form[@id='formid']");
             HtmlRadioButtonGroup codeTypeGroup = new HtmlRadioButtonGroup(HtmlWebScraper.SafeSelectNodes(loginForm, "//input[@type='radio']"));
-            if (contact.GetActiveSecurityFunction().Id == 942)
+            if (contact.GetActiveSecurityFunction().Id == "942")
             {
                 codeTypeGroup.SelectRadioButton("savedDevice");
                 currentDoc = CheckForErrors(Post(loginForm, "https://global.americanexpress.com/myca/logon/emea/action/Login"));
