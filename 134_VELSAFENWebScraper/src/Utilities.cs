@@ -61,7 +61,6 @@ namespace VELSAFEN.Web.Scraper
             return string.Join("\r\n", SplitText(text, length));
         }
 
-        /// <summary>A purpose as statement lines of 27 characters (wrapped at spaces, at most 10 lines).</summary>
         /// <summary>A regular expression that must hold each of the named groups <paramref name="labels"/>.</summary>
         public static Regex CreateLabeledRegex(string pattern, string[] labels)
         {
@@ -72,6 +71,7 @@ namespace VELSAFEN.Web.Scraper
             return regex;
         }
 
+        /// <summary>A purpose as statement lines of 27 characters (wrapped at spaces, at most 10 lines).</summary>
         public static string[] WrapPurpose(string purpose)
         {
             return WrapTextBlock(Tools.ConvertStringToHBCI(HtmlDecode(purpose) ?? "", true), 10, 27);
