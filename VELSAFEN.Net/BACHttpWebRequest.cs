@@ -145,6 +145,12 @@ namespace VELSAFEN.Net
             return new MemoryStream(content, false);
         }
 
+        /// <summary>The content as text in the character set <paramref name="charset"/> (null: the answer's own).</summary>
+        public string GetContent(string charset)
+        {
+            return (charset == null ? GetEncoding() : Encoding.GetEncoding(charset)).GetString(content);
+        }
+
         public byte[] GetContent()
         {
             return (byte[])content.Clone();
