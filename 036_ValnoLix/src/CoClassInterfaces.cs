@@ -4,6 +4,7 @@
 // events.
 namespace ValnoLix
 {
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     [ComImport, Guid("22B130A5-9C04-47E9-B489-1580ED109B65"), CoClass(typeof(KontoItemClass))]
@@ -50,5 +51,11 @@ namespace ValnoLix
         public virtual extern event IValreLixListEvents_KontoSelChangeEventHandler KontoSelChange;
         public virtual extern event IValreLixListEvents_RButtonClickEventHandler RButtonClick;
         public virtual extern event IValreLixListEvents_KontoDblClkEventHandler KontoDblClk;
+
+        public virtual extern bool fSendSelMsg
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+        }
     }
 }

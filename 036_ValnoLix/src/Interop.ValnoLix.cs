@@ -226,6 +226,11 @@ namespace ValnoLix
     public interface IValreLixList
     {
         /// <summary>
+        /// Whether the control sends its selection messages; read and written by the ActiveX wrapper (004). No
+        /// file gives its DispId, so a dispatch call finds it by name.
+        /// </summary>
+        bool fSendSelMsg { get; set; }
+        /// <summary>
         /// -552 is the standard DispId for an ActiveX control's About box.
         /// </summary>
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
