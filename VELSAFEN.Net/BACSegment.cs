@@ -68,15 +68,15 @@ namespace VELSAFEN.Net
             }
         }
 
-        /// <summary>Element <paramref name="element"/> of group <paramref name="group"/> by position (both 0-based), as text; null if unset.</summary>
-        public string this[int group, int element]
+        /// <summary>Element <paramref name="element"/> of group <paramref name="group"/> by position (both 0-based); null if unset.</summary>
+        public object this[int group, int element]
         {
             get
             {
                 if (group < 0 || group >= groups.Count)
                     return null;
                 Element e = groups[group].Find(element + 1, false);
-                return e == null || e.Value == null ? null : FormatValue(e.Value);
+                return e == null ? null : e.Value;
             }
             set
             {
@@ -116,6 +116,11 @@ namespace VELSAFEN.Net
         public int GetDEGPos(string deg)
         {
             return FindDEGPos(deg, 1);
+        }
+
+        public int GetDEGPos(string deg, int n)
+        {
+            return FindDEGPos(deg, n);
         }
 
         /// <summary>Reads element <paramref name="n"/> of the group at position <paramref name="pos"/> as a number.</summary>

@@ -18,6 +18,14 @@ namespace VELSAFEN.Web.Scraper
 
         public char DelimiterCharacter { get; set; }
 
+        public char QuoteCharacter { get; set; } = '"';
+
+        /// <summary>The number of lines before the column names (or the rows) that describe the file.</summary>
+        public int ContextHeaderLines { get; set; }
+
+        /// <summary>Those lines, each an ArrayList of its fields.</summary>
+        public ArrayList ContextHeader { get; } = new ArrayList();
+
         public string NewLineSeparator { get; set; }
 
         /// <summary>Whether the first line names the columns (it is then no row).</summary>
@@ -71,11 +79,17 @@ namespace VELSAFEN.Web.Scraper
         public void Load(string content)
         {
             rows.Clear();
+            ContextHeader.Clear();
             columns = new ArrayList();
             bool first = OptionColumnsInFirstLine;
             foreach (string line in content.Split(new[] { NewLineSeparator }, StringSplitOptions.RemoveEmptyEntries))
             {
                 ArrayList fields = Split(line);
+                if (ContextHeader.Count < ContextHeaderLines)
+                {
+                    ContextHeader.Add(fields);
+                    continue;
+                }
                 if (first)
                     columns = fields;
                 else
@@ -92,12 +106,12 @@ namespace VELSAFEN.Web.Scraper
             for (int i = 0; i < line.Length; i++)
             {
                 char c = line[i];
-                if (c == '"' && quoted && i + 1 < line.Length && line[i + 1] == '"')
+                if (c == QuoteCharacter && quoted && i + 1 < line.Length && line[i + 1] == QuoteCharacter)
                 {
-                    field.Append('"');
+                    field.Append(QuoteCharacter);
                     i++;
                 }
-                else if (c == '"')
+                else if (c == QuoteCharacter)
                     quoted = !quoted;
                 else if (c == DelimiterCharacter && !quoted)
                 {

@@ -61,6 +61,16 @@ namespace VELSAFEN.Web.Scraper
             return string.Join("\r\n", SplitText(text, length));
         }
 
+        /// <summary>A regular expression that must hold each of the named groups <paramref name="labels"/>.</summary>
+        public static Regex CreateLabeledRegex(string pattern, string[] labels)
+        {
+            Regex regex = new Regex(pattern);
+            foreach (string label in labels)
+                if (Array.IndexOf(regex.GetGroupNames(), label) < 0)
+                    throw new ArgumentException("Group '" + label + "' missing in " + pattern, "labels");
+            return regex;
+        }
+
         /// <summary>A purpose as statement lines of 27 characters (wrapped at spaces, at most 10 lines).</summary>
         public static string[] WrapPurpose(string purpose)
         {
