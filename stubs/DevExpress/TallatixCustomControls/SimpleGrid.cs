@@ -1,12 +1,24 @@
 // Stand-in for the product's DevExpress-based grid (Tallatix.DevXPress.CustomControls, built on DevExpress, which
-// no registry serves): a WinForms grid that can put the focus on a cell named by a navigation path.
+// no registry serves): the grid control with its view, that can put the focus on a cell named by a navigation path.
+using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraEditors;
 
 namespace Tallatix.DevXPress.CustomControls
 {
-    public class SimpleGrid : DataGridView
+    public class SimpleGrid : GridControl
     {
+        public string MainViewActiveFilterString { get; set; }
+
+        public object MainViewFocusedObject { get; set; }
+
+        public object MainViewFocusedRowVisibleDetailViewFocusedObject { get; set; }
+
+        public bool ShowOnlyPredefinedDetails { get; set; }
+
         /// <summary>
         /// Focuses the cell of a path "[row].Property" (further list steps such as "[row].Items[0].Qty" name the
         /// column by their last property); with checkOnly it only tells whether the cell exists.
@@ -19,12 +31,12 @@ namespace Tallatix.DevXPress.CustomControls
                 return false;
             }
             int row = int.Parse(match.Groups[1].Value);
-            if (row >= Rows.Count)
+            if (row >= Grid.Rows.Count)
             {
                 return false;
             }
             DataGridViewColumn column = null;
-            foreach (DataGridViewColumn candidate in Columns)
+            foreach (DataGridViewColumn candidate in Grid.Columns)
             {
                 if (candidate.DataPropertyName == match.Groups[2].Value || candidate.Name == match.Groups[2].Value)
                 {
@@ -38,10 +50,44 @@ namespace Tallatix.DevXPress.CustomControls
             }
             if (!checkOnly)
             {
-                CurrentCell = Rows[row].Cells[column != null ? column.Index : 0];
-                Focus();
+                Grid.CurrentCell = Grid.Rows[row].Cells[column != null ? column.Index : 0];
+                Grid.Focus();
             }
             return true;
+        }
+    }
+
+    public class SimpleGridView : GridView
+    {
+        public bool AllowResizeDetailRow { get; set; }
+        public bool AtFocusedRowChangedCollapseAllDetails { get; set; }
+        public bool AutoMoveFocusAtMasterRowExpanded { get; set; }
+        public int CaptionAndCellTextMargin { get; set; }
+        public string DebugName { get; set; }
+        public object FocusedObject { get; set; }
+        public bool NavigateFocusTerminationAfterRowFocused { get; set; }
+        public bool NavigateFocusTerminationAtPropertyPathPartNotFound { get; set; }
+        public bool NavigateFocusTerminationBeforeColumnFocused { get; set; }
+        public Color RestrictedAccessibleCellsBackColor { get; set; }
+        public bool SuppressDataErrorInfo { get; set; }
+    }
+
+    public class SimpleTextEdit : TextEdit
+    {
+        public bool ShowToolTips { get; set; }
+    }
+}
+
+namespace Tallatix.Common.UI.SimpleTabControl
+{
+    public class SimpleTabControl : DevExpress.XtraTab.XtraTabControl
+    {
+        /// <summary>
+        /// The product's 2009 look: flat tabs over the page.
+        /// </summary>
+        public void SetLook2009()
+        {
+            Appearance = TabAppearance.FlatButtons;
         }
     }
 }

@@ -9,7 +9,8 @@ namespace DevExpress.XtraEditors.Controls
         Default,
         NoBorder,
         Simple,
-        Flat
+        Flat,
+        UltraFlat
     }
 }
 

@@ -14,6 +14,13 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
 
         public bool UseFont { get; set; }
+
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
     }
 
     /// <summary>
@@ -22,6 +29,7 @@ namespace DevExpress.Utils
     public class AppearanceObject
     {
         private readonly AppearanceOptions _options = new AppearanceOptions();
+        private readonly TextOptions _textOptions = new TextOptions();
 
         public Color BackColor { get; set; }
 
@@ -31,7 +39,11 @@ namespace DevExpress.Utils
 
         public Color ForeColor { get; set; }
 
+        public Font Font { get; set; }
+
         public AppearanceOptions Options { get { return _options; } }
+
+        public TextOptions TextOptions { get { return _textOptions; } }
     }
 }
 
