@@ -17,6 +17,12 @@ namespace Tallatix.UI
         LxColorSinusCaptionTo
     }
 
+    public enum LxMeasure
+    {
+        GridContentHeight,
+        GridHeaderHeight
+    }
+
     public enum LxFont
     {
         TextControl,
@@ -29,7 +35,18 @@ namespace Tallatix.UI
     /// </summary>
     public class ManagedUISettings
     {
-        private const string Key = @"HKEY_CURRENT_USER\Software\Tallatix\UI\";
+        private string _key = @"HKEY_CURRENT_USER\Software\Tallatix\UI\";
+
+        /// <summary>
+        /// Reads the settings of a named profile (a sub-key of ...\UI); an empty name keeps the user's own.
+        /// </summary>
+        public void Init(string profileName)
+        {
+            if (!string.IsNullOrEmpty(profileName))
+            {
+                _key += profileName + "\\";
+            }
+        }
 
         public Color GetColor(LxColor color)
         {
@@ -38,13 +55,13 @@ namespace Tallatix.UI
 
         public Color GetColor(LxColor color, Color defaultColor)
         {
-            object value = Registry.GetValue(Key + "Colors", color.ToString(), null);
+            object value = Registry.GetValue(_key + "Colors", color.ToString(), null);
             return value is int ? Color.FromArgb((int)value) : defaultColor;
         }
 
         public Font GetFont(LxFont font)
         {
-            string value = Registry.GetValue(Key + "Fonts", font.ToString(), null) as string;
+            string value = Registry.GetValue(_key + "Fonts", font.ToString(), null) as string;
             string[] parts = value != null ? value.Split(';') : new string[0];
             float size;
             if (parts.Length == 2 && float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out size))
@@ -52,6 +69,15 @@ namespace Tallatix.UI
                 return new Font(parts[0], size);
             }
             return font == LxFont.TitleControl ? new Font(SystemFonts.DefaultFont, FontStyle.Bold) : SystemFonts.DefaultFont;
+        }
+
+        /// <summary>
+        /// A size the user chose (HKCU\Software\Tallatix\UI\Measures, pixels), else the product's default.
+        /// </summary>
+        public float GetMeasure(LxMeasure measure)
+        {
+            object value = Registry.GetValue(_key + "Measures", measure.ToString(), null);
+            return value is int ? (int)value : measure == LxMeasure.GridHeaderHeight ? 22 : 20;
         }
 
         private static Color DefaultColor(LxColor color)

@@ -95,7 +95,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Applicatio
             ErrorDetector.Requires(CurrentProgressInfo.ActionInfo != null);
             ErrorDetector.Requires(CurrentProgressInfo.ActionInfo.FileName != null);
             // The upload flag chooses between the upload and download status texts.
-            MainForm.SetStatus(CurrentProgressInfo.IsUpload ? GuiStatus.FileTransferUpload : GuiStatus.FileTransferDownload,
+            MainForm.SetStatus(CurrentProgressInfo.IsUpload ? GuiStatus.FileUpload : GuiStatus.FileDownload,
                                 GuiErrorStatus.NoError,
                                 GuiLightColor.Green,
                                 CurrentProgressInfo.PercentageDone,

@@ -49,6 +49,8 @@ namespace DevExpress.XtraGrid
 
         public ControlNavigator EmbeddedNavigator { get; private set; }
 
+        public DevExpress.LookAndFeel.ControlLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.ControlLookAndFeel();
+
         public ViewCollection ViewCollection { get; private set; }
 
         public object DataSource
@@ -110,7 +112,15 @@ namespace DevExpress.XtraGrid
             Grid.ReadOnly = !_mainView.OptionsBehavior.Editable;
             Grid.RowHeadersVisible = _mainView.OptionsView.ShowIndicator;
             Grid.AutoSizeColumnsMode = _mainView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            if (_mainView.RowHeight > 0)
+                Grid.RowTemplate.Height = _mainView.RowHeight;
             Grid.DataSource = _dataSource;
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            RefreshDataSource();
         }
 
         private void GridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -118,15 +128,17 @@ namespace DevExpress.XtraGrid
             var column = e.ColumnIndex >= 0 ? Grid.Columns[e.ColumnIndex].Tag as Columns.GridColumn : null;
             if (column == null || _mainView == null || e.RowIndex < 0)
                 return;
-            if (!string.IsNullOrEmpty(column.DisplayFormat.FormatString))
-                e.CellStyle.Format = column.DisplayFormat.FormatString;
-            var appearance = new DevExpress.Utils.AppearanceObject();
-            string text = _mainView.RaiseDisplayText(column, e.RowIndex, e.Value);
-            if (text != null)
+            var formattable = e.Value as System.IFormattable;
+            string text = formattable != null && !string.IsNullOrEmpty(column.DisplayFormat.FormatString)
+                ? formattable.ToString(column.DisplayFormat.FormatString, System.Globalization.CultureInfo.CurrentCulture)
+                : System.Convert.ToString(e.Value);
+            text = _mainView.RaiseDisplayText(column, e.RowIndex, e.Value, text);
+            if (text != System.Convert.ToString(e.Value))
             {
                 e.Value = text;
                 e.FormattingApplied = true;
             }
+            var appearance = new DevExpress.Utils.AppearanceObject();
             _mainView.RaiseRowCellStyle(column, e.RowIndex, appearance);
             if (appearance.ForeColor != System.Drawing.Color.Empty)
                 e.CellStyle.ForeColor = appearance.ForeColor;

@@ -302,12 +302,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             return width + 8;
         }
 
-        internal string RaiseDisplayText(GridColumn column, int rowHandle, object value)
+        internal string RaiseDisplayText(GridColumn column, int rowHandle, object value, string displayText)
         {
             var handler = CustomColumnDisplayText;
             if (handler == null)
-                return null;
-            var args = new CustomColumnDisplayTextEventArgs(column, rowHandle, value, Convert.ToString(value));
+                return displayText;
+            var args = new CustomColumnDisplayTextEventArgs(column, rowHandle, value, displayText);
             handler(this, args);
             return args.DisplayText;
         }
