@@ -478,7 +478,7 @@ namespace VELSAFEN.Web.Scraper
                     }
                     balanceSegment["6", "1.3"] = balanceSegment["7", 1];
                     balanceSegment["6", "1.4"] = System.DateTime.Today;
-                    vIS5pcNfQU.Add(balanceSegment);
+                    balanceSegments.Add(balanceSegment);
                 }
                 else
                 {
@@ -489,7 +489,7 @@ namespace VELSAFEN.Web.Scraper
 
         protected override void ExecuteHKSAL(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction, bool allAccounts)
         {
-            foreach (BACSegment s in vIS5pcNfQU)
+            foreach (BACSegment s in balanceSegments)
             {
                 if (allAccounts || ((string)s["2", "3"] == executingAccount.BankCode && BACAccount.AreEqualAccountNumbers((string)s["2", "1"], executingAccount.AccountNumber)))
                 {
