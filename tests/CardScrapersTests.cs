@@ -28,7 +28,7 @@ namespace Tests
             return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
         }
 
-        private static BACSegment Order(string type, string card, DateTime? from = null)
+        private static BACSegment Order(string type, string card, DateTime? from = null, DateTime? to = null)
         {
             var order = new BACSegment(type, type == Tools.HKSAL ? 6 : 1);
             order.InsertOrderingAccount(new BACAccount(null, card));
@@ -37,7 +37,7 @@ namespace Tests
             if (from != null)
             {
                 order[Tools.DE_START, 1] = from.Value;
-                order[Tools.DE_END, 1] = DateTime.Today;
+                order[Tools.DE_END, 1] = to ?? DateTime.Today;
             }
             return order;
         }
@@ -212,6 +212,21 @@ namespace Tests
                 BACMessage init = Begin("TorvaNo", "00000000700", "elvikunde", "661234567890123", "87654321", out dialog, "TAN", "87654321");
                 Assert.False(init.Evaluate().Success());
                 Assert.Contains("Benutzer-ID oder Passwort ist nicht korrekt.", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
+        public void MilesAndMoreTurnoverOfAPeriodWithoutBookingsIsANotice()
+        {
+            using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("MilesAndMoreKKScraper", "00000000", "mmkunde", "5678", "geheim9", out dialog, ParameterInfo.ParameterUserID, "geheim9").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Order(Tools.DKKKU, "5678", DateTime.Today.AddDays(-60), DateTime.Today.AddDays(-20)));
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                Assert.Empty(answer.Transactions[0].ResponseSegments);
+                Assert.Contains("0590", answer.Transactions[0].Acknowledgement.ToString());
+                Assert.Contains("Keine Bewegungsdaten", answer.Transactions[0].Acknowledgement.ToString());
             }
         }
     }

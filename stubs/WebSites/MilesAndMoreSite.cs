@@ -78,7 +78,7 @@ namespace Stubs.WebSites
             if (parts[2] == "uebersicht.jsf")
             {
                 if (bookings.Count == 0)
-                    return Page("<p>Keine Ergebnisse f&uuml;r obige Auswahl</p>");
+                    return Page("<p>Keine Ergebnisse f\u00fcr obige Auswahl</p>");
                 return Page(string.Format(German, "<div id='contentContainer'><div class='block-footer'><div class='column-right'><div>Saldo vom {0:dd.MM.yyyy}: <span>{1:N2} EUR</span></div></div></div></div>" +
                     "<a href='{2}karte/{3}/umsaetze?format=application/csv&amp;von={4}&amp;bis={5}'>CSV</a>", DateTime.Today, card.Balance, Portal, parts[1], fromText, toText));
             }
