@@ -229,5 +229,15 @@ namespace Tests
                 Assert.Contains("Keine Bewegungsdaten", answer.Transactions[0].Acknowledgement.ToString());
             }
         }
+        [Fact]
+        public void PdfContentOfAStatementPageReadsAsTextOperators()
+        {
+            byte[] page = System.Text.Encoding.ASCII.GetBytes("q\nBT\n/F1 9 Tf\n56 700 Td\n(Kontostand 1.234,56 EUR) Tj\n[(Tank) -250 (stelle)] TJ\nET\nBT\n(Fusszeile) Tj\nET\n");
+            var ops = VELSAFEN.Web.Scraper.PDF.PDFContentReader.ParseContent(page, "BT", null, true);
+            Assert.Equal(new[] { "Tf", "Td", "Tj", "TJ", "ET" }, ops.Select(o => o.Operator).ToArray());
+            Assert.Equal(56.0, ops[1].Argument<double>(0));
+            Assert.Equal("Kontostand 1.234,56 EUR", ops[2].Argument<string>(0));
+            Assert.Equal("Tank stelle", ops[3].Argument<string>(0));
+        }
     }
 }
