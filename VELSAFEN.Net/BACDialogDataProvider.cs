@@ -44,7 +44,7 @@ namespace VELSAFEN.Net
         }
 
         /// <summary>Runs <paramref name="action"/> where the user interface runs; without one, right here.</summary>
-        public virtual void RunInMainThread(Action action, object state)
+        public virtual void RunInMainThread(Action action, object state = null)
         {
             action();
         }

@@ -8,11 +8,11 @@ using VELSAFEN.Net.Swift;
 using VELSAFEN.Net;
 using HtmlAgilityPack;
 using HtmlAgilityPackExtensions;
-using Utilities;
 using Errors;
 
 #pragma warning disable 1591
 
+using KeyValueException = ErrorDetails.DetailedException;
 namespace VELSAFEN.Web.Scraper
 {
     public partial class CommerzbankScraper : BACWebScraper
@@ -80,7 +80,7 @@ namespace VELSAFEN.Web.Scraper
 				// A start date of MinValue means none was given, so the window reaches back the
 				// number of days stored in element 294,4 of the bank parameter segment. For
 				// example, 90 there gives today minus 90 days.
-				startDate = DateTime.Today.Subtract(new TimeSpan((int)bpdSegment[294, 4], 0, 0, 0));
+				startDate = DateTime.Today.Subtract(new TimeSpan(Convert.ToInt32(bpdSegment[294, 4]), 0, 0, 0));
 			}
 			if (endDate.Equals(DateTime.MinValue))
 			{
@@ -127,7 +127,7 @@ namespace VELSAFEN.Web.Scraper
 			string currencyCode = "";
 			// The currency parsed from the displayed balance is reused for every entry below,
 			// because the export rows carry no currency of their own.
-			decimal? num = Utilities.Utilities.ParseDecimal(indumpt, out currencyCode);
+			decimal? num = Utilities.ParseDecimal(indumpt, ref currencyCode);
 			if (num == null)
 			{
 				throw new KeyValueException("Kontoumsatz kann nicht ausgelesen werden, anderes Format.");
@@ -152,7 +152,7 @@ namespace VELSAFEN.Web.Scraper
 				}
 				bacSegment[text, "AccountNumber"] = b2;
 				string inputString = csvDocument[i, "Buchungstag"];
-				DateTime? dateTime = Utilities.Utilities.ParseDate(inputString);
+				DateTime? dateTime = Utilities.ParseDate(inputString);
                 if (dateTime == null)
                 {
                     throw new KeyValueException("Unbekanntes Datum: " + inputString + " in Row " + i + "!");
@@ -169,14 +169,14 @@ namespace VELSAFEN.Web.Scraper
 						inputString = csvDocument[i, "Buchungstag"];
 					}
 				}
-				dateTime = Utilities.Utilities.ParseDate(inputString);
+				dateTime = Utilities.ParseDate(inputString);
 				if (dateTime == null)
 				{
 					throw new KeyValueException("Unbekanntes Datum: " + inputString + " in Row " + i + "!");
 				}
 				bacSegment[text, "ExecutionDate"] = dateTime;
 				inputString = csvDocument[i, "Umsatz in "];
-				decimal? num2 = Utilities.Utilities.ParseDecimal(inputString);
+				decimal? num2 = Utilities.ParseDecimal(inputString);
 				if (num2 == null)
 				{
 					throw new KeyValueException("Unbekannter Umsatz: " + inputString + " in Row " + i + "!");
@@ -192,7 +192,7 @@ namespace VELSAFEN.Web.Scraper
 				// The text is decoded, converted to the banking character set, and wrapped at 80
 				// characters. Only the first four lines are kept, so anything longer than about
 				// 320 characters is dropped.
-				string[] array = Utilities.Utilities.WrapText(Tools.ConvertStringToHBCI(Utilities.Utilities.HtmlDecode(inputString), true), 80);
+				string[] array = Utilities.WrapText(Tools.ConvertStringToHBCI(Utilities.HtmlDecode(inputString), true), 80);
 				if (array.Length != 0)
 				{
 					bacSegment[text, "RemittanceInfo1"] = array[0];
@@ -287,7 +287,7 @@ namespace VELSAFEN.Web.Scraper
 				this.currentDoc = navigate.ButtonClick(nodeId.Substring(0, nodeId.Length - 2), "Weiter");
 				if (startDate.Equals(DateTime.MinValue))
 				{
-					startDate = DateTime.Today.Subtract(new TimeSpan((int)bpdSegment[294, 4], 0, 0, 0));
+					startDate = DateTime.Today.Subtract(new TimeSpan(Convert.ToInt32(bpdSegment[294, 4]), 0, 0, 0));
 				}
 				if (endDate.Equals(DateTime.MinValue))
 				{
@@ -300,7 +300,7 @@ namespace VELSAFEN.Web.Scraper
 			{
 				if (startDate.Equals(DateTime.MinValue))
 				{
-					startDate = DateTime.Today.Subtract(new TimeSpan((int)bpdSegment[294, 4], 0, 0, 0));
+					startDate = DateTime.Today.Subtract(new TimeSpan(Convert.ToInt32(bpdSegment[294, 4]), 0, 0, 0));
 				}
 				if (endDate.Equals(DateTime.MinValue))
 				{
