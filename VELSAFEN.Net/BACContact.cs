@@ -38,6 +38,12 @@ namespace VELSAFEN.Net
         /// <summary>The address of the bank's FinTS server.</summary>
         public string Url { get; set; }
 
+        /// <summary>Whether a web scraper serves the contact (it has no FinTS server address).</summary>
+        public bool IsWebScraping()
+        {
+            return string.IsNullOrEmpty(Url);
+        }
+
         public BACAccounts Accounts
         {
             get { return accounts; }
@@ -329,6 +335,12 @@ namespace VELSAFEN.Net
         }
 
         /// <summary>Account numbers are equal if they differ only in leading zeros or spaces.</summary>
+        /// <summary>Compares an account number held in a segment's element with another.</summary>
+        public static bool AreEqualAccountNumbers(object number1, string number2)
+        {
+            return AreEqualAccountNumbers(number1 as string, number2);
+        }
+
         public static bool AreEqualAccountNumbers(string number1, string number2)
         {
             if (number1 == null || number2 == null)
@@ -391,8 +403,14 @@ namespace VELSAFEN.Net
 
         public BACSecureString Pin { get; set; }
 
+        /// <summary>The values the user gave for a web scraper's other parameters (by their ID).</summary>
+        public Dictionary<string, string> Parameters { get; } = new Dictionary<string, string>();
+
         public string getParameter(string name)
         {
+            string value;
+            if (Parameters.TryGetValue(name, out value))
+                return value;
             return string.Equals(name, "PIN", StringComparison.OrdinalIgnoreCase) || string.Equals(name, "Password", StringComparison.OrdinalIgnoreCase)
                 ? Pin.GetPlainString() : null;
         }
@@ -408,6 +426,14 @@ namespace VELSAFEN.Net
     public class BACTransportItem
     {
         public string Url { get; set; }
+
+        /// <summary>The form fields that the transport's side fills in (PIN, TAN) and their rules.</summary>
+        public List<BACSecurityField> FormFields { get; } = new List<BACSecurityField>();
+
+        public void AppendFormField(string id, string name, string type, string label, int minLength, int maxLength)
+        {
+            FormFields.Add(new BACSecurityField(id, name, label, minLength, maxLength));
+        }
     }
 
     public class BACSecurityFunction

@@ -32,13 +32,14 @@ namespace VELSAFEN.Net
         /// Asks for the values of security fields (PIN, TAN...). This base has no window: each field takes the contact's
         /// field of its name; <see cref="BACDialogResults.Cancel"/> if one of them is missing.
         /// </summary>
-        public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, System.Collections.Generic.List<BACSecurityField> fields)
+        public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, System.Collections.Generic.IEnumerable<BACSecurityField> fields)
         {
             foreach (BACSecurityField field in fields)
             {
-                field.Value = contact == null ? null : contact[field.Name];
-                if (string.IsNullOrEmpty(field.Value))
+                string answer = contact == null ? null : contact[field.Name];
+                if (string.IsNullOrEmpty(answer))
                     return BACDialogResults.Cancel;
+                field.Value = answer;
             }
             return BACDialogResults.Ok;
         }
@@ -67,7 +68,7 @@ namespace VELSAFEN.Net
         public string Label { get; private set; }
         public int MinLength { get; private set; }
         public int MaxLength { get; private set; }
-        public string Value { get; set; }
+        public BACSecureString Value { get; set; }
     }
 
     /// <summary>The challenge of a two-step order (from the bank's HITAN) for the TAN input.</summary>
