@@ -64,7 +64,7 @@ namespace Tests
         /// The balance sheet of the writer's tests with the tax number given, and the two files the host product writes for
         /// the transmission: the Elster metadata and the envelope (its elements without namespace, as the wrapper reads them).
         /// </summary>
-        private static string CompanyReadyToSend(string taxNumber)
+        internal static string CompanyReadyToSend(string taxNumber)
         {
             string folder = EBalanceTestFolder.CreateMappedBalance();
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.idNo.type.companyId.ST13", taxNumber);

@@ -68,6 +68,26 @@ namespace LxContextHelpManagerLib
 
         void ReadHelpFile(string file);
 
+        int ApplicationWindow { get; set; }
+
+        string HtmlPath { get; set; }
+
+        void ReadHelpFileEx(string application, string version, string path, string file, int flags);
+
+        int HasHelpItem(string id);
+
+        string GetHelpItemXml(string id, int flags);
+
+        int IsMarkedAsReadById(string id);
+
+        int IsHelpItemDisplayed(string id);
+
+        void ShowHelpAndNews(int parentHandle, string id);
+
+        void OpenPortalWindowHelpcode(string helpCode);
+
+        void CleanUp();
+
         int EvaluateVersionCondition(object item);
 
         int CheckNewsInterval { get; }
@@ -198,6 +218,86 @@ namespace LxContextHelpManagerLib
                     SetApplicationValue(line.Substring(0, index).Trim(), line.Substring(index + 1).Trim());
                 }
             }
+        }
+
+        // The help and news items of the help context file (019's HelpNews): <HelpItems><HelpItem id=".." important="1">
+        // text</HelpItem></HelpItems>; which were shown and read lives for the process.
+        private static readonly Dictionary<string, XElement> HelpItems = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
+        private static readonly HashSet<string> HelpItemsShown = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        public int ApplicationWindow { get; set; }
+
+        public string HtmlPath { get; set; }
+
+        public void ReadHelpFileEx(string application, string version, string path, string file, int flags)
+        {
+            string fileName = Path.Combine(path, file);
+            if (!File.Exists(fileName))
+            {
+                return;
+            }
+            lock (HelpItems)
+            {
+                foreach (XElement item in XDocument.Load(fileName).Descendants("HelpItem"))
+                {
+                    HelpItems[(string)item.Attribute("id")] = item;
+                }
+            }
+        }
+
+        public int HasHelpItem(string id)
+        {
+            lock (HelpItems)
+            {
+                return HelpItems.ContainsKey(id ?? string.Empty) ? 1 : 0;
+            }
+        }
+
+        public string GetHelpItemXml(string id, int flags)
+        {
+            lock (HelpItems)
+            {
+                XElement item;
+                return HelpItems.TryGetValue(id ?? string.Empty, out item) ? item.ToString() : "<HelpItem />";
+            }
+        }
+
+        public int IsMarkedAsReadById(string id)
+        {
+            lock (HelpItems)
+            {
+                return HelpItemsShown.Contains(id ?? string.Empty) ? 1 : 0;
+            }
+        }
+
+        public int IsHelpItemDisplayed(string id)
+        {
+            return IsMarkedAsReadById(id);
+        }
+
+        /// <summary>
+        /// Shows the item (its text goes to the trace) and marks it read.
+        /// </summary>
+        public void ShowHelpAndNews(int parentHandle, string id)
+        {
+            lock (HelpItems)
+            {
+                XElement item;
+                if (HelpItems.TryGetValue(id ?? string.Empty, out item))
+                {
+                    HelpItemsShown.Add(id);
+                    Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "LxContextHelp: help and news {0} (parent {1}): {2}", id, parentHandle, item.Value));
+                }
+            }
+        }
+
+        public void OpenPortalWindowHelpcode(string helpCode)
+        {
+            Trace.WriteLine("LxContextHelp: open portal window with help code " + helpCode);
+        }
+
+        public void CleanUp()
+        {
         }
 
         /// <summary>

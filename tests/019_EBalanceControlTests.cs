@@ -1,0 +1,121 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EBalanceControl;
+using Xunit;
+
+namespace Tests
+{
+    public class EBalanceControlTests
+    {
+        private const string LegalStatusKey = "3";
+
+        /// <summary>The start as the module's window makes it: a ScriptManager on the working folder, driven as the page does.</summary>
+        private static ScriptManager Open(string folder, Form form = null)
+        {
+            EBalanceTestFolder.ResetRepositories();
+            return new ScriptManager(form ?? new Form(), folder);
+        }
+
+        private static string MappedCompany()
+        {
+            string folder = EBalanceTestFolder.CreateCompanyWithAccounts(
+                "0200", "Technische Anlagen", "A", 10000, "1200", "Bank", "A", 8000, "0800", "Gezeichnetes Kapital", "P", 12000,
+                "0870", "Jahresüberschuss", "P", 2000, "1600", "Verbindlichkeiten", "P", 4000,
+                "8400", "Umsatzerlöse", "G", 9000, "3400", "Wareneingang", "G", 7000);
+            return folder;
+        }
+
+        [Fact]
+        public void OpensCompanyAndYear()
+        {
+            string folder = EBalanceTestFolder.Create(EBalanceTestFolder.NewRoot());
+            var form = new Form();
+            ScriptManager page = Open(folder, form);
+
+            Assert.Contains("<CompanyName>Muster GmbH</CompanyName>", page.GetBasicData());
+            Assert.StartsWith("E-Bilanz Zentrale (Tallatix Buchhalter)", form.Text);
+            string gcd = page.GetGcdData();
+            Assert.Contains("\"Name\":\"Name des Unternehmens\"", gcd);
+            Assert.Contains("\"Value\":\"Muster GmbH\"", gcd);
+            Assert.Equal("01.02.2018", page.ParseDate("010218"));
+        }
+
+        [Fact]
+        public void EntersCompanyData()
+        {
+            string folder = EBalanceTestFolder.Create(EBalanceTestFolder.NewRoot());
+            ScriptManager page = Open(folder);
+            string element = page.GetGcdElement(int.Parse(LegalStatusKey));
+            string changed = page.SaveGcdData(System.Text.RegularExpressions.Regex.Replace(element, "\"Value\":(null|\"[^\"]*\")",
+                "\"Value\":\"de-gcd_genInfo.company.id.legalStatus.legalStatus.GmbH\""));
+            Assert.Contains("legalStatus", changed);
+
+            page = Open(folder);
+            Assert.Equal(((int)EBalanceData.Model.Enums.LegalForms.KSt).ToString(), page.GetLegalForm());
+        }
+
+        [Fact]
+        public void ImportsAccountListAndMapsIt()
+        {
+            ScriptManager page = Open(MappedCompany());
+            string gaap = page.ResetToStandardMapping();
+
+            Assert.Contains("\"Financial\":18000", gaap);
+            Assert.Equal(0m, page.GetCheckSummForEBilanz());
+            Assert.Contains("\"Id\":\"0200\"", page.GetAccountsData(true, true));
+        }
+
+        [Fact]
+        public void ChecksRules()
+        {
+            ScriptManager page = Open(MappedCompany());
+            page.ResetToStandardMapping();
+            Assert.True(page.ValidateBalance());
+            Assert.True(page.ValidateSumFields());
+
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.name", "");
+            Assert.Contains("Bitte füllen Sie das Feld Name des Unternehmens aus.", page.ValidateMustFields());
+        }
+
+        [Fact]
+        public void CreatesXbrlAndPdfReports()
+        {
+            string folder = MappedCompany();
+            ScriptManager page = Open(folder);
+            page.ResetToStandardMapping();
+
+            Assert.Contains("18000.00", page.GetEBalanceXbrlReport());
+            Assert.True(File.Exists(Path.Combine(folder, "EBalance.xbrl")));
+            EBalanceTestFolder.Answering(() => page.PrintDialogExecute("[{\"Name\":\"E-Bilanz\",\"ReportType\":15}]"));
+            Assert.Single(Directory.GetFiles(folder, "E-Bilanz*.pdf"));
+        }
+
+        [Fact]
+        public void ValidatesAndSendsThroughTheElsterProgram()
+        {
+            using (new EBalanceElsterTests())
+            {
+                ScriptManager page = Open(EBalanceElsterTests.CompanyReadyToSend("5133081508159"));
+                Assert.Equal(string.Empty, page.ValidateReport());
+                string told = EBalanceTestFolder.Answering(() => page.SendReportToElster());
+                Assert.Contains("Sie haben die E-Bilanz erfolgreich versendet.", told);
+            }
+        }
+
+        [Fact]
+        public void BacksUpAndRestores()
+        {
+            string folder = MappedCompany();
+            ScriptManager page = Open(folder);
+            string zip = Path.Combine(folder, "Backup", "Sicherung.zip");
+            EBalanceTestFolder.Answering(() => page.DoBackup(), DialogResult.OK, zip);
+            Assert.True(File.Exists(zip));
+
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.legalStatus", "de-gcd_genInfo.company.id.legalStatus.legalStatus.EU");
+            // After restoring, the module reloads its page (HtmlDocument), which a page-less caller has none of.
+            Assert.Throws<System.NullReferenceException>(() => EBalanceTestFolder.Answering(() => page.DoRestore(), DialogResult.Yes, zip));
+            Assert.Equal(((int)EBalanceData.Model.Enums.LegalForms.KSt).ToString(), Open(folder).GetLegalForm());
+        }
+    }
+}
