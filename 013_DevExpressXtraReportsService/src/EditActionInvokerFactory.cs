@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.XtraReports.Service.Native;
-using DevExpress.XtraReports.ServiceModel.DataContracts.Native;
 using DevExpress.XtraReports.ServiceModel.DataContracts;
 
 namespace DevExpress.XtraReports.Service {

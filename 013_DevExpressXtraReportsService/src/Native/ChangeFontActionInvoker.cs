@@ -3,7 +3,6 @@ using System.Text;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.ServiceModel.DataContracts;
 using System.Drawing;
-using DevExpress.Data.Utils;
 using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.Service.Native {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using DevExpress.XtraReports.Native;
-using DevExpress.XtraReports.Native.Serialization;
 
 namespace DevExpress.XtraReports.Service.Native {
 	class DomainTypeResolver : ITypeResolver {

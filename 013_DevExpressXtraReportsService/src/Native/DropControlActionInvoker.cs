@@ -2,7 +2,6 @@ using System;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.ServiceModel.DataContracts;
 using System.Drawing;
-using DevExpress.Printing.Core;
 using DevExpress.Printing.ServiceModel.DataContracts;
 using DevExpress.XtraPrinting;
 

@@ -2,7 +2,6 @@ using DevExpress.Data.XtraReports.ServiceModel.DataContracts;
 using DevExpress.Data.XtraReports.ServiceModel;
 using DevExpress.XtraReports.ServiceModel.DataContracts;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.UserDesigner;
 using DevExpress.Xpf.Printing.ServiceModel.DataContracts;
 using DevExpress.Xpf.Printing.XamlExport;
 

@@ -1,7 +1,6 @@
 using System;
 
 using DevExpress.Data.XtraReports.ServiceModel.DataContracts;
-using DevExpress.Data.Utils;
 using DevExpress.Data.XtraReports.ServiceModel;
 using DevExpress.XtraReports.ServiceModel.DataContracts;
 using DevExpress.XtraReports.UI;

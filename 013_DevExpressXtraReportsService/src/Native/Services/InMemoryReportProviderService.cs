@@ -1,9 +1,7 @@
 using System;
-using DevExpress.Xpf.Printing.Service.Native.DataContracts;
 
 using System.Collections.Concurrent;
 using DevExpress.Utils;
-using DevExpress.Utils.Internal;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraReports.ServiceModel.DataContracts;
 using DevExpress.XtraReports.UI;

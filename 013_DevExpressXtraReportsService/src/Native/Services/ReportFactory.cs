@@ -10,9 +10,7 @@ namespace DevExpress.XtraReports.Service.Native.Services {
 	using DevExpress.Xpo;
 	using DevExpress.XtraPrinting;
 	using DevExpress.XtraPrinting.Native;
-	using DevExpress.XtraPrinting.Native.WatermarkUI;
 	using DevExpress.XtraReports.Native;
-	using DevExpress.XtraReports.Native.WizardUI;
 	using DevExpress.XtraReports.Parameters;
 	using DevExpress.XtraReports.ServiceModel.DataContracts;
 	using DevExpress.XtraReports.UI;

@@ -3,14 +3,9 @@ namespace DevExpress.XtraReports.Service.Native.Services {
 	using System.CodeDom.Compiler;
 	using System.ServiceModel;
 	using System.Security.Cryptography;
-	using DevExpress.Data.Db;
-	using DevExpress.Data.Filtering;
 	using DevExpress.Utils;
 	using DevExpress.Xpo;
-	using DevExpress.Xpo.DB;
-	using DevExpress.Xpo.DB.Exceptions;
 	using DevExpress.XtraPrinting;
-	using DevExpress.XtraPrinting.Native.Lines;
 	using DevExpress.XtraReports.Native.Data;
 	using DevExpress.XtraReports.UI;
 	using DevExpress.XtraReports.ServiceModel.DataContracts;
