@@ -241,7 +241,7 @@ namespace DevExpress.Xpf.Printing.Service.Native.Services
         protected virtual PrintingSystemBase CreatePrintingSystemCore() { PrintingSystemBase ps = new PrintingSystemBase(); ConfigurePrintingSystem(ps); return ps; }
         public virtual void ConfigurePrintingSystem(PrintingSystemBase printingSystem) { }
         public IDocumentMediator CreateDocumentMediator(DocumentId documentId, Session session) { return new DocumentMediator(documentId, session); }
-        /// <summary>Fills the object's settable service properties from the container.</summary>
+        /// <summary>Hands the object on: the stand-in's services take what they need in their constructors.</summary>
         protected T WrapWithDependencyResolving<T>(T value) { return value; }
     }
 }
@@ -296,7 +296,8 @@ namespace DevExpress.Xpf.Printing.Service
         protected ISerializationService SerializationService { get { return ServiceProvider.GetService<ISerializationService>(); } }
         protected IOperationEndpointService OperationEndpointService { get { return ServiceProvider.GetService<IOperationEndpointService>(); } }
         protected void CommitChanges() { Session.CommitTransaction(); }
-        protected void MakeSessionUntransacted() { Session.CommitTransaction(); }
+        /// <summary>The session keeps changes at once; it has no transaction to leave.</summary>
+        protected void MakeSessionUntransacted() { }
         public virtual void ClearDocument(DocumentId documentId)
         {
             StoredDocument document = Session.GetObjectByKey<StoredDocument>(documentId.Value);
@@ -344,14 +345,18 @@ namespace DevExpress.Xpf.Printing.XamlExport
         public bool EmbedImagesToXaml { get; set; }
         public event EventHandler<WriteCustomPropertiesEventArgs> WriteCustomProperties;
         public event EventHandler<ImageResolveEventArgs> ImageResolve;
-        /// <summary>A page's texts as TextBlocks at their places on a Canvas.</summary>
+        /// <summary>A page's texts as TextBlocks at their places on a Canvas; in design mode each control's custom properties are added.</summary>
         public string ExportPage(Page page)
         {
             StringBuilder xaml = new StringBuilder();
             xaml.AppendFormat("<Canvas Width=\"{0}\" Height=\"{1}\">", page.Size.Width, page.Size.Height);
-            foreach(TextBrick brick in page.Bricks)
-                xaml.AppendFormat("<TextBlock Canvas.Left=\"{0}\" Canvas.Top=\"{1}\" Width=\"{2}\" Height=\"{3}\" Text=\"{4}\" />",
+            foreach(TextBrick brick in page.Bricks) {
+                xaml.AppendFormat("<TextBlock Canvas.Left=\"{0}\" Canvas.Top=\"{1}\" Width=\"{2}\" Height=\"{3}\" Text=\"{4}\"",
                     brick.Rect.Left, brick.Rect.Top, brick.Rect.Width, brick.Rect.Height, SecurityElement.Escape(brick.Text ?? ""));
+                if(IsDesignMode && WriteCustomProperties != null && brick.Owner != null)
+                    WriteCustomProperties(this, new WriteCustomPropertiesEventArgs { Obj = brick.Owner, Writer = new XamlWriter(xaml) });
+                xaml.Append(" />");
+            }
             return xaml.Append("</Canvas>").ToString();
         }
     }

@@ -73,8 +73,9 @@ namespace DevExpress.XtraPrinting
     /// <summary>A text placed on a page, in hundredths of an inch from the printable area's corner.</summary>
     public class TextBrick
     {
-        public TextBrick(string text, RectangleF rect) { Text = text; Rect = rect; }
+        public TextBrick(string text, RectangleF rect, object owner) { Text = text; Rect = rect; Owner = owner; }
         public string Text { get; private set; }
+        public object Owner { get; private set; }
         public RectangleF Rect { get; private set; }
     }
 

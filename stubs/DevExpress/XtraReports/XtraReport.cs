@@ -222,7 +222,7 @@ namespace DevExpress.XtraReports.UI
                         top = 0;
                     }
                     foreach(XRControl control in band.AllControls())
-                        page.Bricks.Add(new TextBrick(TextOf(control, row), new RectangleF(control.LeftF, top + control.LocationF.Y, control.WidthF, control.HeightF)));
+                        page.Bricks.Add(new TextBrick(TextOf(control, row), new RectangleF(control.LeftF, top + control.LocationF.Y, control.WidthF, control.HeightF), control));
                     top += band.HeightF;
                 }
             }
