@@ -40,7 +40,7 @@ namespace Tests
             string year = ns.Substring(ns.LastIndexOf("Usta", StringComparison.Ordinal) + 4, 4);
             object jahr = First(ns, "usta_JahrSType");
             Assert.Equal(year, Lannetra.Components.ElsterObjects.Helper.ToString2((Enum)jahr));
-            object voranmeldung = New(ns, "usta_UmsatzsteuervoranmeldungCType", "Jahr", jahr, "Zeitraum", First(ns, "usta_ZeitraumSType"), "Steuernummer", "9198012345678", "Kz21", "1500");
+            object voranmeldung = New(ns, "usta_UmsatzsteuervoranmeldungCType", "Jahr", jahr, "Zeitraum", Enum.GetValues(Library.GetType(ns + ".usta_UmsatzsteuervoranmeldungCType", true).GetProperty("Zeitraum").PropertyType).GetValue(0), "Steuernummer", "9198012345678", "Kz21", "1500");
             object declaration = New(ns, "usta_AnmeldungssteuernCType", "version", First(ns, "usta_AnmeldungssteuernCTypeVersion"),
                 "Steuerfall", New(ns, "usta_SteuerfallCType", "Item", voranmeldung));
 

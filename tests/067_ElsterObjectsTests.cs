@@ -54,7 +54,7 @@ namespace Tests
             Assert.Equal(Lstb.DatenArtSType.LStB, back.TransferHeader.Datenart);
             Assert.Equal("74931", back.TransferHeader.HerstellerId);
             IElsterNutzdatenBlock read = back.NutzdatenBlockList[0];
-            Assert.Equal(((Lstb.NutzdatenblockCType)block).NutzdatenHeader.NutzdatenTicket, ((Lstb.NutzdatenHeaderCType)read.NutzdatenHeader).NutzdatenTicket);
+            Assert.Equal(((Lstb.NutzdatenblockCType)block).NutzdatenHeader.NutzdatenTicket, ((Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType)read.NutzdatenHeader).NutzdatenTicket);
             Assert.Equal("2324", read.NutzdatenHeader.Empfaenger.Value);
         }
     

@@ -34,13 +34,13 @@ namespace Tests
             Assert.Equal(2023, back.Year);
             Assert.Equal("2324012345", back.TaxNr);
             Assert.Equal(ElsterTaxType.EStV, back.TaxType);
-            Assert.Equal(Euer.TestmerkerSType.Item700000004, back.TransferHeader.Testmerker);
+            Assert.Equal(Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType.Item700000004, back.TransferHeader.Testmerker);
         }
     
         [Fact]
         public void ElstamSubmissionRoundTrips()
         {
-            var elster = new Elstam.Elster(ElsterObjectsTests.NewClientInfo(false), 1, Elstam.DatenArtSType.DUeUmmelden);
+            var elster = new Elstam.Elster(ElsterObjectsTests.NewClientInfo(false), 1, Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType.DUeUmmelden);
             INutzdatenBlock block = elster.AddNutzdatenBlock(null, 1);
             ((Elstam.NutzdatenblockCType)block).Nutzdaten.Item = new Elstam.Aenderungsliste();
             string xml = elster.SerializeSending(true);
@@ -61,8 +61,8 @@ namespace Tests
             {
                 Lohnsteueranmeldung = new Lsta.lstaSteuerfallTypeLohnsteueranmeldung
                 {
-                    Jahr = Lsta.lstaJahrSType.Item2014, Zeitraum = Lsta.lstaZeitraumSType.Item03, Steuernummer = "2324012345",
-                    Kz10 = Lsta.Kz10.Item1, Kz10Specified = true
+                    Jahr = Lsta.lstaJahrSType.Item2014, Zeitraum = Lannetra.Components.ElsterXmlLibrary.Lsta2004.lstaZeitraumSType.Item03, Steuernummer = "2324012345",
+                    Kz10 = Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz10.Item1, Kz10Specified = true
                 }
             };
             string xml = elster.SerializeSending(true);
@@ -74,7 +74,7 @@ namespace Tests
             Assert.Equal(3, back.Code);
             Assert.True(back.IsCorrection);
             Assert.Equal("2324012345", back.TaxNr);
-            Assert.Equal(Lsta.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
+            Assert.Equal(Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
             Assert.Throws<ArgumentException>(() => LstaSchema.GetTypeOfVersion("199901"));
         }
     
@@ -131,20 +131,20 @@ namespace Tests
             Assert.Equal(2, back.Code);
             Assert.Equal("DE123456789", back.TaxNr);
             Assert.Equal(ElsterTaxType.ZusammenfassendeMeldung, back.TaxType);
-            Assert.Equal(Zm.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
+            Assert.Equal(Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
         }
     
         [Fact]
         public void UstvaSubmissionRoundTrips()
         {
-            var elster = new Usta.Elster(ElsterObjectsTests.NewClientInfo(true), 1, Usta.DatenArtSType.UStVA);
+            var elster = new Usta.Elster(ElsterObjectsTests.NewClientInfo(true), 1, Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType.UStVA);
             var block = (Usta.NutzdatenblockCType)elster.AddNutzdatenBlock(null, 1);
             block.Nutzdaten.Anmeldungssteuern.Steuerfall = new Usta.usta_SteuerfallCType
             {
                 Item = new Usta.usta_UmsatzsteuervoranmeldungCType
                 {
-                    Jahr = Usta.usta_JahrSType.Item2014, Zeitraum = Usta.usta_ZeitraumSType.Item41, Steuernummer = "9198012345678",
-                    Kz10 = Usta.usta_Kz10SType.Item1, Kz10Specified = true
+                    Jahr = Usta.usta_JahrSType.Item2014, Zeitraum = Lannetra.Components.Elster.Schema.V01.Usta2009.usta_ZeitraumSType.Item41, Steuernummer = "9198012345678",
+                    Kz10 = Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType.Item1, Kz10Specified = true
                 }
             };
             string xml = elster.SerializeSending(true);
@@ -155,7 +155,7 @@ namespace Tests
             Assert.Equal("9198012345678", back.TaxNr);
             Assert.True(back.IsCorrection);
             Assert.Equal(ElsterTaxType.Usta, back.TaxType);
-            Assert.Equal(Usta.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
+            Assert.Equal(Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
         }
     }
 }

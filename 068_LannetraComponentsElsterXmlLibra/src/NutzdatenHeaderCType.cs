@@ -1,5 +1,9 @@
 namespace Lannetra.Components.ElsterXmlLibrary.EBilanz
 {
+    using NDH_RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCType;
+    using NDH_RCCTypeRueckgabe = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCTypeRueckgabe;
+    using NDH_RCCTypeStack = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCTypeStack;
+    using NDH_ZusatzCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_ZusatzCType;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Linq;

@@ -1,5 +1,7 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lstb
 {
+    using KompressionSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.KompressionSType;
+    using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

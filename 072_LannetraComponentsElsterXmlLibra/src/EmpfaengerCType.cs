@@ -1,5 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lstb
 {
+    using EmpfaengerCTypeID = global::Lannetra.Components.Elster.Schema.V01.Usta2010.EmpfaengerCTypeID;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lstb
 {
+    using NutzdatenHeaderCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;

@@ -8,6 +8,7 @@ using Lannetra.Components.ElsterInterfaces.V2;
 
 namespace Lannetra.Components.ElsterXmlLibrary.Zm
 {
+    using NutzdatenHeaderCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType;
     /// <remarks/>
     [GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [SerializableAttribute()]

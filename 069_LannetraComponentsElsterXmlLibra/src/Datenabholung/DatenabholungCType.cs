@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung {
+    using DatenabholungCTypeVersion = global::Lannetra.Loge.Elstam.Simulator.Datenabholung.DatenabholungCTypeVersion;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

@@ -1,5 +1,7 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung
 {
+    using BundeslandSType = global::Lannetra.Loge.Elstam.Simulator.Datenabholung.BundeslandSType;
+    using EmpfaengerCTypeID = global::Lannetra.Components.Elster.Schema.V01.Usta2010.EmpfaengerCTypeID;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

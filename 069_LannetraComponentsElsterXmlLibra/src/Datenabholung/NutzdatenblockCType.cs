@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung {
+    using NutzdatenHeaderCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType;
     using System.Collections.Generic;
     using System.Xml.Serialization;
 

@@ -1,6 +1,13 @@
 #pragma warning disable 1591
 
 namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung {
+    using DateiCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.DateiCType;
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

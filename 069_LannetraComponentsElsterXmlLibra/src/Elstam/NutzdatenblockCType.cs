@@ -1,4 +1,5 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Elstam {
+    using NutzdatenHeaderCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType;
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;

@@ -1,5 +1,14 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Elstam
 {
+    using DateiCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.DateiCType;
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using EmpfaengerCType = global::Lannetra.Components.ElsterXmlLibrary.Datenabholung.EmpfaengerCType;
+    using RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.ElsterXmlLibrary.Datenabholung.TransferHeaderCTypeZusatz;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

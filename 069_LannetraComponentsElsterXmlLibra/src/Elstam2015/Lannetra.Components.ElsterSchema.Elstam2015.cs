@@ -1,4 +1,13 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Elstam2015 {
+    using DateiCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.DateiCType;
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using EmpfaengerCType = global::Lannetra.Components.ElsterXmlLibrary.Datenabholung.EmpfaengerCType;
+    using RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.ElsterXmlLibrary.Datenabholung.TransferHeaderCTypeZusatz;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004
 {
+    using EmpfaengerIDSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.EmpfaengerIDSType;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Xml.Serialization;

@@ -1,5 +1,12 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004
 {
+    using NDH_HerstellerCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_HerstellerCType;
+    using NDH_RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCType;
+    using NDH_RCCTypeRueckgabe = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCTypeRueckgabe;
+    using NDH_RCCTypeStack = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCTypeStack;
+    using NDH_ZusatzCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_ZusatzCType;
+    using NutzdatenHeaderCTypeSigUser = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NutzdatenHeaderCTypeSigUser;
+    using NutzdatenHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.NutzdatenHeaderCTypeVersion;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Linq;

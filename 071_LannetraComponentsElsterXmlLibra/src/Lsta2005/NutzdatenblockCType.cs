@@ -1,5 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2005
 {
+    using NutzdatenHeaderCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType;
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;

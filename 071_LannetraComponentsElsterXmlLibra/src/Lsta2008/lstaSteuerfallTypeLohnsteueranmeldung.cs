@@ -1,5 +1,9 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2008
 {
+    using Kz10 = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz10;
+    using Kz26 = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz26;
+    using Kz29 = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz29;
+    using lstaZeitraumSType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.lstaZeitraumSType;
     using System;
     using System.Xml.Serialization;
     using Lannetra.Components.ElsterInterfaces.V2;

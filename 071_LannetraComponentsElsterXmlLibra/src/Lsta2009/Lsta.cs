@@ -1,5 +1,14 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2009
 {
+    using DateiCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.DateiCType;
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using EmpfaengerCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.EmpfaengerCType;
+    using RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.TransferHeaderCTypeZusatz;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     using System.Xml.Serialization;
     using Lannetra.Components.ElsterInterfaces.V2;
     using Lannetra.Components.ElsterObjects;

@@ -6,6 +6,15 @@ using Lannetra.Components.ElsterObjects;
 
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2014
 {
+    using DateiCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.DateiCType;
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using EmpfaengerCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.EmpfaengerCType;
+    using RCCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.ElsterXmlLibrary.Lsta2015.TransferHeaderCTypeZusatz;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     /// <summary>
     /// XmlSerializer model of the 2014 transfer header. Element Order values must keep the schema's
     /// sequence, because serialization writes elements in that order.

@@ -5,6 +5,10 @@ using Lannetra.Components.ElsterObjects;
 
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2014
 {
+    using Kz10 = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz10;
+    using Kz26 = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz26;
+    using Kz29 = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.Kz29;
+    using lstaZeitraumSType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.lstaZeitraumSType;
     /// <summary>
     /// Wrapper for the filing data. It holds exactly one Anmeldungssteuern element.
     /// </summary>

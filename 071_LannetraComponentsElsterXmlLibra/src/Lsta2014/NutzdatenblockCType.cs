@@ -5,6 +5,7 @@ using Lannetra.Components.ElsterInterfaces.V2;
 
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2014
 {
+    using NutzdatenHeaderCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2004.NutzdatenHeaderCType;
     /// <summary>
     /// Data block pairing a header with the filing data. It holds at most one filing item.
     /// </summary>

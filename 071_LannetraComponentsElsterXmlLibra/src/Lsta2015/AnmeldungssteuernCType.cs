@@ -1,5 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2015
 {
+    using lstaDatenlieferantType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2011.lstaDatenlieferantType;
     using System;
     using System.Xml.Serialization;
     using Lannetra.Components.ElsterInterfaces.V2;

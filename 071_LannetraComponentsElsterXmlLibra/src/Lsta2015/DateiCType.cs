@@ -1,4 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2015 {
+    using KompressionSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.KompressionSType;
+    using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
     using Lannetra.Components.ElsterInterfaces.V2;
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

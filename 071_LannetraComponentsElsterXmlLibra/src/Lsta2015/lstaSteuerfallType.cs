@@ -1,5 +1,7 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Lsta2015
 {
+    using AdresseCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2011.AdresseCType;
+    using MandantCType = global::Lannetra.Components.ElsterXmlLibrary.Lsta2011.MandantCType;
     using System;
     using System.Xml.Serialization;
     using Lannetra.Components.ElsterInterfaces.V2;

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2005
 {
+    using ErstellungType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.ErstellungType;
     using System;
     using System.Xml.Serialization;
 

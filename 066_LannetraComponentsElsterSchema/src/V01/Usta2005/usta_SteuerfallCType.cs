@@ -1,5 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2005
 {
+    using AdresseCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.AdresseCType;
+    using MandantCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.MandantCType;
     using System;
     using System.Xml.Serialization;
 

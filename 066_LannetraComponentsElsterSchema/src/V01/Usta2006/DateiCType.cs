@@ -1,5 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2006
 {
+    using ErstellungType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.ErstellungType;
+    using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
     using System;
     using System.Xml.Serialization;
 

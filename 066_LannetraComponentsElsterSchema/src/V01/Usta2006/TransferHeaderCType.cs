@@ -1,5 +1,9 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2006
 {
+    using RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.RCCType;
+    using TransferHeaderCTypeSigUser = global::Lannetra.Components.Elster.Schema.V01.Usta2004.TransferHeaderCTypeSigUser;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.Elster.Schema.V01.Usta2004.TransferHeaderCTypeZusatz;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     using System;
     using System.Xml.Serialization;
 

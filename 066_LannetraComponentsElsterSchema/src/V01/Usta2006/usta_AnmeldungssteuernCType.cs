@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2006
 {
+    using usta_DatenlieferantCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.usta_DatenlieferantCType;
     using System;
     using System.Xml.Serialization;
 

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2010
 {
+    using EricType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.EricType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

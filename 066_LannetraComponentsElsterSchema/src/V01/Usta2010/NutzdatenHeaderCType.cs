@@ -1,5 +1,9 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2010
 {
+    using NDH_HerstellerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_HerstellerCType;
+    using NDH_RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_RCCType;
+    using NDH_ZusatzCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_ZusatzCType;
+    using NutzdatenHeaderCTypeSigUser = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NutzdatenHeaderCTypeSigUser;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

@@ -1,4 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2010 {
+    using RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.RCCType;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.Elster.Schema.V01.Usta2017.TransferHeaderCTypeZusatz;
     using CodeDom = System.CodeDom;
     using Diag = System.Diagnostics;
     using Ser = System.Xml.Serialization;

@@ -1,4 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011 {
+    using KompressionSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.KompressionSType;
+    using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
     using CodeDom = System.CodeDom;
     using Diag = System.Diagnostics;
     using Ser = System.Xml.Serialization;

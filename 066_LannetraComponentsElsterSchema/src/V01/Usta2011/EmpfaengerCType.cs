@@ -1,4 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011 {
+    using BundeslandSType = global::Lannetra.Loge.Elstam.Simulator.Datenabholung.BundeslandSType;
+    using EmpfaengerCTypeID = global::Lannetra.Components.Elster.Schema.V01.Usta2010.EmpfaengerCTypeID;
     using CodeDom = System.CodeDom;
     using Diag = System.Diagnostics;
     using Ser = System.Xml.Serialization;

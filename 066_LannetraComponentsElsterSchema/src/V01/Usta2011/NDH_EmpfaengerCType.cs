@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011
 {
+    using EmpfaengerIDSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.EmpfaengerIDSType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

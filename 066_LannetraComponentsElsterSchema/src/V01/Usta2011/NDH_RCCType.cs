@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011
 {
+    using NDH_RCCTypeRueckgabe = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_RCCTypeRueckgabe;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

@@ -1,5 +1,8 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011
 {
+    using NDH_HerstellerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_HerstellerCType;
+    using NutzdatenHeaderCTypeSigUser = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NutzdatenHeaderCTypeSigUser;
+    using NutzdatenHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.NutzdatenHeaderCTypeVersion;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

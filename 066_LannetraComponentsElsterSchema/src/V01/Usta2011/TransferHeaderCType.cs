@@ -1,5 +1,11 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011
 {
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeSigUser = global::Lannetra.Components.Elster.Schema.V01.Usta2017.TransferHeaderCTypeSigUser;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011
 {
+    using usta_DatenlieferantCType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2017.usta_DatenlieferantCType1;
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -1,5 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2011
 {
+    using AdresseCType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2017.AdresseCType1;
+    using MandantCType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2017.MandantCType1;
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -1,5 +1,8 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2013
 {
+    using RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.RCCType;
+    using TransferHeaderCTypeSigUser = global::Lannetra.Components.Elster.Schema.V01.Usta2004.TransferHeaderCTypeSigUser;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.Elster.Schema.V01.Usta2004.TransferHeaderCTypeZusatz;
     using System;
     using System.Xml.Serialization;
 

@@ -1,5 +1,11 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2015
 {
+    using NDH_EmpfaengerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2011.NDH_EmpfaengerCType;
+    using NDH_HerstellerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_HerstellerCType;
+    using NDH_RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_RCCType;
+    using NDH_ZusatzCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_ZusatzCType;
+    using NutzdatenHeaderCTypeSigUser = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NutzdatenHeaderCTypeSigUser;
+    using NutzdatenHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.NutzdatenHeaderCTypeVersion;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

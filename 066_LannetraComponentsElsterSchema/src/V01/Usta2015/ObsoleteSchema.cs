@@ -3,6 +3,9 @@ using System.Xml.Serialization;
 
 namespace Lannetra.Components.Elster.Schema.V01.Usta2015
 {
+    using EricType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.EricType;
+    using KompressionSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.KompressionSType;
+    using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
     /// <summary>
     /// ERiC-Infoblock
     /// </summary>

@@ -3,6 +3,12 @@ using System.Xml.Serialization;
 
 namespace Lannetra.Components.Elster.Schema.V01.Usta2015
 {
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     /// <summary>
     /// The header of a ELSTER transmission file.
     /// </summary>

@@ -1,5 +1,8 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2016
 {
+    using ErstellungType = global::Lannetra.Components.Elster.Schema.V01.Usta2010.ErstellungType;
+    using KompressionSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.KompressionSType;
+    using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

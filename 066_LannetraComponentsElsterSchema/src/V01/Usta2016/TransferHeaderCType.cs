@@ -1,4 +1,12 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2016 {
+    using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
+    using EmpfaengerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2015.EmpfaengerCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.RCCType;
+    using TestmerkerSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType;
+    using TransferHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TransferHeaderCTypeVersion;
+    using TransferHeaderCTypeZusatz = global::Lannetra.Components.Elster.Schema.V01.Usta2017.TransferHeaderCTypeZusatz;
+    using VerfahrenSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VorgangSType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

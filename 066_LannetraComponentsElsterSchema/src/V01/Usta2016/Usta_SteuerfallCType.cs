@@ -1,4 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2016 {
+    using AdresseCType = global::Lannetra.Components.Elster.Schema.V01.Usta2017.AdresseCType;
+    using MandantCType = global::Lannetra.Components.Elster.Schema.V01.Usta2017.MandantCType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

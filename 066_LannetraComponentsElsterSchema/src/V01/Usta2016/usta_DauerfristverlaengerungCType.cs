@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2016
 {
+    using MarkierungsKennzahlType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.MarkierungsKennzahlType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

@@ -1,4 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2017 {
+    using MarkierungsKennzahlType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.MarkierungsKennzahlType1;
     using System.Xml.Serialization;
     
     /// <remarks/>

@@ -1,4 +1,8 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2017 {
+    using MarkierungsKennzahlType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.MarkierungsKennzahlType1;
+    using usta_Kz10SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz10SType1;
+    using usta_Kz26SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz26SType1;
+    using usta_Kz29SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz29SType1;
     using System.Xml.Serialization;
     
     /// <remarks/>

@@ -1,4 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2007 {
+    using BundeslandSType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.BundeslandSType;
     using System.Xml.Serialization;
     
     /// <remarks/>

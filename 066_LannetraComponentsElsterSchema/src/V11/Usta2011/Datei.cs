@@ -1,5 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2011
 {
+    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2007.DateiErstellung;
+    using VerschluesselungSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerschluesselungSType;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

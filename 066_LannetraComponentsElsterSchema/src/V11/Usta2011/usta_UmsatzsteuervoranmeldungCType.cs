@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2011
 {
+    using MarkierungsKennzahlType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.MarkierungsKennzahlType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

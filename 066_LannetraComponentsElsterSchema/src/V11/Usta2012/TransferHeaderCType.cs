@@ -1,5 +1,12 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2012
 {
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using SigUser = global::Lannetra.Components.Elster.Schema.V11.Usta2017.SigUser;
+    using TestmerkerSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.TestmerkerSType;
+    using VerfahrenSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerfahrenSType;
+    using VorgangSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VorgangSType;
+    using ZusatzCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.ZusatzCType;
+    using headerVersionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.headerVersionSType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

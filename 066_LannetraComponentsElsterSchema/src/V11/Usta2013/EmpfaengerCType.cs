@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2013
 {
+    using BundeslandSType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.BundeslandSType;
     using System.Xml.Serialization;
 
     /// <remarks/>

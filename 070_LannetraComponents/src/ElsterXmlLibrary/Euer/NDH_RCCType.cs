@@ -1,5 +1,6 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Euer
 {
+    using NDH_RCCTypeRueckgabe = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCTypeRueckgabe;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

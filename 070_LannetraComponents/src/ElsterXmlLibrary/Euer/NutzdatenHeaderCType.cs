@@ -1,5 +1,8 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Euer
 {
+    using NDH_RCCTypeRueckgabe = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_RCCTypeRueckgabe;
+    using NDH_ZusatzCType = global::Lannetra.Components.ElsterXmlLibrary.Lstb.NDH_ZusatzCType;
+    using NutzdatenHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.NutzdatenHeaderCTypeVersion;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Linq;
