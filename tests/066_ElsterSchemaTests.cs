@@ -28,9 +28,9 @@ namespace Tests
             return value;
         }
 
-        private static object First(string ns, string enumName)
+        private static object First(Type enumType)
         {
-            return Enum.GetValues(Library.GetType(ns + "." + enumName, true)).GetValue(0);
+            return Enum.GetValues(enumType).GetValue(0);
         }
 
         [Theory]
@@ -38,10 +38,11 @@ namespace Tests
         public void UstvaDeclarationRoundTrips(string ns)
         {
             string year = ns.Substring(ns.LastIndexOf("Usta", StringComparison.Ordinal) + 4, 4);
-            object jahr = First(ns, "usta_JahrSType");
+            Type voranmeldungType = Library.GetType(ns + ".usta_UmsatzsteuervoranmeldungCType", true);
+            object jahr = First(voranmeldungType.GetProperty("Jahr").PropertyType);
             Assert.Equal(year, Lannetra.Components.ElsterObjects.Helper.ToString2((Enum)jahr));
-            object voranmeldung = New(ns, "usta_UmsatzsteuervoranmeldungCType", "Jahr", jahr, "Zeitraum", Enum.GetValues(Library.GetType(ns + ".usta_UmsatzsteuervoranmeldungCType", true).GetProperty("Zeitraum").PropertyType).GetValue(0), "Steuernummer", "9198012345678", "Kz21", "1500");
-            object declaration = New(ns, "usta_AnmeldungssteuernCType", "version", First(ns, "usta_AnmeldungssteuernCTypeVersion"),
+            object voranmeldung = New(ns, "usta_UmsatzsteuervoranmeldungCType", "Jahr", jahr, "Zeitraum", First(voranmeldungType.GetProperty("Zeitraum").PropertyType), "Steuernummer", "9198012345678", "Kz21", "1500");
+            object declaration = New(ns, "usta_AnmeldungssteuernCType", "version", First(Library.GetType(ns + ".usta_AnmeldungssteuernCTypeVersion", true)),
                 "Steuerfall", New(ns, "usta_SteuerfallCType", "Item", voranmeldung));
 
             var serializer = new XmlSerializer(declaration.GetType());

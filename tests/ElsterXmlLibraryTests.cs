@@ -144,7 +144,7 @@ namespace Tests
                 Item = new Usta.usta_UmsatzsteuervoranmeldungCType
                 {
                     Jahr = Usta.usta_JahrSType.Item2014, Zeitraum = Lannetra.Components.Elster.Schema.V01.Usta2009.usta_ZeitraumSType.Item41, Steuernummer = "9198012345678",
-                    Kz10 = Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType.Item1, Kz10Specified = true
+                    Kz10 = Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz10SType.Item1, Kz10Specified = true
                 }
             };
             string xml = elster.SerializeSending(true);

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2004
 {
+    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V01.Usta2009.usta_Kz22SType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

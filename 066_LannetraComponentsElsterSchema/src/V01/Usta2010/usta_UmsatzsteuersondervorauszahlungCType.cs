@@ -1,7 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2010 {
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz29SType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz10SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz29SType;
     using CodeDom = System.CodeDom;
     using Diag = System.Diagnostics;
     using Ser = System.Xml.Serialization;

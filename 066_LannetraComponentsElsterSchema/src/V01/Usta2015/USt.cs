@@ -3,9 +3,9 @@ using System.Xml.Serialization;
 
 namespace Lannetra.Components.Elster.Schema.V01.Usta2015
 {
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz29SType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz10SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz29SType;
     /// <summary>
     /// The data of a ELSTER transmission file.
     /// </summary>

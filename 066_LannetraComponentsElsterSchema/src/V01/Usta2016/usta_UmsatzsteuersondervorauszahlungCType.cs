@@ -1,9 +1,9 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2016
 {
     using MarkierungsKennzahlType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.MarkierungsKennzahlType;
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz29SType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz10SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz29SType;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

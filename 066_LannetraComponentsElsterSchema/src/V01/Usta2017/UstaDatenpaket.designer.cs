@@ -14,12 +14,12 @@ namespace Lannetra.Components.Elster.Schema.V01.Usta2017
     using MarkierungsKennzahlType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.MarkierungsKennzahlType1;
     using NutzdatenHeaderCTypeVersion = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.NutzdatenHeaderCTypeVersion;
     using VerschluesselungSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.VerschluesselungSType;
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz10SType;
     using usta_Kz10SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz10SType1;
     using usta_Kz22SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz22SType1;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz26SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz26SType;
     using usta_Kz26SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz26SType1;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz29SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz29SType;
     using usta_Kz29SType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_Kz29SType1;
     using usta_ZeitraumSType1 = global::Lannetra.Components.Elster.Schema.V01.Usta2011.usta_ZeitraumSType1;
     /// <summary>

@@ -1,9 +1,9 @@
 namespace Lannetra.Components.Elster.Schema.V01.Usta2017 {
     using MarkierungsKennzahlType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.MarkierungsKennzahlType;
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz10SType;
-    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.usta_Kz22SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2006.usta_Kz29SType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz10SType;
+    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V01.Usta2009.usta_Kz22SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V01.Usta2005.usta_Kz29SType;
     using usta_ZeitraumSType = global::Lannetra.Components.Elster.Schema.V01.Usta2009.usta_ZeitraumSType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2011
 {
+    using usta_JahrSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_JahrSType;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

@@ -1,10 +1,10 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2012 {
     using VerschluesselungSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerschluesselungSType;
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz10SType;
-    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz22SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz29SType;
-    using usta_ZeitraumSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_ZeitraumSType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz10SType;
+    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz22SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz29SType;
+    using usta_ZeitraumSType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.usta_ZeitraumSType;
     using System.Xml.Serialization;
     
     

@@ -1,11 +1,11 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2016
 {
     using MarkierungsKennzahlType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.MarkierungsKennzahlType;
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz10SType;
-    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz22SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz29SType;
-    using usta_ZeitraumSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_ZeitraumSType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz10SType;
+    using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz22SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz29SType;
+    using usta_ZeitraumSType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.usta_ZeitraumSType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,8 +1,8 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2017
 {
-    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz10SType;
-    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz26SType;
-    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011.usta_Kz29SType;
+    using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz10SType;
+    using usta_Kz26SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz26SType;
+    using usta_Kz29SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz29SType;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
