@@ -1,4 +1,7 @@
 namespace Lannetra.Components.ElsterXmlLibrary.Elstam {
+    using Freibetrag = global::Lannetra.Components.ElsterXmlLibrary.Elstam2015.Freibetrag;
+    using Hinzurechnungsbetrag = global::Lannetra.Components.ElsterXmlLibrary.Elstam2015.Hinzurechnungsbetrag;
+    using VerfahrenshinweisCType = global::Lannetra.Components.ElsterXmlLibrary.Elstam2015.VerfahrenshinweisCType;
     using AenderungslistenArt = global::Lannetra.Loge.Elstam.Simulator.Datenabholung.AenderungslistenArt;
     using DatenArtSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.DatenArtSType;
     using EmpfaengerIDSType = global::Lannetra.Loge.Elstam.Dtm.Elo2.v2015.EmpfaengerIDSType;

@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2007
 {
+    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2012.DateiErstellung;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

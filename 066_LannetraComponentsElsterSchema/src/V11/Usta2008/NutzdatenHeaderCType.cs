@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2008
 {
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using NDH_HerstellerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_HerstellerCType;
     using ZusatzCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.ZusatzCType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

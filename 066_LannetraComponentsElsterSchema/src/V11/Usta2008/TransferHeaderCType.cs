@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2008
 {
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using SigUser = global::Lannetra.Components.Elster.Schema.V11.Usta2017.SigUser;
     using ZusatzCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.ZusatzCType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

@@ -1,6 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2008
 {
-    using usta_DatenlieferantCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.usta_DatenlieferantCType;
+    using usta_DatenlieferantCType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.usta_DatenlieferantCType;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

@@ -1,6 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2011
 {
-    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2007.DateiErstellung;
+    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2012.DateiErstellung;
     using VerschluesselungSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerschluesselungSType;
     using System.Xml.Serialization;
 

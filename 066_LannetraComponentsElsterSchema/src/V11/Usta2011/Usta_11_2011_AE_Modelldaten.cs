@@ -1,5 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2011 {
-    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using SigUser = global::Lannetra.Components.Elster.Schema.V11.Usta2017.SigUser;
     using VerfahrenSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerfahrenSType;
     using VorgangSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VorgangSType;

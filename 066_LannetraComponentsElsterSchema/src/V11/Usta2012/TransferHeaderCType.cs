@@ -1,6 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2012
 {
-    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using SigUser = global::Lannetra.Components.Elster.Schema.V11.Usta2017.SigUser;
     using TestmerkerSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.TestmerkerSType;
     using VerfahrenSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerfahrenSType;

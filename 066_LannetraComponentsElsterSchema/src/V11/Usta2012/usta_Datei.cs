@@ -1,4 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2012 {
+    using KompressionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.KompressionSType;
     using VerschluesselungSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerschluesselungSType;
     using usta_Kz10SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz10SType;
     using usta_Kz22SType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.usta_Kz22SType;

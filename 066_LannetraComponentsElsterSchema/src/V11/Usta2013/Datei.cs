@@ -1,6 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2013
 {
-    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2007.DateiErstellung;
+    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2012.DateiErstellung;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

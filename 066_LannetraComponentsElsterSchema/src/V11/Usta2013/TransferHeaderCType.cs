@@ -1,5 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2013 {
-    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using SigUser = global::Lannetra.Components.Elster.Schema.V11.Usta2017.SigUser;
     using ZusatzCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.ZusatzCType;
     using System.Xml.Serialization;

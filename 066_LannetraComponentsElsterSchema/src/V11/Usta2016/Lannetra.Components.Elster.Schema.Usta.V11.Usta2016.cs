@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 namespace Lannetra.Components.Elster.Schema.V11.Usta2016 {
-    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using SigUser = global::Lannetra.Components.Elster.Schema.V11.Usta2017.SigUser;
     using VorgangSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VorgangSType;
     using ZusatzCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.ZusatzCType;

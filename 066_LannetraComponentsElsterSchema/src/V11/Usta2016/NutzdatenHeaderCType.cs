@@ -1,7 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2016
 {
     using NDH_HerstellerCType = global::Lannetra.Components.Elster.Schema.V01.Usta2004.NDH_HerstellerCType;
-    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using ZusatzCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.ZusatzCType;
     using headerVersionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.headerVersionSType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

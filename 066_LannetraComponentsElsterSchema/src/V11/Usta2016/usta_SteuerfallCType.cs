@@ -1,7 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2016
 {
-    using AdresseCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.AdresseCType;
-    using MandantCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.MandantCType;
+    using AdresseCType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.AdresseCType;
+    using MandantCType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.MandantCType;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

@@ -1,7 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2017
 {
-    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2007.DateiErstellung;
-    using KompressionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.KompressionSType;
+    using DateiErstellung = global::Lannetra.Components.Elster.Schema.V11.Usta2012.DateiErstellung;
+    using KompressionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.KompressionSType;
     using VerschluesselungSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerschluesselungSType;
     using System.Xml.Serialization;
 

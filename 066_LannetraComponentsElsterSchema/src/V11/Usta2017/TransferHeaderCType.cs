@@ -1,7 +1,7 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2017 {
     using DatenArtSType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.DatenArtSType;
     using EmpfaengerCType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.EmpfaengerCType;
-    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2008.RCCType;
+    using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
     using TestmerkerSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.TestmerkerSType;
     using VerfahrenSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerfahrenSType;
     using VorgangSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VorgangSType;

@@ -1,5 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2018 {
-    using KompressionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.KompressionSType;
+    using KompressionSType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.KompressionSType;
     using VerschluesselungSType = global::Lannetra.Components.Elster.Schema.V11.Usta2011_2.VerschluesselungSType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
