@@ -1,5 +1,6 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2012
 {
+    using NutzdatenHeaderCType = global::Lannetra.Components.Elster.Schema.V11.Usta2018.NutzdatenHeaderCType;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

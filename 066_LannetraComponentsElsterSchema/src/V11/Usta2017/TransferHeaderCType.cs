@@ -1,4 +1,5 @@
 namespace Lannetra.Components.Elster.Schema.V11.Usta2017 {
+    using Datei = global::Lannetra.Components.Elster.Schema.V11.Usta2012.Datei;
     using DatenArtSType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.DatenArtSType;
     using EmpfaengerCType = global::Lannetra.Components.Elster.Schema.V11.Usta2012.EmpfaengerCType;
     using RCCType = global::Lannetra.Components.Elster.Schema.V11.Usta2007.RCCType;
