@@ -23,6 +23,7 @@ namespace Tallatix.InternetUpdate.BL
     using Tallatix.InternetUpdate.BL.Feedback;
     using Tallatix.InternetUpdate.Communication;
     using Tallatix.InternetUpdate.Core;
+    using ActionResult = Valvavel.InstallationService.Common.ActionResult;
 
     public class InstallationManager : IInstallationManager
     {

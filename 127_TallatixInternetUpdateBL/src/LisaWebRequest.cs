@@ -67,7 +67,7 @@ namespace Tallatix.InternetUpdate.BL
             return tempFileName;
         }
 
-        public static string TranslateHttpStatusCode(HttpStatusCode code, string url)
+        public static string TranslateHttpStatusCode(HttpStatusCode code, string url = null)
         {
             string ret;
             switch (code)

@@ -14,12 +14,33 @@ namespace Tallatix.Components.LxWebAccess
     {
         None = 0,
         NoUI = 1,
-        NoCache = 2
+        NoCache = 2,
+        Manual = 4,
+        Synchronous = 8
+    }
+
+    /// <summary>
+    /// Error codes (HRESULTs) of the web access's COMExceptions.
+    /// </summary>
+    public enum LxWebAccessError
+    {
+        Lxwa_E_RequestTimeout = unchecked((int)0x80040201),
+        Lxwa_E_ServiceTemporarilyNotAvailable = unchecked((int)0x80040202),
+        Lxwa_E_ServiceUnavailable = unchecked((int)0x80040203)
+    }
+
+    public interface ILxHttpHeaders
+    {
+        string this[string name] { get; set; }
     }
 
     public interface ILxWebAccess : IDisposable
     {
         string GetConfigurationValue(string key);
+
+        object GetInfo(string name);
+
+        void CheckShutdown();
 
         ILxWebSession CreateSession(IntPtr parentWindow, CreateSessionFlags flags);
 
@@ -35,12 +56,16 @@ namespace Tallatix.Components.LxWebAccess
     {
         void AddHeader(string name, string value);
 
+        ILxHttpHeaders Headers { get; }
+
         ILxWebResult Execute();
     }
 
     public interface ILxWebResult : IDisposable
     {
         HttpStatusCode ResultCode { get; }
+
+        ILxHttpHeaders Headers { get; }
 
         Stream DataStream { get; }
     }
@@ -73,6 +98,15 @@ namespace Tallatix.Components.LxWebAccess
         public string GetConfigurationValue(string key)
         {
             return Setting("LxWebAccess." + key);
+        }
+
+        public object GetInfo(string name)
+        {
+            return name == "Version" ? typeof(LxWebAccess).Assembly.GetName().Version.ToString() : null;
+        }
+
+        public void CheckShutdown()
+        {
         }
 
         public ILxWebSession CreateSession(IntPtr parentWindow, CreateSessionFlags flags)
@@ -115,6 +149,11 @@ namespace Tallatix.Components.LxWebAccess
             public void AddHeader(string name, string value)
             {
                 _request.Headers[name] = value;
+            }
+
+            public ILxHttpHeaders Headers
+            {
+                get { return new HttpHeaders(_request.Headers); }
             }
 
             public ILxWebResult Execute()
@@ -162,10 +201,31 @@ namespace Tallatix.Components.LxWebAccess
 
             public Stream DataStream { get; private set; }
 
+            public ILxHttpHeaders Headers
+            {
+                get { return new HttpHeaders(_response.Headers); }
+            }
+
             public void Dispose()
             {
                 DataStream.Dispose();
                 _response.Close();
+            }
+        }
+
+        private sealed class HttpHeaders : ILxHttpHeaders
+        {
+            private readonly WebHeaderCollection _headers;
+
+            public HttpHeaders(WebHeaderCollection headers)
+            {
+                _headers = headers;
+            }
+
+            public string this[string name]
+            {
+                get { return _headers[name]; }
+                set { _headers[name] = value; }
             }
         }
     }

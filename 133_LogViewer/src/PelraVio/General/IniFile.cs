@@ -11,6 +11,62 @@ namespace PelraVio.General
 	/// </summary>
 	public class IniFile
 	{
+		private readonly string _filePath;
+
+		public IniFile(string filePath)
+		{
+			_filePath = filePath;
+		}
+
+		public string GetValue(string section, string key)
+		{
+			return GetValue(_filePath, section, key);
+		}
+
+		/// <summary>
+		/// Sets key in section to value as the Windows API does: the key's line is replaced, or added at the
+		/// end of its section, or the section is added at the end of the file.
+		/// </summary>
+		public static void WritePrivateProfileStringWrapper(string section, string key, string value, string filePath)
+		{
+			var lines = new List<string>(ReadLines(filePath));
+			string current = null;
+			int insertAt = -1;
+			for (int i = 0; i < lines.Count; i++)
+			{
+				string line = lines[i].Trim();
+				if (line.StartsWith("[") && line.EndsWith("]"))
+				{
+					current = line.Substring(1, line.Length - 2).Trim();
+					if (string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
+					{
+						insertAt = i + 1;
+					}
+				}
+				else if (current != null && string.Equals(current, section, StringComparison.OrdinalIgnoreCase))
+				{
+					int equals = line.IndexOf('=');
+					if (equals > 0 && string.Equals(line.Substring(0, equals).Trim(), key, StringComparison.OrdinalIgnoreCase))
+					{
+						lines[i] = key + "=" + value;
+						File.WriteAllLines(filePath, lines, Encoding.Default);
+						return;
+					}
+					if (line.Length > 0)
+					{
+						insertAt = i + 1;
+					}
+				}
+			}
+			if (insertAt < 0)
+			{
+				lines.Add("[" + section + "]");
+				insertAt = lines.Count;
+			}
+			lines.Insert(insertAt, key + "=" + value);
+			File.WriteAllLines(filePath, lines, Encoding.Default);
+		}
+
 		/// <summary>
 		/// The value of key in section, matched without regard to case; "" when the file, the
 		/// section or the key is missing.
