@@ -712,6 +712,7 @@ namespace Tallatix.InternetUpdate.BL
                 }
                 else
                 {
+                    OnDownloadError(new DownloadErrorEventArgs(item, "Die Datei " + item.FullName + " konnte nicht entpackt werden."));
                     return (false);
                 }
             }

@@ -44,7 +44,7 @@ namespace Tallatix.InternetUpdate.BL.Feedback
     /// </summary>
     public class FeedbackManager
     {
-        private const string RegBase = @"HKLM\Software\Tallatix\Gemeinsame Dateien\Update Manager\";
+        private const string RegBase = "HKLM/Software/Tallatix/Gemeinsame Dateien/Update Manager/";
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
         private readonly List<LisaFeedback> _feedbacks = new List<LisaFeedback>();
         private readonly List<string> _files = new List<string>();
