@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Net;
 using System.Text;
 using System.Web;
@@ -21,8 +22,17 @@ namespace HtmlAgilityPackExtensions
 
         protected BACTicket m_aTicket;
 
-        /// <summary>The page loaded last.</summary>
+        /// <summary>The scraper's current page (the scraper sets it).</summary>
         protected HtmlDocument currentDoc;
+
+        /// <summary>The page loaded last, whose forms' fields a post of fields to their address takes along.</summary>
+        private HtmlDocument lastDoc;
+
+        /// <summary>A card number as the sites show it: four groups of four digits (the middle ones may be masked), with spaces or dashes.</summary>
+        public static Regex creditCardNumberRegex = new Regex(@"[0-9]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9Xx*]{4}[- ]?[0-9]{4}");
+
+        /// <summary>The host name of the bank's site, for scrapers whose addresses are built from it.</summary>
+        public string Host { get; set; }
 
         public BACTicket Ticket
         {
@@ -30,23 +40,23 @@ namespace HtmlAgilityPackExtensions
             set { m_aTicket = value; }
         }
 
-        /// <summary>Loads a page; it becomes the current page.</summary>
+        /// <summary>Loads a page; a scraper that keeps it as its current page sets <see cref="currentDoc"/>.</summary>
         public new HtmlDocument Load(string url)
         {
-            return currentDoc = base.Load(url);
+            return lastDoc = base.Load(url);
         }
 
-        /// <summary>Loads the address a node points to: a link's href, a form's action, or a refresh meta tag's url.</summary>
+        /// <summary>Loads the address a node points to: a link's href, a form's action, a script's src, or a refresh meta tag's url.</summary>
         public HtmlDocument Load(HtmlNode node)
         {
-            string url = node.GetAttributeValue("href", null) ?? node.GetAttributeValue("action", null);
+            string url = node.GetAttributeValue("href", null) ?? node.GetAttributeValue("action", null) ?? node.GetAttributeValue("src", null);
             if (url == null)
             {
                 string content = node.GetAttributeValue("content", "");
                 int index = content.IndexOf("url=", StringComparison.OrdinalIgnoreCase);
                 url = index < 0 ? content : content.Substring(index + 4).Trim('\'', '"', ' ');
             }
-            return currentDoc = Load(HttpUtility.HtmlDecode(url));
+            return Load(HttpUtility.HtmlDecode(url));
         }
 
         /// <summary>Submits a form with the values of its fields (and the name of the pressed button).</summary>
@@ -54,9 +64,9 @@ namespace HtmlAgilityPackExtensions
         {
             FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
             AddFormFields(fields, form, submit);
-            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri));
+            string action = HttpUtility.HtmlDecode(form.GetAttributeValue("action", form.GetAttributeValue("href", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
             if (string.Equals(form.GetAttributeValue("method", "post"), "get", StringComparison.OrdinalIgnoreCase))
-                return currentDoc = Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
+                return Load(action + (action.Contains("?") ? "&" : "?") + fields.GetText());
             return Post(fields, action);
         }
 
@@ -100,9 +110,29 @@ namespace HtmlAgilityPackExtensions
             return Load(node);
         }
 
+        /// <summary>Loads the address of a node, or of <paramref name="page"/> (e.g. the link around a button) if the node has none.</summary>
         public HtmlDocument Load(HtmlNode node, HtmlNode page)
         {
-            return Load(node);
+            bool hasAddress = node != null && (node.Attributes.Contains("href") || node.Attributes.Contains("action") || node.Attributes.Contains("src"));
+            return Load(hasAddress ? node : page);
+        }
+
+        /// <summary>Loads the last page again.</summary>
+        public HtmlDocument Refresh()
+        {
+            return Load(LastResponseUri.AbsoluteUri);
+        }
+
+        /// <summary>Submits the page's (first) form to its action.</summary>
+        public HtmlDocument Post(HtmlDocument doc)
+        {
+            return Post(doc.DocumentNode, (string)null);
+        }
+
+        /// <summary>The address a form posts to (its action, relative to the page).</summary>
+        protected Uri extractFormAction(HtmlNode form)
+        {
+            return Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", LastResponseUri == null ? "" : LastResponseUri.AbsoluteUri)));
         }
 
         /// <summary>Marks an input as holding a TAN or password: posting its form does not trace its value.</summary>
@@ -115,18 +145,18 @@ namespace HtmlAgilityPackExtensions
 
         private const string SecretMark = "data-scraper-secret";
 
-        /// <summary>Posts fields to an address; the fields of the current page's form for that address are sent with them.</summary>
+        /// <summary>Posts fields to an address; the fields of the last loaded page's form for that address are sent with them.</summary>
         public HtmlDocument Post(FormFields fields, string url)
         {
             Uri target = MapAddress(Resolve(url));
-            if (currentDoc != null)
-                foreach (HtmlNode form in currentDoc.DocumentNode.SelectNodes("//form") ?? new HtmlNodeCollection(null))
+            if (lastDoc != null)
+                foreach (HtmlNode form in lastDoc.DocumentNode.SelectNodes("//form") ?? new HtmlNodeCollection(null))
                     if (form.GetAttributeValue("action", null) != null &&
                         MapAddress(Resolve(HttpUtility.HtmlDecode(form.GetAttributeValue("action", "")))) == target)
                         AddFormFields(fields, form, null);
             if (m_aTicket != null)
                 m_aTicket.Trace(BACMonitorTraceLevel.High, "POST " + url + ": " + fields.GetTraceText());
-            return currentDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
+            return lastDoc = Request(url, "POST", fields.ContentType, fields.GetBody());
         }
 
         /// <summary>Adds the named fields of a form that <paramref name="fields"/> does not hold yet (checked boxes, the pressed button only).</summary>
@@ -157,7 +187,7 @@ namespace HtmlAgilityPackExtensions
         public virtual void Reset()
         {
             Cookies = new CookieContainer();
-            currentDoc = null;
+            currentDoc = lastDoc = null;
             LastResponseUri = null;
         }
 
@@ -190,6 +220,14 @@ namespace HtmlAgilityPackExtensions
         public static HtmlNode SafeGetElementById(HtmlDocument doc, string id)
         {
             return doc.SafeGetElementById(id);
+        }
+
+        /// <summary>Follows the XPaths one within the other; null as soon as one finds nothing.</summary>
+        public static HtmlNode SafeSelectSingleNode(HtmlNode node, params string[] xpaths)
+        {
+            foreach (string xpath in xpaths)
+                node = node.SafeSelectSingleNode(xpath);
+            return node;
         }
 
         /// <summary>A field of a form.</summary>
@@ -329,6 +367,12 @@ namespace HtmlAgilityPackExtensions
         {
             string text = value is byte[] ? Encoding.UTF8.GetString((byte[])value) : Convert.ToString(value, CultureInfo.InvariantCulture);
             buffer.Append(name).Append(':').Append(isContent ? "\r\n" : " ").Append(text).Append("\r\n");
+        }
+
+        /// <summary>Writes a line of site content (which may hold personal data) to the ticket's trace.</summary>
+        public static void WriteEncryptedLine(BACTicket ticket, string line)
+        {
+            Write(ticket, line, BACMonitorTraceLevel.High);
         }
 
         public static void Write(BACTicket ticket, object log, BACMonitorTraceLevel level)

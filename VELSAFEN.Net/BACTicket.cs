@@ -16,7 +16,8 @@ namespace VELSAFEN.Net
         NORMAL,
         High,
         AllTraces,
-        Entry
+        Entry,
+        exception
     }
 
     /// <summary>
@@ -166,6 +167,13 @@ namespace VELSAFEN.Net
                 options[name] = value;
         }
 
+        /// <summary>Options of the CommerzbankScraper: "false" lets the statement keep the site's own period; "true" filters (or logs) bookings out of date order.</summary>
+        public static string CommerzbankScraperRestrictHKKAZInterval { get { return GetOption("CommerzbankScraperRestrictHKKAZInterval"); } }
+
+        public static string CommerzbankScraperFilterDuplicateTransactions { get { return GetOption("CommerzbankScraperFilterDuplicateTransactions"); } }
+
+        public static string CommerzbankScraperLogDuplicateTransactions { get { return GetOption("CommerzbankScraperLogDuplicateTransactions"); } }
+
         /// <summary>The timeout of web requests in milliseconds (option "Timeout", 100 seconds if not set).</summary>
         public static int Timeout
         {
@@ -174,6 +182,12 @@ namespace VELSAFEN.Net
                 int value;
                 return int.TryParse(GetOption("Timeout"), out value) ? value : 100000;
             }
+        }
+
+        /// <summary>Whether card turnover is read from the billed statements only (option "DKBCreditCardBilled").</summary>
+        public static bool DKBCreditCardBilled
+        {
+            get { return string.Equals(GetOption("DKBCreditCardBilled"), "true", StringComparison.OrdinalIgnoreCase); }
         }
 
         /// <summary>Whether the library runs inside the online service (option "RunningOnService").</summary>

@@ -174,7 +174,7 @@ namespace VELSAFEN.Net
         }
 
         /// <summary>Converts text to the FinTS character set (ISO 8859-1); characters outside it become '?' unless dropped.</summary>
-        public static string ConvertStringToHBCI(string text, bool removeInvalid)
+        public static string ConvertStringToHBCI(this string text, bool removeInvalid)
         {
             if (text == null)
                 return null;

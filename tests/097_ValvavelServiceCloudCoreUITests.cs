@@ -33,15 +33,17 @@ namespace Tests
             {
                 Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.LoginFailed);
                 Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.ProductWelcomePageLocalSubscribed);
+                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.RegisterServiceOffline);
             }
             finally
             {
                 timer.Stop();
             }
 
-            Assert.Equal(2, shown.Count);
+            Assert.Equal(3, shown.Count);
             Assert.Contains("Die Anmeldung für den Dienst \"Online-Backup\" ist fehlgeschlagen.", shown[0]);
             Assert.Contains("Der Dienst \"Online-Backup\" ist noch nicht bestellt.", shown[1]);
+            Assert.Equal("Für diesen Dienst ist keine Bestelladresse bekannt.", shown[2]);
         }
 
         [Fact]
@@ -58,6 +60,37 @@ namespace Tests
                 Assert.Contains("http://127.0.0.1:" + Port + "/lsd", cells);
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void OfflineDialogConnectsThroughTheContextHelp()
+        {
+            string state = null;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is Valvavel.ServiceCloud.Core.UI.OfflineDialog);
+                if (dialog == null)
+                {
+                    return;
+                }
+                var connect = (LinkLabel)dialog.Controls.Find("_linkConnectToInternet", true)[0];
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(connect, new object[] { new LinkLabelLinkClickedEventArgs(connect.Links[0]) });
+                state = dialog.Controls.Find("_labelConnectionState", true)[0].Text;
+                dialog.Close();
+            };
+            timer.Start();
+            try
+            {
+                Platform.ShowUI(System.IntPtr.Zero, string.Empty, DialogType.None);
+            }
+            finally
+            {
+                timer.Stop();
+            }
+
+            Assert.Equal("Die Verbindung zum Internet wurde hergestellt.", state);
         }
 
         private static IEnumerable<Control> All(Control parent)

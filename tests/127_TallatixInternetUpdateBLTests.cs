@@ -10,7 +10,6 @@ using Stubs.UpdateServer;
 using Tallatix.InternetUpdate.BL;
 using Tallatix.InternetUpdate.BL.Configuration;
 using Tallatix.InternetUpdate.Core;
-using Valvavel.InstallationService.Client;
 using Xunit;
 
 namespace Tests
@@ -37,6 +36,7 @@ namespace Tests
             public readonly string Product = "Produkt" + Guid.NewGuid().ToString("N");
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "iu" + Guid.NewGuid().ToString("N"));
             public readonly UpdateServer Server;
+            public readonly Stubs.InstallationService.InstallationService Service = Stubs.InstallationService.InstallationService.Start();
             public readonly string LocalLdc;
 
             public UpdateSite(bool corruptPackage = false)
@@ -57,7 +57,7 @@ namespace Tests
                 {
                     using (var writer = new StreamWriter(zip.CreateEntry("update.xml", CompressionLevel.NoCompression).Open()))
                     {
-                        writer.Write("<Update Name=\"Programm 2.0\" LdcSectionName=\"Update2\" />");
+                        writer.Write("<Update Name=\"Programm 2.0\" LdcSectionName=\"Update2\" ProductId=\"" + ProductCode.ToString("B") + "\" Version=\"2.0.0.0\" />");
                     }
                     using (var writer = new StreamWriter(zip.CreateEntry("setup.msi").Open()))
                     {
@@ -99,8 +99,8 @@ namespace Tests
 
             public DownloadManager SearchUpdates()
             {
+                Service.InstalledVersions[ProductCode.ToString("B")] = new Version(1, 0, 0, 0);
                 var manager = new DownloadManager();
-                ((InstallationServiceClient)manager.InstallationService).InstalledVersions[ProductCode] = new Version(1, 0, 0, 0);
                 Assert.True(manager.CheckForUpdates(Product, new ContextMode(null),
                     new Dictionary<ServerSource, bool> { { ServerSource.Legacy, true }, { ServerSource.Cloud, true } }));
                 return manager;
@@ -122,6 +122,7 @@ namespace Tests
             public void Dispose()
             {
                 Server.Dispose();
+                Service.Stop();
                 Registry.LocalMachine.DeleteSubKeyTree(RegUpdateManager + @"\LDC\" + Product, false);
                 Directory.Delete(Dir, true);
             }
@@ -210,7 +211,8 @@ namespace Tests
 
                 Assert.True(finished.Succeeded);
                 Assert.Equal(DOWNLOAD_ITEM_STATE.STATE_INSTALLED, item.State);
-                Assert.Equal("Update2", ((InstallationServiceClient)manager.InstallationService).Installed.Single().LdcSectionName);
+                Assert.Equal("Update2", site.Service.Installed.Single().LdcSectionName);
+                Assert.Equal(new Version(2, 0, 0, 0), site.Service.GetInstalledVersion(ProductCode.ToString("B")));
                 Assert.Empty(site.Server.Feedbacks);
             }
         }
