@@ -10,5 +10,10 @@ namespace Valvavel.InstallationService.Client
             : base(message, innerException)
         {
         }
+
+        public string ErrorMessage
+        {
+            get { return Message; }
+        }
     }
 }
