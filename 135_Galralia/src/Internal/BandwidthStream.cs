@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Diagnostics;
 using System.Security.Cryptography;
-using Galralia.UI;
 
 namespace Galralia.Internal
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Diagnostics;
-using Org.Galralia.MD05.Components;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Web;
 using System.Diagnostics;
-using Org.Galralia.MD05.Components;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
 using System.Threading;
-using Galralia.UI;
 
 namespace Galralia.Internal
 {

@@ -1,5 +1,4 @@
 using System.Net;
-using Galralia.UI;
 
 namespace Galralia.Internal
 {
