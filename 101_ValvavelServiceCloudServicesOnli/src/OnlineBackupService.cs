@@ -314,7 +314,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Core
                     // are empty, so values set earlier are kept.
                     if (String.IsNullOrEmpty(_onlineUser) && String.IsNullOrEmpty(_onlineEncryptionPassword))
                     {
-                        OnlineUser = "ServicecloudTest_" + Environment.UserName;
+                        OnlineUser = "ServicecloudTest_" + System.Environment.UserName;
                         OnlineEncryptionPassword = "Test";
                     }
 			        // 1024 is passed as the storage size in MB for the debug token.

@@ -140,6 +140,7 @@ namespace CloudServer
                 {
                     answer = path.EndsWith("DesktopAuthWSService", StringComparison.Ordinal) ? DesktopAuth(body)
                         : path.EndsWith(TaxIdServicePath, StringComparison.Ordinal) ? TaxIdCheck.Check(body.Elements().First(), SessionOf(token) != null && _subscriptions.Contains(TaxIdServiceId))
+                        : path.EndsWith(GalraliaFacade.Path, StringComparison.Ordinal) ? GalraliaFacade.GetAccountInfo(body.Elements().First(), t => SessionOf(t).Email)
                         : Platform(body.Elements().First(), token);
                 }
             }
@@ -174,6 +175,7 @@ namespace CloudServer
                     break;
                 case "removeUserAssociation":
                     SessionOf(arg("ssoToken")).Email = null;
+                    SessionOf(arg("ssoToken")).Account.Email = null;
                     break;
                 case "requestAddProduct":
                     SessionOf(token);
@@ -251,6 +253,7 @@ namespace CloudServer
                 }
                 Session session = SessionOf(arg("certificateToken"));
                 session.Email = arg("email");
+                session.Account.Email = session.Email;
                 return Response("loginWithUser", new XElement("ssoToken", NewSession(session.Account, session.Email)));
             }
             if (part("installationDate") != null)
@@ -340,7 +343,7 @@ namespace CloudServer
             {
                 throw new FaultException("Client$WrongProduct$Das Zertifikat gehört zu einem anderen Produkt.");
             }
-            return NewSession(account, null);
+            return NewSession(account, account.Email);
         }
 
         // Decrypts the registration message (KEY=value lines), makes the account and its
@@ -420,6 +423,9 @@ namespace CloudServer
             public string Version;
             public string ProductMaterialNumber;
             public byte[] Certificate;
+            // The user the account was associated with by a log-on with e-mail and password; later log-ons with
+            // the certificate are his.
+            public string Email;
         }
 
         private sealed class Session

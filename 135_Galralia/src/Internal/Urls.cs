@@ -6,7 +6,7 @@ namespace Galralia.Internal
         public const string StageBaseUrl = "https://stage.example";
         public const string FakeNoInternetBaseUrl = "https://offline-stage.example:555";
 
-        public static string BaseUrl = DefaultBaseUrl;
+        public static string BaseUrl = System.Configuration.ConfigurationManager.AppSettings["GalraliaBaseUrl"] ?? DefaultBaseUrl;
 
         public static void SetUrl(string url)
         {

@@ -23,6 +23,8 @@ namespace Galralia.Tallatix
         /// would shift its number for any stored or transmitted value.
         /// </summary>
         RetryLast,
+        // None: no command given yet (the callers' name for Continue)
+        None = Continue,
     }
 
     /// <summary>
@@ -53,6 +55,8 @@ namespace Galralia.Tallatix
         ConnectionToServerFailed,
         // NoInternetAvailable: 设备没有 internet 连接
         NoInternetAvailable,
+        // None: the callers' name for the default state
+        None = InProgress,
     }
 
     /// <summary>
@@ -91,6 +95,9 @@ namespace Galralia.Tallatix
         Download,
         Backup,
         Delete,
+        // Upload: the callers' name for Backup; Unknown: no action (refused by Queue and Execute)
+        Upload = Backup,
+        Unknown = -1,
     }
 
     public enum MobExceptionEnum

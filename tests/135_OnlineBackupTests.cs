@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using Galralia.Tallatix;
+using Valvavel.ServiceCloud.Core;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Interfaces;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The online backup (135 library, 101 service) as the platform hands it out, against the cloud stand-in
+    /// (see ServiceCloudStandIn) and the storage stand-in (stubs/OnlineBackupServer) on free ports.
+    /// </summary>
+    public class OnlineBackupTests : ServiceCloudStandIn, IDisposable
+    {
+        private const long Quota = 10 * 1024 * 1024;
+        private readonly OnlineBackupServer.StorageServer _storage;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "onlinebackup-" + Guid.NewGuid().ToString("N"));
+
+        public OnlineBackupTests()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            _storage = new OnlineBackupServer.StorageServer(port, Quota);
+            Internals.SetCustom(true, "127.0.0.1", port);
+            Directory.CreateDirectory(Path.Combine(_folder, "data"));
+            Directory.CreateDirectory(Path.Combine(_folder, "restore"));
+        }
+
+        public new void Dispose()
+        {
+            _storage.Dispose();
+            Directory.Delete(_folder, true);
+            base.Dispose();
+        }
+
+        // The user logs on once with e-mail and password; the service then signs in with the product's certificate.
+        private IOnlineBackupService SignedInService()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            Platform.LogOnWithUser("anna@example.org", "geheim");
+            var service = (IOnlineBackupService)Platform.GetService("SIDN0025");
+            Assert.True(service.DoBizPlatformLogin());
+            Assert.Equal("anna@example.org", service.OnlineUser);
+            service.OnlineEncryptionPassword = "Kennwort 1";
+            return service;
+        }
+
+        private static OperationStatus Execute(IGalraliaOnlineBackupApi api, FileActionType action, string folder, string file)
+        {
+            return api.Execute(new ActionInfo(action, folder, file, new BackupMetaData()), info => OperationCommand.Continue);
+        }
+
+        [Fact]
+        public void BackupListRestoreDeleteAndQuota()
+        {
+            string data = Path.Combine(_folder, "data");
+            var random = new Random(7);
+            var big = new byte[300000];
+            random.NextBytes(big);
+            File.WriteAllBytes(Path.Combine(data, "Firma1.zip"), big);
+            File.WriteAllText(Path.Combine(data, "notiz.txt"), "Sicherung vom Montag");
+            IGalraliaOnlineBackupApi api = SignedInService().CurrentGalraliaApi;
+
+            foreach (string file in Directory.GetFiles(data))
+            {
+                Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Backup, data, Path.GetFileName(file)).ErrorStatus);
+            }
+
+            var backups = api.GetListOfCompletedBackups();
+            Assert.Equal(new[] { "Firma1.zip", "notiz.txt" }, backups.Select(b => b.FileName).OrderBy(n => n));
+            Assert.Equal(300000, backups.Single(b => b.FileName == "Firma1.zip").Bytes);
+
+            string restore = Path.Combine(_folder, "restore");
+            OperationStatus restored = Execute(api, FileActionType.Download, restore, "Firma1.zip");
+            Assert.Equal(ErrorStatus.NoError, restored.ErrorStatus);
+            Assert.Equal(big, File.ReadAllBytes(Path.Combine(restore, "Firma1.zip")));
+
+            StoreInfo store = api.GetStoreInfo();
+            Assert.Equal(Quota, store.BytesTotal);
+            Assert.True(store.BytesUsed > 300000 && store.BytesUsed < 301000);
+
+            Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Delete, string.Empty, "Firma1.zip").ErrorStatus);
+            Assert.Equal(new[] { "notiz.txt" }, api.GetListOfCompletedBackups().Select(b => b.FileName));
+            Assert.True(api.GetStoreInfo().BytesUsed < 100);
+        }
+
+        [Fact]
+        public void RestoreOfAMissingBackupFails()
+        {
+            IGalraliaOnlineBackupApi api = SignedInService().CurrentGalraliaApi;
+
+            OperationStatus status = Execute(api, FileActionType.Download, Path.Combine(_folder, "restore"), "gibtsnicht.zip");
+
+            Assert.NotEqual(ErrorStatus.NoError, status.ErrorStatus);
+            Assert.False(File.Exists(Path.Combine(_folder, "restore", "gibtsnicht.zip")));
+        }
+    }
+}
