@@ -16,16 +16,17 @@ namespace Tests
     {
         private const long Quota = 10 * 1024 * 1024;
         private readonly OnlineBackupServer.StorageServer _storage;
+        private readonly int _storagePort;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "onlinebackup-" + Guid.NewGuid().ToString("N"));
 
         public OnlineBackupTests()
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            _storagePort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            _storage = new OnlineBackupServer.StorageServer(port, Quota);
-            Internals.SetCustom(true, "127.0.0.1", port);
+            _storage = new OnlineBackupServer.StorageServer(_storagePort, Quota, Server.UserOf);
+            Internals.SetCustom(true, "127.0.0.1", _storagePort);
             Directory.CreateDirectory(Path.Combine(_folder, "data"));
             Directory.CreateDirectory(Path.Combine(_folder, "restore"));
         }
@@ -45,7 +46,7 @@ namespace Tests
             var service = (IOnlineBackupService)Platform.GetService("SIDN0025");
             Assert.True(service.DoBizPlatformLogin());
             Assert.Equal("anna@example.org", service.OnlineUser);
-            service.OnlineEncryptionPassword = "Kennwort 1";
+            service.OnlineEncryptionPassword = "Kennwort1";
             return service;
         }
 
@@ -86,6 +87,27 @@ namespace Tests
             Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Delete, string.Empty, "Firma1.zip").ErrorStatus);
             Assert.Equal(new[] { "notiz.txt" }, api.GetListOfCompletedBackups().Select(b => b.FileName));
             Assert.True(api.GetStoreInfo().BytesUsed < 100);
+        }
+
+        [Fact]
+        public void HostSignsInListsAndRestoresThroughTheComFacade()
+        {
+            string data = Path.Combine(_folder, "data");
+            File.WriteAllText(Path.Combine(data, "Lohn.dat"), "Lohnabrechnung Mai");
+            IGalraliaOnlineBackupApi api = SignedInService().CurrentGalraliaApi;
+            Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Backup, data, "Lohn.dat").ErrorStatus);
+
+            string restore = Path.Combine(_folder, "restore");
+            string output = ServiceCloudComWrapperTests.RunHost("onlinebackup com " + Port + " " + _storagePort
+                + " anna@example.org geheim Kennwort1 restore Lohn.dat " + restore, Path.Combine(_folder, "host"));
+
+            Assert.Contains("SignedIn=True", output);
+            Assert.Contains("User=anna@example.org", output);
+            Assert.Contains("KeyOK=True", output);
+            Assert.Contains("UsedBefore=True", output);
+            Assert.Contains("Restored=Lohn.dat True", output);
+            Assert.Contains("Backup=Lohn.dat 18", output);
+            Assert.Equal("Lohnabrechnung Mai", File.ReadAllText(Path.Combine(restore, "Lohn.dat")));
         }
 
         [Fact]

@@ -136,7 +136,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper
             {
                 if (OnlineBackupService != null && OnlineBackupService.CurrentGalraliaApi != null)
                 {
-                    BackupFileInfo[] fileInfo = OnlineBackupService.CurrentGalraliaApi.GetListOfCompletedBackups();
+                    IList<BackupFileInfo> fileInfo = OnlineBackupService.CurrentGalraliaApi.GetListOfCompletedBackups();
                     // Throws if the API returns null. The catch then turns that into an empty
                     // array.
                     foreach (BackupFileInfo info in fileInfo)
@@ -203,7 +203,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper
             {
                 // Called with "/force" before each upload. Failures here are logged and never stop
                 // the upload.
-                Administration.StartTransferManager("/force");
+                Core.Administration.StartTransferManager("/force");
             }
             catch (Exception ex)
             {
@@ -505,7 +505,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper
                     return 0;
                 }
 
-                var usagePeriod = Administration.GetUsagePeriod();
+                var usagePeriod = Core.Administration.GetUsagePeriod();
 
                 switch (usagePeriod)
                 {
@@ -585,7 +585,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper
 
             try
             {
-                Administration.ShowOnlineBackupPortal(parent, showNotSignedMsg);
+                Core.Administration.ShowOnlineBackupPortal(parent, showNotSignedMsg);
             }
             catch (Exception ex)
             {

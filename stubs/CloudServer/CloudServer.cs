@@ -72,6 +72,19 @@ namespace CloudServer
         }
 
         /// <summary>
+        /// The e-mail address of the user a session belongs to (null for an unknown session or one of the product's
+        /// certificate alone); other services of the platform (the backup storage) ask it who a token is.
+        /// </summary>
+        public string UserOf(string token)
+        {
+            lock (_lock)
+            {
+                Session session;
+                return token != null && _sessions.TryGetValue(token, out session) ? session.Email : null;
+            }
+        }
+
+        /// <summary>
         /// Records an order of a service, as the billing of the portal would.
         /// </summary>
         public void Subscribe(string serviceId)

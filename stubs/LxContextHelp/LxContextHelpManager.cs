@@ -56,6 +56,8 @@ namespace LxContextHelpManagerLib
 
         void RegisterDialog(int hWnd, string dialogId);
 
+        void ShowHelpAndNews(int hWnd, string dialogId);
+
         void ShowBusinessPortal();
 
         int IsDebug();
@@ -217,6 +219,11 @@ namespace LxContextHelpManagerLib
         /// <summary>
         /// Opens the business portal at its start page (the URL table's id 20).
         /// </summary>
+        public void ShowHelpAndNews(int hWnd, string dialogId)
+        {
+            Trace.WriteLine("LxContextHelp: help and news of dialog " + dialogId);
+        }
+
         public void ShowBusinessPortal()
         {
             OpenBusinessPortal(GetUrl(20));

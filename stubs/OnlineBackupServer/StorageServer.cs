@@ -1,9 +1,10 @@
 // Stand-in for the online-backup storage service (account service tallatix2.asmx, storage service azcommit.asmx
 // and the blob store under /files/), which can't be had. It listens on 127.0.0.1 and keeps what the backup library
-// sends it in memory: per account token the encrypted pass key, its hash and salt, and the account's folder with
-// its change log and the stored (encrypted) file versions; it gives them back on restore. It does not ask the
-// platform whether a token is valid. A debug token ("!DebugToken!", user, quota in MB) names its user and quota;
-// other accounts get the quota the host gives. It keeps no block MD5s, so every upload is sent whole.
+// sends it in memory: per account the encrypted pass key, its hash and salt, and the account's folder with its
+// change log and the stored (encrypted) file versions; it gives them back on restore. The account of a token is
+// the user the platform (the host's resolver, e.g. CloudServer.UserOf) names for it; without a resolver, or for a
+// token the platform doesn't know, the token itself. A debug token ("!DebugToken!", user, quota in MB) names its
+// user and quota; other accounts get the quota the host gives. It keeps no block MD5s, so uploads are sent whole.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,13 +31,15 @@ namespace OnlineBackupServer
         private readonly Thread _thread;
         private readonly object _lock = new object();
         private readonly long _defaultQuota;
+        private readonly Func<string, string> _userOfToken;
         private readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         private readonly Dictionary<string, byte[]> _pending = new Dictionary<string, byte[]>();
         private long _nextId = 1;
         private long _lastTicks;
 
-        public StorageServer(int port, long defaultQuotaBytes)
+        public StorageServer(int port, long defaultQuotaBytes, Func<string, string> userOfToken = null)
         {
+            _userOfToken = userOfToken;
             BaseUrl = "http://127.0.0.1:" + port.ToString(CultureInfo.InvariantCulture);
             _defaultQuota = defaultQuotaBytes;
             _listener.Prefixes.Add(BaseUrl + "/");
@@ -226,7 +229,7 @@ namespace OnlineBackupServer
                     result("GetServerTimeUTCResult", DateTime.UtcNow.Ticks);
                     break;
                 case "AccountExists":
-                    result("AccountExistsResult", XmlConvert.ToString(_accounts.ContainsKey(arg("accToken")) && _accounts[arg("accToken")].PasswordHash != Guid.Empty));
+                    result("AccountExistsResult", XmlConvert.ToString(AccountOf(arg("accToken")).PasswordHash != Guid.Empty));
                     break;
                 case "UpdateAccInfo":
                     AccountOf(arg("accToken"));
@@ -330,22 +333,23 @@ namespace OnlineBackupServer
 
         private Account AccountOf(string token)
         {
+            string user = _userOfToken == null ? null : _userOfToken(token);
             Account account;
-            if (!_accounts.TryGetValue(token, out account))
+            if (!_accounts.TryGetValue(user ?? token, out account))
             {
-                account = new Account { Quota = _defaultQuota };
+                account = new Account { Quota = _defaultQuota, UserName = user };
                 var fields = token.Split('\t');
                 if (fields.Length > 2 && fields[0] == "!DebugToken!")
                 {
                     account.UserName = fields[1];
                     account.Quota = (long)(float.Parse(fields[2]) * 1024 * 1024);
                 }
-                else
+                else if (user == null)
                 {
                     using (var md5 = MD5.Create())
                         account.UserName = "user" + new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(token))).ToString("N").Substring(0, 12);
                 }
-                _accounts.Add(token, account);
+                _accounts.Add(user ?? token, account);
             }
             return account;
         }
