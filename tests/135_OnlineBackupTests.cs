@@ -111,6 +111,19 @@ namespace Tests
         }
 
         [Fact]
+        public void StoreRefusesABackupOverTheQuotaAndAWrongPassphrase()
+        {
+            string data = Path.Combine(_folder, "data");
+            File.WriteAllBytes(Path.Combine(data, "gross.zip"), new byte[Quota + 1]);
+            IOnlineBackupService service = SignedInService();
+
+            Assert.Equal(ErrorStatus.StoreExceeded, Execute(service.CurrentGalraliaApi, FileActionType.Backup, data, "gross.zip").ErrorStatus);
+            Assert.Empty(service.CurrentGalraliaApi.GetListOfCompletedBackups());
+            Assert.True(service.CheckGalraliaPassword("Kennwort1", service.LexSessionToken));
+            Assert.False(service.CheckGalraliaPassword("Kennwort2", service.LexSessionToken));
+        }
+
+        [Fact]
         public void RestoreOfAMissingBackupFails()
         {
             IGalraliaOnlineBackupApi api = SignedInService().CurrentGalraliaApi;
