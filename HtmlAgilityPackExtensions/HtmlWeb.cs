@@ -38,6 +38,9 @@ namespace HtmlAgilityPack
         /// <summary>The address of the last answer (after redirects).</summary>
         public Uri LastResponseUri { get; protected set; }
 
+        /// <summary>The address that the last answer redirects to (null if it is no redirect).</summary>
+        public string RedirectUrl { get; protected set; }
+
         public HtmlDocument Load(string url)
         {
             return Request(url, "GET", null, null);
@@ -64,6 +67,7 @@ namespace HtmlAgilityPack
                 return null;
             BACHttpWebResponse response = request.GetResponse();
             LastResponseUri = UnmapAddress(response.ResponseUri);
+            RedirectUrl = response.Headers[HttpResponseHeader.Location];
             StringBuilder traceBuffer = new StringBuilder();
             traceBuffer.Append(method).Append(' ').Append(request.RequestUri).Append(" -> ").Append((int)response.StatusCode).Append("\r\n");
             if (PostResponse != null)

@@ -45,10 +45,13 @@ namespace VELSAFEN.Net
         }
 
         /// <summary>The FinTS text of the segment.</summary>
-        public string NativeContent
+        public object NativeContent
         {
-            get { return ToString(); }
+            get { return nativeContent ?? ToString(); }
+            set { nativeContent = value; }
         }
+
+        private object nativeContent;
 
         /// <summary>Gets or sets an element; <paramref name="de"/> is an element name or its 1-based position.</summary>
         public object this[object deg, object de]

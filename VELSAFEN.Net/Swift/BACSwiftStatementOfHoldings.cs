@@ -13,6 +13,7 @@ namespace VELSAFEN.Net.Swift
             MT535,
             MT536,
             MT537,
+            MT571,
             SwiftMT535 = MT535,
             SwiftMT508
         }
@@ -85,7 +86,7 @@ namespace VELSAFEN.Net.Swift
         public string PricePerUnitQualifier { get; set; }
         public decimal PricePerUnitAmount { get; set; }
         public string PricePerUnitCurrencyCode { get; set; }
-        public decimal InitialPricePerUnitAmount { get; set; }
+        public decimal? InitialPricePerUnitAmount { get; set; }
         public string InitialPricePerUnitCurrencyCode { get; set; }
         public DateTime DateOfPrice { get; set; }
         public string SecuritiesQualifier { get; set; }

@@ -23,6 +23,9 @@ namespace VELSAFEN.Web.Scraper
     {
         private readonly string mainUri;
 
+        /// <summary>The class of a warning's acknowledgement.</summary>
+        private const string ACK_Warning = "3040";
+
         private static BACSegments bankParameterData = new BACSegments();
 
         public override List<ParameterInfo> Parameters
