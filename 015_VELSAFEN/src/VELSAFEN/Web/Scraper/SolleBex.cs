@@ -91,7 +91,7 @@ namespace VELSAFEN.Web.Scraper
 
             // An optional dialog form after login is dismissed by posting it. Pages that do not
             // show it skip this step.
-            HtmlNode form = currentDoc.DocumentNode.SelectSingleNode("//i:form[@data-IComDialogForm.close_options]");
+            HtmlNode form = currentDoc.DocumentNode.SelectSingleNode("//*[name()='i:form'][@data-IComDialogForm.close_options]");
             if (form != null)
             {
                 WebFormsRequest(form);
