@@ -28,6 +28,8 @@ namespace Stubs.WebSites
         public int Status = 200;
         public string ContentType = "text/html; charset=utf-8";
         public string Body = "";
+        /// <summary>The address a redirect (Status 302) points to.</summary>
+        public string Location;
 
         public static SiteResponse Html(string body) { return new SiteResponse { Body = body }; }
         public static SiteResponse Json(string body) { return new SiteResponse { Body = body, ContentType = "application/json; charset=utf-8" }; }
@@ -139,6 +141,8 @@ namespace Stubs.WebSites
             byte[] data = Encoding.UTF8.GetBytes(response.Body);
             context.Response.StatusCode = response.Status;
             context.Response.ContentType = response.ContentType;
+            if (response.Location != null)
+                context.Response.RedirectLocation = response.Location;
             context.Response.ContentLength64 = data.Length;
             context.Response.OutputStream.Write(data, 0, data.Length);
         }

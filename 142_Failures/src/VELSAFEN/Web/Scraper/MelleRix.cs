@@ -479,7 +479,7 @@ namespace VELSAFEN.Web.Scraper
 
                     // Price
                     var priceNode = row.SafeSelectSingleNode("div[3]");
-                    decimal? pricePerUnitAmount = Utilities.ParseDecimal(new Regex(@"[\d,.]+").Match(Tools.HtmlDecode(priceNode.InnerHtml.Trim().Replace("\t", "").Replace("\n", "").Replace("<br />", ""))).Groups[1].Value, ref sCurrency);
+                    decimal? pricePerUnitAmount = Utilities.ParseDecimal(new Regex(@"[\d,.]+").Match(Tools.HtmlDecode(priceNode.InnerHtml.Trim().Replace("\t", "").Replace("\n", "").Replace("<br />", ""))).Groups[0].Value, ref sCurrency);
                     if (!pricePerUnitAmount.HasValue)
                     {
                         // When the price cannot be parsed, the balance stands in as the unit
