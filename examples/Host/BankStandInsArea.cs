@@ -20,7 +20,8 @@ namespace Host
             int webPort = args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : 18090;
             int payPalPort = args.Length > 2 ? int.Parse(args[2], CultureInfo.InvariantCulture) : 18092;
             using (var bank = new BankServer(bankPort, AccountBook.CreateDefault()))
-            using (var sites = new WebSiteServer(webPort, new DeutschlandCardSite(), new FlyingBlueSite()))
+            using (var sites = new WebSiteServer(webPort, new DeutschlandCardSite(), new FlyingBlueSite(), new PrivoRaSite(), new MelraRixSite(),
+                new MilesAndMoreSite(), new TorvaNoSite()))
             using (var payPal = new PayPalApiServer(payPalPort))
             {
                 bank.Start();
