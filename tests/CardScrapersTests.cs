@@ -215,6 +215,49 @@ namespace Tests
             }
         }
         [Fact]
+        public void SolleRexCardBalanceAndTurnover()
+        {
+            var site = new SolleRexSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("SolleRex", "00000000", "123456789012", "4711081512345678", "54321", out dialog, "Kartennummer", "54321");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "4711081512345678"));
+                Assert.Equal(123.45m, balance["SaldoMaster", "Saldo (ohne evtl. Komma)"]);
+                Assert.Equal("C", balance["SaldoMaster", "Saldo-Betrag"]);
+                Assert.Equal("Visa Card", balance["Kontoart", 1]);
+
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
+                const string item = "Zeitraum_Romanische_InteraccountSettlementCycle_CardAccounting_StatementOfItems";
+                Assert.Equal(123.45m, turnover["Saldo_auf_Kartengeld_CardAccounting_ItemAmounts1", "Saldo (ohne evtl. Komma)"]);
+                Assert.Equal(78.35m, turnover[item + "1", "Amount"]);
+                Assert.Equal("C", turnover[item + "1", "Indicator"]);
+                Assert.Equal("Buchhandlung am Markt", turnover[item + "1", "AdditionalTransactionInformation"]);
+                Assert.Equal(DateTime.Today.AddDays(-2), turnover[item + "2", "EntryDate"]);
+                Assert.Equal(DateTime.Today.AddDays(-3), turnover[item + "2", "TransactionDate"]);
+                Assert.Null(turnover[item + "3", "Amount"]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void SolleRexWrongCardNumber()
+        {
+            using (var server = new WebSiteServer(Port, new SolleRexSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("SolleRex", "00000000", "123456789012", "4711081512345678", "54320", out dialog, "Kartennummer", "54320");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Your credentials could not be verified.", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
         public void MilesAndMoreTurnoverOfAPeriodWithoutBookingsIsANotice()
         {
             using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))

@@ -66,7 +66,7 @@ namespace VELSAFEN.Web.Scraper
         {
             get
             {
-                return HtmlWebScraper.SafeSelectNodes(tankFuellung, "//table[@id='depotTableFixed']//tr[@class!='tableHead']//td//input[@name='kk']");
+                return HtmlWebScraper.SafeSelectNodes(tankFuellung, "//table[@id='depotTableFixed']//tr[@class!='tableHead']//td//input[@name='kk']/ancestor::tr[1]");
             }
         }
 
