@@ -258,6 +258,52 @@ namespace Tests
             }
         }
         [Fact]
+        public void BarclaycardCardBalanceAndTurnover()
+        {
+            var site = new BarclaycardSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("BarclaycardScraper", "00000000", "barcli", "4711081512345678", "kartenpin8", out dialog, "PASSWORD", "kartenpin8");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                BACSegment balance = Answer(dialog, Order(Tools.DKKKS, "4711081512345678"));
+                Assert.Equal(123.45m, balance[BACCommunicationStructureElement.RespMessageHIKAS, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal("D", balance[BACCommunicationStructureElement.RespMessageHIKAS, BACTagDescription.BPDExtendedFieldCurrencyType]);
+                Assert.Equal(1876.55m, balance[BACTagDescription.FirmenColl, BACTagDescription.BPDExtendedFieldCurrency]);
+
+                // booked turnovers come from the period's CSV, pending ones (after the statement) from the page
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
+                const string first = BACTagDescription.MT940Field1 + "1", second = BACTagDescription.MT940Field1 + "2";
+                Assert.Equal(123.45m, turnover[BACCommunicationStructureElement.RespMessageHIKAZ, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal(78.35m, turnover[first, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal("D", turnover[first, BACTagDescription.BPDExtendedFieldCurrencyFinalCurrency]);
+                Assert.Equal("Buchhandlung am Markt", turnover[first, BACTagDescription.BPDGVVersion]);
+                Assert.Equal(true, turnover[first, BACTagDescription.BPDMaxMsgSizeSummary]);
+                Assert.Equal(45.10m, turnover[second, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal(DateTime.Today.AddDays(-2), turnover[second, BACTagDescription.BPDExtendedFieldAccountID]);
+                Assert.Equal(false, turnover[second, BACTagDescription.BPDMaxMsgSizeSummary]);
+                Assert.Null(turnover[BACTagDescription.MT940Field1 + "3", BACTagDescription.BPDExtendedFieldCurrency]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void BarclaycardWrongPassword()
+        {
+            using (var server = new WebSiteServer(Port, new BarclaycardSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("BarclaycardScraper", "00000000", "barcli", "4711081512345678", "kartenpin9", out dialog, "PASSWORD", "kartenpin9");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Das Passwort oder Signatur ist falsch!", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
         public void MilesAndMoreTurnoverOfAPeriodWithoutBookingsIsANotice()
         {
             using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))

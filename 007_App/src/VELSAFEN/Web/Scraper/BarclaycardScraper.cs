@@ -54,6 +54,9 @@ namespace VELSAFEN.Web.Scraper
 			HtmlNode.ElementsFlags.Add("form", HtmlElementFlag.CanOverlap);
 			HtmlNode.ElementsFlags.Remove("input");
 			HtmlNode.ElementsFlags.Add("input", HtmlElementFlag.CanOverlap);
+			// HtmlAgilityPack (1.11 on) ends a p where a table starts; the XPaths that run through ".../p/table" need the
+			// table kept inside the p, as the portal's pages nest it.
+			HtmlDocument.DisableBehaviorTagP = false;
 			OverrideResponseEncoding = "UTF-8";
 		}
 
