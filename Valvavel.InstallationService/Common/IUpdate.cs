@@ -6,5 +6,11 @@ namespace Valvavel.InstallationService.Common
         string UpdateId { get; }
 
         string ProductId { get; }
+
+        string Name { get; }
+
+        string LdcSectionName { get; }
+
+        string MessageBeforeLongRunningUpdate { get; }
     }
 }
