@@ -215,6 +215,95 @@ namespace Tests
             }
         }
         [Fact]
+        public void SolleRexCardBalanceAndTurnover()
+        {
+            var site = new SolleRexSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("SolleRex", "00000000", "123456789012", "4711081512345678", "54321", out dialog, "Kartennummer", "54321");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "4711081512345678"));
+                Assert.Equal(123.45m, balance["SaldoMaster", "Saldo (ohne evtl. Komma)"]);
+                Assert.Equal("C", balance["SaldoMaster", "Saldo-Betrag"]);
+                Assert.Equal("Visa Card", balance["Kontoart", 1]);
+
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
+                const string item = "Zeitraum_Romanische_InteraccountSettlementCycle_CardAccounting_StatementOfItems";
+                Assert.Equal(123.45m, turnover["Saldo_auf_Kartengeld_CardAccounting_ItemAmounts1", "Saldo (ohne evtl. Komma)"]);
+                Assert.Equal(78.35m, turnover[item + "1", "Amount"]);
+                Assert.Equal("C", turnover[item + "1", "Indicator"]);
+                Assert.Equal("Buchhandlung am Markt", turnover[item + "1", "AdditionalTransactionInformation"]);
+                Assert.Equal(DateTime.Today.AddDays(-2), turnover[item + "2", "EntryDate"]);
+                Assert.Equal(DateTime.Today.AddDays(-3), turnover[item + "2", "TransactionDate"]);
+                Assert.Null(turnover[item + "3", "Amount"]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void SolleRexWrongCardNumber()
+        {
+            using (var server = new WebSiteServer(Port, new SolleRexSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("SolleRex", "00000000", "123456789012", "4711081512345678", "54320", out dialog, "Kartennummer", "54320");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Your credentials could not be verified.", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
+        public void BarclaycardCardBalanceAndTurnover()
+        {
+            var site = new BarclaycardSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("BarclaycardScraper", "00000000", "barcli", "4711081512345678", "kartenpin8", out dialog, "PASSWORD", "kartenpin8");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                BACSegment balance = Answer(dialog, Order(Tools.DKKKS, "4711081512345678"));
+                Assert.Equal(123.45m, balance[BACCommunicationStructureElement.RespMessageHIKAS, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal("D", balance[BACCommunicationStructureElement.RespMessageHIKAS, BACTagDescription.BPDExtendedFieldCurrencyType]);
+                Assert.Equal(1876.55m, balance[BACTagDescription.FirmenColl, BACTagDescription.BPDExtendedFieldCurrency]);
+
+                // booked turnovers come from the period's CSV, pending ones (after the statement) from the page
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
+                const string first = BACTagDescription.MT940Field1 + "1", second = BACTagDescription.MT940Field1 + "2";
+                Assert.Equal(123.45m, turnover[BACCommunicationStructureElement.RespMessageHIKAZ, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal(78.35m, turnover[first, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal("D", turnover[first, BACTagDescription.BPDExtendedFieldCurrencyFinalCurrency]);
+                Assert.Equal("Buchhandlung am Markt", turnover[first, BACTagDescription.BPDGVVersion]);
+                Assert.Equal(true, turnover[first, BACTagDescription.BPDMaxMsgSizeSummary]);
+                Assert.Equal(45.10m, turnover[second, BACTagDescription.BPDExtendedFieldCurrency]);
+                Assert.Equal(DateTime.Today.AddDays(-2), turnover[second, BACTagDescription.BPDExtendedFieldAccountID]);
+                Assert.Equal(false, turnover[second, BACTagDescription.BPDMaxMsgSizeSummary]);
+                Assert.Null(turnover[BACTagDescription.MT940Field1 + "3", BACTagDescription.BPDExtendedFieldCurrency]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void BarclaycardWrongPassword()
+        {
+            using (var server = new WebSiteServer(Port, new BarclaycardSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("BarclaycardScraper", "00000000", "barcli", "4711081512345678", "kartenpin9", out dialog, "PASSWORD", "kartenpin9");
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Das Passwort oder Signatur ist falsch!", init.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
         public void MilesAndMoreTurnoverOfAPeriodWithoutBookingsIsANotice()
         {
             using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))
