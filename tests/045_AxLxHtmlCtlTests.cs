@@ -1,4 +1,7 @@
+using System.IO;
+using System.Windows.Forms;
 using AxLxHtmlCtl;
+using Tallatix.Components.UI.Startpage;
 using Xunit;
 
 namespace Tests
@@ -27,6 +30,32 @@ namespace Tests
 
                 Assert.Equal("file:///tmp/page.html", completed);
                 Assert.Equal("https://127.0.0.1/", translated);
+            }
+        }
+    
+
+        /// <summary>
+        /// The start page's HTML page holds the wrapper; here the wrapper hosts the managed stand-in of the control, which
+        /// shows the page and reports the loaded document through the wrapper's events.
+        /// </summary>
+        [Fact]
+        public void PageShowsItsFileAndReportsTheLoadedDocument()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "PageHZTTest.html");
+            File.WriteAllText(file, "<html><head><title>Hilfe</title></head><body><p>Erste Schritte</p></body></html>");
+            using (var form = new Form())
+            {
+                var page = new PageHZT { Dock = DockStyle.Fill };
+                string loaded = null;
+                page.DocumentComplete += (sender, url, disp) => loaded = url;
+                form.Controls.Add(page);
+                form.Show();
+                page.HtmlFile = file;
+                page.Refresh();
+
+                Assert.True(page.HtmlControl.Created);
+                Assert.Equal(file, loaded);
+                Assert.Contains("Erste Schritte", ((AxSHDocVw.AxWebBrowser)page.HtmlControl.WebBrowser).DocumentText);
             }
         }
     }

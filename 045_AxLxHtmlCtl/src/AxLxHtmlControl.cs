@@ -818,6 +818,44 @@ namespace AxLxHtmlCtl
           }
         }
         
+        /// <summary>
+        /// Where AxHost can't create ActiveX controls (Mono off Windows), the wrapper makes its own window and hosts the
+        /// managed stand-in of the control (LxHtmlCtl.LxHtmlControl) as its ocx, with the multicaster as its event sink.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                base.CreateHandle();
+                return;
+            }
+            ControlCreateHandle(this);
+            if (this.ocx == null)
+            {
+                LxHtmlCtl.LxHtmlControl standIn = new LxHtmlCtl.LxHtmlControl();
+                standIn.Dock = DockStyle.Fill;
+                this.eventMulticaster = new AxLxHtmlControlEventMulticaster(this);
+                standIn.Advise(this.eventMulticaster);
+                this.ocx = standIn;
+                this.Controls.Add(standIn);
+            }
+        }
+
+        /// <summary>
+        /// Control.CreateHandle itself, past AxHost's override.
+        /// </summary>
+        private static readonly Action<Control> ControlCreateHandle = CreateControlCreateHandle();
+
+        private static Action<Control> CreateControlCreateHandle()
+        {
+            System.Reflection.Emit.DynamicMethod method = new System.Reflection.Emit.DynamicMethod("ControlCreateHandle", null, new Type[] { typeof(Control) }, typeof(AxLxHtmlControl), true);
+            System.Reflection.Emit.ILGenerator il = method.GetILGenerator();
+            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+            il.Emit(System.Reflection.Emit.OpCodes.Call, typeof(Control).GetMethod("CreateHandle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
+            il.Emit(System.Reflection.Emit.OpCodes.Ret);
+            return (Action<Control>)method.CreateDelegate(typeof(Action<Control>));
+        }
+
         protected override void AttachInterfaces()
         {
           try {

@@ -174,10 +174,11 @@ namespace Tallatix.Components.UI.Startpage
         /// </summary>
         private void SuppressFinalizeAxHostOleInterfaces()
         {
-            // Skipped when the hosted control was never assigned.
-            if (_lxHtmlControl != null)
-                GC.SuppressFinalize(typeof(AxHost).GetField("oleSite", System.Reflection.BindingFlags.Instance |
-                    System.Reflection.BindingFlags.NonPublic).GetValue(_lxHtmlControl));
+            // Skipped when the hosted control was never assigned, and where AxHost has no OLE site (Mono).
+            System.Reflection.FieldInfo oleSite = typeof(AxHost).GetField("oleSite", System.Reflection.BindingFlags.Instance |
+                System.Reflection.BindingFlags.NonPublic);
+            if (_lxHtmlControl != null && oleSite != null)
+                GC.SuppressFinalize(oleSite.GetValue(_lxHtmlControl));
         }
 
         /// <summary>
