@@ -33,6 +33,17 @@ namespace AxLxHtmlCtl
         public AxLxHtmlControl() : 
                 base("98e84d43-23cf-4a64-a759-140a21f6ae38")
         {
+            // Where AxHost can't create ActiveX controls (Mono off Windows), the wrapper hosts the managed stand-in of
+            // the control (LxHtmlCtl.LxHtmlControl) as its ocx, with the multicaster as its event sink.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                LxHtmlCtl.LxHtmlControl standIn = new LxHtmlCtl.LxHtmlControl();
+                standIn.Dock = DockStyle.Fill;
+                this.eventMulticaster = new AxLxHtmlControlEventMulticaster(this);
+                standIn.Advise(this.eventMulticaster);
+                this.ocx = standIn;
+                this.Controls.Add(standIn);
+            }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -819,8 +830,7 @@ namespace AxLxHtmlCtl
         }
         
         /// <summary>
-        /// Where AxHost can't create ActiveX controls (Mono off Windows), the wrapper makes its own window and hosts the
-        /// managed stand-in of the control (LxHtmlCtl.LxHtmlControl) as its ocx, with the multicaster as its event sink.
+        /// Where AxHost can't create ActiveX controls (Mono off Windows), the wrapper makes its own window for the stand-in.
         /// </summary>
         protected override void CreateHandle()
         {
@@ -830,15 +840,6 @@ namespace AxLxHtmlCtl
                 return;
             }
             ControlCreateHandle(this);
-            if (this.ocx == null)
-            {
-                LxHtmlCtl.LxHtmlControl standIn = new LxHtmlCtl.LxHtmlControl();
-                standIn.Dock = DockStyle.Fill;
-                this.eventMulticaster = new AxLxHtmlControlEventMulticaster(this);
-                standIn.Advise(this.eventMulticaster);
-                this.ocx = standIn;
-                this.Controls.Add(standIn);
-            }
         }
 
         /// <summary>
