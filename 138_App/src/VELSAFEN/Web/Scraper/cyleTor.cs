@@ -309,12 +309,12 @@ namespace VELSAFEN.Web.Scraper
         }
 
         /// <summary>
-        /// receiveSingleTan decides the next step: one result asks the user again, another submits
+        /// The HKTAN reference decides the next step: one result asks the user again, another submits
         /// the TAN. Any other result returns the message without posting.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public override BACMessage FinishTwoStepTransactionImpl(BACMessage message, BACSecureString secureAnswer)
         {
-            String sign = receiveSingleTan( message );
+            String sign = GetTanMediumName( message );
             if ( sign == StringPool.Get(30810) )
             {
                 RequestSecureAnswer( message, m33web, StringPool.Get(13356), StringPool.Get(30790) );

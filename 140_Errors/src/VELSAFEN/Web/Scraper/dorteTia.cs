@@ -248,9 +248,9 @@ namespace VELSAFEN.Web.Scraper
                     saldo[6, 2] = val < 0 ? KeyValues.loanMarkerCode : KeyValues.balanceMarkerCode;
                     saldo[6, 1] = myUPD[9, 1];
                     saldo[6, 3] = DateTime.Today;
-                    // HISAL segments are collected in eXrvpBgNh1, not added to this transaction's
+                    // HISAL segments are collected in balanceSegments, not added to this transaction's
                     // response.
-                    eXrvpBgNh1.Add(saldo);
+                    balanceSegments.Add(saldo);
 
                 }
             }
@@ -913,6 +913,12 @@ namespace VELSAFEN.Web.Scraper
         private static char[] charsToRemove = new char[] { '\r', '\n', ' ' };
 
         private static string decimalCurrencyFormat = "0.00";
+
+        // the key of the scraper's own errors
+        private const string scraperExceptionDescription = "dorteTia";
+        // the transactions of the accounts in the table footer (with a balance) and of the body rows
+        private static readonly string[] HKKAZtypeList = { "HKKAZ", "HKSAL", "HKCCS", "HKWPD" };
+        private static readonly string[] HKKAZRestrictedTextList = { "HKKAZ", "HKWPD" };
 
         private static readonly DateTime refTime = new DateTime(1970, 1, 1);
 
