@@ -25,7 +25,7 @@ namespace VELSAFEN.Web.Scraper
         /// Create a new Scraper
         /// </summary>
         public dorteTia(): base() {
-            loginUrl = "www.draratia-brokerservice.de/";
+            loginUrl = "https://www.draratia-brokerservice.de/";
             // The BPD segments live in a static field, so every instance of this scraper shares
             // them.
             RetrieveBPDs(ref SegmentsBPD);

@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using Stubs.WebSites;
+using VELSAFEN.Net;
+using VELSAFEN.Web.Scraper;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The broker scraper dorteTia (issue 7, part 140), run as its caller runs it (BACScrapers, log-in with
+    /// user ID and customer ID, accounts, end) against the site's stand-in, and one wrong customer ID.</summary>
+    public class DorteTiaTests
+    {
+        private const int Port = 18107;
+
+        private static BACMessage Begin(string customerID, out IDialog dialog)
+        {
+            BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
+            dialog = BACScrapers.GetWebScraper("dorteTia");
+            dialog.Ticket = new BACTicket();
+            var contact = new BACContact { BankCode = "00000000", UserID = "broker1" };
+            contact.Accounts.Add(new BACAccount("00000000", "1234567001"));
+            var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(customerID));
+            security.Parameters["customerID"] = customerID;
+            return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
+        }
+
+        [Fact]
+        public void DorteTiaLogInAccountsAndLogOut()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("K123456", out dialog);
+                Assert.True(init.Evaluate().Success(), init.ToString());
+                var upds = init.Transactions.SelectMany(t => t.ResponseSegments).Where(s => s.Type == "HIUPD").ToList();
+                Assert.Equal(new[] { "1234567", "1234567001", "1234567002" }, upds.Select(u => (string)u[4, 1]));
+                Assert.Equal("Tagesgeld", upds[2][5, 1]);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void DorteTiaWrongCustomerID()
+        {
+            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("K999999", out dialog);
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Die Anmeldedaten sind nicht korrekt.", init.ToString());
+            }
+        }
+    }
+}
