@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The broker scraper dorteTia (issue 7, part 140), run as its caller runs it (BACScrapers, log-in with
-    /// user ID and customer ID, accounts, end) against the site's stand-in, and one wrong customer ID.</summary>
+    /// user ID and customer ID, accounts, statement, end) against the site's stand-in, and one wrong customer ID.</summary>
     public class DorteTiaTests
     {
         private const int Port = 18107;
@@ -26,7 +26,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DorteTiaLogInAccountsAndLogOut()
+        public void DorteTiaLogInAccountsStatementAndLogOut()
         {
             var site = new DorteTiaSite();
             using (var server = new WebSiteServer(Port, site))
@@ -38,6 +38,19 @@ namespace Tests
                 var upds = init.Transactions.SelectMany(t => t.ResponseSegments).Where(s => s.Type == "HIUPD").ToList();
                 Assert.Equal(new[] { "1234567", "1234567001", "1234567002" }, upds.Select(u => (string)u[4, 1]));
                 Assert.Equal("Tagesgeld", upds[2][5, 1]);
+
+                var order = new BACSegment(Tools.HKKAZ, 5);
+                order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
+                order[Tools.DE_START, 1] = DateTime.Today.AddDays(-30);
+                order[Tools.DE_END, 1] = DateTime.Today;
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                var statement = (VELSAFEN.Net.Swift.BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
+                Assert.Equal(new[] { 45.10m, -1200.00m }, statement.StatementLines.Select(l => l.Amount));
+                Assert.Equal("Ertrag Fonds 0815", statement.StatementLines[0].PurposeLines[0]);
+                Assert.Equal(DateTime.Today.AddDays(-3), statement.StatementLines[1].EntryDate);
+                Assert.Equal(2500.75m, statement.ClosingBalanceAmount);
+                Assert.Equal(3655.65m, statement.OpeningBalanceAmount);
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);

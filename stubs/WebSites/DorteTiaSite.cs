@@ -20,6 +20,13 @@ namespace Stubs.WebSites
             Tuple.Create("1234567001", "Verrechnungskonto", 2500.75m),
             Tuple.Create("1234567002", "Tagesgeld", -12.50m),
         };
+        /// <summary>Bookings of the cash account 1234567001: date, booking text, purpose, amount.</summary>
+        public readonly List<Tuple<DateTime, string, string, decimal>> Bookings = new List<Tuple<DateTime, string, string, decimal>>
+        {
+            Tuple.Create(DateTime.Today.AddDays(-3), "Kauf", "Wertpapierkauf 4711", -1200.00m),
+            Tuple.Create(DateTime.Today.AddDays(-10), "Dividende", "Ertrag Fonds 0815", 45.10m),
+            Tuple.Create(DateTime.Today.AddDays(-90), "Gutschrift", "Einzahlung", 3000.00m),
+        };
         public int LogOuts;
 
         public IEnumerable<string> Hosts
@@ -53,6 +60,34 @@ namespace Stubs.WebSites
                     return Main("<div id='depotuebersicht_konten'><div><div id='hauptbereich'><form><table><tbody>" +
                         Row(Konto.TrimStart('0'), "Depot", 10000m) + "</tbody><tfoot><tr><td><table><tbody>" + cash +
                         "</tbody></table></td></tr></tfoot></table></form></div></div></div>");
+                case "ctlKontoauswahlKontoumsaetze$j_idt145":
+                    string number, from, to;
+                    request.Form.TryGetValue("ctlKontoauswahlKontoumsaetze:ctlFilteredComboBoxKontoauswahlKontoumsaetze_hiddenSelect", out number);
+                    request.Form.TryGetValue("ctlKontoauswahlKontoumsaetze$ctlDatepickerDatumVon2$j_idt19", out from);
+                    request.Form.TryGetValue("ctlKontoauswahlKontoumsaetze$ctlDatepickerDatumBis2$j_idt19", out to);
+                    if (login == null || number != CashAccounts[0].Item1)
+                        return Page("<div><span class='error-msg'>Konto nicht gefunden.</span></div>");
+                    request.Session["von"] = from;
+                    request.Session["bis"] = to;
+                    return Main("<form id='ctlKontoauswahlKontoumsaetze'><div><div id='hauptbereich'><div class='outlinenavi'><div id='export'>" +
+                        "<a href='/export.csv'>CSV</a></div></div></div></div></form>");
+                case "export.csv":
+                    string von, bis;
+                    if (login == null || !request.Session.TryGetValue("von", out von) || !request.Session.TryGetValue("bis", out bis))
+                        return Page("<div><span class='error-msg'>Bitte melden Sie sich an.</span></div>");
+                    DateTime start = DateTime.ParseExact(von, "dd.MM.yyyy", German), end = DateTime.ParseExact(bis, "dd.MM.yyyy", German);
+                    // rows end with "|"; a header, three lines about the export, the bookings, then the balance line (the
+                    // scraper takes its amount as the balance after the bookings)
+                    StringBuilder csv = new StringBuilder("Valuta;Buchungstag;Buchungstext;Verwendungszweck;Betrag;Waehrung|");
+                    csv.Append("Konto;" + CashAccounts[0].Item1 + "|Zeitraum;" + von + " - " + bis + "|Export;Umsaetze|");
+                    foreach (var b in Bookings)
+                    {
+                        if (b.Item1 < start || b.Item1 > end)
+                            continue;
+                        csv.AppendFormat(German, "{0:dd.MM.yyyy};{0:dd.MM.yyyy};{1};{2};{3:N2};EUR|", b.Item1, b.Item2, b.Item3, b.Item4);
+                    }
+                    csv.AppendFormat(German, "Alter Kontostand:;{0:N2} EUR|", CashAccounts[0].Item3);
+                    return new SiteResponse { ContentType = "text/csv", Body = csv.ToString() };
                 case "dbbrokerservice/Logout.do":
                     request.Session.Remove("login");
                     LogOuts++;
