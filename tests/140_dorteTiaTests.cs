@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The broker scraper dorteTia (issue 7, part 140), run as its caller runs it (BACScrapers, log-in with
-    /// user ID and customer ID, accounts, statement, end) against the site's stand-in, and one wrong customer ID.</summary>
+    /// user ID and customer ID, accounts, statement, holdings, end) against the site's stand-in, and one wrong customer ID.</summary>
     public class DorteTiaTests
     {
         private const int Port = 18107;
@@ -20,6 +20,7 @@ namespace Tests
             dialog.Ticket = new BACTicket();
             var contact = new BACContact { BankCode = "00000000", UserID = "broker1" };
             contact.Accounts.Add(new BACAccount("00000000", "1234567001"));
+            contact.Accounts.Add(new BACAccount("00000000", "1234567"));
             var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(customerID));
             security.Parameters["customerID"] = customerID;
             return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
@@ -54,6 +55,26 @@ namespace Tests
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void DorteTiaHoldings()
+        {
+            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog).Evaluate().Success());
+                var order = new BACSegment(Tools.HKWPD, 5);
+                order.InsertOrderingAccount(new BACAccount(null, "1234567"));
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                var holdings = (VELSAFEN.Net.Swift.BACSwiftStatementOfHoldings)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
+                Assert.Equal(new[] { "DE0001234567", "DE0007654321" }, holdings.StatementOfHoldingsEntries.Select(e => e.ISIN));
+                Assert.Equal(4000m, holdings.StatementOfHoldingsEntries[1].SecuritiesQuantity);
+                Assert.Equal(1000m, holdings.StatementOfHoldingsEntries[1].BlockedSecuritiesQuantity);
+                Assert.Equal(150.00m, holdings.StatementOfHoldingsEntries[0].PricePerUnitAmount);
             }
         }
 

@@ -59,7 +59,19 @@ namespace Stubs.WebSites
                         cash.Append(Row(account.Item1, account.Item2, account.Item3));
                     return Main("<div id='depotuebersicht_konten'><div><div id='hauptbereich'><form><table><tbody>" +
                         Row(Konto.TrimStart('0'), "Depot", 10000m) + "</tbody><tfoot><tr><td><table><tbody>" + cash +
-                        "</tbody></table></td></tr></tfoot></table></form></div></div></div>");
+                        "</tbody></table></td></tr></tfoot></table></form></div></div></div>" +
+                        "<div id='Produktdetails_" + Konto.TrimStart('0') + "'><div class='produktdetails-action'><a class='anlage-bestand' href='/depot.jsf'>Bestand</a></div></div>");
+                case "depot.jsf":
+                    return Page(login == null ? "<div><span class='error-msg'>Bitte melden Sie sich an.</span></div>" : "<a id='tabelle' href='/bestand.jsf'>Tabelle</a>");
+                case "bestand.jsf":
+                    if (login == null)
+                        return Page("<div><span class='error-msg'>Bitte melden Sie sich an.</span></div>");
+                    // positions: name, ISIN, market value, quantity, blocked, price, cost price
+                    return Page("<form><div></div><div><table><tbody>" +
+                        "<tr><td>Fonds Welt</td><td>DE0001234567</td><td>6.000,00 EUR</td><td>40 Stk</td><td></td><td>150,00 EUR</td><td>5.200,00 EUR</td></tr>" +
+                        "<tr><td>Anleihe 2030</td><td>DE0007654321</td><td>4.000,00 EUR</td><td>4000 Stk</td><td>1000</td><td>100,00 EUR</td><td>3.900,00 EUR</td></tr>" +
+                        "</tbody></table></div><div id='produktdetails'><dl><dd data-bind='zeitpunktAenderung'>" + DateTime.Today.ToString("dd.MM.yyyy", German) + "</dd></dl></div>" +
+                        "<span id='HauptPortfolio_summeGesamtDepotBewertung'>10.000,00 EUR</span></form>");
                 case "ctlKontoauswahlKontoumsaetze$j_idt145":
                     string number, from, to;
                     request.Form.TryGetValue("ctlKontoauswahlKontoumsaetze:ctlFilteredComboBoxKontoauswahlKontoumsaetze_hiddenSelect", out number);
