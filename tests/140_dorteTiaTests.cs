@@ -1,0 +1,94 @@
+using System;
+using System.Linq;
+using Stubs.WebSites;
+using VELSAFEN.Net;
+using VELSAFEN.Web.Scraper;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The broker scraper dorteTia (issue 7, part 140), run as its caller runs it (BACScrapers, log-in with
+    /// user ID and customer ID, accounts, statement, holdings, end) against the site's stand-in, and one wrong customer ID.</summary>
+    public class DorteTiaTests
+    {
+        private const int Port = 18107;
+
+        private static BACMessage Begin(string customerID, out IDialog dialog)
+        {
+            BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
+            dialog = BACScrapers.GetWebScraper("dorteTia");
+            dialog.Ticket = new BACTicket();
+            var contact = new BACContact { BankCode = "00000000", UserID = "broker1" };
+            contact.Accounts.Add(new BACAccount("00000000", "1234567001"));
+            contact.Accounts.Add(new BACAccount("00000000", "1234567"));
+            var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(customerID));
+            security.Parameters["customerID"] = customerID;
+            return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
+        }
+
+        [Fact]
+        public void DorteTiaLogInAccountsStatementAndLogOut()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("K123456", out dialog);
+                Assert.True(init.Evaluate().Success(), init.ToString());
+                var upds = init.Transactions.SelectMany(t => t.ResponseSegments).Where(s => s.Type == "HIUPD").ToList();
+                Assert.Equal(new[] { "1234567", "1234567001", "1234567002" }, upds.Select(u => (string)u[4, 1]));
+                Assert.Equal("Tagesgeld", upds[2][5, 1]);
+
+                var order = new BACSegment(Tools.HKKAZ, 5);
+                order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
+                order[Tools.DE_START, 1] = DateTime.Today.AddDays(-30);
+                order[Tools.DE_END, 1] = DateTime.Today;
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                var statement = (VELSAFEN.Net.Swift.BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
+                Assert.Equal(new[] { 45.10m, -1200.00m }, statement.StatementLines.Select(l => l.Amount));
+                Assert.Equal("Ertrag Fonds 0815", statement.StatementLines[0].PurposeLines[0]);
+                Assert.Equal(DateTime.Today.AddDays(-3), statement.StatementLines[1].EntryDate);
+                Assert.Equal(2500.75m, statement.ClosingBalanceAmount);
+                Assert.Equal(3655.65m, statement.OpeningBalanceAmount);
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void DorteTiaHoldings()
+        {
+            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog).Evaluate().Success());
+                var order = new BACSegment(Tools.HKWPD, 5);
+                order.InsertOrderingAccount(new BACAccount(null, "1234567"));
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                var holdings = (VELSAFEN.Net.Swift.BACSwiftStatementOfHoldings)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
+                Assert.Equal(new[] { "DE0001234567", "DE0007654321" }, holdings.StatementOfHoldingsEntries.Select(e => e.ISIN));
+                Assert.Equal(4000m, holdings.StatementOfHoldingsEntries[1].SecuritiesQuantity);
+                Assert.Equal(1000m, holdings.StatementOfHoldingsEntries[1].BlockedSecuritiesQuantity);
+                Assert.Equal(150.00m, holdings.StatementOfHoldingsEntries[0].PricePerUnitAmount);
+            }
+        }
+
+        [Fact]
+        public void DorteTiaWrongCustomerID()
+        {
+            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("K999999", out dialog);
+                Assert.False(init.Evaluate().Success());
+                Assert.Contains("Die Anmeldedaten sind nicht korrekt.", init.ToString());
+            }
+        }
+    }
+}
