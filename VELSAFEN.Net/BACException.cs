@@ -13,6 +13,8 @@ namespace VELSAFEN.Net
             public const string USER_LOCKED = "3938";
             public const string INSTITUTE_TEMPORARILY_UNAVAILABLE = "9800";
             public const string NOT_IMPLEMENTED = "9120";
+            /// <summary>Message-level code: the results stand in the segments' acknowledgements.</summary>
+            public const string SEE_SEGMENT_RESULT = "3060";
         }
 
         public BACExceptionBase(string message, Exception innerException)
@@ -24,6 +26,9 @@ namespace VELSAFEN.Net
     /// <summary>An error of a banking job, traced to its ticket.</summary>
     public class BACException : BACExceptionBase
     {
+        /// <summary>The code of a job whose result the bank does not provide (e.g. no statement for the account).</summary>
+        public const string SegResult_NotAvailable = "9010";
+
         public enum Types
         {
             General,

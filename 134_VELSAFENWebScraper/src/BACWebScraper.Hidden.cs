@@ -18,5 +18,17 @@ namespace VELSAFEN.Web.Scraper
         {
             throw new NotSupportedException("Hidden member MIr5TaSZ1u is not available.");
         }
+
+        /// <summary>The query of a dialog step (photo-TAN), as other scrapers name sKm5sDJ21v.</summary>
+        protected void RequestQueryMessage(BACMessage message, BACDialogTypes dialogType)
+        {
+            sKm5sDJ21v(message, dialogType);
+        }
+
+        /// <summary>The question that a two-step message waits on, as other scrapers name MIr5TaSZ1u.</summary>
+        protected string GetRequestedQuestion(BACMessage message)
+        {
+            return MIr5TaSZ1u(message);
+        }
     }
 }

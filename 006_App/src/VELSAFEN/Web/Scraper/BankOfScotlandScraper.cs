@@ -210,7 +210,7 @@ namespace VELSAFEN.Web.Scraper
             ScraperTools.SafeSelectSingleNode(pr_node, "input[@name='Pin']").SetAttributeValue("value", body_onload);
             ScraperTools.SafeSelectSingleNode(pr_node, "input[@id='MX200_PinEntry']").SetAttributeValue("value", url);
             ScraperTools.SafeSelectSingleNode(pr_node, "input[@name='BEAN_INVOKED']").SetAttributeValue("value", "SECURITY_VALIDATION_PAGE");
-            currentDoc.Encoding = Encoding.UTF8;
+            currentDoc.OptionDefaultStreamEncoding = Encoding.UTF8;
             currentDoc = Post(pr_node, "");
             pr_node = ScraperTools.SafeSelectSingleNode(currentDoc, "div.panel.restricted_result");
 
@@ -303,7 +303,7 @@ namespace VELSAFEN.Web.Scraper
 
         /// <summary>
         /// Builds one account segment per overview row. As a side effect, it also adds a balance
-        /// segment to statements, which ExecuteHKKAZ reads later.
+        /// segment to balanceSegments, which ExecuteHKKAZ reads later.
         /// </summary>
         Segments GetHIUPD()
         {
@@ -356,7 +356,7 @@ namespace VELSAFEN.Web.Scraper
                     }
                     hisal["Saldo", "Währung"] = hisal["Kontowährung", 1];
                     hisal["Saldo", "Datum"] = DateTime.Today;
-                    statements.Add(hisal);
+                    balanceSegments.Add(hisal);
 
                     Utilities.AppendTransactionsToUpd(hiupd, "DauerauftragTage", "SteuerBankleitzahl", "Ausdruckskennzeichen", "Belegart");
                     hiupds.Add(hiupd);
@@ -451,7 +451,7 @@ namespace VELSAFEN.Web.Scraper
             currentDoc = Post(pr_node, "");
 
             decimal? amount = null;
-            foreach (Segment statement in statements)
+            foreach (Segment statement in balanceSegments)
             {
                 if (((string)statement["Kontoverbindung", "BLZ"] == executing_account.BankCode) && VELSAFEN.Net.BACAccount.AreEqualAccountNumbers((string)statement["Kontoverbindung", "Kontonummer"], executing_account.AccountNumber))
                 {

@@ -1061,7 +1061,7 @@ namespace VELSAFEN.Web.Scraper
         //gets variable sec_token_value 
         private string SecTokenValue()
         {
-            return this.lastDoc.HttpResponseData.BodyAsString.Substring(this.lastDoc.HttpResponseData.BodyAsString.IndexOf("this.sec_token_value = '") + 14, 39);
+            return this.lastDoc.Text.Substring(this.lastDoc.Text.IndexOf("this.sec_token_value = '") + 14, 39);
         }
 
         /// <summary>
