@@ -23,6 +23,9 @@ namespace VELSAFEN.Web.Scraper
     {
         private readonly string mainUri;
 
+        /// <summary>The class of a warning's acknowledgement.</summary>
+        private const string ACK_Warning = "3040";
+
         private static BACSegments bankParameterData = new BACSegments();
 
         public override List<ParameterInfo> Parameters
@@ -88,7 +91,7 @@ namespace VELSAFEN.Web.Scraper
 
             // An optional dialog form after login is dismissed by posting it. Pages that do not
             // show it skip this step.
-            HtmlNode form = currentDoc.DocumentNode.SelectSingleNode("//i:form[@data-IComDialogForm.close_options]");
+            HtmlNode form = currentDoc.DocumentNode.SelectSingleNode("//*[name()='i:form'][@data-IComDialogForm.close_options]");
             if (form != null)
             {
                 WebFormsRequest(form);
