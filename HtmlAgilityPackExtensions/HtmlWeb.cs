@@ -79,7 +79,7 @@ namespace HtmlAgilityPack
         }
 
         /// <summary>An address relative to the last answer's.</summary>
-        protected Uri Resolve(string url)
+        protected virtual Uri Resolve(string url)
         {
             return LastResponseUri != null ? new Uri(LastResponseUri, url) : new Uri(url);
         }

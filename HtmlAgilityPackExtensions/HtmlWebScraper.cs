@@ -34,6 +34,14 @@ namespace HtmlAgilityPackExtensions
         /// <summary>The host name of the bank's site, for scrapers whose addresses are built from it.</summary>
         public string Host { get; set; }
 
+        /// <summary>An address relative to the last answer's; before the first answer, one from the site's root is on <see cref="Host"/>.</summary>
+        protected override Uri Resolve(string url)
+        {
+            if (LastResponseUri == null && Host != null && url.StartsWith("/"))
+                return new Uri(new Uri("https://" + Host), url);
+            return base.Resolve(url);
+        }
+
         public BACTicket Ticket
         {
             get { return m_aTicket; }
@@ -340,7 +348,19 @@ namespace HtmlAgilityPackExtensions
 
         public static HtmlNode SafeSelectSingleNode(this HtmlNode node, string xpath)
         {
-            return node == null ? null : node.SelectSingleNode(xpath);
+            return node == null ? null : node.SelectSingleNode(ClassSelector(xpath));
+        }
+
+        /// <summary>A selector "tag.class1.class2" as the XPath of the first element below with those classes; any other path as it is.</summary>
+        private static string ClassSelector(string xpath)
+        {
+            if (!Regex.IsMatch(xpath, @"^[a-z]+(\.[\w-]+)+$"))
+                return xpath;
+            string[] parts = xpath.Split('.');
+            StringBuilder path = new StringBuilder(".//" + parts[0]);
+            for (int i = 1; i < parts.Length; i++)
+                path.Append("[contains(concat(' ', normalize-space(@class), ' '), ' " + parts[i] + " ')]");
+            return path.ToString();
         }
 
         public static HtmlNodeCollection SafeSelectNodes(this HtmlDocument doc, string xpath)

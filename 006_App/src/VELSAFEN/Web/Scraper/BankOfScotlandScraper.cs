@@ -335,7 +335,7 @@ namespace VELSAFEN.Web.Scraper
                     hiupd["Kontoart", 1] = accountType;
                     SetAccountOwner(hiupd, accountOwner);
 
-                    string parsedBalance = Utilities.HtmlDecode(ScraperTools.SafeSelectSingleNode(accountNode, "td[@class='number text_right']").InnerText.Trim());
+                    string parsedBalance = Utilities.HtmlDecode(ScraperTools.SafeSelectSingleNode(bankAccountNodes[i], "td[@class='number text_right']").InnerText.Trim());
                     // "EUR" is only the default. ParseDecimal may replace it with a currency found
                     // in the balance text.
                     string parsedBalanceCurrency = "EUR";

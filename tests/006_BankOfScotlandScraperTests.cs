@@ -1,0 +1,65 @@
+using System.Linq;
+using HtmlAgilityPackExtensions;
+using Stubs.WebSites;
+using VELSAFEN.Net;
+using VELSAFEN.Web.Scraper;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>BankOfScotlandScraper (006) as its caller runs it (BACScrapers, the site's host given to the scraper,
+    /// log-in with card number and PIN, the account list with balances, end) against its site's stand-in, and one wrong PIN.</summary>
+    public class BankOfScotlandScraperTests
+    {
+        private const int Port = 18172;
+
+        private static BACMessage Begin(string card, out IDialog dialog)
+        {
+            BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
+            dialog = BACScrapers.GetWebScraper("BankOfScotlandScraper");
+            ((HtmlWebScraper)dialog).Host = "mobile.scotland-bank.test";
+            dialog.Ticket = new BACTicket();
+            var contact = new BACContact { BankCode = "801010", UserID = "W1" };
+            contact.Accounts.Add(new BACAccount("801010", "00123456"));
+            var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(card));
+            security.Parameters["Password"] = card;
+            return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
+        }
+
+        [Fact]
+        public void LogInListsAccountWithBalance()
+        {
+            var site = new BankOfScotlandSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("5412345678 / 1357", out dialog);
+                Assert.True(init.Evaluate().Success(), init.ToString());
+
+                var segments = init.Transactions.SelectMany(t => t.ResponseSegments).ToList();
+                BACSegment account = segments.Single(s => s.Type == "HIUPD");
+                Assert.Equal("00123456", account["KTV", "Kontonummer"]);
+                Assert.Equal("801010", account["KTV", "BLZ"]);
+                Assert.Equal("Classic Account", account["Kontoproduktbezeichnung", 1]);
+                Assert.Equal("GBP", account["Kontowährung", 1]);
+                Assert.Contains("Max Muster", account.ToString());
+
+                dialog.Disconnect();
+                Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void WrongPin()
+        {
+            using (var server = new WebSiteServer(Port, new BankOfScotlandSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                var error = Assert.Throws<BACException>(() => Begin("5412345678 / 2468", out dialog));
+                Assert.Equal("Login error", error.Message);
+            }
+        }
+    }
+}
