@@ -29,10 +29,13 @@ namespace VELSAFEN.Net
             set { request.Method = value; }
         }
 
+        /// <summary>Headers to send besides those the properties set; a header such as User-Agent or Accept given here goes to its property when sent.</summary>
         public WebHeaderCollection Headers
         {
-            get { return request.Headers; }
+            get { return headers; }
         }
+
+        private readonly WebHeaderCollection headers = new WebHeaderCollection();
 
         public string Accept
         {
@@ -92,6 +95,15 @@ namespace VELSAFEN.Net
 
         public BACHttpWebResponse GetResponse()
         {
+            foreach (string name in headers.AllKeys)
+            {
+                if (string.Equals(name, "User-Agent", StringComparison.OrdinalIgnoreCase))
+                    request.UserAgent = headers[name];
+                else if (string.Equals(name, "Accept", StringComparison.OrdinalIgnoreCase))
+                    request.Accept = headers[name];
+                else
+                    request.Headers[name] = headers[name];
+            }
             if (body != null)
             {
                 request.ContentLength = body.Length;

@@ -1,14 +1,16 @@
+using System;
 using System.Linq;
 using HtmlAgilityPackExtensions;
 using Stubs.WebSites;
 using VELSAFEN.Net;
+using VELSAFEN.Net.Swift;
 using VELSAFEN.Web.Scraper;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>BankOfScotlandScraper (006) as its caller runs it (BACScrapers, the site's host given to the scraper,
-    /// log-in with card number and PIN, the account list with balances, end) against its site's stand-in, and one wrong PIN.</summary>
+    /// log-in with card number and PIN, the account list, the statement, end) against its site's stand-in, and one wrong PIN.</summary>
     public class BankOfScotlandScraperTests
     {
         private const int Port = 18172;
@@ -27,7 +29,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LogInListsAccountWithBalance()
+        public void LogInAccountListAndStatement()
         {
             var site = new BankOfScotlandSite();
             using (var server = new WebSiteServer(Port, site))
@@ -44,6 +46,18 @@ namespace Tests
                 Assert.Equal("Classic Account", account["Kontoproduktbezeichnung", 1]);
                 Assert.Equal("GBP", account["Kontowährung", 1]);
                 Assert.Contains("Max Muster", account.ToString());
+
+                var order = new BACSegment(Tools.HKKAZ, 6);
+                order.InsertOrderingAccount(new BACAccount("801010", "00123456"));
+                order[Tools.DE_START, 1] = DateTime.Today.AddDays(-30);
+                order[Tools.DE_END, 1] = DateTime.Today;
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                var statement = (BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)["Gebuchte Umsätze", 1];
+                Assert.Equal(new[] { -42.10m, 1000m }, statement.StatementLines.Select(l => l.Amount).ToArray());
+                Assert.Equal("Card payment Grocer", statement.StatementLines[0].Purpose);
+                Assert.Equal(-250.75m, statement.ClosingBalanceAmount);
+                Assert.Equal("GBP", statement.ClosingBalanceCurrencyCode);
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);

@@ -3,8 +3,10 @@
 // mobile.scotland-bank.test. Log-in: a session script with a token, the card number encoded against that token, the PIN
 // encoded against the page's entry key, an XML answer with the session values; then the home page, the overview of
 // accounts and the log-out, each posted through a panel of the page before.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 
 namespace Stubs.WebSites
@@ -53,6 +55,8 @@ namespace Stubs.WebSites
             request.Form.TryGetValue("validation_id", out validation);
             if (application == "D999")
                 return SiteResponse.Html("SEQ_TOP.f.ws.sfwk_token = 'T4711'; SEQ_TOP.f.ws.fakeURI_full = '/fake/start';");
+            if (application == "searchResults")
+                return Statement(request);
             if (application == "SECURITY_VALIDATION_PAGE")
             {
                 if (request.Form["PinUserInput"] != Encode(CardNumber, "T4711"))
@@ -80,7 +84,15 @@ namespace Stubs.WebSites
                         "<form method='post' action='" + Action + "'><div class='content content_center'><input id='MX240_rt_frm' name='rt' value=''/>" +
                         "<input name='validation_id' value=''/></div></form>") : Expired();
                 case "MX240":
-                    return LoggedIn(request) ? Page("<p>Products</p>") : Expired();
+                    return LoggedIn(request) ? Page(Panel("product_hierarchy", "<input id='MX240_rt_frm' name='rt' value=''/><input name='validation_id' value=''/>")) : Expired();
+                case "y":
+                    return LoggedIn(request) ? Page(Panel("restricted_result", "<input name='validation_id' value='search'/>") +
+                        "<select name='account_group'><option value='0'>" + Account + "</option></select>" +
+                        "<select name='transaction_type'><option value='P'>Betaling</option></select><input name='input_start_date' value=''/>" +
+                        "<input name='input_end_date' value=''/><input name='sp_number' value=''/><input name='wam.ar' value=''/>") : Expired();
+                case "search":
+                    return LoggedIn(request) ? Page(Panel("restricted_result", "<input id='javax.faces.ViewState' name='vs' value='VS9'/>") +
+                        "<init_fwtk value='FW1'></init_fwtk>") : Expired();
                 case "MX237":
                     return LoggedIn(request) ? Page(string.Format(CultureInfo.GetCultureInfo("en-GB"),
                         "<table><tbody class='body'><tr><th>Account</th><th>Balance</th></tr><tr><td class='accountTitle'><a href='#'>{0}</a>" +
@@ -97,6 +109,30 @@ namespace Stubs.WebSites
             }
             return SiteResponse.NotFound();
         }
+
+        /// <summary>The bookings of the account as the site's text download: currency, balances, then date, text, debit, credit (0.00 beside a debit).</summary>
+        private SiteResponse Statement(SiteRequest request)
+        {
+            if (!LoggedIn(request) || request.Form["secureSolutionState"] != "IPD1" || request.Form["javax.faces.ViewState"] != "VS9" ||
+                request.Form["account_group"] != Account + "()")
+                return Expired();
+            CultureInfo english = CultureInfo.GetCultureInfo("en-GB");
+            DateTime from = DateTime.ParseExact(request.Form["NEXT_INPUT_START_DATE"], "dd-MM-yyyy", english);
+            DateTime to = DateTime.ParseExact(request.Form["NEXT_INPUT_END_DATE"], "dd-MM-yyyy", english);
+            StringBuilder text = new StringBuilder();
+            text.Append("Currency\tGBP\n").AppendFormat(english, "Opening balance\t£ {0:N2}\n", Balance - Bookings.Sum(b => b.Value));
+            text.AppendFormat(english, "Closing balance\t£ {0:N2}\nDate\tDescription\tDebit\tCredit\n", Balance);
+            foreach (KeyValuePair<DateTime, decimal> booking in Bookings.Where(b => b.Key.Date >= from.Date && b.Key.Date <= to.Date))
+                text.AppendFormat(english, "{0:dd/MM/yyyy}\t{1}\t{2}\t{3}\n", booking.Key, booking.Value < 0 ? "Card payment Grocer" : "Salary",
+                    booking.Value < 0 ? (-booking.Value).ToString("N2", english) : "", booking.Value > 0 ? booking.Value.ToString("N2", english) : "0.00");
+            return SiteResponse.Html(text.ToString());
+        }
+
+        /// <summary>The account's bookings by date (debits negative).</summary>
+        public Dictionary<DateTime, decimal> Bookings = new Dictionary<DateTime, decimal>
+        {
+            { DateTime.Today.AddDays(-3), -42.10m }, { DateTime.Today.AddDays(-10), 1000m }, { DateTime.Today.AddDays(-400), -5m }
+        };
 
         private static bool LoggedIn(SiteRequest request)
         {
