@@ -129,7 +129,7 @@ namespace VELSAFEN.Web.Scraper
 					transHIKAZ["Saldo", "D-C"] = (val < 0) ? "D" : "C";
 					transHIKAZ["Saldo", "Waehrung"] = currency;
 					transHIKAZ["Saldo", "Datum"] = DateTime.Today;
-					transactionHistories.Add(transHIKAZ);
+					balanceSegments.Add(transHIKAZ);
 				}
 			}
 		}
