@@ -41,6 +41,9 @@ namespace HtmlAgilityPack
         /// <summary>The address that the last answer redirects to (null if it is no redirect).</summary>
         public string RedirectUrl { get; protected set; }
 
+        /// <summary>The HTTP status of the last answer.</summary>
+        public HttpStatusCode StatusCode { get; protected set; }
+
         public HtmlDocument Load(string url)
         {
             return Request(url, "GET", null, null);
@@ -68,6 +71,7 @@ namespace HtmlAgilityPack
             BACHttpWebResponse response = request.GetResponse();
             LastResponseUri = UnmapAddress(response.ResponseUri);
             RedirectUrl = response.Headers[HttpResponseHeader.Location];
+            StatusCode = response.StatusCode;
             StringBuilder traceBuffer = new StringBuilder();
             traceBuffer.Append(method).Append(' ').Append(request.RequestUri).Append(" -> ").Append((int)response.StatusCode).Append("\r\n");
             if (PostResponse != null)

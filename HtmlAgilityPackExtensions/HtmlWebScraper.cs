@@ -328,6 +328,32 @@ namespace HtmlAgilityPackExtensions
                 return Encoding.ASCII.GetBytes(GetText());
             }
         }
+
+        /// <summary>Form fields sent as multipart/form-data.</summary>
+        public class MultiPartFormFields : FormFields
+        {
+            private readonly string boundary = "----FormBoundary" + Guid.NewGuid().ToString("N");
+
+            public MultiPartFormFields(Encoding encoding)
+                : base(encoding)
+            {
+            }
+
+            public override string ContentType
+            {
+                get { return "multipart/form-data; boundary=" + boundary; }
+            }
+
+            public override byte[] GetBody()
+            {
+                StringBuilder body = new StringBuilder();
+                foreach (FormField field in this)
+                    body.Append("--").Append(boundary).Append("\r\nContent-Disposition: form-data; name=\"").Append(field.Name)
+                        .Append("\"\r\n\r\n").Append(field.Value).Append("\r\n");
+                body.Append("--").Append(boundary).Append("--\r\n");
+                return Encoding.GetBytes(body.ToString());
+            }
+        }
     }
 
     /// <summary>Node look-ups that return null where the node to search in or the result is missing.</summary>
@@ -336,6 +362,12 @@ namespace HtmlAgilityPackExtensions
         public static HtmlNode SafeSelectSingleNode(this HtmlDocument doc, string xpath)
         {
             return doc == null ? null : doc.DocumentNode.SafeSelectSingleNode(xpath);
+        }
+
+        /// <summary>Follows the XPaths one within the other from the document; null as soon as one finds nothing.</summary>
+        public static HtmlNode SafeSelectSingleNode(this HtmlDocument doc, params string[] xpaths)
+        {
+            return HtmlWebScraper.SafeSelectSingleNode(doc == null ? null : doc.DocumentNode, xpaths);
         }
 
         public static HtmlNode SafeSelectSingleNode(this HtmlNode node, string xpath)

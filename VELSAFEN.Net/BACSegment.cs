@@ -444,6 +444,12 @@ namespace VELSAFEN.Net
             set { version = value; }
         }
 
+        /// <summary>The first segment of a type (e.g. "HIKAZS"), null if there is none.</summary>
+        public BACSegment Find(string type)
+        {
+            return Find(s => s.Type == type);
+        }
+
         /// <summary>Loads segments from FinTS text (line breaks between segments are allowed).</summary>
         public void Load(Stream stream)
         {

@@ -17,7 +17,8 @@ namespace VELSAFEN.Net
         High,
         AllTraces,
         Entry,
-        exception
+        exception,
+        verbose
     }
 
     /// <summary>

@@ -32,6 +32,9 @@ namespace VELSAFEN.Net
 
         BACMessage Execute(BACSegment segment);
 
+        /// <summary>Executes an order for the given ordering account (a dispatching scraper hands both on).</summary>
+        BACMessage Execute(BACSegment segment, BACAccount executingAccount);
+
         BACMessage FinishTwoStepTransaction(BACMessage message, BACSecureString tan);
 
         void Disconnect();

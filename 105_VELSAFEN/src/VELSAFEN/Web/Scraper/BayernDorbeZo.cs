@@ -177,7 +177,7 @@ namespace VELSAFEN.Web.Scraper
                 balanceSegment[StringTable.jSKrYvu2Nl(21282), StringTable.jSKrYvu2Nl(21370)] = DateTime.Today;
 
                 // Balances go into a separate collection, not into the HKVVB response segments.
-                NeV1f6PUU8.Add(balanceSegment);
+                balanceSegments.Add(balanceSegment);
 
             }
         }

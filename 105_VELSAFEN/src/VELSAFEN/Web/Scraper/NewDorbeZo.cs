@@ -174,7 +174,7 @@ namespace VELSAFEN.Web.Scraper
                 hisal["Balance", "Sign"] = parsebalance < 0 ? "D" : "C";
                 hisal["Balance", "Currency"] = balance;
                 hisal["Balance", "Date"] = DateTime.Today;
-                lastHISAL.Add(hisal);
+                balanceSegments.Add(hisal);
             }
         }
 

@@ -21,6 +21,8 @@ namespace VELSAFEN.Web.Scraper
         private string startUrl;
         private static readonly Regex dateRegex = new Regex("MMM(\\d+)");
         private BACSegments bpdSegments;
+        /// <summary>The segments of the listed entries that are kept beside the order's answer.</summary>
+        private BACSegments pendingSegments = new BACSegments();
 
         internal class ParsedAmount
         {
