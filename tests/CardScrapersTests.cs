@@ -28,7 +28,7 @@ namespace Tests
             return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
         }
 
-        private static BACSegment Order(string type, string card, DateTime? from = null)
+        private static BACSegment Order(string type, string card, DateTime? from = null, DateTime? to = null)
         {
             var order = new BACSegment(type, type == Tools.HKSAL ? 6 : 1);
             order.InsertOrderingAccount(new BACAccount(null, card));
@@ -37,7 +37,7 @@ namespace Tests
             if (from != null)
             {
                 order[Tools.DE_START, 1] = from.Value;
-                order[Tools.DE_END, 1] = DateTime.Today;
+                order[Tools.DE_END, 1] = to ?? DateTime.Today;
             }
             return order;
         }
@@ -213,6 +213,31 @@ namespace Tests
                 Assert.False(init.Evaluate().Success());
                 Assert.Contains("Benutzer-ID oder Passwort ist nicht korrekt.", init.Transactions[0].Acknowledgement.ToString());
             }
+        }
+        [Fact]
+        public void MilesAndMoreTurnoverOfAPeriodWithoutBookingsIsANotice()
+        {
+            using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("MilesAndMoreKKScraper", "00000000", "mmkunde", "5678", "geheim9", out dialog, ParameterInfo.ParameterUserID, "geheim9").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Order(Tools.DKKKU, "5678", DateTime.Today.AddDays(-60), DateTime.Today.AddDays(-20)));
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                Assert.Empty(answer.Transactions[0].ResponseSegments);
+                Assert.Contains("0590", answer.Transactions[0].Acknowledgement.ToString());
+                Assert.Contains("Keine Bewegungsdaten", answer.Transactions[0].Acknowledgement.ToString());
+            }
+        }
+        [Fact]
+        public void PdfContentOfAStatementPageReadsAsTextOperators()
+        {
+            byte[] page = System.Text.Encoding.ASCII.GetBytes("q\nBT\n/F1 9 Tf\n56 700 Td\n(Kontostand 1.234,56 EUR) Tj\n[(Tank) -250 (stelle)] TJ\nET\nBT\n(Fusszeile) Tj\nET\n");
+            var ops = VELSAFEN.Web.Scraper.PDF.PDFContentReader.ParseContent(page, "BT", null, true);
+            Assert.Equal(new[] { "Tf", "Td", "Tj", "TJ", "ET" }, ops.Select(o => o.Operator).ToArray());
+            Assert.Equal(56.0, ops[1].Argument<double>(0));
+            Assert.Equal("Kontostand 1.234,56 EUR", ops[2].Argument<string>(0));
+            Assert.Equal("Tank stelle", ops[3].Argument<string>(0));
         }
     }
 }

@@ -56,6 +56,8 @@ namespace LxContextHelpManagerLib
 
         void RegisterDialog(int hWnd, string dialogId);
 
+        void ShowHelpAndNews(int hWnd, string dialogId);
+
         void ShowBusinessPortal();
 
         int IsDebug();
@@ -67,6 +69,30 @@ namespace LxContextHelpManagerLib
         string GetHelpFile();
 
         void ReadHelpFile(string file);
+
+        int ApplicationWindow { get; set; }
+
+        string HtmlPath { get; set; }
+
+        void ReadHelpFileEx(string application, string version, string path, string file, int flags);
+
+        int HasHelpItem(string id);
+
+        string GetHelpItemXml(string id, int flags);
+
+        int IsMarkedAsReadById(string id);
+
+        int IsHelpItemDisplayed(string id);
+
+        void ShowHelpAndNews(int parentHandle, string id);
+
+        void OpenPortalWindowHelpcode(string helpCode);
+
+        void CleanUp();
+
+        int EvaluateVersionCondition(object item);
+
+        int CheckNewsInterval { get; }
     }
 
     public class LXContextHelpManagerClass : ILXContextHelpManager
@@ -196,6 +222,103 @@ namespace LxContextHelpManagerLib
             }
         }
 
+        // The help and news items of the help context file (019's HelpNews): <HelpItems><HelpItem id=".." important="1">
+        // text</HelpItem></HelpItems>; which were shown and read lives for the process.
+        private static readonly Dictionary<string, XElement> HelpItems = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
+        private static readonly HashSet<string> HelpItemsShown = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        public int ApplicationWindow { get; set; }
+
+        public string HtmlPath { get; set; }
+
+        public void ReadHelpFileEx(string application, string version, string path, string file, int flags)
+        {
+            string fileName = Path.Combine(path, file);
+            if (!File.Exists(fileName))
+            {
+                return;
+            }
+            lock (HelpItems)
+            {
+                foreach (XElement item in XDocument.Load(fileName).Descendants("HelpItem"))
+                {
+                    HelpItems[(string)item.Attribute("id")] = item;
+                }
+            }
+        }
+
+        public int HasHelpItem(string id)
+        {
+            lock (HelpItems)
+            {
+                return HelpItems.ContainsKey(id ?? string.Empty) ? 1 : 0;
+            }
+        }
+
+        public string GetHelpItemXml(string id, int flags)
+        {
+            lock (HelpItems)
+            {
+                XElement item;
+                return HelpItems.TryGetValue(id ?? string.Empty, out item) ? item.ToString() : "<HelpItem />";
+            }
+        }
+
+        public int IsMarkedAsReadById(string id)
+        {
+            lock (HelpItems)
+            {
+                return HelpItemsShown.Contains(id ?? string.Empty) ? 1 : 0;
+            }
+        }
+
+        public int IsHelpItemDisplayed(string id)
+        {
+            return IsMarkedAsReadById(id);
+        }
+
+        /// <summary>
+        /// Shows the item (its text goes to the trace) and marks it read.
+        /// </summary>
+        public void ShowHelpAndNews(int parentHandle, string id)
+        {
+            lock (HelpItems)
+            {
+                XElement item;
+                if (HelpItems.TryGetValue(id ?? string.Empty, out item))
+                {
+                    HelpItemsShown.Add(id);
+                    Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "LxContextHelp: help and news {0} (parent {1}): {2}", id, parentHandle, item.Value));
+                }
+            }
+        }
+
+        public void OpenPortalWindowHelpcode(string helpCode)
+        {
+            Trace.WriteLine("LxContextHelp: open portal window with help code " + helpCode);
+        }
+
+        public void CleanUp()
+        {
+        }
+
+        /// <summary>
+        /// Whether a news item applies to this installation. The version conditions of the native help are not
+        /// known here, so every item applies.
+        /// </summary>
+        public int EvaluateVersionCondition(object item)
+        {
+            return 1;
+        }
+
+        /// <summary>
+        /// Minutes between two downloads of the news (option "CheckNewsInterval").
+        /// </summary>
+        public int CheckNewsInterval
+        {
+            get { return GetOption("CheckNewsInterval"); }
+        }
+
         public int IsOnline()
         {
             return _onlineState;
@@ -217,6 +340,11 @@ namespace LxContextHelpManagerLib
         /// <summary>
         /// Opens the business portal at its start page (the URL table's id 20).
         /// </summary>
+        public void ShowHelpAndNews(int hWnd, string dialogId)
+        {
+            Trace.WriteLine("LxContextHelp: help and news of dialog " + dialogId);
+        }
+
         public void ShowBusinessPortal()
         {
             OpenBusinessPortal(GetUrl(20));
