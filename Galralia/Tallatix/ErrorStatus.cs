@@ -33,5 +33,8 @@ namespace Galralia.Tallatix
         FolderToCreateAlreadyExists,
         FileToCreateAlreadyExists,
         CompletedOperationButFailedToLogMetadata,
+        // The administration control's names (098) for a done and a cancelled operation.
+        STR_OK = NoError,
+        STR_WARNING_OPERATION_ABORTED = Aborted,
     }
 }

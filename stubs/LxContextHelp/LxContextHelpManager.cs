@@ -56,8 +56,6 @@ namespace LxContextHelpManagerLib
 
         void RegisterDialog(int hWnd, string dialogId);
 
-        void ShowHelpAndNews(int hWnd, string dialogId);
-
         void ShowBusinessPortal();
 
         int IsDebug();
@@ -340,11 +338,6 @@ namespace LxContextHelpManagerLib
         /// <summary>
         /// Opens the business portal at its start page (the URL table's id 20).
         /// </summary>
-        public void ShowHelpAndNews(int hWnd, string dialogId)
-        {
-            Trace.WriteLine("LxContextHelp: help and news of dialog " + dialogId);
-        }
-
         public void ShowBusinessPortal()
         {
             OpenBusinessPortal(GetUrl(20));

@@ -25,6 +25,16 @@ namespace Galralia.Tallatix
         RetryLast,
         // None: no command given yet (the callers' name for Continue)
         None = Continue,
+        // The transfer manager's names (132): Work, Unknown (after connecting) and Nothing (after an error) let the
+        // queue run; Retry repeats the last action; Closing ends the queue; Stop and DeleteQueue are not commands
+        // of the queue, which goes on.
+        Work = Continue,
+        Unknown = Continue,
+        Nothing = Continue,
+        Retry = RetryLast,
+        Closing = End,
+        Stop = 100,
+        DeleteQueue,
     }
 
     /// <summary>
@@ -57,6 +67,19 @@ namespace Galralia.Tallatix
         NoInternetAvailable,
         // None: the callers' name for the default state
         None = InProgress,
+        // The transfer manager's names (132): Running is a transfer in progress, NothingToDo the idle queue, the
+        // errors are Error, ConnectionLost and NetworkIsDead the connection states; the queue reports none of the
+        // others.
+        Running = InProgress,
+        NothingToDo = AllDone,
+        FatalError = Error,
+        JobError = Error,
+        ConnectionLost = ConnectionToServerFailed,
+        NetworkIsDead = NoInternetAvailable,
+        SomethingToDo = 100,
+        AllCanceled,
+        CanceledDueToError,
+        ActionAborted,
     }
 
     /// <summary>
@@ -84,6 +107,16 @@ namespace Galralia.Tallatix
         FileMissing,
         EncryptionPasswordChanged,
         AccountReset,
+        // The administration log's names (098): a restore or download, a finished download, an upload, a delete,
+        // a password change and reset; an upload failure and a ping are not logged by the store.
+        FileDownloadStarted = RestoreFile,
+        FileDownloadSucceeded = DownloadFile,
+        FileUploaded = BackupFile,
+        FileDeleted = DeleteFile,
+        PasswordChange = EncryptionPasswordChanged,
+        PasswordReset = AccountReset,
+        FileUploadFailed = 100,
+        PingSucceeded,
     }
 
     /// <summary>

@@ -91,7 +91,7 @@ namespace DevExpress.XtraEditors
             if (appearance.Options.UseBackColor && appearance.BackColor != Color.Empty && !(appearance.BackColor == Color.Transparent && control is TextBox))
                 control.BackColor = appearance.BackColor;
             var label = control as Label;
-            if (label != null && appearance.Options.UseTextOptions && appearance.TextOptions.HAlignment == HorzAlignment.Far)
+            if (label != null && !(label is LinkLabel) && appearance.Options.UseTextOptions && appearance.TextOptions.HAlignment == HorzAlignment.Far)
                 label.TextAlign = ContentAlignment.MiddleRight;
         }
     }

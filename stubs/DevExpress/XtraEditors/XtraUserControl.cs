@@ -39,7 +39,16 @@ namespace DevExpress.Utils
 
         public Color ForeColor { get; set; }
 
-        public Font Font { get; set; }
+        private Font _font;
+
+        /// <summary>
+        /// The font; the default font until one is set.
+        /// </summary>
+        public Font Font
+        {
+            get { return _font ?? Control.DefaultFont; }
+            set { _font = value; }
+        }
 
         public AppearanceOptions Options { get { return _options; } }
 
