@@ -18,6 +18,8 @@ namespace Tests
             try
             {
                 Server.AddUser("anna@example.org", "geheim");
+                // The context help keeps its online state for the process: a test before may have left it offline.
+                new LxContextHelpManagerLib.LXContextHelpManagerClass().RefreshOnlineState();
                 Platform.LogOff();
                 Platform.Connect();
             }
