@@ -3,12 +3,13 @@ using System;
 namespace Valvavel.ServiceCloud.Core
 {
     /// <summary>
-    /// Kinds of URLs the platform and the service infos give; a service's registration and description pages also go by RegisterService and ShowService.
+    /// Kinds of URLs the platform and the service infos give; a service's registration and description pages also go by RegisterService and ShowService, the platform's account registration by RegisterBusinessPlatform.
     /// </summary>
     public enum UrlType
     {
         None,
         AccountRegistrationUrl,
+        RegisterBusinessPlatform = AccountRegistrationUrl,
         AccountConfirmationUrl,
         AccountManagementUrl,
         PlatformMaintenanceUrl,
@@ -19,7 +20,6 @@ namespace Valvavel.ServiceCloud.Core
         ShowService = Description,
         Registration,
         RegisterService = Registration,
-        RegisterBusinessPlatform,
         AlreadyRegistered,
         OutOfService,
         OutOfHere,
