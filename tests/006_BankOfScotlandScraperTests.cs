@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text;
 using HtmlAgilityPackExtensions;
 using Stubs.WebSites;
 using VELSAFEN.Net;
@@ -61,6 +62,29 @@ namespace Tests
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void SepaTransferToPayee()
+        {
+            var site = new BankOfScotlandSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("5412345678 / 1357", out dialog).Evaluate().Success());
+
+                const string pain = "<Document xmlns='urn:iso:std:iso:20022:tech:xsd:pain.001.001.03'><CstmrCdtTrfInitn><PmtInf><CdtTrfTxInf><Amt><InstdAmt Ccy='EUR'>100.50</InstdAmt></Amt><Cdtr><Nm>Anna Smith</Nm></Cdtr><CdtrAcct><Id><IBAN>GB29NWBK60161331926819</IBAN></Id></CdtrAcct><RmtInf><Ustrd>Rent</Ustrd></RmtInf></CdtTrfTxInf></PmtInf></CstmrCdtTrfInitn></Document>";
+                var order = new BACSegment(Tools.HKCCS, 1) { ["SEPADescriptor1", 1] = "urn:iso:std:iso:20022:tech:xsd:pain.001.001.03", ["SEPApainMessage1", 1] = Encoding.UTF8.GetBytes(pain) };
+                order.InsertOrderingAccount(new BACAccount("801010", "00123456"));
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                Assert.Equal(new[] { "GB29NWBK60161331926819 100.50" }, site.Payments);
+
+                site.Payees[0] = "GB33BUKB20201555555555";
+                var refused = Assert.Throws<BACException>(() => dialog.Execute(order));
+                Assert.Equal("Specified Account No is Not Available", refused.Message);
             }
         }
 

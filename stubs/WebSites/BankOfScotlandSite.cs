@@ -23,6 +23,10 @@ namespace Stubs.WebSites
         public decimal Balance = -250.75m;
         public int LogOuts;
 
+        /// <summary>The payees the customer has set up (IBANs), and the payments confirmed ("IBAN amount").</summary>
+        public List<string> Payees = new List<string> { "GB29NWBK60161331926819" };
+        public List<string> Payments = new List<string>();
+
         public IEnumerable<string> Hosts
         {
             get { return new[] { "mobile.scotland-bank.test" }; }
@@ -57,6 +61,23 @@ namespace Stubs.WebSites
                 return SiteResponse.Html("SEQ_TOP.f.ws.sfwk_token = 'T4711'; SEQ_TOP.f.ws.fakeURI_full = '/fake/start';");
             if (application == "searchResults")
                 return Statement(request);
+            if (application == "internaltransfer")
+            {
+                if (!LoggedIn(request) || request.Form["javax.faces.ViewState"] != "VS7" || request.Form["form:accountid"] != "ID7" || !Payees.Contains(request.Form["form:creditoriban"]))
+                    return Page("<p id='PageStatus-Paragraph'>Payment not possible.</p>");
+                request.Session["payment"] = request.Form["form:creditoriban"] + " " + request.Form["form:amountdecimals"];
+                return Page("<p id='PageStatus-Paragraph'>Success</p><div class='content.body'><input id='javax.faces.ViewState' name='vs' value='VS8'/>" +
+                    "<input id='ws.fakeURI' name='fakeURI' value='/confirm'/></div>");
+            }
+            if (application == "Confirm")
+            {
+                string payment;
+                if (!LoggedIn(request) || request.Form["javax.faces.ViewState"] != "VS8" || !request.Session.TryGetValue("payment", out payment))
+                    return Page("<p id='PageStatus-Paragraph'>Nothing to confirm.</p>");
+                Payments.Add(payment);
+                request.Session.Remove("payment");
+                return Page("<p id='PageStatus-Paragraph'>Payment Confirmed</p>");
+            }
             if (application == "SECURITY_VALIDATION_PAGE")
             {
                 if (request.Form["PinUserInput"] != Encode(CardNumber, "T4711"))
@@ -84,7 +105,16 @@ namespace Stubs.WebSites
                         "<form method='post' action='" + Action + "'><div class='content content_center'><input id='MX240_rt_frm' name='rt' value=''/>" +
                         "<input name='validation_id' value=''/></div></form>") : Expired();
                 case "MX240":
-                    return LoggedIn(request) ? Page(Panel("product_hierarchy", "<input id='MX240_rt_frm' name='rt' value=''/><input name='validation_id' value=''/>")) : Expired();
+                    return LoggedIn(request) ? Page(Panel("product_hierarchy", "<input id='MX240_rt_frm' name='rt' value=''/><input name='validation_id' value=''/>") +
+                        "<form method='post' action='" + Action + "'><div class='content content_center'><input id='MX240_rt_frm' name='rt' value=''/>" +
+                        "<input name='validation_id' value=''/></div></form>") : Expired();
+                case "internaltransfer":
+                    StringBuilder payees = new StringBuilder("<table>");
+                    foreach (string payee in Payees)
+                        payees.Append("<tr><td value='").Append(payee).Append("'>").Append(payee).Append("</td></tr>");
+                    return LoggedIn(request) ? Page(Panel("restricted_result", "<input id='javax.faces.ViewState' name='vs' value='VS7'/>") +
+                        "<div class='panel product_hierarchy'>" + payees + "</table></div><div class='panel account_list'><table><tr>" +
+                        "<td value='" + Account + "' onclick=\"choose(0,'CD1','x','ID7','" + SortCode + "','CUR','')\">" + Account + "</td></tr></table></div>") : Expired();
                 case "y":
                     return LoggedIn(request) ? Page(Panel("restricted_result", "<input name='validation_id' value='search'/>") +
                         "<select name='account_group'><option value='0'>" + Account + "</option></select>" +
