@@ -99,13 +99,13 @@ namespace VELSAFEN.Web.Scraper
 				segment["KTV-Priv2", 1] = "EUR";
 				segment["Kontonummer", 1] = number;
 
-				var lineOwner = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./a[3]/span°i[2]").InnerText.Trim());
+				var lineOwner = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./a[3]/span/i[2]").InnerText.Trim());
 				var index = lineOwner.IndexOf("Inhaber: ");
 				if (index != -1)
 					transResponseDKKUM.Balance = lineOwner.Substring(index + 6);
 				transResponseDKKUM.BalanceUrl = accountLine.SafeSelectSingleNode("./a");
 				transResponseDKKUM.TransactionsUrl = accountLine.SafeSelectSingleNode("./a[2]");
-				transResponseDKKUM.LoadTransactionsUrl = accountLine.SafeSelectSingleNode("./a[4]°i[2]");
+				transResponseDKKUM.LoadTransactionsUrl = accountLine.SafeSelectSingleNode("./a[4]/i[2]");
 				segment["Kontoart", 1] = GetPurpose(accountLine);
 				Utilities.AppendTransactionsToUpd(segment, new[] { Constants.S_JOURNAL_TYPE_HIUPD, Constants.S_JOURNAL_TYPE_HIKAZ, Constants.S_JOURNAL_TYPE_HKKAZ, Constants.S_JOURNAL_TYPE_HKVVB });
 
@@ -199,7 +199,7 @@ namespace VELSAFEN.Web.Scraper
 				// "Kategorie". Rows that fail both tests are skipped.
 				if (accountLine.ChildNodes.Count >= 7 || !accountLine.InnerText.Contains("Kategorie"))
 				{
-					var amount = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./td[6]°i[2]").InnerText).Trim();
+					var amount = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./td[6]/i[2]").InnerText).Trim();
 					// If the amount cell is empty, Wert and D-C stay unset, but the date, value
 					// date and purpose are still written for that booking.
 					if (amount != "")
@@ -212,9 +212,9 @@ namespace VELSAFEN.Web.Scraper
 					// Dates are parsed with German culture, so they are read day first
 					// (dd.MM.yyyy). Text that cannot be parsed throws and ends the whole
 					// statement.
-					transResponseUM["Buchung+" + i, "Datum"] = Convert.ToDateTime(Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./td​[2]°i").InnerText).Trim(), new CultureInfo("de-de"));
+					transResponseUM["Buchung+" + i, "Datum"] = Convert.ToDateTime(Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./td[2]/i").InnerText).Trim(), new CultureInfo("de-de"));
 					transResponseUM["Buchung+" + i, "Valuta"] = Convert.ToDateTime(Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./span[2]").InnerText).Trim(), new CultureInfo("de-de"));
-					var text = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./td​[5]°i[2]").InnerText).Trim(); // Buchungstext
+					var text = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./td[5]/i[2]").InnerText).Trim(); // Buchungstext
 					text = VELSAFEN.Net.Tools.ConvertStringToHBCI(text, true);
 					// The purpose is capped at 100 characters after the HBCI conversion, so the
 					// cap applies to the converted text.

@@ -1,0 +1,79 @@
+// Stand-in for the BHW building-society web banking (bhw.iibserval.net, scraper BHWScraper, 008): log-in with user ID
+// and PIN in two steps, the administration page, the contract list with balances, log-out.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Stubs.WebSites
+{
+    public class BHWSite : ISite
+    {
+        private static readonly CultureInfo German = CultureInfo.GetCultureInfo("de-DE");
+        private const string UserPage = "pisa-dda/login;jsessionid=";
+
+        public readonly List<CardCustomer> Customers = new List<CardCustomer>();
+        public int LogOuts;
+
+        /// <summary>A customer 1234567 (PIN 24680) with the building-society contract DE12250100300012345678.</summary>
+        public BHWSite()
+        {
+            Customers.Add(CardCustomer.Sample("1234567", "24680", "DE12250100300012345678", "Bausparvertrag"));
+        }
+
+        public IEnumerable<string> Hosts
+        {
+            get { return new[] { "bhw.iibserval.net" }; }
+        }
+
+        public SiteResponse Handle(SiteRequest request)
+        {
+            string login;
+            request.Session.TryGetValue("login", out login);
+            CardCustomer customer = Customers.FirstOrDefault(c => c.Login == login);
+            switch (request.Path)
+            {
+                case "webbanking/login":
+                    return Page("<form action='login' method='post'><input name='uid'/><input name='tid' type='password'/>" +
+                        "<input type='submit' name='Weiter' value='Weiter'/></form>");
+                case "webbanking/Weiter":
+                    string uid, tid;
+                    request.Form.TryGetValue("uid", out uid);
+                    request.Form.TryGetValue("tid", out tid);
+                    customer = Customers.FirstOrDefault(c => c.Login == uid && c.Pin == tid);
+                    if (customer != null)
+                        request.Session["login"] = customer.Login;
+                    return Page("<form action='start' method='post'><input type='hidden' name='step' value='2'/></form>");
+                case "webbanking/start":
+                    if (customer == null)
+                        return Page("<div id='banking'><table><tr><td>Anmeldung</td></tr></table><table><tr><td>Benutzerkennung oder PIN falsch.</td></tr></table></div>");
+                    return Page("<a title='Administration' href='admin'>Administration</a>");
+            }
+            if (customer == null)
+                return Page("<div id='banking'><table></table><table><tr><td>Sitzung abgelaufen.</td></tr></table></div>");
+            if (request.Path == "webbanking/admin")
+                return Page("<a href='/" + UserPage + "1'>Benutzer</a>");
+            if (request.Path == UserPage + "1")
+            {
+                Card contract = customer.Cards[0];
+                return Page(string.Format(German, "<a href='/{0}2'>Abmelden</a><div id='banking'><table><tbody><tr><td><form action='konto'><table><tbody><tr>" +
+                    "<a href='saldo'>{1}</a><a number='1' href='umsaetze'>Ums&auml;tze</a><a><span><i>{2}</i><i>Inhaber: {3:N2} EUR</i></span></a>" +
+                    "<a><i>Details</i><i number='1'>laden</i></a><span>Vertrag</span><span>{2}</span></tr></tbody></table></form></td></tr></tbody></table>" +
+                    "<table><tr><td>Kontonummer: {4} Anrede: Frau</td></tr></table></div>",
+                    UserPage, contract.Number, WebSiteServer.Escape(contract.Name), contract.Balance, customer.Login));
+            }
+            if (request.Path == UserPage + "2")
+            {
+                request.Session.Remove("login");
+                LogOuts++;
+                return Page("Abgemeldet");
+            }
+            return SiteResponse.NotFound();
+        }
+
+        private static SiteResponse Page(string body)
+        {
+            return SiteResponse.Html("<html><body>" + body + "</body></html>");
+        }
+    }
+}
