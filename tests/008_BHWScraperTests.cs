@@ -6,23 +6,26 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>BHWScraper (008) as its caller runs it (BACScrapers, log-in with the contract list, end) against the
+    /// <summary>BHWScraper (008) as its caller runs it (BACScrapers, log-in with the contract list, the contract statement DKBUM, end) against the
     /// building society's stand-in, and one wrong PIN.</summary>
     public class BHWScraperTests
     {
         private const int Port = 18098;
+
+        private static BACContact contact;
 
         private static BACMessage Begin(string pin, out IDialog dialog)
         {
             BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
             dialog = BACScrapers.GetWebScraper("BHWScraper");
             dialog.Ticket = new BACTicket();
-            var contact = new BACContact { BankCode = "00000000", UserID = "1234567" };
+            contact = new BACContact { BankCode = "00000000", UserID = "1234567" };
+            contact.Accounts.Add(new BACAccount("00000000", "DE12250100300012345678"));
             return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, contact.Authenticate(new BACSecureString(pin)), null, null);
         }
 
         [Fact]
-        public void ContractList()
+        public void ContractListAndStatement()
         {
             var site = new BHWSite();
             using (var server = new WebSiteServer(Port, site))
@@ -35,6 +38,18 @@ namespace Tests
                 Assert.Equal("DE12250100300012345678", contract["ACC2", "KIK-Leskz"]);
                 Assert.Equal("1234567", contract["Kontonummer", 1]);
                 Assert.Equal("Bausparvertrag", contract["Kontoart", 1]);
+
+                var order = new BACSegment("DKBUM", 1);
+                order["Kontonummer", 1] = "DE12250100300012345678";
+                BACMessage answer = dialog.Execute(order, contact.Accounts[0]);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                BACSegment statement = Assert.Single(answer.Transactions[0].ResponseSegments);
+                Assert.Equal(123.45m, statement["Saldo", "Wert"]);
+                Assert.Equal("D", statement["Saldo", "D-C"]);
+                Assert.Equal(45.10m, statement["Buchung+1", "Wert"]);
+                Assert.Equal("D", statement["Buchung+1", "D-C"]);
+                Assert.Equal("Tankstelle Nord", statement["Buchung+1", "Zweck"]);
+                Assert.Equal("C", statement["Buchung+3", "D-C"]);
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);

@@ -62,6 +62,14 @@ namespace Stubs.WebSites
                     "<table><tr><td>Kontonummer: {4} Anrede: Frau</td></tr></table></div>",
                     UserPage, contract.Number, WebSiteServer.Escape(contract.Name), contract.Balance, customer.Login));
             }
+            if (request.Path == "pisa-dda/1")
+            {
+                string rows = string.Concat(customer.Cards[0].Between(null, null).Select(b => string.Format(German,
+                    "<tr><td>{0}</td><td><i>{1:dd.MM.yyyy}</i></td><span>Valuta</span><span>{2:dd.MM.yyyy}</span><td>Buchung</td><td>Kategorie</td>" +
+                    "<td><i>Text</i><i>{3}</i></td><td><i>Betrag</i><i>{4:N2} EUR</i></td></tr>", "", b.Date, b.ValueDate, WebSiteServer.Escape(b.Text), b.Amount)));
+                return Page("<div id='banking'><table><tbody><tr><td><form action='konto'><table><tbody>" + rows +
+                    "</tbody></table></form></td></tr></tbody></table></div>");
+            }
             if (request.Path == UserPage + "2")
             {
                 request.Session.Remove("login");
