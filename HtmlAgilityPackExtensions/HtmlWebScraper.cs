@@ -34,6 +34,14 @@ namespace HtmlAgilityPackExtensions
         /// <summary>The host name of the bank's site, for scrapers whose addresses are built from it.</summary>
         public string Host { get; set; }
 
+        /// <summary>An address relative to the last answer's; before the first answer, one from the site's root is on <see cref="Host"/>.</summary>
+        protected override Uri Resolve(string url)
+        {
+            if (LastResponseUri == null && Host != null && url.StartsWith("/"))
+                return new Uri(new Uri("https://" + Host), url);
+            return base.Resolve(url);
+        }
+
         public BACTicket Ticket
         {
             get { return m_aTicket; }
@@ -328,6 +336,32 @@ namespace HtmlAgilityPackExtensions
                 return Encoding.ASCII.GetBytes(GetText());
             }
         }
+
+        /// <summary>Form fields sent as multipart/form-data.</summary>
+        public class MultiPartFormFields : FormFields
+        {
+            private readonly string boundary = "----FormBoundary" + Guid.NewGuid().ToString("N");
+
+            public MultiPartFormFields(Encoding encoding)
+                : base(encoding)
+            {
+            }
+
+            public override string ContentType
+            {
+                get { return "multipart/form-data; boundary=" + boundary; }
+            }
+
+            public override byte[] GetBody()
+            {
+                StringBuilder body = new StringBuilder();
+                foreach (FormField field in this)
+                    body.Append("--").Append(boundary).Append("\r\nContent-Disposition: form-data; name=\"").Append(field.Name)
+                        .Append("\"\r\n\r\n").Append(field.Value).Append("\r\n");
+                body.Append("--").Append(boundary).Append("--\r\n");
+                return Encoding.GetBytes(body.ToString());
+            }
+        }
     }
 
     /// <summary>Node look-ups that return null where the node to search in or the result is missing.</summary>
@@ -338,9 +372,27 @@ namespace HtmlAgilityPackExtensions
             return doc == null ? null : doc.DocumentNode.SafeSelectSingleNode(xpath);
         }
 
+        /// <summary>Follows the XPaths one within the other from the document; null as soon as one finds nothing.</summary>
+        public static HtmlNode SafeSelectSingleNode(this HtmlDocument doc, params string[] xpaths)
+        {
+            return HtmlWebScraper.SafeSelectSingleNode(doc == null ? null : doc.DocumentNode, xpaths);
+        }
+
         public static HtmlNode SafeSelectSingleNode(this HtmlNode node, string xpath)
         {
-            return node == null ? null : node.SelectSingleNode(xpath);
+            return node == null ? null : node.SelectSingleNode(ClassSelector(xpath));
+        }
+
+        /// <summary>A selector "tag.class1.class2" as the XPath of the first element below with those classes; any other path as it is.</summary>
+        private static string ClassSelector(string xpath)
+        {
+            if (!Regex.IsMatch(xpath, @"^[a-z]+(\.[\w-]+)+$"))
+                return xpath;
+            string[] parts = xpath.Split('.');
+            StringBuilder path = new StringBuilder(".//" + parts[0]);
+            for (int i = 1; i < parts.Length; i++)
+                path.Append("[contains(concat(' ', normalize-space(@class), ' '), ' " + parts[i] + " ')]");
+            return path.ToString();
         }
 
         public static HtmlNodeCollection SafeSelectNodes(this HtmlDocument doc, string xpath)
