@@ -159,5 +159,34 @@ namespace Tests
                 hostWindow.Close();
             }
         }
+
+        [Fact]
+        public void StartPageControlShowsItsWorkflowPageAndPassesAClickedStepToTheHost()
+        {
+            using (System.Windows.Forms.Form hostWindow = new System.Windows.Forms.Form())
+            {
+                Tallatix.Components.UI.Startpage.StartpageControl40 startPage = new Tallatix.Components.UI.Startpage.StartpageControl40();
+                hostWindow.Controls.Add(startPage);
+                string clickedId = null, clickedLink = null, page = null;
+                startPage.OnMainWorkflowItemClick2 += (itemId, link, e) => { clickedId = itemId; clickedLink = link; };
+                startPage.OnPageChanged += (sender, newPageName) => page = newPageName;
+                startPage.HtmlPath = AppDomain.CurrentDomain.BaseDirectory;
+                hostWindow.Show();
+                startPage.MainWorkflowSVGFile = "MainWorkflow.svg";
+
+                Assert.True(startPage.IsStartPageActive);
+                Assert.True(((System.Windows.Forms.Control)startPage.MainWorkflow).Visible);
+                ((AxRenesisXLib.AxRenesisCtrlSpecial)startPage.SvgPanel).ClickElement("idBuchen");
+                Assert.Equal("idBuchen", clickedId);
+                Assert.Equal("lfo://Buchhalter?commandid=0x8504", clickedLink);
+
+                startPage.ShowContent();
+                startPage.ShowInfoCenter();
+                Assert.True(startPage.IsInfoCenterActive);
+                Assert.Equal("itemMyTallatix", page);
+                Assert.False(((System.Windows.Forms.Control)startPage.MainWorkflow).Visible);
+                hostWindow.Close();
+            }
+        }
     }
 }

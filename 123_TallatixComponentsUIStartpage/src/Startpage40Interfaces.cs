@@ -28,11 +28,11 @@ namespace Tallatix.Components.UI.Startpage
     {
         public LinkClickedEventArgs(string itemId, string link)
         {
-            ItemId = itemId;
+            Id = itemId;
             Link = link;
         }
 
-        public string ItemId { get; private set; }
+        public string Id { get; private set; }
 
         public string Link { get; private set; }
     }

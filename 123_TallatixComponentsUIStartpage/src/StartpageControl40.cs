@@ -279,7 +279,9 @@ namespace Tallatix.Components.UI.Startpage
 			finally
 			{
 				// The COM object is released in every case, including after a swallowed exception.
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
+				// (The managed stand-in of the help manager is no COM object and has nothing to release.)
+				if (System.Runtime.InteropServices.Marshal.IsComObject(item))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
 			}
 		}
     	
