@@ -26,15 +26,15 @@ namespace Galralia.Tallatix
         // None: no command given yet (the callers' name for Continue)
         None = Continue,
         // The transfer manager's names (132): Work, Unknown (after connecting) and Nothing (after an error) let the
-        // queue run; Retry repeats the last action; Closing ends the queue; Stop and DeleteQueue are not commands
+        // queue run; Retry repeats the last action; Closing and Stop end the queue; DeleteQueue is not a command
         // of the queue, which goes on.
         Work = Continue,
         Unknown = Continue,
         Nothing = Continue,
         Retry = RetryLast,
         Closing = End,
-        Stop = 100,
-        DeleteQueue,
+        Stop = End,
+        DeleteQueue = 100,
     }
 
     /// <summary>

@@ -1,0 +1,233 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Galralia.Tallatix;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Administration;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Administration.Forms;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Administration.Services;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Interfaces;
+using Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The online-backup windows (issue 22): the administration control 098 as the native frame hosts it, and the
+    /// transfer manager 132, against the cloud and storage stand-ins (see OnlineBackupTests).
+    /// </summary>
+    public class OnlineBackupWindowsTests : ServiceCloudStandIn, IDisposable
+    {
+        private readonly OnlineBackupServer.StorageServer _storage;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "onlinebackupwindows-" + Guid.NewGuid().ToString("N"));
+        private readonly IOnlineBackupService _service;
+
+        public OnlineBackupWindowsTests()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int storagePort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            _storage = new OnlineBackupServer.StorageServer(storagePort, 10 * 1024 * 1024, Server.UserOf);
+            Internals.SetCustom(true, "127.0.0.1", storagePort);
+            Directory.CreateDirectory(_folder);
+            new GalraliaOnlineBackupApiFactory().ClearQueue();
+
+            Platform.LogOn(new Valvavel.ServiceCloud.Core.Credentials { Mode = Valvavel.ServiceCloud.Core.Credentials.LogonMode.UsePersonalAccount });
+            Platform.LogOnWithUser("anna@example.org", "geheim");
+            _service = (IOnlineBackupService)Platform.GetService("SIDN0025");
+            Assert.True(_service.DoBizPlatformLogin());
+            _service.OnlineEncryptionPassword = "Kennwort1";
+        }
+
+        public new void Dispose()
+        {
+            new GalraliaOnlineBackupApiFactory().ClearQueue();
+            _storage.Dispose();
+            Directory.Delete(_folder, true);
+            base.Dispose();
+        }
+
+        private void Backup(string fileName, string content, string company)
+        {
+            File.WriteAllText(Path.Combine(_folder, fileName), content);
+            var metaData = new BackupMetaData { CompanyName = company, User = "anna", SavingMode = 0 };
+            OperationStatus status = _service.CurrentGalraliaApi.Execute(new ActionInfo(FileActionType.Backup, _folder, fileName, metaData), info => OperationCommand.Continue);
+            Assert.Equal(ErrorStatus.NoError, status.ErrorStatus);
+        }
+
+        // The frame creates the control, hands it its signed-in service and calls OnInitialUpdate.
+        private static OnBCenterView ShowControl(Form frame, IOnlineBackupService service)
+        {
+            var view = new OnBCenterView { Dock = DockStyle.Fill };
+            frame.Controls.Add(view);
+            view.AdministrationApi.OnlineBackupService = service;
+            frame.Show();
+            view.OnInitialUpdate();
+            Application.DoEvents();
+            return view;
+        }
+
+        private static DataGridView BackupsGrid(OnBCenterView view)
+        {
+            return Grid(All(view).OfType<TabControl>().Single().TabPages[0]);
+        }
+
+        private static DataGridView Grid(Control page)
+        {
+            return All(page).OfType<DataGridView>().Single();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        private static string[] Column(DataGridView grid, string fieldName)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[fieldName].FormattedValue)).ToArray();
+        }
+
+        // Clicks the button of the dialog of this type once it shows.
+        private static Timer ClickWhenShown<TForm>(string button) where TForm : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    All(form).OfType<Button>().Single(b => b.Text == button).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static void Select(DataGridView grid, string fieldName, string value)
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[fieldName].FormattedValue) == value);
+            grid.CurrentCell = row.Cells[fieldName];
+            row.Selected = true;
+        }
+
+        [Fact]
+        public void ControlListsTheBackupsAndShowsTheLog()
+        {
+            Backup("Firma1.zip", "Daten der Firma 1", "Müller GmbH");
+            Backup("Firma2.zip", "Daten der Firma 2 ...", "Schmidt KG");
+
+            using (var frame = new Form { Width = 700, Height = 450 })
+            {
+                OnBCenterView view = ShowControl(frame, _service);
+                TabControl tabs = All(view).OfType<TabControl>().Single();
+
+                DataGridView backups = Grid(tabs.TabPages[0]);
+                Assert.Equal(new[] { "Müller GmbH", "Schmidt KG" }, Column(backups, "Company").OrderBy(c => c));
+                Assert.Contains("17 Bytes", Column(backups, "Size"));
+                Assert.Contains(All(view).OfType<TextBox>(), t => t.Text == "9.99 MB (von 10.0 MB)");
+                Select(backups, "Company", "Schmidt KG");
+                Assert.Equal("Firma2.zip", view.GetSelectedBackupFile().FileName);
+
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                DataGridView log = Grid(tabs.TabPages[1]);
+                Assert.Equal(2, Column(log, "Action").Count(a => a == "Datei hochgeladen"));
+                Assert.Contains(Column(log, "Info"), i => i == "Vollsicherung Firma1.zip");
+                Select(log, "Info", "Vollsicherung Firma2.zip");
+                Assert.Equal("Firma2.zip", view.GetSelectedBackupEvent().FileName);
+            }
+        }
+
+        [Fact]
+        public void DownloadOfTheSelectedBackupIsQueuedIntoTheChosenFolder()
+        {
+            Backup("Lohn.dat", "Lohnabrechnung Mai", "Müller GmbH");
+            string target = Path.Combine(_folder, "ziel");
+            Directory.CreateDirectory(target);
+
+            using (var frame = new Form())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                OnBCenterView view = ShowControl(frame, _service);
+                Select(BackupsGrid(view), "Company", "Müller GmbH");
+                timer.Tick += (sender, e) =>
+                {
+                    DownloadFileForm form = Application.OpenForms.OfType<DownloadFileForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    TextBox[] boxes = All(form).OfType<TextBox>().ToArray();
+                    Assert.Equal("Lohn.dat", boxes.Single(b => !b.Enabled).Text);
+                    boxes.Single(b => b.Enabled).Text = target;
+                    All(form).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+
+                Assert.True(view.LauchDownloadSelFile());
+            }
+
+            Assert.Equal(1, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());
+        }
+
+        [Fact]
+        public void DeleteAsksAndDeletesOnlyWhenConfirmed()
+        {
+            Backup("Alt.zip", "alte Sicherung", "Müller GmbH");
+            Backup("Neu.zip", "neue Sicherung", "Schmidt KG");
+
+            using (var frame = new Form())
+            {
+                OnBCenterView view = ShowControl(frame, _service);
+                Select(BackupsGrid(view), "Company", "Müller GmbH");
+
+                using (ClickWhenShown<DeleteConfirmationForm>("Nein"))
+                {
+                    Assert.False(view.DeleteSelFile());
+                }
+                Assert.Equal(2, _service.CurrentGalraliaApi.GetListOfCompletedBackups().Count);
+
+                using (ClickWhenShown<DeleteConfirmationForm>("Ja"))
+                {
+                    Assert.True(view.DeleteSelFile());
+                }
+                Assert.Equal(new[] { "Neu.zip" }, _service.CurrentGalraliaApi.GetListOfCompletedBackups().Select(b => b.FileName));
+            }
+        }
+
+        [Fact]
+        public void TransferManagerRunsTheQueuedBackup()
+        {
+            File.WriteAllText(Path.Combine(_folder, "Juli.dat"), "Buchungen Juli");
+            _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, "Juli.dat", new BackupMetaData { CompanyName = "Müller GmbH" }));
+
+            var mainForm = new MainForm(true);
+            mainForm.Show();
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!_service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == "Juli.dat") && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            mainForm.EndApplication();
+            while (!mainForm.IsDisposed && watch.Elapsed < TimeSpan.FromSeconds(90))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+
+            BackupFileInfo backup = _service.CurrentGalraliaApi.GetListOfCompletedBackups().Single();
+            Assert.Equal("Juli.dat", backup.FileName);
+            Assert.Equal("Müller GmbH", backup.BackupMetaData.CompanyName);
+            Assert.Equal(0, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());
+            Assert.True(mainForm.IsDisposed);
+        }
+    }
+}
