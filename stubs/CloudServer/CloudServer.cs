@@ -417,6 +417,8 @@ namespace CloudServer
             context.Response.StatusCode = status;
             context.Response.ContentType = contentType + "; charset=utf-8";
             context.Response.ContentLength64 = data.Length;
+            // Each test closes its stand-in; a kept-alive connection to a closed one hangs the client's next call.
+            context.Response.KeepAlive = false;
             context.Response.OutputStream.Write(data, 0, data.Length);
             context.Response.Close();
         }
