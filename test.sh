@@ -13,10 +13,12 @@ fi
 export MONO_IOMAP=all
 dotnet build Build.sln -c Release -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 out=tests/bin/Release/net48
-rm -f tests/bin/xunit-results.xml
+rm -f tests/bin/xunit-results.xml tests/bin/xunit-console.txt
 timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" \
-  -noshadow -parallel none -xml tests/bin/xunit-results.xml
-rc=$?
+  -noshadow -parallel none -xml tests/bin/xunit-results.xml | tee tests/bin/xunit-console.txt
+rc=${PIPESTATUS[0]}
+# The console's summary line, when the run ended without writing the XML (e.g. the domain's unload timed out).
+summary=$(grep -o 'Tests  Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' tests/bin/xunit-console.txt | tail -1)
 if [ -f tests/bin/xunit-results.xml ]; then
   total=$(grep -o '<assembly [^>]*' tests/bin/xunit-results.xml | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
   failed=$(grep -o '<assembly [^>]*' tests/bin/xunit-results.xml | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')
@@ -24,6 +26,11 @@ if [ -f tests/bin/xunit-results.xml ]; then
   failed=$(( ${failed:-0} + ${errors:-0} ))
   echo "$(( ${total:-0} - failed )) passed, $failed failed"
   [ "$failed" -eq 0 ] && [ "$rc" -eq 0 ] && exit 0
+elif [ -n "$summary" ]; then
+  read -r total errors failed <<< "$(echo "$summary" | grep -o '[0-9]*' | tr '\n' ' ')"
+  failed=$(( failed + errors ))
+  echo "$(( total - failed )) passed, $failed failed"
+  [ "$failed" -eq 0 ] && exit 0
 else
   echo "0 passed, 1 failed"
 fi
