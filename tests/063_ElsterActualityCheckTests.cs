@@ -72,8 +72,15 @@ namespace Tests
 
             string title = null;
             Thread closer = CloseDialog(text => title = text);
-            Assert.False(new ElsterActualityCheck().IsUpToDate(IntPtr.Zero, "Lohn.exe", ElsterProgramId.Pay));
-            closer.Join();
+            try
+            {
+                Assert.False(new ElsterActualityCheck().IsUpToDate(IntPtr.Zero, "Lohn.exe", ElsterProgramId.Pay));
+            }
+            finally
+            {
+                // The closer takes the first form that opens: it must not outlive the test.
+                closer.Join();
+            }
             Assert.Equal("ELSTER-Aktualitätsprüfung", title);
             using (RegistryKey user = Registry.CurrentUser.OpenSubKey(UserKey))
                 Assert.Equal(string.Empty, user.GetValue("LastUpdate"));

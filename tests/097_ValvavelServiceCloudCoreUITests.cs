@@ -37,7 +37,7 @@ namespace Tests
             }
             finally
             {
-                timer.Stop();
+                timer.Dispose();
             }
 
             Assert.Equal(3, shown.Count);
@@ -87,7 +87,7 @@ namespace Tests
             }
             finally
             {
-                timer.Stop();
+                timer.Dispose();
             }
 
             Assert.Equal("Die Verbindung zum Internet wurde hergestellt.", state);

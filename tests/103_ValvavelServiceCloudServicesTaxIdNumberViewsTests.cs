@@ -49,12 +49,18 @@ namespace Tests
 
             var pages = new List<string>();
             var timer = new Timer { Interval = 200 };
-            int ticks = 0;
+            System.DateTime deadline = System.DateTime.UtcNow.AddSeconds(90);
             timer.Tick += (sender, e) =>
             {
                 Form view = Application.OpenForms.OfType<MainView>().FirstOrDefault();
-                if (view == null || ++ticks > 100)
+                if (view == null || view.IsDisposed)
                 {
+                    return;
+                }
+                if (System.DateTime.UtcNow > deadline)
+                {
+                    // No page came in time: the wizard is closed, so the test fails instead of hanging.
+                    view.Close();
                     return;
                 }
                 Control page = view.Controls.Find("_panel", true)[0].Controls.Cast<Control>().FirstOrDefault(c => c.Visible);
@@ -79,7 +85,7 @@ namespace Tests
             }
             finally
             {
-                timer.Stop();
+                timer.Dispose();
             }
             result = service.ResultCode;
             return pages;

@@ -143,13 +143,18 @@ namespace Tests
                 }
             };
             user.Start();
-
-            Tallatix.Faktura.Common.Dsgvo.Misc.PersonalDataReport.PersonalDataReport.ShowCustomerReport(new ReportData
+            try
             {
-                ContactId = 42, SoftwareModule = "Faktura", CompanyData = new CompanyData { Name1 = "Muster GmbH", City = "Berlin" }
-            });
-
-            user.Stop();
+                Tallatix.Faktura.Common.Dsgvo.Misc.PersonalDataReport.PersonalDataReport.ShowCustomerReport(new ReportData
+                {
+                    ContactId = 42, SoftwareModule = "Faktura", CompanyData = new CompanyData { Name1 = "Muster GmbH", City = "Berlin" }
+                });
+            }
+            finally
+            {
+                // The user answers any visible form: it must not outlive the test.
+                user.Dispose();
+            }
             string rtf = File.ReadAllText(export);
             Assert.Contains("Hauptstra", rtf);
             Assert.Contains("030 123456", rtf);
