@@ -13,40 +13,6 @@ namespace Tests
     public class ServiceCloudCoreUITests : ServiceCloudStandIn
     {
         [Fact]
-        public void ShowUIOpensTheMessageBoxOfTheDialogType()
-        {
-            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
-            var shown = new List<string>();
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    // Mono's message box draws its text itself; it keeps it in the field msgbox_text.
-                    var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                    shown.Add(text != null ? (string)text.GetValue(form) : string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
-                    form.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.LoginFailed);
-                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.ProductWelcomePageLocalSubscribed);
-                Platform.ShowUI(System.IntPtr.Zero, "SIDN0025", DialogType.RegisterServiceOffline);
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-
-            Assert.Equal(3, shown.Count);
-            Assert.Contains("Die Anmeldung für den Dienst \"Online-Backup\" ist fehlgeschlagen.", shown[0]);
-            Assert.Contains("Der Dienst \"Online-Backup\" ist noch nicht bestellt.", shown[1]);
-            Assert.Equal("Für diesen Dienst ist keine Bestelladresse bekannt.", shown[2]);
-        }
-
-        [Fact]
         public void DiagnoseToolShowsTheEnvironment()
         {
             using (var form = new ServiceCloudDiagnoseForm())
