@@ -53,7 +53,7 @@ namespace Tests
             }
             finally
             {
-                timer.Stop();
+                timer.Dispose();
             }
 
             Assert.Equal("Die Verbindung zum Internet wurde hergestellt.", state);
