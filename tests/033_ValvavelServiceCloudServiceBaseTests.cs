@@ -30,9 +30,25 @@ namespace Tests
         {
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
             Server.Subscribe("SIDN0025");
-            using (var service = new Valvavel.ServiceCloud.ServiceBase.ServiceBase("SIDN0025"))
+            // The dialog closes itself once it sees the order; should it not, the test fails after a minute instead of
+            // waiting forever.
+            var watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
+            watchdog.Tick += (sender, e) =>
             {
-                Assert.Equal(UsagePeriod.Productive, service.ServicePreconditionHandling());
+                foreach (System.Windows.Forms.Form form in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
+                    form.Close();
+            };
+            watchdog.Start();
+            try
+            {
+                using (var service = new Valvavel.ServiceCloud.ServiceBase.ServiceBase("SIDN0025"))
+                {
+                    Assert.Equal(UsagePeriod.Productive, service.ServicePreconditionHandling());
+                }
+            }
+            finally
+            {
+                watchdog.Dispose();
             }
         }
     }
