@@ -2,7 +2,8 @@
 // HTML host control (coclass of the LxHtmlCtl type library), which AxLxHtmlControl (045) hosts where AxHost can't create
 // ActiveX controls (Mono off Windows). The page is shown through the browser stand-in of stubs/AxSHDocVw (text and title,
 // no renderer); its navigation and document events go to the advised DLxHtmlControlEvents sinks as the control raises them.
-// There is no script engine or DOM here: RunScript and the document/element members throw NotSupportedException.
+// The page's document and its elements come from the browser stand-in's document object model (stubs/mshtml); there
+// are no frames and no script engine here: RunScript and the members of other frames throw NotSupportedException.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,6 +16,7 @@ namespace LxHtmlCtl
         private readonly AxSHDocVw.AxWebBrowser _browser = new AxSHDocVw.AxWebBrowser { Dock = DockStyle.Fill };
         private readonly List<DLxHtmlControlEvents> _sinks = new List<DLxHtmlControlEvents>();
         private readonly Dictionary<string, object> _namedItems = new Dictionary<string, object>();
+        private int _raisingDocumentComplete;
 
         public LxHtmlControl()
         {
@@ -37,8 +39,16 @@ namespace LxHtmlCtl
             };
             _browser.DocumentComplete += (sender, e) =>
             {
-                foreach (DLxHtmlControlEvents sink in _sinks.ToArray())
-                    sink.OnDocumentComplete(e.pDisp, ref e.uRL, true);
+                _raisingDocumentComplete++;
+                try
+                {
+                    foreach (DLxHtmlControlEvents sink in _sinks.ToArray())
+                        sink.OnDocumentComplete(e.pDisp, ref e.uRL, true);
+                }
+                finally
+                {
+                    _raisingDocumentComplete--;
+                }
             };
         }
 
@@ -62,7 +72,7 @@ namespace LxHtmlCtl
 
         public object WebBrowser { get { return _browser; } }
 
-        public object HtmlDocument { get { return _browser.DocumentText; } }
+        public object HtmlDocument { get { return _browser.Document; } }
 
         public string HTMLString { get; set; }
 
@@ -108,13 +118,22 @@ namespace LxHtmlCtl
             throw new NotSupportedException("The HTML control stand-in has no document object model.");
         }
 
+        /// <summary>
+        /// The element of that id in the page (the top frame), or null.
+        /// </summary>
         public object get_HtmlElementEx(string bstrFrame, string bstrName)
         {
-            throw new NotSupportedException("The HTML control stand-in has no document object model.");
+            if (!string.IsNullOrEmpty(bstrFrame))
+            {
+                throw new NotSupportedException("The HTML control stand-in has no frames.");
+            }
+            return ((mshtml.HTMLDocument)_browser.Document).getElementById(bstrName);
         }
 
         /// <summary>
-        /// Shows HTMLFile, or else HTMLString (through a temporary file, as the browser loads pages only).
+        /// Shows HTMLFile, or else HTMLString (through a temporary file, as the browser loads pages only). A page shown
+        /// from a handler of the document-complete event is loaded after the handler returns, as the browser navigates
+        /// asynchronously (the handler's own state after the call is then in place).
         /// </summary>
         public void ShowContent()
         {
@@ -124,7 +143,11 @@ namespace LxHtmlCtl
                 url = Path.Combine(Path.GetTempPath(), "LxHtmlControl" + GetHashCode() + ".html");
                 File.WriteAllText(url, HTMLString);
             }
-            _browser.Navigate(string.IsNullOrEmpty(url) ? "about:blank" : url);
+            string target = string.IsNullOrEmpty(url) ? "about:blank" : url;
+            if (_raisingDocumentComplete > 0 && IsHandleCreated)
+                BeginInvoke((Action)(() => _browser.Navigate(target)));
+            else
+                _browser.Navigate(target);
         }
 
         public void AddNamedItem(object pDisp, string bstrName, object pItem, bool vbConnect)

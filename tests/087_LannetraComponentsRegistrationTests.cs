@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AxLxHtmlCtl;
 using Lannetra.Components.Registration;
 using Lannetra.Components.Registration.Model;
 using Xunit;
@@ -50,14 +54,64 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void WizardWithoutItsHtmlHostEndsWithError()
+        /// <summary>
+        /// Starts the wizard as the native product does and clicks the links of these ids on its pages in turn, as the
+        /// user would; the wizard's question whether to quit is answered with Yes.
+        /// </summary>
+        private RegistrationResult StartAndClick(params string[] linkIds)
         {
+            var links = new Queue<string>(linkIds);
+            int ticks = 0;
             using (RegistrationWizard wizard = NewWizard())
+            using (var timer = new Timer { Interval = 100 })
             {
+                timer.Tick += (sender, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().Last();
+                    AxLxHtmlControl page = form.Controls.OfType<AxLxHtmlControl>().FirstOrDefault();
+                    Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    var link = page != null && links.Count > 0 ? (mshtml.IHTMLElement)page.get_HtmlElementEx(string.Empty, links.Peek()) : null;
+                    if (yes != null)
+                        yes.PerformClick();
+                    else if (link != null)
+                    {
+                        // Clicked after the tick, as the wizard's question is a modal box that the next ticks answer.
+                        links.Dequeue();
+                        form.BeginInvoke((Action)link.click);
+                    }
+                    else if (page != null && ++ticks == 100)
+                    {
+                        form.BeginInvoke((Action)form.Close);
+                    }
+                };
+                timer.Start();
                 Assert.Equal(RegistrationResult.Unknown, wizard.RegistrationResult);
-                Assert.Equal(RegistrationResult.Error, wizard.StartRegistration());
+                RegistrationResult result = wizard.StartRegistration();
+                Assert.Empty(links);
+                Assert.Equal(result, wizard.RegistrationResult);
+                return result;
             }
+        }
+
+        [Fact]
+        public void CancelOnTheStartPageEndsWithCanceled()
+        {
+            Assert.Equal(RegistrationResult.Canceled, StartAndClick("idCancel"));
+        }
+
+        [Fact]
+        public void LaterOnTheStartPageClosesTheWizardWithoutResult()
+        {
+            // "Later" asks the wizard to close (close_request), which leaves the result as it is: the form sets no Later.
+            Assert.Equal(RegistrationResult.Unknown, StartAndClick("idLater"));
+        }
+
+        [Fact]
+        public void WithoutRegistrationServerTheWizardShowsItsNoInternetPage()
+        {
+            // The online start page can't be had, so the wizard marks the web error and shows its local no-internet page,
+            // whose link closes it.
+            Assert.Equal(RegistrationResult.ErrorWeb, StartAndClick("idStart", "idClose"));
         }
     }
 }

@@ -82,10 +82,11 @@ namespace Tests
         public void NewsAreDownloadedAndMergedWithTheOfflineNews()
         {
             const string feed = "<rss><channel><blockingInactive from=\"01.01.2000 00:00\" to=\"31.12.2099 00:00\" />"
-                + "<item><guid>n1</guid><title>Neu</title></item></channel></rss>";
+                + "<item autoselect=\"true\"><guid>n1</guid><title>Neu</title></item></channel></rss>";
             string folder = Path.Combine(Path.GetTempPath(), "news-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Startpage"));
             File.WriteAllText(Path.Combine(folder, "feed.xml"), feed);
+            File.WriteAllText(Path.Combine(folder, "Startpage", "Welcome.xml"), "<rss><channel><item><guid>w1</guid></item></channel></rss>");
             using (var server = new NewsServer(folder, 18741))
             using (var provider = new InfoCenterNewsProvider())
             {
@@ -100,6 +101,12 @@ namespace Tests
 
                 Assert.True(finished);
                 Assert.Equal(feed, File.ReadAllText(provider.OnlineNewsCacheFile));
+
+                // Merged: the online items first, then the offline ones; the first unread one marked autoselect is chosen.
+                string guid;
+                object news = provider.GetOfflineAndOnlineNewsDocument(new LXContextHelpManagerClass(), Path.Combine(folder, "Startpage"), out guid);
+                Assert.Equal("n1", guid);
+                Assert.Equal("n1Neuw1", ((MSXML2.DOMDocumentClass)news).text);
             }
 
             // The update-guarantee state reads the downloaded news: "now" lies in its time without blocking pop-ups.
@@ -110,8 +117,7 @@ namespace Tests
                 controller.UpdateOnlineState();
 
                 Assert.Equal("0", new LXContextHelpManagerClass().GetApplicationValue("datacompare.UpdateGuarantee.ShowBlocking"));
-                // The native news reader (lxiuum20.dll) is not here: the merged news hold no item to show at start.
-                Assert.Equal(0, controller.ShowInfoCenterAtStart);
+                Assert.Equal(1, controller.ShowInfoCenterAtStart);
             }
             finally
             {

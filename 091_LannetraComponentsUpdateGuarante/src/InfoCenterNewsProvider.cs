@@ -69,7 +69,11 @@ namespace Lannetra.Components.UpdateGuaranteeController
             try
             {
                 // Keine .Net-Funktionaliät verwenden, damit die Signatur exakt der C++ DLL entspricht.
-                NativeMethods.GetNewsFromFileEx(strRssFullName, "", out ppDisp, bAddRead, false, false);
+                // Off Windows (Mono) the native reader can't be loaded; its managed stand-in reads the file.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    NativeMethods.GetNewsFromFileEx(strRssFullName, "", out ppDisp, bAddRead, false, false);
+                else
+                    Lxiuum20.GetNewsFromFileEx(strRssFullName, "", out ppDisp, bAddRead, false, false);
                 if (ppDisp == null)
                 {
                     _logger.Error(CultureInfo.InvariantCulture, "GetNewsFromFile lieferte kein Ergebnis aus Datei {0}.", strRssFullName);

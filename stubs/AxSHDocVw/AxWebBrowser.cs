@@ -1,10 +1,11 @@
 // Stand-in for the Internet Explorer control (ActiveX wrapper AxSHDocVw, COM): no HTML renderer is here, so the
-// control loads the page (a file, or over HTTP), shows its text and title, and raises the browser's navigation and
-// document events as the control would.
+// control loads the page (a file, a page embedded in a module (res:), or over HTTP), shows its text and title, gives its
+// document object model (stubs/mshtml) and raises the browser's navigation and document events as the control would.
 using System;
 using System.ComponentModel;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -96,6 +97,7 @@ namespace AxSHDocVw
         {
             Controls.Add(_view);
             LocationURL = "about:blank";
+            Document = new mshtml.HTMLDocumentClass(string.Empty, LocationURL, Navigate);
         }
 
         public event DWebBrowserEvents2_BeforeNavigate2EventHandler BeforeNavigate2;
@@ -129,6 +131,11 @@ namespace AxSHDocVw
         /// The page as loaded (markup).
         /// </summary>
         public string DocumentText { get; private set; }
+
+        /// <summary>
+        /// The document object model of the page (mshtml.HTMLDocument).
+        /// </summary>
+        public object Document { get; private set; }
 
         public void BeginInit()
         {
@@ -177,6 +184,7 @@ namespace AxSHDocVw
             }
             LocationURL = url;
             DocumentText = html;
+            Document = new mshtml.HTMLDocumentClass(html, url, Navigate);
             Match title = Regex.Match(html, "<title>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             LocationName = title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value.Trim()) : url;
             _view.Text = Text(html);
@@ -210,10 +218,42 @@ namespace AxSHDocVw
             {
                 return File.ReadAllText(uri != null && uri.IsFile ? uri.LocalPath : url);
             }
+            if (uri.Scheme == "res")
+            {
+                return LoadResource(Uri.UnescapeDataString(uri.AbsolutePath));
+            }
             using (WebClient client = new WebClient())
             {
                 client.Encoding = System.Text.Encoding.UTF8;
                 return postData != null ? client.UploadString(uri, postData) : client.DownloadString(uri);
+            }
+        }
+
+        /// <summary>
+        /// A page embedded in a module, "res://module/name": the module is the longest leading part of the path that is a
+        /// file (an assembly), the rest names its manifest resource.
+        /// </summary>
+        private static string LoadResource(string path)
+        {
+            int end = path.Length;
+            while (end > 0 && !File.Exists(path.Substring(0, end)))
+            {
+                end--;
+            }
+            if (end == 0)
+            {
+                throw new FileNotFoundException("No module holds the page.", path);
+            }
+            using (Stream stream = Assembly.LoadFrom(path.Substring(0, end)).GetManifestResourceStream(path.Substring(end).TrimStart('/')))
+            {
+                if (stream == null)
+                {
+                    throw new FileNotFoundException("The module holds no such page.", path);
+                }
+                using (StreamReader reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
             }
         }
 
