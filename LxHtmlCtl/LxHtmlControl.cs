@@ -110,12 +110,16 @@ namespace LxHtmlCtl
 
         public object get_HtmlDocumentEx(string bstrFrame)
         {
-            throw new NotSupportedException("The HTML control stand-in has no document object model.");
+            if (!string.IsNullOrEmpty(bstrFrame))
+            {
+                throw new NotSupportedException("The HTML control stand-in has no frames.");
+            }
+            return _browser.Document;
         }
 
         public object get_HtmlElement(string bstrName)
         {
-            throw new NotSupportedException("The HTML control stand-in has no document object model.");
+            return get_HtmlElementEx(string.Empty, bstrName);
         }
 
         /// <summary>
@@ -123,11 +127,7 @@ namespace LxHtmlCtl
         /// </summary>
         public object get_HtmlElementEx(string bstrFrame, string bstrName)
         {
-            if (!string.IsNullOrEmpty(bstrFrame))
-            {
-                throw new NotSupportedException("The HTML control stand-in has no frames.");
-            }
-            return ((mshtml.HTMLDocument)_browser.Document).getElementById(bstrName);
+            return ((mshtml.HTMLDocument)get_HtmlDocumentEx(bstrFrame)).getElementById(bstrName);
         }
 
         /// <summary>
