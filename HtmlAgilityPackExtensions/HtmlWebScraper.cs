@@ -378,9 +378,21 @@ namespace HtmlAgilityPackExtensions
             return HtmlWebScraper.SafeSelectSingleNode(doc == null ? null : doc.DocumentNode, xpaths);
         }
 
+        /// <summary>A path that ends in an attribute ("//div[@id='menu']/@data-id") gives the attribute as a node that holds
+        /// its value under its own name and as "value" (the parser keeps attribute names in lower case).</summary>
         public static HtmlNode SafeSelectSingleNode(this HtmlNode node, string xpath)
         {
-            return node == null ? null : node.SelectSingleNode(ClassSelector(xpath));
+            Match attribute = Regex.Match(xpath, @"^(.+)/@([\w-]+)$");
+            if (node == null || !attribute.Success)
+                return node == null ? null : node.SelectSingleNode(ClassSelector(xpath));
+            string name = attribute.Groups[2].Value.ToLowerInvariant();
+            HtmlNode owner = node.SelectSingleNode(attribute.Groups[1].Value + "[@" + name + "]");
+            if (owner == null)
+                return null;
+            HtmlNode result = owner.OwnerDocument.CreateElement("attribute");
+            result.SetAttributeValue(name, owner.GetAttributeValue(name, null));
+            result.SetAttributeValue("value", owner.GetAttributeValue(name, null));
+            return result;
         }
 
         /// <summary>A selector "tag.class1.class2" as the XPath of the first element below with those classes; any other path as it is.</summary>

@@ -877,9 +877,9 @@ namespace VELSAFEN.Web.Scraper
                             {
                                 var currencyHeader = divCashnowCurr.ChildNodes[i].InnerText.Trim();
                                 var match = postRegex.Match(currencyHeader);
-                                if (match.Success && match.Groups[2].Value.Trim().Replace(" ", "").Contains(account.AccountNumber))
+                                if (match.Success && currencyHeader.Replace(" ", "").Contains(account.AccountNumber))
                                 {
-                                    currentBalance = Utilities.ParseDecimal(match.Groups[3].Value);
+                                    currentBalance = Utilities.ParseDecimal(match.Groups[2].Value) * (match.Groups[3].Value == "D" ? -1 : 1);
                                     break;
                                 }
                             }
