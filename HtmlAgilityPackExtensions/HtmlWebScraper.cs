@@ -131,10 +131,16 @@ namespace HtmlAgilityPackExtensions
             return Load(LastResponseUri.AbsoluteUri);
         }
 
-        /// <summary>Submits the page's (first) form to its action.</summary>
+        /// <summary>Submits the page's (first) form to its action, with the fields of the whole page (those outside the form
+        /// too, which the page's scripts send along).</summary>
         public HtmlDocument Post(HtmlDocument doc)
         {
-            return Post(doc.DocumentNode, (string)null);
+            HtmlNode form = doc.DocumentNode.SelectSingleNode("//form");
+            if (form == null)
+                return Post(doc.DocumentNode, (string)null);
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            AddFormFields(fields, doc.DocumentNode, null);
+            return Post(fields, form);
         }
 
         /// <summary>The address a form posts to (its action, relative to the page).</summary>

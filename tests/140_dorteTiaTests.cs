@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text;
 using Stubs.WebSites;
 using VELSAFEN.Net;
 using VELSAFEN.Web.Scraper;
@@ -8,17 +9,19 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The broker scraper dorteTia (issue 7, part 140), run as its caller runs it (BACScrapers, log-in with
-    /// user ID and customer ID, accounts, statement, holdings, end) against the site's stand-in, and one wrong customer ID.</summary>
+    /// user ID and customer ID, accounts, statement, holdings, SEPA transfer with TAN, end) against the site's stand-in, one
+    /// wrong customer ID and one TAN that is no number.</summary>
     public class DorteTiaTests
     {
         private const int Port = 18107;
 
-        private static BACMessage Begin(string customerID, out IDialog dialog)
+        private static BACMessage Begin(string customerID, out IDialog dialog, string tan = null)
         {
             BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
             dialog = BACScrapers.GetWebScraper("dorteTia");
             dialog.Ticket = new BACTicket();
             var contact = new BACContact { BankCode = "00000000", UserID = "broker1" };
+            contact["TAN"] = tan;
             contact.Accounts.Add(new BACAccount("00000000", "1234567001"));
             contact.Accounts.Add(new BACAccount("00000000", "1234567"));
             var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(customerID));
@@ -53,6 +56,14 @@ namespace Tests
                 Assert.Equal(2500.75m, statement.ClosingBalanceAmount);
                 Assert.Equal(3655.65m, statement.OpeningBalanceAmount);
 
+                // without a start date: the days back of the BPD (HIKAZS, 90)
+                order = new BACSegment(Tools.HKKAZ, 5);
+                order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
+                answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                statement = (VELSAFEN.Net.Swift.BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
+                Assert.Equal(3, statement.StatementLines.Count);
+
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
             }
@@ -75,6 +86,46 @@ namespace Tests
                 Assert.Equal(4000m, holdings.StatementOfHoldingsEntries[1].SecuritiesQuantity);
                 Assert.Equal(1000m, holdings.StatementOfHoldingsEntries[1].BlockedSecuritiesQuantity);
                 Assert.Equal(150.00m, holdings.StatementOfHoldingsEntries[0].PricePerUnitAmount);
+            }
+        }
+
+        private static BACSegment Transfer()
+        {
+            const string pain = "<Document xmlns='urn:iso:std:iso:20022:tech:xsd:pain.001.001.03'><CstmrCdtTrfInitn><PmtInf><CdtTrfTxInf><Amt><InstdAmt Ccy='EUR'>250</InstdAmt></Amt>" +
+                "<Cdtr><Nm>Max Muster</Nm></Cdtr><CdtrAcct><Id><IBAN>DE89370400440532013000</IBAN></Id></CdtrAcct><RmtInf><Ustrd>Auszahlung</Ustrd></RmtInf></CdtTrfTxInf></PmtInf></CstmrCdtTrfInitn></Document>";
+            var order = new BACSegment(Tools.HKCCS, 1) { ["SEPADescriptor1", 1] = "urn:iso:std:iso:20022:tech:xsd:pain.001.001.03", ["SEPApainMessage1", 1] = Encoding.UTF8.GetBytes(pain) };
+            order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
+            return order;
+        }
+
+        [Fact]
+        public void DorteTiaSepaTransferWithTan()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "123456").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer());
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                Assert.Equal(2250.75m, site.CashAccounts[0].Item3);
+                Assert.Equal(Tuple.Create(DateTime.Today, "Überweisung", "Auszahlung", -250m), site.Bookings.Last());
+            }
+        }
+
+        [Fact]
+        public void DorteTiaTanNoNumber()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "12ab").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer());
+                Assert.Contains("Cancel:Die Transaktion wurde nicht ausgeführt.", answer.Transactions[0].Acknowledgement.ToString());
+                Assert.Equal(2500.75m, site.CashAccounts[0].Item3);
             }
         }
 

@@ -1,5 +1,7 @@
 // Stand-in for the broker service www.draratia-brokerservice.de (scraper dorteTia, 140): log-in with user ID and
-// customer ID, the selected account, the accounts page (depot rows and the cash accounts with their balances), log-out.
+// customer ID, the selected account, the accounts page (depot rows and the cash accounts with their balances), log-out;
+// the SEPA transfer from a cash account to a registered recipient (sender, recipient and amount, purpose, then the
+// summary with a challenge that the confirmation sends back), which moves the balance and adds a booking.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,9 +27,14 @@ namespace Stubs.WebSites
         {
             Tuple.Create(DateTime.Today.AddDays(-3), "Kauf", "Wertpapierkauf 4711", -1200.00m),
             Tuple.Create(DateTime.Today.AddDays(-10), "Dividende", "Ertrag Fonds 0815", 45.10m),
-            Tuple.Create(DateTime.Today.AddDays(-90), "Gutschrift", "Einzahlung", 3000.00m),
+            Tuple.Create(DateTime.Today.AddDays(-60), "Gutschrift", "Einzahlung", 3000.00m),
         };
+        /// <summary>The recipients a transfer may go to (IBAN).</summary>
+        public readonly List<string> Recipients = new List<string> { "DE89370400440532013000" };
         public int LogOuts;
+
+        private const string SenderField = "ueberweisung:ctlupkontokorrentform7:ctlseldepotauswahlform7_hiddenSelect";
+        private const string RecipientField = "ueberweisung:ctlempfaengerformMuelleinblenden:ctlseldepotauswahlempfaengerformMueleinblenden_hiddenSelect";
 
         public IEnumerable<string> Hosts
         {
@@ -100,6 +107,10 @@ namespace Stubs.WebSites
                     }
                     csv.AppendFormat(German, "Alter Kontostand:;{0:N2} EUR|", CashAccounts[0].Item3);
                     return new SiteResponse { ContentType = "text/csv", Body = csv.ToString() };
+                case "dbbrokerservice/kontouebersicht.do":
+                    if (login == null)
+                        return Page("<div><span class='error-msg'>Bitte melden Sie sich an.</span></div>");
+                    return Transfer(request);
                 case "dbbrokerservice/Logout.do":
                     request.Session.Remove("login");
                     LogOuts++;
@@ -108,15 +119,79 @@ namespace Stubs.WebSites
             return SiteResponse.NotFound();
         }
 
+        /// <summary>The transfer form (re-drawn with what was posted), the summary with its challenge once the purpose
+        /// is given, and the booking when the confirmation sends the challenge back.</summary>
+        private SiteResponse Transfer(SiteRequest request)
+        {
+            string sender, recipient, amountText, purpose1, purpose2, security, challenge;
+            request.Form.TryGetValue(SenderField, out sender);
+            request.Form.TryGetValue(RecipientField, out recipient);
+            request.Form.TryGetValue("betragsfeld", out amountText);
+            request.Form.TryGetValue("dbuvz01", out purpose1);
+            request.Form.TryGetValue("dbuvz02", out purpose2);
+            request.Form.TryGetValue("sicherheitsdaten", out security);
+            int account = CashAccounts.FindIndex(a => a.Item1 == sender);
+            decimal amount = 0;
+            bool hasAmount = !string.IsNullOrEmpty(amountText) && decimal.TryParse(amountText.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out amount);
+            string summary = "";
+            if (request.Method == "POST" && (account < 0 || !string.IsNullOrEmpty(recipient) && !Recipients.Contains(recipient)))
+                summary = "<ol><li><span>Eingabe ungültig: Konto nicht gefunden.</span></li></ol>";
+            else if (!string.IsNullOrEmpty(security) && request.Session.TryGetValue("challenge", out challenge))
+            {
+                request.Session.Remove("challenge");
+                if (security != challenge || !hasAmount)
+                    return Main("<span class='error-msg'>Die Überweisung wurde abgelehnt.</span>");
+                var from = CashAccounts[account];
+                CashAccounts[account] = Tuple.Create(from.Item1, from.Item2, from.Item3 - amount);
+                if (account == 0)
+                    Bookings.Add(Tuple.Create(DateTime.Today, "Überweisung", (purpose1 + purpose2).Trim(), -amount));
+                return Main("<div class='erfolg'>Ihre Überweisung wurde erfolgreich ausgeführt</div>");
+            }
+            else if (hasAmount && !string.IsNullOrEmpty(purpose1))
+            {
+                if (amount <= 0 || amount > CashAccounts[account].Item3)
+                    summary = "<ol><li><span>Eingabe ungültig: Der Betrag übersteigt den Kontostand.</span></li></ol>";
+                else
+                {
+                    challenge = new Random().Next(100000, 999999).ToString(CultureInfo.InvariantCulture);
+                    request.Session["challenge"] = challenge;
+                    summary = "<input type='hidden' name='challengeId' value='" + challenge + "'/><fieldset><dl><dd><div><div class='verifikation'>" +
+                        "<label class='iconhilfe'>Hilfe</label><div class='veriflowbox'><span>TAN</span><span><input type='password' name='tan' value=''/></span></div></div></div></dd></dl></fieldset>";
+                }
+            }
+            StringBuilder senders = new StringBuilder(), senderItems = new StringBuilder(), recipients = new StringBuilder(), recipientItems = new StringBuilder();
+            foreach (var a in CashAccounts)
+            {
+                senders.AppendFormat("<option value='{0}'{1}>{0}</option>", a.Item1, a.Item1 == sender ? " selected='selected'" : "");
+                senderItems.AppendFormat("<li value='{0}'>{1}</li>", a.Item1, WebSiteServer.Escape(a.Item2));
+            }
+            foreach (string iban in Recipients)
+            {
+                recipients.AppendFormat("<option value='{0}'{1}>{0}</option>", iban, iban == recipient ? " selected='selected'" : "");
+                recipientItems.AppendFormat("<li value='{0}'>{0}</li>", iban);
+            }
+            string navi = "<form id='ueberweisung' method='post' action='/dbbrokerservice/kontouebersicht.do?event=ueberweisung'><div class='inlinenavi'><div class='auswahlklappmenu_outer'><ul>" +
+                "<li class='auswahlklappmenu_leftknopf' onclick=\"submit('ueberweisung:konto')\">Konto</li><li class='auswahlklappmenu_rightknopf' onclick=\"submit('ueberweisung:empfaenger')\">Empfänger</li>" +
+                "<li id='auswahlklappmenu_ursprungskonto'><ul class='auswahlklappmenu_ausgeklappt'><select name='" + SenderField + "'>" + senders + "</select><ul>" + senderItems + "</ul>" +
+                "<select name='" + RecipientField + "'>" + recipients + "</select><span class='sicherheitsdaten'><input name='sicherheitsdaten' value=''/></span></ul></li>" +
+                "<li id='auswahlklappmenu_ziel'><ul class='auswahlklappmenu_ausgeklappt'>" + recipientItems + "</ul></li></ul></div></div>" +
+                "<div id='verwendungszweckzeile1'><div class='EingabeVerwendungszweck'><ul><li class='auswahlklappmenu_button' onclick=\"submit('ueberweisung:zweck')\">Weiter</li></ul></div></div></form>" +
+                "<div id='verwendungszweck'><span id='verwendungszweck_1'><input id='verwendungszweck_dbuvz01' name='dbuvz01' value='" + WebSiteServer.Escape(purpose1) + "'/></span>" +
+                "<span id='verwendungszweck_2'><input id='verwendungszweck_dbuvz02' name='dbuvz02' value='" + WebSiteServer.Escape(purpose2) + "'/></span></div>";
+            return Main("<div id='epaginhalt'><div id='wrapper'><div id='kopfdetail'><div></div><div><div id='kopfdetaildepots'><div id='EingabeBetrag'><div id='Betrag'>" +
+                "<input id='betragsfeld' name='betragsfeld' value='" + WebSiteServer.Escape(amountText) + "'/></div></div></div></div></div></div></div>" +
+                "<form id='ueberweisung_summary' method='post' action='/dbbrokerservice/kontouebersicht.do?event=ueberweisung'>" + summary + "</form>", navi);
+        }
+
         private static string Row(string number, string name, decimal balance)
         {
             return string.Format(German, "<tr><td></td><td><a>{0}</a></td><td></td><td>{1}</td><td></td><td><table><tbody><tr><td>{2:N2} EUR</td></tr></tbody></table></td></tr>",
                 number, WebSiteServer.Escape(name), balance);
         }
 
-        private static SiteResponse Main(string body)
+        private static SiteResponse Main(string body, string navi = "")
         {
-            return Page("<div id='main'><div id='densomain'><div id='navi'></div>" + body + "</div></div>");
+            return Page("<div id='main'><div id='densomain'><div id='navi'>" + navi + "</div>" + body + "</div></div>");
         }
 
         private static SiteResponse Page(string body)

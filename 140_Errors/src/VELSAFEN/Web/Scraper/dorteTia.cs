@@ -276,7 +276,7 @@ namespace VELSAFEN.Web.Scraper
             // falls back to now.
             if (startDate == DateTime.MinValue)
             {
-                startDate = DateTime.Now.AddDays(-(int)contact.BankData.FindBest(BPDParameters.movementDays)["Parameter", "days"]);
+                startDate = DateTime.Now.AddDays(-(int)contact.BankData.FindBest(BPDParameters.movementDays)[Tools.DE_MAXTIME_Param, Tools.DE_DELTADAYS]);
             }
             if (endDate == DateTime.MinValue)
             {
