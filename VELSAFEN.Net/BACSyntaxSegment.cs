@@ -54,6 +54,7 @@ namespace VELSAFEN.Net
             { "HIKAZS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn,AlleKontenErlaubt:jn)" },
             { "DIKKUS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn)" },
             { "HITANS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Verfahren*(Sicherheitsfunktion:num,TanProzess,Name)" },
+            { "HIEKAS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Text(KontoauszugsnummerErlaubt:jn,QuittierungErforderlich:jn,KontoauszugsjahrErlaubt:jn,Format1)" },
             { "HIPINS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(MinPinLaenge:num,MaxPinLaenge:num,MaxTanLaenge:num,EingabeAnzahlErlaubt:jn)" },
             { "HISPAS", "Kontoverbindung*(IstSepaKonto,IBAN,BIC,Kontonummer,Unterkontomerkmal,Laenderkennzeichen,Kreditinstitutscode)" },
         };

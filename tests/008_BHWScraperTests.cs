@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Stubs.WebSites;
 using VELSAFEN.Net;
@@ -6,8 +7,8 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>BHWScraper (008) as its caller runs it (BACScrapers, log-in with the contract list, the contract statement DKBUM, end) against the
-    /// building society's stand-in, and one wrong PIN.</summary>
+    /// <summary>BHWScraper (008) as its caller runs it (BACScrapers, log-in with the contract list, the contract statement DKBUM, its
+    /// closing DKBKU and details DKBKD, end) against the building society's stand-in, and one wrong PIN.</summary>
     public class BHWScraperTests
     {
         private const int Port = 18098;
@@ -53,6 +54,48 @@ namespace Tests
 
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
+            }
+        }
+
+        [Fact]
+        public void ContractClosing()
+        {
+            using (var server = new WebSiteServer(Port, new BHWSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("24680", out dialog).Evaluate().Success());
+                var order = new BACSegment("DKBKU", 1);
+                order["Kontonummer", 1] = "DE12250100300012345678";
+                BACMessage answer = dialog.Execute(order, contact.Accounts[0]);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                BACSegment closing = Assert.Single(answer.Transactions[0].ResponseSegments);
+                Assert.Equal(-123.45m, closing["Transaktionsabschluss-1", "Umrech.Auslandswaehrung"]);
+                Assert.Equal(1.85m, closing["Transaktionsabschluss-1", "Wert"]);
+                Assert.Equal("D", closing["Transaktionsabschluss-1", "D-C"]);
+                Assert.Equal("Bausparvertrag", closing["Transaktionsabschluss-1", "Unbekannt"]);
+            }
+        }
+
+        [Fact]
+        public void ContractDetails()
+        {
+            using (var server = new WebSiteServer(Port, new BHWSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("24680", out dialog).Evaluate().Success());
+                var order = new BACSegment("DKBKD", 1);
+                order["Kontonummer", 1] = "DE12250100300012345678";
+                BACMessage answer = dialog.Execute(order, contact.Accounts[0]);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                BACSegment details = Assert.Single(answer.Transactions[0].ResponseSegments);
+                Assert.Equal(new DateTime(2015, 3, 1), details["Kontostand", "Beginn"]);
+                Assert.Equal(new DateTime(2035, 3, 1), details["Kontostand", "Ende"]);
+                Assert.Equal(1.5m, details["Kontostand", "Zinssatz"]);
+                Assert.Equal("DE12250100300012345678", details["Kontostand", "Kontonummer"]);
+                Assert.Equal(-123.45m, details["Saldo", "Wert"]);
+                Assert.Equal(1.85m, details["Transaktionsabschluss", "Wert"]);
             }
         }
 

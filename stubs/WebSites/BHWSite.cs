@@ -1,5 +1,6 @@
 // Stand-in for the BHW building-society web banking (bhw.iibserval.net, scraper BHWScraper, 008): log-in with user ID
-// and PIN in two steps, the administration page, the contract list with balances, log-out.
+// and PIN in two steps, the administration page, the contract list with balances, a contract's bookings and its data
+// (terms, balance, the interest of the year's closing), log-out.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,6 +15,10 @@ namespace Stubs.WebSites
 
         public readonly List<CardCustomer> Customers = new List<CardCustomer>();
         public int LogOuts;
+        /// <summary>The contract's terms: its start, its end and its interest rate (percent a year).</summary>
+        public DateTime Start = new DateTime(2015, 3, 1);
+        public DateTime End = new DateTime(2035, 3, 1);
+        public decimal Rate = 1.5m;
 
         /// <summary>A customer 1234567 (PIN 24680) with the building-society contract DE12250100300012345678.</summary>
         public BHWSite()
@@ -57,7 +62,7 @@ namespace Stubs.WebSites
             {
                 Card contract = customer.Cards[0];
                 return Page(string.Format(German, "<a href='/{0}2'>Abmelden</a><div id='banking'><table><tbody><tr><td><form action='konto'><table><tbody><tr>" +
-                    "<a href='saldo'>{1}</a><a number='1' href='umsaetze'>Ums&auml;tze</a><a><span><i>{2}</i><i>Inhaber: {3:N2} EUR</i></span></a>" +
+                    "<a href='saldo'>{1}</a><a number='2' href='vertrag'>Vertragsdaten</a><a><span><i>{2}</i><i>Inhaber: {3:N2} EUR</i></span></a>" +
                     "<a><i>Details</i><i number='1'>laden</i></a><span>Vertrag</span><span>{2}</span></tr></tbody></table></form></td></tr></tbody></table>" +
                     "<table><tr><td>Kontonummer: {4} Anrede: Frau</td></tr></table></div>",
                     UserPage, contract.Number, WebSiteServer.Escape(contract.Name), contract.Balance, customer.Login));
@@ -69,6 +74,14 @@ namespace Stubs.WebSites
                     "<td><i>Text</i><i>{3}</i></td><td><i>Betrag</i><i>{4:N2} EUR</i></td></tr>", "", b.Date, b.ValueDate, WebSiteServer.Escape(b.Text), b.Amount)));
                 return Page("<div id='banking'><table><tbody><tr><td><form action='konto'><table><tbody>" + rows +
                     "</tbody></table></form></td></tr></tbody></table></div>");
+            }
+            if (request.Path == "pisa-dda/2")
+            {
+                Card contract = customer.Cards[0];
+                return Page(string.Format(German, "<div id='banking'><table><tbody><tr><td>{0:dd.MM.yyyy}</td><td>Buchungstext {1}</td><td><div>{2}</div></td>" +
+                    "<td><div>{3:dd.MM.yyyy}</div></td><td><div>{4:N2} %</div></td></tr><tr><td>Guthaben</td><td>{5:N2} EUR</td></tr>" +
+                    "<tr><td>Abschlusszinsen</td><td>{6:N2} EUR</td></tr></tbody></table><table><tr><td>{1} {2} Anrede: Frau</td></tr></table></div>",
+                    Start, WebSiteServer.Escape(contract.Name), contract.Number, End, Rate, contract.Balance, Math.Round(contract.Balance * Rate / 100, 2)));
             }
             if (request.Path == UserPage + "2")
             {
