@@ -55,6 +55,7 @@ namespace VELSAFEN.Net
             { "DIKKUS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn)" },
             { "HITANS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Verfahren*(Sicherheitsfunktion:num,TanProzess,Name)" },
             { "HICSES", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(MinVorlaufzeit:num,MaxVorlaufzeit:num)" },
+            { "HIEKAS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Text(KontoauszugsnummerErlaubt:jn,QuittierungErforderlich:jn,KontoauszugsjahrErlaubt:jn,Format1)" },
             { "HIPINS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(MinPinLaenge:num,MaxPinLaenge:num,MaxTanLaenge:num,EingabeAnzahlErlaubt:jn)" },
             { "HISPAS", "Kontoverbindung*(IstSepaKonto,IBAN,BIC,Kontonummer,Unterkontomerkmal,Laenderkennzeichen,Kreditinstitutscode)" },
         };
