@@ -3,12 +3,15 @@ using System.Linq;
 using System.Windows.Forms;
 using Valvavel.ServiceCloud.Core;
 using Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Core.Forms;
+using Valvavel.ServiceCloud.Services.OnlineBackup.Interfaces;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// The platform's dialogs (097) under Xvfb: the message boxes that ShowUI opens and the diagnose tool.
+    /// The platform's dialogs (097) under Xvfb: the message boxes that ShowUI opens and the diagnose tool; the online
+    /// service's log-in dialog (101).
     /// </summary>
     public class ServiceCloudCoreUITests : ServiceCloudStandIn
     {
@@ -57,6 +60,54 @@ namespace Tests
             }
 
             Assert.Equal("Die Verbindung zum Internet wurde hergestellt.", state);
+        }
+
+        [Theory]
+        [InlineData("geheim", "anna@example.org")]
+        [InlineData("falsch", null)]
+        public void SignInWithoutUserAsksForEMailAndPassword(string password, string user)
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            var service = (IOnlineBackupService)Platform.GetService("SIDN0025");
+            string title = null;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is OnlineLoginForm && f.Visible);
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                title = dialog.Text;
+                // Typed as a user does: each box hands its text on when the focus leaves it.
+                Control email = dialog.Controls.Find("_textBoxEmail", true)[0], pass = dialog.Controls.Find("_textBoxPass", true)[0];
+                var ok = (Button)dialog.Controls.Find("_buttonOk", true)[0];
+                email.Focus();
+                email.Text = "anna@example.org";
+                pass.Focus();
+                pass.Text = password;
+                ok.Focus();
+                ok.PerformClick();
+            };
+            timer.Start();
+            bool signedIn;
+            try
+            {
+                signedIn = service.DoBizPlatformLogin();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+
+            Assert.Equal("Anmeldung beim Online-Backup", title);
+            Assert.Equal(user != null, signedIn);
+            Assert.Equal(user, signedIn ? Server.UserOf(service.LexSessionToken.Value) : null);
+            if (signedIn)
+            {
+                Assert.Equal(user, service.OnlineUser);
+            }
         }
 
         private static IEnumerable<Control> All(Control parent)

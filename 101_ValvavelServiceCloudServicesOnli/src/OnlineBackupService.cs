@@ -255,8 +255,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Core
         {
             var credentials = new Credentials();
 
-            // Certificate mode sends no e-mail or password; password mode needs OnlineUser to be
-            // set, because its getter requires a non-empty value.
+            // Certificate mode sends no e-mail or password; password mode asks the user for them in
+            // the log-in dialog (OnlineUser's getter requires a non-empty value).
             if (certificateOnlyLogin)
             {
                 Logger.Info("ConnectBizPlatform - anonymously");
@@ -265,6 +265,15 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Core
             else
             {
                 Logger.Info("ConnectBizPlatform - email and password");
+                using (var loginForm = new OnlineLoginForm { OnlineUser = _onlineUser, OnlineCredentials = OnlineUserPassword })
+                {
+                    if (loginForm.ShowDialog() != DialogResult.OK)
+                    {
+                        return false;
+                    }
+                    OnlineUser = loginForm.OnlineUser;
+                    OnlineUserPassword = loginForm.OnlineCredentials;
+                }
                 credentials.Mode = Credentials.LogonMode.Password;
                 credentials.EMail = OnlineUser;
                 credentials.Password = OnlineUserPassword;
@@ -303,8 +312,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Core
 				return false;
 			}
 
-			// Only personalized accounts go on to the account lookup; others succeed only in
-			// anonymous debug mode.
+			// Only personalized accounts go on to the account lookup; others succeed in anonymous
+			// debug mode, or go on once the user has logged on with e-mail and password.
 			if (false == (AccountState.Personalized == (BusinessPlatform.AccountState & AccountState.Personalized)))
 			{
 			    if (IsAnonymousDebugMode)
@@ -321,7 +330,10 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Core
 			        _lexSessionToken = new SessionToken(new GalraliaOnlineBackupApiFactory().CreateDebugToken(OnlineUser, 1024));
                     return true;
 			    }
-				return false;
+				if (false == ConnectBizPlatform(false))
+				{
+					return false;
+				}
 			}
 
 			Logger.Info("Personalized login (AccountState is Personalized)");
