@@ -288,13 +288,13 @@ namespace VELSAFEN.Net
 
         private Group FindGroup(string name, bool create)
         {
+            BACSyntaxSegment syntax = Syntax;
+            int position = syntax == null ? -1 : syntax.GroupPosition(name);
             foreach (Group g in groups)
-                if (g.Name == name)
+                if (g.Name == name || (position > 0 && syntax.GroupPosition(g.Name) == position))
                     return g;
             if (!create)
                 return null;
-            BACSyntaxSegment syntax = Syntax;
-            int position = syntax == null ? -1 : syntax.GroupPosition(name);
             if (position > 0)
             {
                 while (groups.Count < position - 1)
@@ -409,17 +409,21 @@ namespace VELSAFEN.Net
                     return n >= 1 && n <= Elements.Count ? Elements[n - 1] : null;
                 }
                 string name = Convert.ToString(key, CultureInfo.InvariantCulture);
+                int position = syntax == null ? -1 : syntax.ElementPosition(Name, name);
                 foreach (Element e in Elements)
-                    if (e.Name == name)
+                    if (e.Name == name || (position > 0 && syntax.ElementPosition(Name, e.Name) == position))
                         return e;
                 if (!create)
                     return null;
-                int position = syntax == null ? -1 : syntax.ElementPosition(Name, name);
                 if (position > 0)
                 {
+                    // An element written under a name the syntax does not know may hold the place: then it is added.
                     Element e = Find(position, true);
-                    e.Name = name;
-                    return e;
+                    if (e.Value == null || syntax.ElementPosition(Name, e.Name) == position)
+                    {
+                        e.Name = name;
+                        return e;
+                    }
                 }
                 Element added = new Element { Name = name };
                 Elements.Add(added);

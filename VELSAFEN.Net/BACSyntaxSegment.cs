@@ -10,6 +10,14 @@ namespace VELSAFEN.Net
         public string Group { get; set; }
         public string Name { get; set; }
         public string DataType { get; set; }
+
+        /// <summary>Other names the scrapers write this element under.</summary>
+        internal string[] Aliases = new string[0];
+
+        internal bool Is(string name)
+        {
+            return Name == name || Array.IndexOf(Aliases, name) >= 0;
+        }
     }
 
     public class BACSyntaxElements : List<BACSyntaxElement>
@@ -23,10 +31,12 @@ namespace VELSAFEN.Net
     /// <summary>
     /// The syntax of a segment type: the names of its data element groups and elements in their order, so that
     /// segments read from FinTS text can be addressed by name. A group written <c>Name*</c> repeats (Name1, Name2...).
+    /// <c>Name|Other</c> also knows a group or element under the name a scraper writes; <c>_</c> is a place no name is
+    /// known for. A definition keyed <c>TYPE:version</c> holds the layout that the scrapers write for that version.
     /// </summary>
     public class BACSyntaxSegment
     {
-        private const string KTV = "(Kontonummer,Unterkontomerkmal,Laenderkennzeichen:num,Kreditinstitutscode)";
+        private const string KTV = "(Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kreditinstitutscode|BLZ)";
         private const string Saldo = "(SollHaben,Wert:wrt,Waehrung,Datum:dat)";
 
         private static readonly Dictionary<string, string> Definitions = new Dictionary<string, string>
@@ -49,7 +59,17 @@ namespace VELSAFEN.Net
             { "HIRMS", "Rueckmeldung*(Code,Bezugselement,Text,Text1,Text2,Text3,Text4,Text5,Text6,Text7,Text8,Text9,Text10)" },
             { "HIBPA", "BPDVersion1:num KTV1(Laenderkennzeichen:num,Kreditinstitutscode) Kreditinstitutsbezeichnung1 AnzahlGeschaeftsvorfallarten1:num" },
             { "HIUPA", "KundenID1 UPDVersion1:num UPDVerwendung1:num" },
-            { "HIUPD", "KTV1" + KTV + " IBAN1 KundenID1 Kontoart1:num Kontowaehrung1 NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1" },
+            { "HIUPD", "KTV1|KTV" + KTV + " IBAN1 KundenID1|Kunden-ID Kontoart1|Kontoart Kontowaehrung1|Kontowährung NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1|Kontoproduktbezeichnung" },
+            // The layouts the scrapers write by position (0-based group and element indexes): PrivoRa's account
+            // (HISAL 5) and its card balance and bookings (HIKAU 1), dorteTia's balance (HISAL 6; BankOfScotland's
+            // names join it) and its accounts (HIUPD 3).
+            { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
+            { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
+                "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
+                "Buchungstext1,Buchungstext2,Buchungstext3,Buchungstext4,nachsichtig:jn)" },
+            { "HISAL:6", "_ KTV1|Kontoverbindung(_,Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kontowaehrung,_,_,Kreditinstitutscode|BLZ) " +
+                "Kontowaehrung1|Kontowährung _ _ Kontoproduktbezeichnung1|Kontoproduktbezeichnung GebuchterSaldo1|Saldo(_,Waehrung|Währung,SollHaben|Kreditkennzeichen,Datum:dat,Wert|Betrag:wrt)" },
+            { "HIUPD:3", "_ _ _ _ KTV1(_,Kontonummer,Unterkontomerkmal,Laenderkennzeichen,Kontowaehrung)" },
             { "HISALS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num" },
             { "HIKAZS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn,AlleKontenErlaubt:jn)" },
             { "DIKKUS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn)" },
@@ -62,6 +82,7 @@ namespace VELSAFEN.Net
 
         private readonly List<string> groupNames = new List<string>();
         private readonly Dictionary<string, List<BACSyntaxElement>> elements = new Dictionary<string, List<BACSyntaxElement>>();
+        private readonly Dictionary<string, string> aliases = new Dictionary<string, string>();
         private string repeatedGroup;
         private BACSyntaxElements syntaxElements = new BACSyntaxElements();
 
@@ -80,11 +101,12 @@ namespace VELSAFEN.Net
             lock (Cache)
             {
                 BACSyntaxSegment syntax;
-                if (!Cache.TryGetValue(type, out syntax))
+                string key = type + ":" + version.ToString(CultureInfo.InvariantCulture);
+                if (!Cache.TryGetValue(key, out syntax))
                 {
                     string definition;
-                    syntax = Definitions.TryGetValue(type, out definition) ? Parse(type, definition) : null;
-                    Cache[type] = syntax;
+                    syntax = Definitions.TryGetValue(key, out definition) || Definitions.TryGetValue(type, out definition) ? Parse(type, definition) : null;
+                    Cache[key] = syntax;
                 }
                 return syntax;
             }
@@ -98,12 +120,12 @@ namespace VELSAFEN.Net
                 int open = part.IndexOf('(');
                 string head = open < 0 ? part : part.Substring(0, open);
                 string[] nameType = head.Split(':');
-                string name = nameType[0];
-                if (name.EndsWith("*", StringComparison.Ordinal))
-                {
-                    name = name.TrimEnd('*');
+                string[] names = nameType[0].TrimEnd('*').Split('|');
+                string name = names[0] == "_" ? "_" + (syntax.groupNames.Count + 1).ToString(CultureInfo.InvariantCulture) : names[0];
+                foreach (string alias in names)
+                    syntax.aliases[alias] = name;
+                if (nameType[0].EndsWith("*", StringComparison.Ordinal))
                     syntax.repeatedGroup = name;
-                }
                 else
                     syntax.groupNames.Add(name);
                 List<BACSyntaxElement> list = new List<BACSyntaxElement>();
@@ -113,7 +135,9 @@ namespace VELSAFEN.Net
                     foreach (string e in part.Substring(open + 1, part.Length - open - 2).Split(','))
                     {
                         string[] en = e.Split(':');
-                        list.Add(new BACSyntaxElement { Group = name, Name = en[0], DataType = en.Length > 1 ? en[1] : "an" });
+                        string[] elementNames = en[0].Split('|');
+                        list.Add(new BACSyntaxElement { Group = name, Name = elementNames[0] == "_" ? "_" + (list.Count + 1).ToString(CultureInfo.InvariantCulture) : elementNames[0],
+                            Aliases = elementNames, DataType = en.Length > 1 ? en[1] : "an" });
                     }
                 syntax.elements[name] = list;
                 syntax.syntaxElements.AddRange(list);
@@ -131,9 +155,22 @@ namespace VELSAFEN.Net
                 : position.ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The syntax's own name of a group that a scraper names otherwise (e.g. Umsatz3 for buchung3).</summary>
+        private string Canonical(string name)
+        {
+            string canonical;
+            if (aliases.TryGetValue(name, out canonical))
+                return canonical;
+            foreach (KeyValuePair<string, string> alias in aliases)
+                if (alias.Value == repeatedGroup && name.Length > alias.Key.Length && name.StartsWith(alias.Key, StringComparison.Ordinal) && char.IsDigit(name[alias.Key.Length]))
+                    return repeatedGroup + name.Substring(alias.Key.Length);
+            return name;
+        }
+
         /// <summary>The 1-based position of a group, or -1.</summary>
         public int GroupPosition(string name)
         {
+            name = Canonical(name);
             int index = groupNames.IndexOf(name);
             if (index >= 0)
                 return index + 1;
@@ -147,6 +184,7 @@ namespace VELSAFEN.Net
         private List<BACSyntaxElement> GroupElements(string group)
         {
             List<BACSyntaxElement> list;
+            group = Canonical(group);
             if (elements.TryGetValue(group, out list))
                 return list;
             if (repeatedGroup != null && GroupPosition(group) > groupNames.Count)
@@ -163,14 +201,14 @@ namespace VELSAFEN.Net
         public int ElementPosition(string group, string name)
         {
             List<BACSyntaxElement> list = GroupElements(group);
-            int index = list == null ? -1 : list.FindIndex(e => e.Name == name);
+            int index = list == null ? -1 : list.FindIndex(e => e.Is(name));
             return index < 0 ? -1 : index + 1;
         }
 
         public BACSyntaxElement FindElement(string group, string name)
         {
             List<BACSyntaxElement> list = GroupElements(group);
-            return list == null ? null : list.Find(e => e.Name == name);
+            return list == null ? null : list.Find(e => e.Is(name));
         }
     }
 }

@@ -60,6 +60,12 @@ namespace Tests
                 Assert.Equal(-250.75m, statement.ClosingBalanceAmount);
                 Assert.Equal("GBP", statement.ClosingBalanceCurrencyCode);
 
+                var hksal = new BACSegment(Tools.HKSAL, 6) { [Tools.DE_KTF5, 1] = false };
+                hksal.InsertOrderingAccount(new BACAccount("801010", "00123456"));
+                BACSegment balance = Assert.Single(dialog.Execute(hksal).Transactions[0].ResponseSegments);
+                Assert.Equal(250.75m, balance["GebuchterSaldo1", Tools.DE_VALUE]);
+                Assert.Equal("D", balance["GebuchterSaldo1", "SollHaben"]);
+
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
             }

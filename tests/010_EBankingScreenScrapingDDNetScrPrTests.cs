@@ -159,7 +159,7 @@ namespace Tests
 
         public DDNetScrProxyTests()
         {
-            server = new WebSiteServer(18097, site);
+            server = new WebSiteServer(18097, site, new PrivoRaSite());
             server.Start();
             host.Tan = () => site.LastTan;
             native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
@@ -247,6 +247,19 @@ namespace Tests
             Assert.Equal("Miete Januar", booking.SelectSingleNode("PURPOSE/TEXT").InnerText);
             Assert.Equal("1984.56", turnover.SelectSingleNode("//OPENING_BALANCE/VALUE").InnerText);
             Assert.Equal("1234.56", turnover.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
+        }
+
+        [Fact]
+        public void CardAccountBalanceAndBookingsComeFromTheCardScraper()
+        {
+            XmlDocument signOn = Xml(proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>02016000</FI><USERID>12345678</USERID><PIN>654321</PIN></ACCOUNT_INFO>"));
+            Assert.Equal("4711081512345678", signOn.SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
+            const string card = "<ACCOUNT><ACCOUNTID>4711081512345678</ACCOUNTID><FI>02016000</FI></ACCOUNT>";
+            XmlNode value = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='BALANCE'>" + card + "</TRANSACTION>")).SelectSingleNode("/RESPONSE/BALANCE/VALUE");
+            Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
+            XmlDocument turnover = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='TRANSACTION_LIST'>" + card + string.Format(CultureInfo.InvariantCulture,
+                "<FROM><DATE YEAR='{0:yyyy}' MONTH='{0:MM}' DAY='{0:dd}'/></FROM></TRANSACTION>", DateTime.Today.AddDays(-30))));
+            Assert.Equal(new[] { "45.10", "78.35" }, turnover.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
         }
 
         private string Transfer(string amount)

@@ -53,6 +53,12 @@ namespace Tests
                 Assert.Equal(2500.75m, statement.ClosingBalanceAmount);
                 Assert.Equal(3655.65m, statement.OpeningBalanceAmount);
 
+                var hksal = new BACSegment(Tools.HKSAL, 6) { [Tools.DE_KTF5, 1] = false };
+                hksal.InsertOrderingAccount(new BACAccount("00000000", "1234567001"));
+                BACSegment balance = Assert.Single(dialog.Execute(hksal).Transactions[0].ResponseSegments);
+                Assert.Equal(2500.75m, balance["GebuchterSaldo1", Tools.DE_VALUE]);
+                Assert.Equal("C", balance["GebuchterSaldo1", "SollHaben"]);
+
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
             }

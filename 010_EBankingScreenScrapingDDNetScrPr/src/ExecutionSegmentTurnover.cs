@@ -78,7 +78,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             List<BACSwiftStatement> booked = new List<BACSwiftStatement>();
             List<BACSwiftStatement> unbooked = new List<BACSwiftStatement>();
             foreach (BACSegment segment in FindResponseSegments(bacMessage, null)) {
-                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", 1]));
+                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", 1] ?? ReadCardStatement(segment)));
                 if (m_bIncludeUnbooked) {
                     unbooked.AddRange(ReadStatements(segment["NichtGebuchteUmsaetze1", 1]));
                 }
@@ -116,6 +116,50 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
                 return BACSwiftStatement.Parse(BACSegment.WireEncoding.GetString((byte[])value));
             }
             return new BACSwiftStatement[0];
+        }
+
+        /// <summary>
+        /// A card's answer holds no MT940 text but its balance (GebuchterSaldo1) and a group per booking (Umsatz1, 2...):
+        /// read as a statement that closes with the balance; null if the segment holds no balance.
+        /// </summary>
+        private static BACSwiftStatement ReadCardStatement(BACSegment segment)
+        {
+            if (segment["GebuchterSaldo1", "Wert"] == null) {
+                return null;
+            }
+            BACSwiftStatement statement = new BACSwiftStatement();
+            statement.ClosingBalanceAmount = Signed(segment["GebuchterSaldo1", "Wert"], segment["GebuchterSaldo1", "SollHaben"]);
+            statement.ClosingBalanceCurrencyCode = segment["GebuchterSaldo1", "Waehrung"] as string ?? "EUR";
+            statement.ClosingBalanceDate = statement.OpeningBalanceDate = (segment["GebuchterSaldo1", "Datum"] as DateTime?) ?? DateTime.Today;
+            statement.OpeningBalanceAmount = statement.ClosingBalanceAmount;
+            statement.OpeningBalanceCurrencyCode = statement.ClosingBalanceCurrencyCode;
+            for (int i = 1; segment["Umsatz" + i, "Buchungsdatum"] is DateTime; i++) {
+                string group = "Umsatz" + i.ToString(CultureInfo.InvariantCulture);
+                BACSwiftStatementLine line = new BACSwiftStatementLine(statement);
+                line.EntryDate = (DateTime)segment[group, "Buchungsdatum"];
+                line.ValidityDate = (segment[group, "Valuta"] as DateTime?) ?? line.EntryDate;
+                line.Amount = Signed(segment[group, "Betrag"] ?? 0m, segment[group, "SollHaben"]);
+                line.CurrencyCode = segment[group, "Waehrung"] as string ?? statement.ClosingBalanceCurrencyCode;
+                for (int n = 1; n <= 4; n++) {
+                    string text = Convert.ToString(segment[group, "Buchungstext" + n]).Trim();
+                    if (text.Length > 0) {
+                        line.PurposeLines.Add(text);
+                    }
+                }
+                statement.Add(line);
+                statement.OpeningBalanceAmount -= line.Amount;
+                if (line.EntryDate < statement.OpeningBalanceDate) {
+                    statement.OpeningBalanceDate = line.EntryDate;
+                }
+            }
+            return statement;
+        }
+
+        /// <summary>An unsigned amount with its debit/credit mark (D: debit).</summary>
+        private static decimal Signed(object amount, object debitCredit)
+        {
+            decimal value = Convert.ToDecimal(amount, CultureInfo.InvariantCulture);
+            return Convert.ToString(debitCredit) == "D" ? -value : value;
         }
         #endregion
 
