@@ -38,6 +38,8 @@ namespace VELSAFEN.Net
     {
         private const string KTV = "(Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kreditinstitutscode|BLZ)";
         private const string Saldo = "(SollHaben,Wert:wrt,Waehrung,Datum:dat)";
+        private const string CardSaldo = "(Kontonummer,Wert|BPDExtendedFieldCurrency|amount:wrt,SollHaben|BPDExtendedFieldCurrencyType|shift," +
+            "Waehrung|BPDExtendedFieldCurrencyFinalCurrency|currency,Datum|BPDExtendedFieldAccountPartnerBIC|date:dat)";
 
         private static readonly Dictionary<string, string> Definitions = new Dictionary<string, string>
         {
@@ -61,15 +63,24 @@ namespace VELSAFEN.Net
             { "HIUPA", "KundenID1 UPDVersion1:num UPDVerwendung1:num" },
             { "HIUPD", "KTV1|KTV" + KTV + " IBAN1 KundenID1|Kunden-ID Kontoart1|Kontoart Kontowaehrung1|Kontowährung NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1|Kontoproduktbezeichnung" },
             // The layouts the scrapers write by position (0-based group and element indexes): PrivoRa's account
-            // (HISAL 5) and its card balance and bookings (HIKAU 1), dorteTia's balance (HISAL 6; BankOfScotland's
-            // names join it) and its accounts (HIUPD 3).
+            // (HISAL 5) and its card balance and bookings (HIKAU 1), dorteTia's balance (HISAL 6; BankOfScotland's and
+            // MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's names join it), MilesAndMore's card
+            // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
+            // balance (HIKAS 1).
             { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
             { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
                 "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
                 "Buchungstext1,Buchungstext2,Buchungstext3,Buchungstext4,nachsichtig:jn)" },
             { "HISAL:6", "_ KTV1|Kontoverbindung(_,Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kontowaehrung,_,_,Kreditinstitutscode|BLZ) " +
-                "Kontowaehrung1|Kontowährung _ _ Kontoproduktbezeichnung1|Kontoproduktbezeichnung GebuchterSaldo1|Saldo(_,Waehrung|Währung,SollHaben|Kreditkennzeichen,Datum:dat,Wert|Betrag:wrt)" },
-            { "HIUPD:3", "_ _ _ _ KTV1(_,Kontonummer,Unterkontomerkmal,Laenderkennzeichen,Kontowaehrung)" },
+                "Kontowaehrung1|Kontowährung _ _ Kontoproduktbezeichnung1|Kontoproduktbezeichnung GebuchterSaldo1|Saldo|balance(_,Waehrung|Währung|currency,SollHaben|Kreditkennzeichen|shift,Datum|date:dat,Wert|Betrag|amount:wrt)" },
+            { "HIUPD:3", "_ _ _ _ KTV1|CommStructureRespIDHIUPA(_,Kontonummer|BPDExtendedFieldBankAccountNum,Unterkontomerkmal,Laenderkennzeichen,Kontowaehrung)" },
+            { "HIKAS:1", "GebuchterSaldo1|RespMessageHIKAS" + CardSaldo },
+            { "HIKAZ:1", "_ KTV1(_,Kontonummer) VerfuegbarerBetrag1(_,Wert:wrt,SollHaben,Waehrung) Kreditlimit1(_,Wert:wrt,SollHaben,Waehrung,Datum:dat) " +
+                "GebuchterSaldo1|RespMessageHIKAZ|kontonr" + CardSaldo + " KundenID1|BPDExtendedFieldBankAccountNum|cardid KundenID2|BPDExtendedFieldAccountID|visaid " +
+                "Umsatz|MT940Field1|stla.*(Kontonummer|BPDExtendedFieldBankAccountNum|acctid,Buchungsdatum|BPDExtendedFieldAccountID|bookdate:dat," +
+                "Valuta|BPDExtendedFieldBankName|postdate:dat,Betrag|BPDExtendedFieldCurrency|value:wrt,Waehrung|BPDExtendedFieldCurrencyType|currency," +
+                "SollHaben|BPDExtendedFieldCurrencyFinalCurrency|shift,Buchungstext1|BPDGVVersion|textkey,Buchungstext2|BPDVUPA|primanotanr," +
+                "Buchungstext3|BPDElementName|purpose,Buchungstext4|BPDMaxTransfersSummary|purpose2,Gebucht|BPDMaxMsgSizeSummary|status:jn,_|valutadate:dat)" },
             { "HISALS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num" },
             { "HIKAZS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn,AlleKontenErlaubt:jn)" },
             { "DIKKUS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn)" },
