@@ -131,10 +131,16 @@ namespace HtmlAgilityPackExtensions
             return Load(LastResponseUri.AbsoluteUri);
         }
 
-        /// <summary>Submits the page's (first) form to its action.</summary>
+        /// <summary>Submits the page's (first) form to its action, with the fields of the whole page (those outside the form
+        /// too, which the page's scripts send along).</summary>
         public HtmlDocument Post(HtmlDocument doc)
         {
-            return Post(doc.DocumentNode, (string)null);
+            HtmlNode form = doc.DocumentNode.SelectSingleNode("//form");
+            if (form == null)
+                return Post(doc.DocumentNode, (string)null);
+            FormFields fields = new UrlEncodedFormFields(Encoding.UTF8);
+            AddFormFields(fields, doc.DocumentNode, null);
+            return Post(fields, form);
         }
 
         /// <summary>The address a form posts to (its action, relative to the page).</summary>
@@ -378,9 +384,21 @@ namespace HtmlAgilityPackExtensions
             return HtmlWebScraper.SafeSelectSingleNode(doc == null ? null : doc.DocumentNode, xpaths);
         }
 
+        /// <summary>A path that ends in an attribute ("//div[@id='menu']/@data-id") gives the attribute as a node that holds
+        /// its value under its own name and as "value" (the parser keeps attribute names in lower case).</summary>
         public static HtmlNode SafeSelectSingleNode(this HtmlNode node, string xpath)
         {
-            return node == null ? null : node.SelectSingleNode(ClassSelector(xpath));
+            Match attribute = Regex.Match(xpath, @"^(.+)/@([\w-]+)$");
+            if (node == null || !attribute.Success)
+                return node == null ? null : node.SelectSingleNode(ClassSelector(xpath));
+            string name = attribute.Groups[2].Value.ToLowerInvariant();
+            HtmlNode owner = node.SelectSingleNode(attribute.Groups[1].Value + "[@" + name + "]");
+            if (owner == null)
+                return null;
+            HtmlNode result = owner.OwnerDocument.CreateElement("attribute");
+            result.SetAttributeValue(name, owner.GetAttributeValue(name, null));
+            result.SetAttributeValue("value", owner.GetAttributeValue(name, null));
+            return result;
         }
 
         /// <summary>A selector "tag.class1.class2" as the XPath of the first element below with those classes; any other path as it is.</summary>
