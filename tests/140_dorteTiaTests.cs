@@ -64,6 +64,12 @@ namespace Tests
                 statement = (VELSAFEN.Net.Swift.BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
                 Assert.Equal(3, statement.StatementLines.Count);
 
+                var hksal = new BACSegment(Tools.HKSAL, 6) { [Tools.DE_KTF5, 1] = false };
+                hksal.InsertOrderingAccount(new BACAccount("00000000", "1234567001"));
+                BACSegment balance = Assert.Single(dialog.Execute(hksal).Transactions[0].ResponseSegments);
+                Assert.Equal(2500.75m, balance["GebuchterSaldo1", Tools.DE_VALUE]);
+                Assert.Equal("C", balance["GebuchterSaldo1", "SollHaben"]);
+
                 dialog.Disconnect();
                 Assert.Equal(1, site.LogOuts);
             }
