@@ -38,7 +38,7 @@ namespace Tests
             {
                 for (int i = 0; i < 200; i++)
                 {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
                     if (form != null)
                     {
                         form.Invoke(new Action(() => { seen(form.Text); form.Close(); }));

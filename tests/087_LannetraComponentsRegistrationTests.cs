@@ -67,7 +67,9 @@ namespace Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    Form form = Application.OpenForms.Cast<Form>().Last();
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                    if (form == null)
+                        return;
                     AxLxHtmlControl page = form.Controls.OfType<AxLxHtmlControl>().FirstOrDefault();
                     Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                     var link = page != null && links.Count > 0 ? (mshtml.IHTMLElement)page.get_HtmlElementEx(string.Empty, links.Peek()) : null;

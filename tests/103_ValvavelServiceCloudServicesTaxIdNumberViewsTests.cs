@@ -53,7 +53,8 @@ namespace Tests
             timer.Tick += (sender, e) =>
             {
                 Form view = Application.OpenForms.OfType<MainView>().FirstOrDefault();
-                if (view == null || view.IsDisposed)
+                // Until the wizard is shown, a tick (from a message loop before its own) must not close it.
+                if (view == null || view.IsDisposed || !view.Visible)
                 {
                     return;
                 }
