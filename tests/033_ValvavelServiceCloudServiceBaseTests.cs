@@ -33,17 +33,23 @@ namespace Tests
             // The dialog closes itself once it sees the order; should it not, the test fails after a minute instead of
             // waiting forever.
             var watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
+            string shown = "closed by itself";
             watchdog.Tick += (sender, e) =>
             {
+                shown = string.Empty;
                 foreach (System.Windows.Forms.Form form in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
+                {
+                    shown += form.Text + ": " + string.Join(" | ", System.Linq.Enumerable.Select(System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.Cast<System.Windows.Forms.Control>(form.Controls), c => System.Linq.Enumerable.Cast<System.Windows.Forms.Control>(c.Controls)), c => c.Text)) + "; ";
                     form.Close();
+                }
             };
             watchdog.Start();
             try
             {
                 using (var service = new Valvavel.ServiceCloud.ServiceBase.ServiceBase("SIDN0025"))
                 {
-                    Assert.Equal(UsagePeriod.Productive, service.ServicePreconditionHandling());
+                    UsagePeriod period = service.ServicePreconditionHandling();
+                    Assert.True(period == UsagePeriod.Productive, period + ", dialog " + shown);
                 }
             }
             finally
