@@ -280,7 +280,7 @@ namespace VELSAFEN.Net
         {
             Contact = contact;
             SubAccountNumber = segment[Tools.DE_KTF1, Tools.DE_SUBACCOUNT] as string;
-            IBAN = segment["IBAN1", 1] as string;
+            IBAN = segment["IBAN1", 1] as string ?? segment[Tools.DE_KTF1, "IBAN"] as string;
             Currency = segment["Kontowaehrung1", 1] as string ?? "EUR";
             AcctName = segment[Tools.DE_KONTOINHABER1, 1] as string;
         }

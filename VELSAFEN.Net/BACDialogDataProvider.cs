@@ -30,12 +30,15 @@ namespace VELSAFEN.Net
 
         /// <summary>
         /// Asks for the values of security fields (PIN, TAN...). This base has no window: each field takes the contact's
-        /// field of its name; <see cref="BACDialogResults.Cancel"/> if one of them is missing.
+        /// field of its name; <see cref="BACDialogResults.Cancel"/> if one of them is missing. A TAN field is asked through
+        /// <see cref="QueryTAN"/> first (its label as the challenge), which a program's provider answers.
         /// </summary>
         public virtual BACDialogResults QuerySecurityQuestion(IntPtr parentHandle, BACContact contact, System.Collections.Generic.IEnumerable<BACSecurityField> fields)
         {
             foreach (BACSecurityField field in fields)
             {
+                if (field.Name == "TAN")
+                    QueryTAN(parentHandle, contact, new BACChallengeResponseData { Challenge = field.Label }, null, null);
                 string answer = contact == null ? null : contact[field.Name];
                 if (string.IsNullOrEmpty(answer))
                     return BACDialogResults.Cancel;

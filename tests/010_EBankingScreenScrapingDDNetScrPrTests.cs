@@ -152,6 +152,7 @@ namespace Tests
         public static readonly string Iban = new BlzInfo().GenerateIBAN("DE", BankCode, "1234567", null, null);
 
         private readonly ProxyTestBankSite site = new ProxyTestBankSite();
+        private readonly RaboBankSite rabo = new RaboBankSite();
         private readonly WebSiteServer server;
         private readonly TestScrHost host = new TestScrHost();
         private readonly IntPtr native;
@@ -159,7 +160,7 @@ namespace Tests
 
         public DDNetScrProxyTests()
         {
-            server = new WebSiteServer(18097, site, new PrivoRaSite());
+            server = new WebSiteServer(18097, site, new PrivoRaSite(), rabo);
             server.Start();
             host.Tan = () => site.LastTan;
             native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
@@ -286,6 +287,45 @@ namespace Tests
             Assert.NotNull(refused.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
             Assert.Contains("TAN falsch", refused.InnerXml);
             Assert.Single(site.Transfers);
+        }
+
+        private static void GermanCulture()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+        }
+
+        private static void InvariantCulture()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        /// <summary>RaboBank's scraper asks the TAN of its list as a security question (field TAN), which reaches the host's TAN query.</summary>
+        [Fact]
+        public void RaboBankTransferAsksTheHostForTheTanOfItsList()
+        {
+            XmlDocument signOn = Xml(proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>30060601</FI><USERID>rabokunde</USERID><PIN>24680</PIN></ACCOUNT_INFO>"));
+            Assert.Equal("DE12300606010001234567", signOn.SelectSingleNode("//ACCOUNT[ACCOUNTID='0001234567']/IBAN").InnerText);
+            string transfer = "<TRANSACTION><TRANSACTION_KEY>153</TRANSACTION_KEY><SENDER><ACCOUNT><ACCOUNTID>0001234567</ACCOUNTID><FI>30060601</FI></ACCOUNT></SENDER>" +
+                "<RECEIVER><ADDRESS><NAME>Max Muster</NAME></ADDRESS><ACCOUNT><IBAN>DE89370400440532013000</IBAN><BIC>COBADEFFXXX</BIC></ACCOUNT></RECEIVER>" +
+                "<AMOUNT><VALUE CURRENCY='EUR' PREFIX='+'>250</VALUE></AMOUNT><PURPOSE><TEXT>Umbuchung</TEXT></PURPOSE></TRANSACTION>";
+            host.Tan = () => "471100";
+            // The scraper writes the amount in the culture of the machine, as the product's German ones.
+            TrustedDomain.DoCallBack(GermanCulture);
+            try
+            {
+                XmlDocument done = Xml(proxy.ExecuteDialog(transfer));
+                Assert.Null(done.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
+                Assert.Equal("1", Xml(Assert.Single(host.Challenges)).SelectSingleNode("//Challenge").InnerText.Trim());
+                Assert.Equal(984.56m, rabo.Balance);
+
+                host.Tan = () => "999999";
+                Assert.Contains("Die eingegebene TAN ist falsch.", proxy.ExecuteDialog(transfer));
+                Assert.Equal(984.56m, rabo.Balance);
+            }
+            finally
+            {
+                TrustedDomain.DoCallBack(InvariantCulture);
+            }
         }
 
         [Fact]

@@ -361,13 +361,13 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         {
           m_iBacSecurity = iBacSecurity;
           m_bacContact = bacContact;
-          // The accounts are those of the user parameter data (HIUPD) of the answer.
+          // The accounts are those of the user parameter data (HIUPD; RaboBank's DKKKU2) of the answer.
           XmlElement xmlElemAccounts = XmlDataHelper.CreateElement(xmlResponse.DocumentElement, "ACCOUNTS");
           foreach (BACTransaction transaction in bacResult.Transactions)
           {
             foreach (BACSegment segment in transaction.ResponseSegments)
             {
-              if (segment.Type == "HIUPD" && bacContact.Accounts.FindAccount(null, null, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string, null, null, null) == null)
+              if ((segment.Type == "HIUPD" || segment.Type == "DKKKU2") && bacContact.Accounts.FindAccount(null, null, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string, null, null, null) == null)
               {
                 bacContact.Accounts.Add(new BACAccount(bacContact, segment));
               }

@@ -21,7 +21,7 @@ namespace Host
             int payPalPort = args.Length > 2 ? int.Parse(args[2], CultureInfo.InvariantCulture) : 18092;
             using (var bank = new BankServer(bankPort, AccountBook.CreateDefault()))
             using (var sites = new WebSiteServer(webPort, new DeutschlandCardSite(), new FlyingBlueSite(), new PrivoRaSite(), new MelraRixSite(),
-                new MilesAndMoreSite(), new TorvaNoSite(), new SolleRexSite(), new BarclaycardSite()))
+                new MilesAndMoreSite(), new TorvaNoSite(), new SolleRexSite(), new BarclaycardSite(), new RaboBankSite()))
             using (var payPal = new PayPalApiServer(payPalPort))
             {
                 bank.Start();

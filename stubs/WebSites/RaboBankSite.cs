@@ -55,7 +55,7 @@ namespace Stubs.WebSites
                         return Page("<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
                     request.Session["login"] = user;
                     request.Session["token"] = Guid.NewGuid().ToString("N");
-                    return Page(Menu(request) + string.Format(German, "<a class='logout' href='/logout.jsp'>Abmelden</a>" +
+                    return Page(Menu(request) + string.Format(German,
                         "<select id='kontoselect' name='konto'><option selected='selected' value='1'>{0}</option></select>" +
                         "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode0'>{2}</div>" +
                         "<div id='moneyField0'>{3:N2} EUR</div><div id='saldoField0'>{3:N2} EUR</div></div>",
@@ -198,7 +198,7 @@ namespace Stubs.WebSites
 
         private static SiteResponse Page(string body)
         {
-            return SiteResponse.Html("<html><body>" + body + "</body></html>");
+            return SiteResponse.Html("<html><body><a class='logout' href='/logout.jsp'>Abmelden</a>" + body + "</body></html>");
         }
     }
 }
