@@ -66,7 +66,7 @@ namespace VELSAFEN.Net
             // (HISAL 5) and its card balance and bookings (HIKAU 1), dorteTia's balance (HISAL 6; BankOfScotland's and
             // MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's names join it), MilesAndMore's card
             // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
-            // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6).
+            // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6).
             { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
             { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
                 "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
@@ -82,6 +82,7 @@ namespace VELSAFEN.Net
                 "SollHaben|BPDExtendedFieldCurrencyFinalCurrency|shift,Buchungstext1|BPDGVVersion|textkey,Buchungstext2|BPDVUPA|primanotanr," +
                 "Buchungstext3|BPDElementName|purpose,Buchungstext4|BPDMaxTransfersSummary|purpose2,Gebucht|BPDMaxMsgSizeSummary|status:jn,_|valutadate:dat)" },
             { "DKKKU2:6", "_ Kontoproduktbezeichnung1(_,Name,_,BIC) KTV1(_,Kontonummer,IBAN,_,Laenderkennzeichen,Kreditinstitutscode) KundenID1(_,ID) Kontowaehrung1(_,Waehrung)" },
+            { "MT940Umsaetze:6", "_ GebuchteUmsaetze1(_,1:bin)" },
             { "HISALS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num" },
             { "HIKAZS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn,AlleKontenErlaubt:jn)" },
             { "DIKKUS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num Parameter1(Speicherzeitraum:num,EingabeAnzahlErlaubt:jn)" },

@@ -299,7 +299,7 @@ namespace Tests
             System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         }
 
-        /// <summary>RaboBank's scraper asks the TAN of its list as a security question (field TAN), which reaches the host's TAN query.</summary>
+        /// <summary>RaboBank's statement of the period; its scraper asks the TAN of its list as a security question (field TAN), which reaches the host's TAN query.</summary>
         [Fact]
         public void RaboBankTransferAsksTheHostForTheTanOfItsList()
         {
@@ -313,6 +313,11 @@ namespace Tests
             TrustedDomain.DoCallBack(GermanCulture);
             try
             {
+                DateTime from = DateTime.Today.AddDays(-30);
+                XmlDocument list = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='TRANSACTION_LIST'><ACCOUNT><ACCOUNTID>0001234567</ACCOUNTID><FI>30060601</FI></ACCOUNT>" +
+                    $"<FROM><DATE YEAR='{from:yyyy}' MONTH='{from:MM}' DAY='{from:dd}'/></FROM></TRANSACTION>"));
+                Assert.Equal(new[] { "Sparrate", "Zinsgutschrift" }, list.SelectNodes("//TRANSACTION/PURPOSE/TEXT").Cast<XmlNode>().Select(n => n.InnerText));
+                Assert.Equal("1234.56", list.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
                 XmlDocument done = Xml(proxy.ExecuteDialog(transfer));
                 Assert.Null(done.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
                 Assert.Equal("1", Xml(Assert.Single(host.Challenges)).SelectSingleNode("//Challenge").InnerText.Trim());

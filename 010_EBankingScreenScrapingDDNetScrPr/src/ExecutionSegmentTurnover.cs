@@ -78,9 +78,9 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             List<BACSwiftStatement> booked = new List<BACSwiftStatement>();
             List<BACSwiftStatement> unbooked = new List<BACSwiftStatement>();
             foreach (BACSegment segment in FindResponseSegments(bacMessage, null)) {
-                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", 1] ?? ReadCardStatement(segment)));
+                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", "1"] ?? ReadCardStatement(segment)));
                 if (m_bIncludeUnbooked) {
-                    unbooked.AddRange(ReadStatements(segment["NichtGebuchteUmsaetze1", 1]));
+                    unbooked.AddRange(ReadStatements(segment["NichtGebuchteUmsaetze1", "1"]));
                 }
             }
             if (booked.Count > 0) {

@@ -97,7 +97,7 @@ namespace Stubs.WebSites
                     return Page(Menu(request) + "<div id='verfuegungauswahl'><div data-node='banking.jsp?knoten=umsaetze&amp;zeitraum=ZRVON'>Umsätze</div></div>");
                 case "umsaetze":
                     return Page(Menu(request) + "<form id='formCONTENT' method='post' action='banking.jsp?knoten=umsaetzeAnzeigen'>" +
-                        AccountSelect(BankCode + Account) + "<input id='umsaetzeAb' name='umsaetzeAb' value=''/><input id='umsaetzeBis' name='umsaetzeBis' value=''/>" +
+                        AccountSelect(BankCode + Account) + "<input id='umsaetzeAb' name='umsaetzeAb' value=''/><input id='umsaetzeBis' name='umsaetzeBis' value='" + DateTime.Today.ToString("dd.MM.yyyy", German) + "'/>" +
                         "<input type='submit' id='gehen_button' name='gehen_button' value='Anzeigen'/></form>");
                 case "umsaetzeAnzeigen":
                     string ab, bis;
