@@ -80,15 +80,12 @@ namespace Tests
                 }
                 timer.Stop();
                 title = dialog.Text;
-                // Typed as a user does: each box hands its text on when the focus leaves it.
-                Control email = dialog.Controls.Find("_textBoxEmail", true)[0], pass = dialog.Controls.Find("_textBoxPass", true)[0];
-                var ok = (Button)dialog.Controls.Find("_buttonOk", true)[0];
-                email.Focus();
-                email.Text = "anna@example.org";
-                pass.Focus();
-                pass.Text = password;
-                ok.Focus();
-                ok.PerformClick();
+                // Typed as a user does: each box hands its text on when it is validated (as leaving it does; the
+                // focus does not follow reliably without a window manager).
+                dialog.Controls.Find("_textBoxEmail", true)[0].Text = "anna@example.org";
+                dialog.Controls.Find("_textBoxPass", true)[0].Text = password;
+                dialog.ValidateChildren();
+                ((Button)dialog.Controls.Find("_buttonOk", true)[0]).PerformClick();
             };
             timer.Start();
             bool signedIn;
