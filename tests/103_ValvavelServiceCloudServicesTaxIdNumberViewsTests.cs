@@ -80,12 +80,19 @@ namespace Tests
                 }
             };
             timer.Start();
+            // Mono posts the continuations of the wizard's synchronous service check (in its form's Load) to WinForms'
+            // synchronization context of this thread, which waits for the check: it would hang until its time-out.
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 service.Show(System.IntPtr.Zero, TaxIdDialogMode.EmbeddedRequest);
             }
             finally
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 timer.Dispose();
             }
             result = service.ResultCode;

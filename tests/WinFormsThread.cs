@@ -9,20 +9,19 @@ namespace System.Runtime.CompilerServices
 namespace Tests
 {
     /// <summary>
-    /// Under Mono, a synchronous web-service call made on a thread that carries WinForms' synchronization context (a
-    /// form's Load, a button's click) can have its own continuations posted to that context, which waits for the call:
-    /// the call hangs until its time-out. The tests run without WinForms installing its context (code that marshals to
-    /// a control uses the control's Invoke); the context's class is still first touched on the runner's main thread,
-    /// whose message loops deliver what is posted to it.
+    /// Mono's WinForms posts every synchronization-context callback (BackgroundWorker completions) to the thread that
+    /// touched WinForms first in the process. The tests run on the runner's main thread; code under test that starts
+    /// threads of its own must not be first, or those callbacks wait for a thread that never pumps again. So the main
+    /// thread takes it before any test.
     /// </summary>
     internal static class WinFormsThread
     {
         [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void LeaveTheContextOut()
+        internal static void TakeTheContext()
         {
             try
             {
-                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
             }
             catch (System.Exception)
             {
