@@ -44,6 +44,11 @@ namespace Tests
                 }
             };
             watchdog.Start();
+            // As in the tax-id wizard's test: Mono may post the check's web-service continuations to WinForms'
+            // context of this thread; without it the worker's answer comes on a pool thread, which the dialog marshals.
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 using (var service = new Valvavel.ServiceCloud.ServiceBase.ServiceBase("SIDN0025"))
@@ -54,6 +59,8 @@ namespace Tests
             }
             finally
             {
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 watchdog.Dispose();
             }
         }
