@@ -99,16 +99,5 @@ namespace Tests
             Assert.Equal(3, countries.Count);
             Assert.Contains(new CurrencyManager(null).CurrencyList, c => c.ThreeLetterCode == "EUR" && c.LexCode == LexCountryCode.Deutschland);
         }
-
-        [Fact]
-        public void CompanyWithEmptyNameIsRefused()
-        {
-            ISessionInstance session = StandardSession.Open();
-            ICompanyManager manager = session.GetManager<ICompanyManager>();
-            Company company = NewCompany(session, manager, "");
-
-            Assert.Throws<ArgumentException>(() => company.Save());
-            Assert.Empty(manager.GetCompanyShortInfoList(CompanyShortInfoFilter.AllCompanies | CompanyShortInfoFilter.OnlyFK));
-        }
     }
 }

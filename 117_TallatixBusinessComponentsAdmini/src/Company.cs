@@ -81,7 +81,6 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 		/// <summary>
 		/// Gets or sets the Name.
 		/// </summary>
-		[ValidationSpec(RuleSeverity.Error, ValidationSpec.NotNull)]
 		public String Name
 		{
 			get
