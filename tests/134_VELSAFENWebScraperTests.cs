@@ -99,6 +99,30 @@ namespace Tests
         }
 
         [Fact]
+        public void DeutschlandCardTurnoverOfAPeriodListsItsBookings()
+        {
+            using (StartSites())
+            {
+                string since = Run("DeutschlandCardTarget", "Turnover", "username", "kunde@example.org", "password", "12345678",
+                                   "fromDate", DateTime.Today.AddDays(-30).ToString("dd.MM.yyyy"));
+                Assert.Equal(new[] { "120", "45" }, new DeutschlandCardTarget().ParseTurnover(since).Select(t => t.Amount).ToArray());
+
+                string period = Run("DeutschlandCardTarget", "Turnover", "username", "kunde@example.org", "password", "12345678",
+                                    "fromDate", DateTime.Today.AddDays(-45).ToString("dd.MM.yyyy"), "toDate", DateTime.Today.AddDays(-10).ToString("dd.MM.yyyy"));
+                BACLoyalityTurnover[] items = new DeutschlandCardTarget().ParseTurnover(period);
+                Assert.Equal(new[] { "45", "-100" }, items.Select(t => t.Amount).ToArray());
+                Assert.Equal(DateTime.Today.AddDays(-40).ToString("yyyy-MM-dd"), items[1].Date);
+            }
+        }
+
+        [Fact]
+        public void PaybackTracedAnswersNotSupported()
+        {
+            var error = Assert.Throws<BACException>(() => Run("PaybackTarget", "Balance"));
+            Assert.Contains("not supported", error.Message);
+        }
+
+        [Fact]
         public void ScraperHelpersReadAmountsAndCsvAsTheSitesWriteThem()
         {
             string currency = null;

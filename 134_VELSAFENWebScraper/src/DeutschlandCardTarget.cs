@@ -239,9 +239,11 @@ namespace VELSAFEN.Web.Scraper {
 				if (!IDs.Contains(id)) {
 					IDs.Add(id);
 					if (fromDate != null && !String.IsNullOrEmpty(id)) {
-						// The ID is parsed as a date with a fixed year prefix, so only its month
-						// and day are compared against the start.
-						var id_date = DateTime.Parse("2015-" + id);
+						// The ID holds month and day; the group belongs to the latest such day up
+						// to today.
+						var id_date = DateTime.Parse(DateTime.Today.Year + "-" + id);
+						if (id_date > DateTime.Today)
+							id_date = id_date.AddYears(-1);
 						// Compares by month: a start date of 15.03 becomes 01.03.
 						var fromDate_date = new DateTime(fromDate.Value.Year, fromDate.Value.Month, 1);
 						if (id_date < fromDate_date) {

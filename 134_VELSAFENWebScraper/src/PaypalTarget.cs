@@ -135,6 +135,12 @@ namespace VELSAFEN.Web.Scraper
 
         public override string Name { get { return "PAYBACK"; } }
 
+        /// <summary>None are known (no PAYBACK code or page is in the sources); Target.Execute's trace reads the list.</summary>
+        public override List<ParameterInfo> Parameters
+        {
+            get { return new List<ParameterInfo>(); }
+        }
+
         public override List<Transaction> Transactions
         {
             get { return new List<Transaction> { new Transaction { Name = "Balance" }, new Transaction { Name = "Turnover" } }; }

@@ -1,5 +1,5 @@
 // Stand-in for the DeutschlandCard member site (meine.deutschlandcard.de): log-in (answered as JSON), the points
-// overview, log-out, and the bookings of a month as JSON. Members and bookings are its own small data.
+// overview, log-out, and the bookings of a period as JSON. Members and bookings are its own small data.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -90,13 +90,19 @@ namespace Stubs.WebSites
             return SiteResponse.Json("{\"success\":true}");
         }
 
-        /// <summary>The bookings of the month before the date "langname-von" (dd.MM.yyyy), grouped by day (id MM-dd).</summary>
+        /// <summary>
+        /// The bookings from the date "von" (yyyy-MM-dd; when empty, from a month before) up to the date "langname-von"
+        /// (dd.MM.yyyy), grouped by day (id MM-dd).
+        /// </summary>
         private static SiteResponse Bookings(Member member, SiteRequest request)
         {
             DateTime until = DateTime.ParseExact(request.Query["langname-von"], "dd.MM.yyyy", CultureInfo.InvariantCulture);
+            string von;
+            DateTime from = request.Query.TryGetValue("von", out von) && !string.IsNullOrEmpty(von)
+                ? DateTime.ParseExact(von, "yyyy-MM-dd", CultureInfo.InvariantCulture) : until.AddMonths(-1);
             StringBuilder json = new StringBuilder("{\"aktionen\":[{\"buchungen\":[[");
             bool first = true;
-            foreach (IGrouping<DateTime, Booking> day in member.Bookings.Where(b => b.Date >= until.AddMonths(-1) && b.Date < until)
+            foreach (IGrouping<DateTime, Booking> day in member.Bookings.Where(b => b.Date >= from && b.Date < until)
                                                                        .OrderByDescending(b => b.Date).GroupBy(b => b.Date))
             {
                 json.Append(first ? "" : ",").Append("{\"id\":\"").Append(day.Key.ToString("MM-dd", CultureInfo.InvariantCulture)).Append("\",\"transaktionen\":[");
