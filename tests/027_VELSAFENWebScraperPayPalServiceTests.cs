@@ -38,6 +38,7 @@ namespace Tests
                 BACLoyalityBalance[] balances = new PaypalTarget().ParseBalance(Run("Balance", "ABCDEFGH12345678"));
                 Assert.Equal(new[] { "1234.56", "20.00" }, balances.Where(b => b.Unit.EndsWith("()")).Select(b => b.Amount).ToArray());
                 Assert.Equal(new[] { "EUR ()", "USD ()" }, balances.Where(b => b.Unit.EndsWith("()")).Select(b => b.Unit).ToArray());
+                Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), balances.First(b => b.Unit == "EUR").Amount);
 
                 BACLoyalityTurnover[] payments = new PaypalTarget().ParseTurnover(Run("Turnover", "ABCDEFGH12345678"));
                 Assert.Equal(new[] { "59.90 EUR", "-19.99 EUR" }, payments.Select(t => t.Date).ToArray());

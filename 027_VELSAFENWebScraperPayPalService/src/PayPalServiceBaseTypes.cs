@@ -7,8 +7,38 @@ namespace VELSAFEN.Web.Scraper.PayPalService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2102.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ebay:apis:eBLBaseComponents")]
-    public partial class CustomSecurityHeaderType {
+    public partial class CustomSecurityHeaderType : IXmlSerializable {
         public UserIdPasswordType Credentials;
+
+        // Written by itself, so that the header has the API's form also where the message's headers are written by the
+        // data contract serializer (Mono's XmlSerializer formatter does that).
+        private static readonly XmlSerializer CredentialsSerializer = new XmlSerializer(typeof(UserIdPasswordType), new XmlRootAttribute("Credentials") { Namespace = "urn:ebay:apis:eBLBaseComponents" });
+
+        public System.Xml.Schema.XmlSchema GetSchema() {
+            return null;
+        }
+
+        public void ReadXml(System.Xml.XmlReader reader) {
+            bool empty = reader.IsEmptyElement;
+            reader.ReadStartElement();
+            if (empty)
+                return;
+            for (reader.MoveToContent(); reader.NodeType == System.Xml.XmlNodeType.Element; reader.MoveToContent()) {
+                if (reader.IsStartElement("Credentials", "urn:ebay:apis:eBLBaseComponents"))
+                    Credentials = (UserIdPasswordType)CredentialsSerializer.Deserialize(reader);
+                else
+                    reader.Skip();
+            }
+            reader.ReadEndElement();
+        }
+
+        public void WriteXml(System.Xml.XmlWriter writer) {
+            if (Credentials == null)
+                return;
+            XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+            namespaces.Add("", "urn:ebay:apis:eBLBaseComponents");
+            CredentialsSerializer.Serialize(writer, Credentials, namespaces);
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2102.0")]

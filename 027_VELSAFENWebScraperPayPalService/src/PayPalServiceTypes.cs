@@ -901,6 +901,7 @@ namespace VELSAFEN.Web.Scraper.PayPalService {
         [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public CustomSecurityHeaderType RequesterCredentials;
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:ebay:api:PayPalAPI", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public TransactionSearchReq TransactionSearchReq;
         public TransactionSearchRequest() {
         }
@@ -917,6 +918,7 @@ namespace VELSAFEN.Web.Scraper.PayPalService {
         [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public CustomSecurityHeaderType RequesterCredentials;
         [System.ServiceModel.MessageBodyMemberAttribute(Name="TransactionSearchResponse", Namespace="urn:ebay:api:PayPalAPI", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public TransactionSearchResponseType TransactionSearchResponse1;
         public TransactionSearchResponse() {
         }
@@ -1405,6 +1407,7 @@ namespace VELSAFEN.Web.Scraper.PayPalService {
         [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public CustomSecurityHeaderType RequesterCredentials;
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:ebay:api:PayPalAPI", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public GetBalanceReq GetBalanceReq;
         public GetBalanceRequest() {
         }
@@ -1421,6 +1424,7 @@ namespace VELSAFEN.Web.Scraper.PayPalService {
         [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public CustomSecurityHeaderType RequesterCredentials;
         [System.ServiceModel.MessageBodyMemberAttribute(Name="GetBalanceResponse", Namespace="urn:ebay:api:PayPalAPI", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:ebay:api:PayPalAPI")]
         public GetBalanceResponseType GetBalanceResponse1;
         public GetBalanceResponse() {
         }

@@ -38,6 +38,7 @@ namespace Stubs.PayPal
     public class PayPalApiServer : IDisposable
     {
         private const string Ebl = "urn:ebay:apis:eBLBaseComponents";
+        private const string Api = "urn:ebay:api:PayPalAPI";
         private readonly HttpListener listener = new HttpListener();
 
         /// <summary>The API accounts by API user name.</summary>
@@ -97,21 +98,31 @@ namespace Stubs.PayPal
             }
         }
 
-        private static string Text(XmlNode node, string name)
+        /// <summary>The text at a path below the node (prefixes s: SOAP envelope, api: PayPalAPI, ebl: eBLBaseComponents).</summary>
+        private static string Text(XmlNode node, string path)
         {
-            XmlNode found = node.SelectSingleNode(".//*[local-name()='" + name + "']");
+            XmlNamespaceManager namespaces = new XmlNamespaceManager(new NameTable());
+            namespaces.AddNamespace("s", "http://schemas.xmlsoap.org/soap/envelope/");
+            namespaces.AddNamespace("api", Api);
+            namespaces.AddNamespace("ebl", Ebl);
+            XmlNode found = node.SelectSingleNode(path, namespaces);
             return found == null ? null : found.InnerText;
         }
 
         /// <summary>The SOAP answer to a SOAP request.</summary>
         public string Answer(XmlDocument request)
         {
-            XmlNode body = request.SelectSingleNode("//*[local-name()='Body']/*");
-            string operation = body.LocalName.EndsWith("Req", StringComparison.Ordinal) ? body.LocalName.Substring(0, body.LocalName.Length - 3) : body.LocalName;
+            // The API's form: the credentials in the header RequesterCredentials (PayPalAPI) / Credentials (eBL), the call
+            // as the body's element <Call>Req of PayPalAPI, its fields in <Call>Request (PayPalAPI, Version eBL).
+            XmlNode body = request.SelectSingleNode("/*[local-name()='Envelope']/*[local-name()='Body']/*");
+            string operation = body.LocalName.EndsWith("Req", StringComparison.Ordinal) && body.NamespaceURI == Api ? body.LocalName.Substring(0, body.LocalName.Length - 3) : body.LocalName;
+            const string credentials = "/s:Envelope/s:Header/api:RequesterCredentials/ebl:Credentials/ebl:";
+            string fields = "api:" + operation + "Request/api:";
             PayPalApiAccount account;
             StringBuilder content = new StringBuilder();
             string ack = "Success";
-            if (!Accounts.TryGetValue(Text(request, "Username") ?? "", out account) || account.Password != Text(request, "Password") || account.Signature != Text(request, "Signature"))
+            if (!Accounts.TryGetValue(Text(request, credentials + "Username") ?? "", out account) || account.Password != Text(request, credentials + "Password") ||
+                account.Signature != Text(request, credentials + "Signature"))
             {
                 ack = "Failure";
                 Error(content, "10002", "Security error", "Security header is not valid");
@@ -120,15 +131,15 @@ namespace Stubs.PayPal
             {
                 string first = account.Balances.Keys.First();
                 content.Append(Amount("Balance", account.Balances[first], first));
-                content.Append("<BalanceTimeStamp>").Append(XmlConvert.ToString(DateTime.UtcNow, XmlDateTimeSerializationMode.Utc)).Append("</BalanceTimeStamp>");
-                if (Text(body, "ReturnAllCurrencies") == "1")
+                content.Append("<BalanceTimeStamp xmlns=\"").Append(Api).Append("\">").Append(XmlConvert.ToString(DateTime.UtcNow, XmlDateTimeSerializationMode.Utc)).Append("</BalanceTimeStamp>");
+                if (Text(body, fields + "ReturnAllCurrencies") == "1")
                     foreach (KeyValuePair<string, decimal> balance in account.Balances)
                         content.Append(Amount("BalanceHoldings", balance.Value, balance.Key));
             }
             else if (operation == "TransactionSearch")
             {
-                DateTime start = XmlConvert.ToDateTime(Text(body, "StartDate"), XmlDateTimeSerializationMode.Utc);
-                string end = Text(body, "EndDate");
+                DateTime start = XmlConvert.ToDateTime(Text(body, fields + "StartDate"), XmlDateTimeSerializationMode.Utc);
+                string end = Text(body, fields + "EndDate");
                 foreach (PayPalPayment p in account.Payments.Where(p => p.Timestamp >= start && (end == null || p.Timestamp <= XmlConvert.ToDateTime(end, XmlDateTimeSerializationMode.Utc))))
                     content.Append("<PaymentTransactions xmlns=\"").Append(Ebl).Append("\"><Timestamp>").Append(XmlConvert.ToString(p.Timestamp, XmlDateTimeSerializationMode.Utc))
                         .Append("</Timestamp><Timezone>GMT</Timezone><Type>").Append(p.Type).Append("</Type><Payer>").Append(p.Payer)
@@ -141,8 +152,7 @@ namespace Stubs.PayPal
                 ack = "Failure";
                 Error(content, "10004", "Not supported", "The call " + operation + " is not available.");
             }
-            // The answer's body element takes the namespace the request's body element has (a client may send none).
-            return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + "Response xmlns=\"" + body.NamespaceURI + "\">" +
+            return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation + "Response xmlns=\"" + Api + "\">" +
                 "<Timestamp xmlns=\"" + Ebl + "\">" + XmlConvert.ToString(DateTime.UtcNow, XmlDateTimeSerializationMode.Utc) + "</Timestamp>" +
                 "<Ack xmlns=\"" + Ebl + "\">" + ack + "</Ack><CorrelationID xmlns=\"" + Ebl + "\">" + Guid.NewGuid().ToString("N").Substring(0, 13) + "</CorrelationID>" +
                 (ack == "Success" ? "" : content.ToString()) + "<Version xmlns=\"" + Ebl + "\">204.0</Version><Build xmlns=\"" + Ebl + "\">1</Build>" +
