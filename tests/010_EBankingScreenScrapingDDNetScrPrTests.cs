@@ -263,6 +263,57 @@ namespace Tests
             Assert.Equal(new[] { "45.10", "78.35" }, turnover.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
         }
 
+        private static decimal Amount(XmlNode value)
+        {
+            return decimal.Parse(value.Attributes["PREFIX"].Value + value.InnerText, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A card's statement of a closed period closes with the balance at its end, not today's, and opens with that less its bookings.</summary>
+        [Fact]
+        public void CardStatementOfAClosedPeriodClosesWithTheBalanceAtItsEnd()
+        {
+            proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>02016000</FI><USERID>12345678</USERID><PIN>654321</PIN></ACCOUNT_INFO>");
+            DateTime to = DateTime.Today.AddDays(-5);
+            XmlDocument turnover = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='TRANSACTION_LIST'><ACCOUNT><ACCOUNTID>4711081512345678</ACCOUNTID><FI>02016000</FI></ACCOUNT>" +
+                string.Format(CultureInfo.InvariantCulture, "<FROM><DATE YEAR='{0:yyyy}' MONTH='{0:MM}' DAY='{0:dd}'/></FROM><TO><DATE YEAR='{1:yyyy}' MONTH='{1:MM}' DAY='{1:dd}'/></TO></TRANSACTION>",
+                DateTime.Today.AddDays(-80), to)));
+            decimal[] bookings = turnover.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(Amount).ToArray();
+            Assert.Equal(new[] { -78.35m, 20m }, bookings);
+            Assert.Equal(-20.00m, Amount(turnover.SelectSingleNode("//OPENING_BALANCE/VALUE")));
+            Assert.Equal(-78.35m, Amount(turnover.SelectSingleNode("//CLOSING_BALANCE/VALUE")));
+            Assert.Equal(to.ToString("dd", CultureInfo.InvariantCulture), turnover.SelectSingleNode("//CLOSING_BALANCE/DATE/@DAY").Value);
+        }
+
+        /// <summary>An order reads the page the one before it left: a second card statement, and RaboBank's statement after a refused TAN.</summary>
+        [Fact]
+        public void SecondOrderInOneSessionRuns()
+        {
+            proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>02016000</FI><USERID>12345678</USERID><PIN>654321</PIN></ACCOUNT_INFO>");
+            string cardList = "<TRANSACTION TYPE='TRANSACTION_LIST'><ACCOUNT><ACCOUNTID>4711081512345678</ACCOUNTID><FI>02016000</FI></ACCOUNT>" +
+                string.Format(CultureInfo.InvariantCulture, "<FROM><DATE YEAR='{0:yyyy}' MONTH='{0:MM}' DAY='{0:dd}'/></FROM></TRANSACTION>", DateTime.Today.AddDays(-30));
+            proxy.ExecuteDialog(cardList);
+            Assert.Equal(2, Xml(proxy.ExecuteDialog(cardList)).SelectNodes("//TRANSACTIONS/TRANSACTION").Count);
+            proxy.SignOffDialog();
+
+            proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>30060601</FI><USERID>rabokunde</USERID><PIN>24680</PIN></ACCOUNT_INFO>");
+            host.Tan = () => "999999";
+            TrustedDomain.DoCallBack(GermanCulture);
+            try
+            {
+                Assert.Contains("Die eingegebene TAN ist falsch.", proxy.ExecuteDialog("<TRANSACTION><TRANSACTION_KEY>153</TRANSACTION_KEY><SENDER><ACCOUNT><ACCOUNTID>0001234567</ACCOUNTID><FI>30060601</FI></ACCOUNT></SENDER>" +
+                    "<RECEIVER><ADDRESS><NAME>Max Muster</NAME></ADDRESS><ACCOUNT><IBAN>DE89370400440532013000</IBAN><BIC>COBADEFFXXX</BIC></ACCOUNT></RECEIVER>" +
+                    "<AMOUNT><VALUE CURRENCY='EUR' PREFIX='+'>250</VALUE></AMOUNT><PURPOSE><TEXT>Umbuchung</TEXT></PURPOSE></TRANSACTION>"));
+                DateTime from = DateTime.Today.AddDays(-30);
+                XmlDocument list = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='TRANSACTION_LIST'><ACCOUNT><ACCOUNTID>0001234567</ACCOUNTID><FI>30060601</FI></ACCOUNT>" +
+                    $"<FROM><DATE YEAR='{from:yyyy}' MONTH='{from:MM}' DAY='{from:dd}'/></FROM></TRANSACTION>"));
+                Assert.Equal(new[] { "Sparrate", "Zinsgutschrift" }, list.SelectNodes("//TRANSACTION/PURPOSE/TEXT").Cast<XmlNode>().Select(n => n.InnerText));
+            }
+            finally
+            {
+                TrustedDomain.DoCallBack(InvariantCulture);
+            }
+        }
+
         private string Transfer(string amount)
         {
             return proxy.ExecuteDialog("<TRANSACTION><TRANSACTION_KEY>153</TRANSACTION_KEY><SENDER>" + Account + "</SENDER>" +

@@ -77,8 +77,9 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             XmlResult.LoadXml(DDNetProxyTemplates.sRESPONSE_TURNOVER_DATA);
             List<BACSwiftStatement> booked = new List<BACSwiftStatement>();
             List<BACSwiftStatement> unbooked = new List<BACSwiftStatement>();
+            DateTime DATETO = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, @"//TRANSACTION/TO/DATE", DateTime.MinValue);
             foreach (BACSegment segment in FindResponseSegments(bacMessage, null)) {
-                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", "1"] ?? ReadCardStatement(segment)));
+                booked.AddRange(ReadStatements(segment["GebuchteUmsaetze1", "1"] ?? ReadCardStatement(segment, DATETO)));
                 if (m_bIncludeUnbooked) {
                     unbooked.AddRange(ReadStatements(segment["NichtGebuchteUmsaetze1", "1"]));
                 }
@@ -120,9 +121,11 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
 
         /// <summary>
         /// A card's answer holds no MT940 text but its balance (GebuchterSaldo1) and a group per booking (Umsatz1, 2...):
-        /// read as a statement that closes with the balance; null if the segment holds no balance.
+        /// read as a statement that closes with the balance; null if the segment holds no balance. A period that ends
+        /// (<paramref name="to"/>) before the balance's date closes with the balance at its end: the balance after its
+        /// latest booking where the bookings carry it (saldobetrag: the balance less the bookings after it).
         /// </summary>
-        private static BACSwiftStatement ReadCardStatement(BACSegment segment)
+        private static BACSwiftStatement ReadCardStatement(BACSegment segment, DateTime to)
         {
             if (segment["GebuchterSaldo1", "Wert"] == null) {
                 return null;
@@ -131,8 +134,10 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             statement.ClosingBalanceAmount = Signed(segment["GebuchterSaldo1", "Wert"], segment["GebuchterSaldo1", "SollHaben"]);
             statement.ClosingBalanceCurrencyCode = segment["GebuchterSaldo1", "Waehrung"] as string ?? "EUR";
             statement.ClosingBalanceDate = statement.OpeningBalanceDate = (segment["GebuchterSaldo1", "Datum"] as DateTime?) ?? DateTime.Today;
-            statement.OpeningBalanceAmount = statement.ClosingBalanceAmount;
             statement.OpeningBalanceCurrencyCode = statement.ClosingBalanceCurrencyCode;
+            bool closed = to != DateTime.MinValue && to.Date < statement.ClosingBalanceDate.Date;
+            DateTime? latest = null;
+            decimal sum = 0m;
             for (int i = 1; segment["Umsatz" + i, "Buchungsdatum"] is DateTime; i++) {
                 string group = "Umsatz" + i.ToString(CultureInfo.InvariantCulture);
                 BACSwiftStatementLine line = new BACSwiftStatementLine(statement);
@@ -147,11 +152,20 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
                     }
                 }
                 statement.Add(line);
-                statement.OpeningBalanceAmount -= line.Amount;
+                sum += line.Amount;
                 if (line.EntryDate < statement.OpeningBalanceDate) {
                     statement.OpeningBalanceDate = line.EntryDate;
                 }
+                // The bookings are listed latest first: of one day's, the first listed is the latest.
+                if (closed && segment[group, "saldobetrag"] != null && (latest == null || line.EntryDate > latest)) {
+                    latest = line.EntryDate;
+                    statement.ClosingBalanceAmount = Signed(segment[group, "saldobetrag"], segment[group, "saldobdmk"]);
+                }
             }
+            if (closed) {
+                statement.ClosingBalanceDate = to;
+            }
+            statement.OpeningBalanceAmount = statement.ClosingBalanceAmount - sum;
             return statement;
         }
 
