@@ -1,5 +1,5 @@
 // Stand-in for the card holders' online banking of meine2.quanelia.de (scraper PrivoRa, 049): log-in with contract
-// number and PIN, the overview with each card's balance, a card's bookings, log-out.
+// number and PIN, the overview with each card's balance, a card's bookings (beside each card's bookings button), log-out.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -57,7 +57,7 @@ namespace Stubs.WebSites
                             b.ValueDate, b.Date, WebSiteServer.Escape(b.Text), b.Amount, b.Currency, balance);
                         balance -= b.Amount;
                     }
-                    return Page("<table class='tabelleanzeige'><tbody>" + rows + "<tr id='footer'><td>Ende</td></tr></tbody></table>");
+                    return Page(Buttons(customer) + "<table class='tabelleanzeige'><tbody>" + rows + "<tr id='footer'><td>Ende</td></tr></tbody></table>");
                 case "webbanking/logout":
                     request.Session.Remove("login");
                     LogOuts++;
@@ -77,10 +77,20 @@ namespace Stubs.WebSites
             StringBuilder body = new StringBuilder();
             foreach (Card card in customer.Cards)
                 body.AppendFormat(German, "<div class='container_table_2'><div><div><div><div class='tabelle_ueberschrift'>Kontonummer: {0}\nKontokorrent-Nr.: {1}</div></div>" +
-                    "<div></div><div><div class='anzeigenzahlenrot'>{2:N2} EUR</div></div>" +
-                    "<input type='button' id='umsaetze_{3}' value='Ums&auml;tze' href='https://meine2.quanelia.de/webbanking/umsaetze?karte={3}'/></div></div></div>",
-                    WebSiteServer.Escape(card.Name), card.Number, card.Balance, Short(card));
+                    "<div></div><div><div class='anzeigenzahlenrot'>{2:N2} EUR</div></div>{3}</div></div></div>",
+                    WebSiteServer.Escape(card.Name), card.Number, card.Balance, Button(card));
             return Page(body.ToString());
+        }
+
+        /// <summary>A card's bookings button, which every page of the signed-on customer carries for each card.</summary>
+        private static string Button(Card card)
+        {
+            return "<input type='button' id='umsaetze_" + Short(card) + "' value='Ums&auml;tze' href='https://meine2.quanelia.de/webbanking/umsaetze?karte=" + Short(card) + "'/>";
+        }
+
+        private static string Buttons(CardCustomer customer)
+        {
+            return string.Concat(customer.Cards.Select(Button));
         }
 
         private static SiteResponse Page(string body)

@@ -45,17 +45,17 @@ namespace Stubs.WebSites
             switch (request.Path)
             {
                 case "rabo_login.jsp":
-                    return Page("<form method='post' action='/gehen_button'><input name='INHALT_NUTZERKENNUNG' value=''/>" +
+                    return Page(request, "<form method='post' action='/gehen_button'><input name='INHALT_NUTZERKENNUNG' value=''/>" +
                         "<input id='pin' name='INHALT_PIN' type='password' value=''/><input type='submit' name='gehen_button' value='Weiter'/></form>");
                 case "gehen_button":
                     string user, pin;
                     request.Form.TryGetValue("INHALT_NUTZERKENNUNG", out user);
                     request.Form.TryGetValue("INHALT_PIN", out pin);
                     if (user != Login || pin != Pin)
-                        return Page("<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
+                        return Page(request, "<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
                     request.Session["login"] = user;
                     request.Session["token"] = Guid.NewGuid().ToString("N");
-                    return Page(Menu(request) + string.Format(German,
+                    return Page(request, string.Format(German,
                         "<select id='kontoselect' name='konto'><option selected='selected' value='1'>{0}</option></select>" +
                         "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode0'>{2}</div>" +
                         "<div id='moneyField0'>{3:N2} EUR</div><div id='saldoField0'>{3:N2} EUR</div></div>",
@@ -65,14 +65,14 @@ namespace Stubs.WebSites
                 case "meine_zahlungen.jsp":
                     string token;
                     if (!request.Session.ContainsKey("login") || !request.Session.TryGetValue("token", out token))
-                        return Page("<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
+                        return Page(request, "<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
                     string knoten;
                     request.Query.TryGetValue("knoten", out knoten);
                     return request.Path == "banking.jsp" ? Banking(request, knoten, token) : Transfer(request, knoten);
                 case "logout.jsp":
                     request.Session.Remove("login");
                     LogOuts++;
-                    return Page("Abgemeldet");
+                    return Page(request, "Abgemeldet");
             }
             return SiteResponse.NotFound();
         }
@@ -86,35 +86,35 @@ namespace Stubs.WebSites
             {
                 case null:
                     if (!request.Query.TryGetValue("sec_token_value", out value) || value != token)
-                        return Page("<span id='errormessage'>Sitzung abgelaufen.</span>");
-                    return Page(Menu(request) + AccountSelect(Iban) +
+                        return Page(request, "<span id='errormessage'>Sitzung abgelaufen.</span>");
+                    return Page(request, AccountSelect(Iban) +
                         "<form id='zeitraumAuswahl' method='post' action='banking.jsp?knoten=zeitraum'><input type='radio' id='selectedZeitraum' name='selectedZeitraum' value='ZRALLE'/>" +
                         "<input type='radio' id='zeitraum' name='zeitraum' value='ZRALLE'/><input type='submit' id='gehen_button' name='gehen_button' value='Weiter'/></form>" +
                         "<form id='formKONTOAUSWAHL' method='post' action='meine_zahlungen.jsp?knoten=maskeEU'></form>");
                 case "zeitraum":
                     if (!request.Form.TryGetValue("zeitraum", out value) || value != "ZRVON")
-                        return Page("<span id='errormessage'>Bitte wählen Sie einen Zeitraum.</span>");
-                    return Page(Menu(request) + "<div id='verfuegungauswahl'><div data-node='banking.jsp?knoten=umsaetze&amp;zeitraum=ZRVON'>Umsätze</div></div>");
+                        return Page(request, "<span id='errormessage'>Bitte wählen Sie einen Zeitraum.</span>");
+                    return Page(request, "<div id='verfuegungauswahl'><div data-node='banking.jsp?knoten=umsaetze&amp;zeitraum=ZRVON'>Umsätze</div></div>");
                 case "umsaetze":
-                    return Page(Menu(request) + "<form id='formCONTENT' method='post' action='banking.jsp?knoten=umsaetzeAnzeigen'>" +
+                    return Page(request, "<form id='formCONTENT' method='post' action='banking.jsp?knoten=umsaetzeAnzeigen'>" +
                         AccountSelect(BankCode + Account) + "<input id='umsaetzeAb' name='umsaetzeAb' value=''/><input id='umsaetzeBis' name='umsaetzeBis' value='" + DateTime.Today.ToString("dd.MM.yyyy", German) + "'/>" +
                         "<input type='submit' id='gehen_button' name='gehen_button' value='Anzeigen'/></form>");
                 case "umsaetzeAnzeigen":
                     string ab, bis;
                     DateTime from, to;
                     if (!request.Form.TryGetValue("konto", out value) || value != BankCode + Account)
-                        return Page("<span id='errormessage'>Konto nicht gefunden.</span>");
+                        return Page(request, "<span id='errormessage'>Konto nicht gefunden.</span>");
                     if (!request.Form.TryGetValue("umsaetzeAb", out ab) || !DateTime.TryParseExact(ab, "dd.MM.yyyy", German, DateTimeStyles.None, out from) ||
                         !request.Form.TryGetValue("umsaetzeBis", out bis) || !DateTime.TryParseExact(bis, "dd.MM.yyyy", German, DateTimeStyles.None, out to))
-                        return Page("<span id='errormessage'>Bitte geben Sie den Zeitraum an.</span>");
+                        return Page(request, "<span id='errormessage'>Bitte geben Sie den Zeitraum an.</span>");
                     request.Session["ab"] = ab;
                     request.Session["bis"] = bis;
-                    return Page(Menu(request) + AccountSelect(Iban) + string.Format(German,
+                    return Page(request, AccountSelect(Iban) + string.Format(German,
                         "<div class='column last'><span>Kontostand {0} EUR {1:N2}{2}</span></div><a id='kontoauszug_mt940_download' href='#'>Export</a>",
                         Account, Math.Abs(Balance), Balance < 0 ? "D" : "C"));
                 case "ExportKontoauszug_Kontobewegungen":
                     if (!request.Session.TryGetValue("ab", out value))
-                        return Page("<span id='errormessage'>Bitte wählen Sie einen Zeitraum.</span>");
+                        return Page(request, "<span id='errormessage'>Bitte wählen Sie einen Zeitraum.</span>");
                     from = DateTime.ParseExact(value, "dd.MM.yyyy", German);
                     to = DateTime.ParseExact(request.Session["bis"], "dd.MM.yyyy", German);
                     StringBuilder export = new StringBuilder("Nr\tBuchungstag\tValuta\tBuchungstext\tBetrag\tWährung\tKonto\tBLZ\tName\tVerwendungszweck\tZusatz\r\n");
@@ -135,11 +135,11 @@ namespace Stubs.WebSites
             switch (knoten)
             {
                 case "eingabeRc":
-                    return Page(string.Format(German, "<div style='padding:1px;'><div class='column label'>Konto</div><div class='column partner'>{0}</div>" +
+                    return Page(request, string.Format(German, "<div style='padding:1px;'><div class='column label'>Konto</div><div class='column partner'>{0}</div>" +
                         "<div class='column value'>{1}</div><div class='column accountNumber'>{2}</div><div class='column moneyField'>{3:N2} EUR</div></div>",
                         WebSiteServer.Escape(AccountName), Iban, Account, Balance));
                 case "maskeEU":
-                    return Page(Menu(request) + "<form id='formSTEP3' method='post' action='meine_zahlungen.jsp?knoten=tan'>" +
+                    return Page(request, "<form id='formSTEP3' method='post' action='meine_zahlungen.jsp?knoten=tan'>" +
                         "<div class='radio-button-group remote-bank-select'><div><input type='radio' id='beguenstigtebank_Ja' name='UeberweisungDetailsKonto_dropdown' value='Ja' checked='checked'/>" +
                         "<label for='beguenstigtebank_Ja'>Eigenes Konto</label></div><div><input type='radio' id='beguenstigtebank_Nein' name='UeberweisungDetailsKonto_dropdown' value='Nein'/>" +
                         "<label for='beguenstigtebank_Nein'>Referenzkonto</label></div></div><select id='UeberweisungDetailsBic_dropdown' name='UeberweisungDetailsBic_dropdown'></select>" +
@@ -153,32 +153,32 @@ namespace Stubs.WebSites
                     decimal amount;
                     DateTime date = DateTime.Today;
                     if (!request.Form.TryGetValue("UeberweisungDetailsKonto_dropdown", out value) || value != "Nein")
-                        return Page("<span id='errormessage'>Bitte wählen Sie ein Empfängerkonto.</span>");
+                        return Page(request, "<span id='errormessage'>Bitte wählen Sie ein Empfängerkonto.</span>");
                     if (!request.Form.TryGetValue("UeberweisungDetailsBetrag", out value) ||
                         !decimal.TryParse(value.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out amount) || amount <= 0 || amount > Balance)
-                        return Page("<span id='errormessage'>Der Betrag ist ungültig oder übersteigt den Kontostand.</span>");
+                        return Page(request, "<span id='errormessage'>Der Betrag ist ungültig oder übersteigt den Kontostand.</span>");
                     if (request.Form["ausfuehrungsdatum"] == "EinmalsAm" &&
                         !DateTime.TryParseExact(request.Form["ausfuehrungsdatum_dropdown"], "d.M.yyyy", German, DateTimeStyles.None, out date))
-                        return Page("<span id='errormessage'>Das Ausführungsdatum ist ungültig.</span>");
+                        return Page(request, "<span id='errormessage'>Das Ausführungsdatum ist ungültig.</span>");
                     request.Form.TryGetValue("UeberweisungDetailsVerwendungszweck", out value);
                     request.Session["betrag"] = amount.ToString(CultureInfo.InvariantCulture);
                     request.Session["datum"] = date.ToString("dd.MM.yyyy", German);
                     request.Session["zweck"] = value ?? "";
-                    return Page(Menu(request) + "<form id='formSTEP3' method='post' action='meine_zahlungen.jsp?knoten=quittieren'>" +
+                    return Page(request, "<form id='formSTEP3' method='post' action='meine_zahlungen.jsp?knoten=quittieren'>" +
                         "<div class='radio-button-group srChallengeSCMethod-select'>Nummer: " + (UsedTans + 1) + "</div>" +
                         "<label id='tanLabel' for='srTANZIFF_1'>TAN</label><input type='password' id='srTANZIFF_1' name='srTANZIFF0' value=''/>" +
                         "<input type='submit' id='gehen.quittieren' name='gehen.quittieren' value='Ausführen'/></form>");
                 case "quittieren":
                     if (!request.Session.TryGetValue("betrag", out value))
-                        return Page("<span id='errormessage'>Kein Auftrag zur Freigabe.</span>");
+                        return Page(request, "<span id='errormessage'>Kein Auftrag zur Freigabe.</span>");
                     if (UsedTans >= Tans.Count || request.Form["srTANZIFF0"] != Tans[UsedTans])
-                        return Page("<span id='errormessage'>Die eingegebene TAN ist falsch.</span>");
+                        return Page(request, "<span id='errormessage'>Die eingegebene TAN ist falsch.</span>");
                     UsedTans++;
                     amount = decimal.Parse(value, CultureInfo.InvariantCulture);
                     Balance -= amount;
                     Bookings.Add(Tuple.Create(DateTime.ParseExact(request.Session["datum"], "dd.MM.yyyy", German), "Überweisung", ReferenceIban, request.Session["zweck"], -amount));
                     request.Session.Remove("betrag");
-                    return Page(Menu(request) + "<div class='success'><h1>Zahlung erfolgreich ausgeführt</h1></div>");
+                    return Page(request, "<div class='success'><h1>Zahlung erfolgreich ausgeführt</h1></div>");
             }
             return SiteResponse.NotFound();
         }
@@ -196,9 +196,10 @@ namespace Stubs.WebSites
             return "<select id='kontoselect' name='konto'><option selected='selected' value='" + value + "'>" + Iban + "</option></select>";
         }
 
-        private static SiteResponse Page(string body)
+        /// <summary>A page; each page of a signed-on session carries the menu (security token, banking key).</summary>
+        private SiteResponse Page(SiteRequest request, string body)
         {
-            return SiteResponse.Html("<html><body><a class='logout' href='/logout.jsp'>Abmelden</a>" + body + "</body></html>");
+            return SiteResponse.Html("<html><body><a class='logout' href='/logout.jsp'>Abmelden</a>" + (request.Session.ContainsKey("login") ? Menu(request) : "") + body + "</body></html>");
         }
     }
 }
