@@ -88,6 +88,17 @@ namespace Tests
                 Assert.True(answer.Evaluate().Success(), answer.ToString());
                 Assert.Equal(new[] { "GB29NWBK60161331926819 100.50" }, site.Payments);
 
+                // The payment moves the balance and is booked: the statement of the period closes with the new balance.
+                var hkkaz = new BACSegment(Tools.HKKAZ, 6);
+                hkkaz.InsertOrderingAccount(new BACAccount("801010", "00123456"));
+                hkkaz[Tools.DE_START, 1] = DateTime.Today.AddDays(-5);
+                hkkaz[Tools.DE_END, 1] = DateTime.Today;
+                var statement = (BACSwiftStatement)Assert.Single(dialog.Execute(hkkaz).Transactions[0].ResponseSegments)["Gebuchte Umsätze", 1];
+                Assert.Equal(new[] { -42.10m, -100.50m }, statement.StatementLines.Select(l => l.Amount).ToArray());
+                Assert.StartsWith("Payment to GB29NWBK", statement.StatementLines[1].Purpose);
+                Assert.Equal(-351.25m, statement.ClosingBalanceAmount);
+                Assert.Equal(-208.65m, statement.OpeningBalanceAmount);
+
                 site.Payees[0] = "GB33BUKB20201555555555";
                 var refused = Assert.Throws<BACException>(() => dialog.Execute(order));
                 Assert.Equal("Specified Account No is Not Available", refused.Message);

@@ -23,7 +23,7 @@ namespace Stubs.WebSites
         public decimal Balance = -250.75m;
         public int LogOuts;
 
-        /// <summary>The payees the customer has set up (IBANs), and the payments confirmed ("IBAN amount").</summary>
+        /// <summary>The payees the customer has set up (IBANs), and the payments confirmed ("IBAN amount"), which move balance and bookings.</summary>
         public List<string> Payees = new List<string> { "GB29NWBK60161331926819" };
         public List<string> Payments = new List<string>();
 
@@ -75,6 +75,10 @@ namespace Stubs.WebSites
                 if (!LoggedIn(request) || request.Form["javax.faces.ViewState"] != "VS8" || !request.Session.TryGetValue("payment", out payment))
                     return Page("<p id='PageStatus-Paragraph'>Nothing to confirm.</p>");
                 Payments.Add(payment);
+                string[] parts = payment.Split(' ');
+                decimal amount = decimal.Parse(parts[1], CultureInfo.InvariantCulture);
+                Balance -= amount;
+                Bookings.Add(Tuple.Create(DateTime.Today, "Payment to " + parts[0], -amount));
                 request.Session.Remove("payment");
                 return Page("<p id='PageStatus-Paragraph'>Payment Confirmed</p>");
             }
@@ -149,19 +153,23 @@ namespace Stubs.WebSites
             CultureInfo english = CultureInfo.GetCultureInfo("en-GB");
             DateTime from = DateTime.ParseExact(request.Form["NEXT_INPUT_START_DATE"], "dd-MM-yyyy", english);
             DateTime to = DateTime.ParseExact(request.Form["NEXT_INPUT_END_DATE"], "dd-MM-yyyy", english);
+            var period = Bookings.Where(b => b.Item1.Date >= from.Date && b.Item1.Date <= to.Date).ToList();
+            // The period closes with the balance at its end (the balance less the bookings after it) and opens with that less its bookings.
+            decimal closing = Balance - Bookings.Where(b => b.Item1.Date > to.Date).Sum(b => b.Item3);
             StringBuilder text = new StringBuilder();
-            text.Append("Currency\tGBP\n").AppendFormat(english, "Opening balance\t£ {0:N2}\n", Balance - Bookings.Sum(b => b.Value));
-            text.AppendFormat(english, "Closing balance\t£ {0:N2}\nDate\tDescription\tDebit\tCredit\n", Balance);
-            foreach (KeyValuePair<DateTime, decimal> booking in Bookings.Where(b => b.Key.Date >= from.Date && b.Key.Date <= to.Date))
-                text.AppendFormat(english, "{0:dd/MM/yyyy}\t{1}\t{2}\t{3}\n", booking.Key, booking.Value < 0 ? "Card payment Grocer" : "Salary",
-                    booking.Value < 0 ? (-booking.Value).ToString("N2", english) : "", booking.Value > 0 ? booking.Value.ToString("N2", english) : "0.00");
+            text.Append("Currency\tGBP\n").AppendFormat(english, "Opening balance\t£ {0:N2}\n", closing - period.Sum(b => b.Item3));
+            text.AppendFormat(english, "Closing balance\t£ {0:N2}\nDate\tDescription\tDebit\tCredit\n", closing);
+            foreach (Tuple<DateTime, string, decimal> booking in period)
+                text.AppendFormat(english, "{0:dd/MM/yyyy}\t{1}\t{2}\t{3}\n", booking.Item1, booking.Item2,
+                    booking.Item3 < 0 ? (-booking.Item3).ToString("N2", english) : "", booking.Item3 > 0 ? booking.Item3.ToString("N2", english) : "0.00");
             return SiteResponse.Html(text.ToString());
         }
 
-        /// <summary>The account's bookings by date (debits negative).</summary>
-        public Dictionary<DateTime, decimal> Bookings = new Dictionary<DateTime, decimal>
+        /// <summary>The account's bookings: date, text, amount (debits negative); a confirmed payment adds one.</summary>
+        public List<Tuple<DateTime, string, decimal>> Bookings = new List<Tuple<DateTime, string, decimal>>
         {
-            { DateTime.Today.AddDays(-3), -42.10m }, { DateTime.Today.AddDays(-10), 1000m }, { DateTime.Today.AddDays(-400), -5m }
+            Tuple.Create(DateTime.Today.AddDays(-3), "Card payment Grocer", -42.10m), Tuple.Create(DateTime.Today.AddDays(-10), "Salary", 1000m),
+            Tuple.Create(DateTime.Today.AddDays(-400), "Card fee", -5m)
         };
 
         private static bool LoggedIn(SiteRequest request)
