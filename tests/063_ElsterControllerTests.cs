@@ -31,6 +31,7 @@ namespace Tests
             {
                 before = key.GetValue("Prog");
                 key.SetValue("Prog", prog);
+                key.Flush(); // Mono writes the registry later; a Host run started by a test reads it at once
             }
             controller = new ElsterController(new ElsterApplication { ProgramId = ElsterProgramId.LogePro, ProgramName = "Lohn", UserId = "u1" });
         }
@@ -85,6 +86,34 @@ namespace Tests
             Assert.Equal(new[] { queued.TaxCaseGuid },
                 controller.GetTaxCaseGuidsWithGivenCompanyGuidAndTaxTypeAndStatus(company, TaxCaseType.LohnsteuerBescheinigung, TaxCaseStatus.Ready));
             Assert.Null(queued.TransferTicket);
+        }
+
+        [Fact]
+        public void HostAreaSendsAFormAndALaterRunReadsItsStatus()
+        {
+            string input = Path.Combine(prog, "usta.xml");
+            File.WriteAllText(input, "<usta><Firma Bundesland='9' SteuerNr='9198012345678' Firma1='Muster GmbH' Strasse='Hauptstr. 1' Plz='30159' Ort='Hannover'"
+                + " Email='info@muster.example' UserIdAuthor='u1' Empfaenger='9198' /><Anmeldungssteuern xmlns='http://www.elster.de/2002/XMLSchema' version='201401'>"
+                + "<Steuerfall><Umsatzsteuervoranmeldung><Jahr>2014</Jahr><Zeitraum>41</Zeitraum><Steuernummer>9198012345678</Steuernummer><Kz81>1000</Kz81>"
+                + "</Umsatzsteuervoranmeldung></Steuerfall></Anmeldungssteuern></usta>");
+            using (RegistryKey options = Registry.CurrentUser.CreateSubKey(@"Software\Tallatix\Elektronische Steueranmeldung\Optionen"))
+            {
+                object check = options.GetValue("ActualityCheckResult");
+                options.SetValue("ActualityCheckResult", "InstallationOk");
+                options.Flush();
+                try
+                {
+                    string sent = ServiceCloudComWrapperTests.RunHost("elster send " + input, null);
+                    Assert.Contains(" UStVA Accepted ", sent);
+                    string status = ServiceCloudComWrapperTests.RunHost("elster status " + sent.Split(' ')[0], null);
+                    Assert.Equal("Accepted", status.Trim());
+                }
+                finally
+                {
+                    if (check == null) options.DeleteValue("ActualityCheckResult"); else options.SetValue("ActualityCheckResult", check);
+                    options.Flush();
+                }
+            }
         }
 
         [Fact]

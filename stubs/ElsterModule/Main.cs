@@ -1,8 +1,9 @@
 // Stand-in for the external Elster module wrapper (Lannetra.Components.ElsterModuleWrapper.dll, class Main) that 063's
 // ElsterBase loads with Assembly.LoadFrom from the Elster program folder and calls through dynamic. The real module hands
-// the cases to the native ERiC library and the tax office; this one keeps the cases it is sent (for the process) and
-// answers every later call from them. Certificate characteristics come from the first certificate file (*.cer, *.crt,
-// *.pfx without password) in the Elster program folder that the registry names.
+// the cases to the native ERiC library and the tax office; this one keeps the cases it is sent as files in the Elster
+// program folder (TaxCases/<guid>.xml, so a later process sees them too) and answers every later call from them.
+// Certificate characteristics come from the first certificate file (*.cer, *.crt, *.pfx without password) in the Elster
+// program folder that the registry names.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +12,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
+using System.Xml.Serialization;
 using Microsoft.Win32;
 
 namespace Lannetra.Components.ElsterModuleWrapper
@@ -19,7 +21,8 @@ namespace Lannetra.Components.ElsterModuleWrapper
     {
         private const string CertCharsNamespace = "http://www.elster.de/EricXML/1.0/EricHoleZertifikatEigenschaften";
 
-        private static readonly List<object> Cases = new List<object>();
+        private static readonly object CasesLock = new object();
+        private static readonly XmlSerializer CaseSerializer = new XmlSerializer(typeof(StoredCase));
         private static readonly Dictionary<string, XmlDocument> DataProviders = new Dictionary<string, XmlDocument>();
         private static DateTime? lastDataCollection;
 
@@ -51,11 +54,7 @@ namespace Lannetra.Components.ElsterModuleWrapper
                     Set(taxCase, "Protocol", "Übermittelt: " + Get(taxCase, "TaxTypeString") + " " + Get(taxCase, "TaxNumber") + ", Ticket " + Get(taxCase, "TransferTicket"));
                     lastDataCollection = DateTime.Now;
                 }
-                lock (Cases)
-                {
-                    Cases.RemoveAll(c => (Guid)Get(c, "TaxCaseGuid") == (Guid)Get(taxCase, "TaxCaseGuid"));
-                    Cases.Add(taxCase);
-                }
+                Store(taxCase);
                 result.Add(taxCase);
             }
             return result;
@@ -107,8 +106,15 @@ namespace Lannetra.Components.ElsterModuleWrapper
 
         public IEnumerable<bool> RemoveTaxCase(XmlDocument application, IEnumerable<Guid> guids)
         {
-            lock (Cases)
-                return guids.Select(g => Cases.RemoveAll(c => (Guid)Get(c, "TaxCaseGuid") == g) > 0).ToList();
+            lock (CasesLock)
+                return guids.Select(g =>
+                {
+                    string file = CaseFile(g);
+                    if (!File.Exists(file))
+                        return false;
+                    File.Delete(file);
+                    return true;
+                }).ToList();
         }
 
         public void SetDataProvider(XmlDocument application, XmlDocument dataProvider)
@@ -220,10 +226,45 @@ namespace Lannetra.Components.ElsterModuleWrapper
             return (string)Get(taxCase, "TaxTypeString") == taxType && Get(taxCase, "TaxStatus").ToString() == status;
         }
 
+        private static string CaseFile(Guid taxCase)
+        {
+            return Path.Combine(ProgramFolder, "TaxCases", taxCase.ToString("N") + ".xml");
+        }
+
+        /// <summary>Keeps the case's values (replacing an earlier copy of the same case).</summary>
+        private static void Store(object taxCase)
+        {
+            var stored = new StoredCase();
+            foreach (PropertyInfo property in typeof(StoredCase).GetProperties())
+            {
+                object value = Get(taxCase, property.Name);
+                property.SetValue(stored, property.PropertyType == typeof(string) && value != null ? value.ToString() : value, null);
+            }
+            string file = CaseFile(stored.TaxCaseGuid);
+            lock (CasesLock)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                using (Stream stream = File.Create(file))
+                    CaseSerializer.Serialize(stream, stored);
+            }
+        }
+
+        /// <summary>The kept cases that match, in the order they were kept.</summary>
         private static List<object> Find(Func<object, bool> predicate)
         {
-            lock (Cases)
-                return Cases.Where(predicate).ToList();
+            string folder = Path.Combine(ProgramFolder, "TaxCases");
+            lock (CasesLock)
+            {
+                if (!Directory.Exists(folder))
+                    return new List<object>();
+                return new DirectoryInfo(folder).GetFiles("*.xml").OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.Ordinal)
+                    .Select(f =>
+                    {
+                        using (Stream stream = f.OpenRead())
+                            return CaseSerializer.Deserialize(stream);
+                    })
+                    .Where(predicate).ToList();
+            }
         }
 
         private static object Get(object target, string property)
@@ -235,6 +276,26 @@ namespace Lannetra.Components.ElsterModuleWrapper
         {
             PropertyInfo info = target.GetType().GetProperty(property);
             info.SetValue(target, info.PropertyType.IsEnum ? Enum.Parse(info.PropertyType, (string)value) : value, null);
+        }
+
+        /// <summary>A case as it is kept in the Elster program folder (the values of the caller's case).</summary>
+        public class StoredCase
+        {
+            public Guid TaxCaseGuid { get; set; }
+            public string TaxCase { get; set; }
+            public string TaxStatus { get; set; }
+            public string TaxTypeString { get; set; }
+            public string TaxNumber { get; set; }
+            public string TaxIdentNumber { get; set; }
+            public string DataProvider { get; set; }
+            public long FederalStateId { get; set; }
+            public string UserName { get; set; }
+            public long ActiveCompanyId { get; set; }
+            public Guid CompanyGuid { get; set; }
+            public DateTime CalculationDate { get; set; }
+            public string TransferTicket { get; set; }
+            public DateTime DeliveryDate { get; set; }
+            public string Protocol { get; set; }
         }
 
         /// <summary>A stored case in the shape Fetch hands back.</summary>

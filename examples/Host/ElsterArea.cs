@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using System.Xml.Serialization;
+using Lannetra.Components.Elster.Interfaces;
+using Lannetra.Components.Elster.Objects;
+using Lannetra.Components.ElsterObjects;
+using Lannetra.Components.ElsterSchema.Euer;
+using Lannetra.Components.ElsterSchema.Lsta;
+using Lannetra.Components.ElsterSchema.Usta;
+using Lannetra.Components.ElsterSchema.Zm;
+using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
+using IElsterSchema = Lannetra.Components.ElsterInterfaces.V2.IElsterSchema;
+using IElsterTaxCase = Lannetra.Components.ElsterInterfaces.V2.IElsterTaxCase;
+using INutzdatenItem = Lannetra.Components.ElsterInterfaces.V2.INutzdatenItem;
+using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
+using Usta = Lannetra.Components.ElsterXmlLibrary.Usta2014;
+using Zm = Lannetra.Components.ElsterXmlLibrary.Zm;
+
+namespace Host
+{
+    /// <summary>
+    /// Does the tax modules' part for the Elster components, in the Elster program folder that the registry names
+    /// (HKLM SOFTWARE\Tallatix\Elektronische Steueranmeldung\Verzeichnisse\Prog):
+    ///   elster lsta|usta|zm|euer FILE  - builds the form from the input file (067-074: Init, AddNutzdatenBlock,
+    ///                                    AddNutzdatenItem, SerializeSending), prints the envelope and what the form's
+    ///                                    lookup reads back; the file's root element names the form, its Firma element
+    ///                                    holds the company's values (ClientInfo), the other element the form's data
+    ///                                    as the envelope's Nutzdaten hold them
+    ///   elster send FILE               - the actuality check, then the form's envelope through the ElsterController (063)
+    ///   elster status GUID | protocol GUID... | outbox [FILE] | certificate
+    /// </summary>
+    public static class ElsterArea
+    {
+        private sealed class Form
+        {
+            public Type Schema;
+            public Type Item;
+            public Func<string, Type> Lookup;
+            public TaxCaseType CaseType;
+        }
+
+        private static readonly Dictionary<string, Form> Forms = new Dictionary<string, Form>
+        {
+            { "lsta", new Form { Schema = typeof(Lsta.Elster), Item = typeof(Lsta.AnmeldungssteuernCType), Lookup = LstaSchema.GetTypeOfXml, CaseType = TaxCaseType.LohnsteuerAnmeldung } },
+            { "usta", new Form { Schema = typeof(Usta.Elster), Item = typeof(Usta.usta_AnmeldungssteuernCType), Lookup = UstaSchema.GetTypeOfXml, CaseType = TaxCaseType.UmsatzsteuerAnmeldung } },
+            { "zm", new Form { Schema = typeof(Zm.Elster), Item = typeof(Zm.zmType), Lookup = ZmSchemaStatic.GetTypeOfXml, CaseType = TaxCaseType.ZusammenfassendeMeldung } },
+            { "euer", new Form { Schema = typeof(Euer.Elster), Item = typeof(Euer.JahressteuererklaerungCType), Lookup = EuerSchemaStatic.GetTypeOfXml, CaseType = TaxCaseType.Einnahmeuberschussrechnung } }
+        };
+
+        public static int Run(string[] args)
+        {
+            string[] commands = { "send", "status", "protocol", "outbox", "certificate" };
+            if (args.Length == 0 || !(Forms.ContainsKey(args[0]) && args.Length == 2 || commands.Contains(args[0])))
+            {
+                Console.Error.WriteLine("usage: Host.exe elster lsta|usta|zm|euer FILE | send FILE | status GUID | protocol GUID... | outbox [FILE] | certificate");
+                return 2;
+            }
+
+            try
+            {
+                if (Forms.ContainsKey(args[0]))
+                {
+                    IElsterTaxCase back;
+                    Console.WriteLine(Build(Forms[args[0]], args[1], out back));
+                    Console.WriteLine("{0}: {1} Jahr {2} Code {3} StNr {4}{5}", back.GetType().FullName, back.TaxType, back.Year, back.Code, back.TaxNr,
+                        back.IsCorrection ? " (Berichtigung)" : string.Empty);
+                    return 0;
+                }
+
+                var application = new ElsterApplication { ProgramId = ElsterProgramId.Sonstige, ProgramName = "Host", UserId = Environment.UserName };
+                using (var controller = new ElsterController(application))
+                {
+                    switch (args[0])
+                    {
+                        case "status":
+                            Console.WriteLine(controller.GetStatus(Guid.Parse(args[1])));
+                            return 0;
+                        case "protocol":
+                            foreach (string protocol in controller.GetProtocol(args.Skip(1).Select(Guid.Parse).ToList()))
+                                Console.WriteLine(protocol);
+                            return 0;
+                        case "certificate":
+                            ICertificateCharacteristics certificate = controller.GetCertificateCharacteristics();
+                            Console.WriteLine(certificate == null ? "kein Zertifikat" : string.Format("{0} {1} ({2}), gültig bis {3:yyyy-MM-dd}{4}", certificate.CertificateName,
+                                certificate.Type, certificate.CertificatePath, certificate.SignatureCertificate.ValidUntil, certificate.SignatureCertificate.TestUse ? ", Testzertifikat" : string.Empty));
+                            return 0;
+                    }
+
+                    if (args.Length > 1)
+                    {
+                        if (!new ElsterActualityCheck().IsUpToDate(IntPtr.Zero, "Host.exe", ElsterProgramId.Sonstige))
+                        {
+                            Console.Error.WriteLine("ELSTER-Modul nicht aktuell: nichts gesendet");
+                            return 1;
+                        }
+
+                        ITaxCase taxCase = NewTaxCase(args[1]);
+                        var cases = new[] { taxCase };
+                        foreach (ITaxCase sent in args[0] == "send" ? controller.Send(cases, controller.ElsterVersion, IntPtr.Zero) : controller.Outbox(cases, controller.ElsterVersion, IntPtr.Zero))
+                            Console.WriteLine("{0} {1} {2} {3}", sent.TaxCaseGuid, sent.TaxTypeString, sent.TaxStatus, sent.TransferTicket);
+                    }
+
+                    if (args[0] == "outbox")
+                    {
+                        foreach (Form form in Forms.Values)
+                            foreach (Guid guid in controller.GetTaxCaseGuidsWithGivenTaxTypeAndStatus(form.CaseType, TaxCaseStatus.Ready))
+                                Console.WriteLine("Postausgang: {0} {1}", guid, form.CaseType.GetBridgeString());
+                    }
+                }
+
+                return 0;
+            }
+            catch (ValidationException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 1;
+            }
+        }
+
+        /// <summary>The form's envelope, built from the input file as the tax module builds it from its data.</summary>
+        private static string Build(Form form, string file, out IElsterTaxCase back)
+        {
+            ClientInfo clientInfo;
+            return Build(form, Load(file), out clientInfo, out back);
+        }
+
+        private static string Build(Form form, XmlDocument input, out ClientInfo clientInfo, out IElsterTaxCase back)
+        {
+            XmlElement[] elements = input.DocumentElement.ChildNodes.OfType<XmlElement>().ToArray();
+            clientInfo = new ClientInfo
+            {
+                Provider = new ProviderInfo(),
+                ProductInfo = new ProductInfo { HerstellerId = "74931", AppTitle = "Host", Version = "1.0" }
+            };
+            foreach (XmlAttribute value in elements.Single(e => e.LocalName == "Firma").Attributes)
+            {
+                object target = typeof(ClientInfo).GetProperty(value.Name) != null ? clientInfo : (object)clientInfo.Provider;
+                PropertyInfo property = target.GetType().GetProperty(value.Name);
+                property.SetValue(target, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(value.Value), null);
+            }
+            clientInfo.Validate();
+
+            XmlElement data = elements.Single(e => e.LocalName != "Firma");
+            var serializer = new XmlSerializer(form.Item, new XmlRootAttribute(data.LocalName) { Namespace = data.NamespaceURI });
+            var item = (INutzdatenItem)serializer.Deserialize(new XmlNodeReader(data));
+
+            var schema = (IElsterSchema)Activator.CreateInstance(form.Schema);
+            schema.Init(clientInfo, 1, null);
+            schema.AddNutzdatenBlock(null, 1).AddNutzdatenItem(item);
+            string envelope = schema.SerializeSending(true);
+            back = (IElsterTaxCase)SerializationService.Deserialize(envelope, form.Lookup(envelope));
+            return envelope;
+        }
+
+        /// <summary>The case the tax module hands to the controller: the form's envelope and its key values.</summary>
+        private static ITaxCase NewTaxCase(string file)
+        {
+            XmlDocument input = Load(file);
+            Form form = Forms[input.DocumentElement.LocalName];
+            ClientInfo clientInfo;
+            IElsterTaxCase back;
+            string envelope = Build(form, input, out clientInfo, out back);
+            return new TaxCaseBase
+            {
+                TaxCase = envelope, TaxType = form.CaseType, TaxNumber = back.TaxNr, TaxIdentNumber = back.TaxIdentNr,
+                DataProvider = clientInfo.DatenLieferant, FederalStateId = clientInfo.Bundesland, UserName = clientInfo.Firma1,
+                ActiveCompanyId = clientInfo.FirmaId, CompanyGuid = clientInfo.FirmaGuid, CalculationDate = DateTime.Now,
+                Testmerker = clientInfo.Provider.TestmerkerSetByApp
+            };
+        }
+
+        private static XmlDocument Load(string file)
+        {
+            var input = new XmlDocument();
+            input.Load(file);
+            return input;
+        }
+    }
+}
