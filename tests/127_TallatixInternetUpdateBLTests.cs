@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -247,6 +248,96 @@ namespace Tests
                     key.DeleteValue("SendFeedback");
                     key.DeleteValue("FeedbackUrl");
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs examples/Host's update area, {0} in the arguments standing for the product (MONO_IOMAP=all; the installation service's state under the site's folder);
+        /// returns the exit code, standard output and standard error.
+        /// </summary>
+        private static int RunUpdateArea(UpdateSite site, string arguments, out string output, out string errors)
+        {
+            string host = Path.GetFullPath(Path.Combine(typeof(InternetUpdateTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
+            var start = new ProcessStartInfo("mono", "\"" + host + "\" update " + string.Format(arguments, site.Product))
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(site.Dir, "data");
+            using (Process process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                output = process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(90000), output);
+                errors = error.Result;
+                return process.ExitCode;
+            }
+        }
+
+        private static void MarkInstalled(UpdateSite site, string version)
+        {
+            string folder = Path.Combine(site.Dir, "data", "Tallatix", "InstallationService");
+            Directory.CreateDirectory(folder);
+            new XElement("InstallationService", new XElement("Product", new XAttribute("Id", ProductCode.ToString("B")), new XAttribute("Version", version)))
+                .Save(Path.Combine(folder, "service.xml"));
+        }
+
+        [Fact]
+        public void HostAreaListsDownloadsAndInstallsInRunsOfItsOwn()
+        {
+            using (var site = new UpdateSite())
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(RegUpdateManager))
+            {
+                key.SetValue("SendFeedback", "1");
+                key.SetValue("FeedbackUrl", site.Server.BaseAddress + "feedback");
+                key.Flush();
+                try
+                {
+                    MarkInstalled(site, "1.0.0.0");
+                    string output, errors;
+                    Assert.Equal(0, RunUpdateArea(site, "list {0}", out output, out errors));
+                    Assert.Contains("Update2 | Programm 2.0 | 2.0.0.0 | STATE_AVAILABLE | " + site.Server.BaseAddress + "updates/package.zip", output);
+
+                    Assert.Equal(0, RunUpdateArea(site, "download {0} Update2", out output, out errors));
+                    Assert.Contains("progress 100%", output);
+                    Assert.EndsWith("Update2: STATE_DOWNLOADED", output.TrimEnd());
+                    Assert.Equal(SetupContent, File.ReadAllText(Path.Combine(site.Dir, "client", "download", "package", "setup.msi")));
+
+                    // A later run installs the package that the service registered in the earlier one.
+                    Assert.Equal(0, RunUpdateArea(site, "install {0} Update2", out output, out errors));
+                    Assert.Contains("installation succeeded", output);
+                    Assert.EndsWith("Update2: STATE_INSTALLED", output.TrimEnd());
+                    Assert.Equal("Succeeded", (string)XElement.Parse(site.Server.Feedbacks.Single()).Element("Entry").Element("Result"));
+
+                    // Now at the update's version, the product has no updates left.
+                    Assert.Equal(0, RunUpdateArea(site, "list {0}", out output, out errors));
+                    Assert.DoesNotContain("Update2", output);
+                }
+                finally
+                {
+                    key.DeleteValue("SendFeedback");
+                    key.DeleteValue("FeedbackUrl");
+                }
+            }
+        }
+
+        [Fact]
+        public void HostAreaEndsACorruptPackageInTheChecksumErrorAndRefusesAnUnknownUpdate()
+        {
+            using (var site = new UpdateSite(corruptPackage: true))
+            {
+                MarkInstalled(site, "1.0.0.0");
+                string output, errors;
+                Assert.Equal(1, RunUpdateArea(site, "download {0} Update2", out output, out errors));
+                Assert.Contains("Update2: STATE_DOWNLOAD_ERROR", output);
+                Assert.Contains("Checksum mismatch in setup.msi", errors);
+                // Nothing of the package is left unpacked, so the next run neither lists it as downloaded nor installs it.
+                Assert.False(Directory.Exists(Path.Combine(site.Dir, "client", "download", "package")));
+                Assert.Equal(1, RunUpdateArea(site, "install {0} Update2", out output, out errors));
+                Assert.EndsWith("Update2: STATE_AVAILABLE", output.TrimEnd());
+
+                Assert.Equal(1, RunUpdateArea(site, "download {0} Update3", out output, out errors));
+                Assert.Contains("no update Update3", output);
             }
         }
     }

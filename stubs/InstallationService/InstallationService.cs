@@ -2,7 +2,10 @@
 // (its client, Valvavel.InstallationService.Client, talks to the one started here). No installer can run here: the
 // service downloads a file it is asked for, registers an unpacked package from its update.xml (root Update, attributes
 // Name, LdcSectionName, ProductId, Version, MessageBeforeLongRunningUpdate), and records each installation it is asked
-// for (Installed), reporting it as succeeded and the product at the package's version.
+// for (Installed), reporting it as succeeded and the product at the package's version. Started with a folder, it keeps
+// the products' versions, the registered updates and the installations in <folder>/service.xml, as the Windows service
+// keeps them between runs: <InstallationService><Product Id="{code}" Version="1.0.0.0"/><Update Id=".." Folder=".."
+// Name=".." LdcSectionName=".." ProductId=".." Version=".." Installed="true"/></InstallationService>.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +35,41 @@ namespace Stubs.InstallationService
         {
             return Running = new InstallationService();
         }
+
+        /// <summary>
+        /// The service with what it kept in the folder (created if missing) by earlier runs.
+        /// </summary>
+        public static InstallationService Start(string folder)
+        {
+            var service = new InstallationService { _stateFile = Path.Combine(folder, "service.xml") };
+            Directory.CreateDirectory(folder);
+            if (File.Exists(service._stateFile))
+            {
+                XElement root;
+                using (Stream stream = File.OpenRead(service._stateFile))
+                {
+                    root = XDocument.Load(stream).Root;
+                }
+                foreach (XElement product in root.Elements("Product"))
+                {
+                    service.InstalledVersions[(string)product.Attribute("Id")] = new Version((string)product.Attribute("Version"));
+                }
+                foreach (XElement element in root.Elements("Update"))
+                {
+                    ServiceUpdate update = ToUpdate(element);
+                    update.Id = (string)element.Attribute("Id");
+                    update.Folder = (string)element.Attribute("Folder");
+                    service.Updates.Add(update);
+                    if ((bool?)element.Attribute("Installed") == true)
+                    {
+                        service.Installed.Add(update);
+                    }
+                }
+            }
+            return Running = service;
+        }
+
+        private string _stateFile;
 
         public void Stop()
         {
@@ -88,22 +126,48 @@ namespace Stubs.InstallationService
             {
                 throw new InvalidOperationException("No update.xml in " + folder);
             }
-            XElement root = XDocument.Load(manifest).Root;
-            var update = new ServiceUpdate
+            ServiceUpdate update;
+            using (Stream stream = File.OpenRead(manifest))
             {
-                Id = Guid.NewGuid().ToString("B"),
-                Folder = folder,
-                Name = (string)root.Attribute("Name"),
-                LdcSectionName = (string)root.Attribute("LdcSectionName"),
-                ProductId = (string)root.Attribute("ProductId"),
-                Version = (string)root.Attribute("Version"),
-                MessageBeforeLongRunningUpdate = (string)root.Attribute("MessageBeforeLongRunningUpdate")
-            };
+                update = ToUpdate(XDocument.Load(stream).Root);
+            }
+            update.Id = Guid.NewGuid().ToString("B");
+            update.Folder = folder;
             lock (Updates)
             {
                 Updates.Add(update);
             }
+            Save();
             return update;
+        }
+
+        private static ServiceUpdate ToUpdate(XElement element)
+        {
+            return new ServiceUpdate
+            {
+                Name = (string)element.Attribute("Name"),
+                LdcSectionName = (string)element.Attribute("LdcSectionName"),
+                ProductId = (string)element.Attribute("ProductId"),
+                Version = (string)element.Attribute("Version"),
+                MessageBeforeLongRunningUpdate = (string)element.Attribute("MessageBeforeLongRunningUpdate")
+            };
+        }
+
+        private void Save()
+        {
+            if (_stateFile == null)
+            {
+                return;
+            }
+            var root = new XElement("InstallationService",
+                InstalledVersions.Select(product => new XElement("Product", new XAttribute("Id", product.Key), new XAttribute("Version", product.Value))),
+                GetUpdates().Select(update => new XElement("Update",
+                    new XAttribute("Id", update.Id), new XAttribute("Folder", update.Folder),
+                    new XAttribute("Name", update.Name ?? ""), new XAttribute("LdcSectionName", update.LdcSectionName ?? ""),
+                    new XAttribute("ProductId", update.ProductId ?? ""), new XAttribute("Version", update.Version ?? ""),
+                    update.MessageBeforeLongRunningUpdate == null ? null : new XAttribute("MessageBeforeLongRunningUpdate", update.MessageBeforeLongRunningUpdate),
+                    new XAttribute("Installed", Installed.Contains(update)))));
+            root.Save(_stateFile);
         }
 
         public List<ServiceUpdate> GetUpdates()
@@ -126,6 +190,7 @@ namespace Stubs.InstallationService
             {
                 InstalledVersions[update.ProductId] = new Version(update.Version);
             }
+            Save();
             InstallationCompleted?.Invoke(update);
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the maker's update server: serves the LDC files (the update feed) and the update packages that
 // they name from a folder, over HTTP on 127.0.0.1, and takes the update manager's feedback documents (POST
-// /feedback), which it keeps in Feedbacks.
+// /feedback), which it keeps in Feedbacks and hands to FeedbackReceived.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,13 +17,22 @@ namespace Stubs.UpdateServer
         private readonly string _root;
         private readonly Thread _thread;
 
-        public UpdateServer(string root)
+        public UpdateServer(string root) : this(root, 0)
+        {
+        }
+
+        /// <summary>The server on the port given; 0 picks a free one.</summary>
+        public UpdateServer(string root, int port)
         {
             _root = Path.GetFullPath(root);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = port;
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
             _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
             _listener.Start();
             _thread = new Thread(Serve) { IsBackground = true, Name = "UpdateServer" };
@@ -39,6 +48,8 @@ namespace Stubs.UpdateServer
 
         /// <summary>The feedback documents received, in order.</summary>
         public List<string> Feedbacks { get; } = new List<string>();
+
+        public event Action<string> FeedbackReceived;
 
         /// <summary>The paths asked for, in order.</summary>
         public List<string> Requests { get; } = new List<string>();
@@ -87,6 +98,7 @@ namespace Stubs.UpdateServer
                     {
                         Feedbacks.Add(body);
                     }
+                    FeedbackReceived?.Invoke(body);
                 }
                 context.Response.StatusCode = 200;
                 return;

@@ -10,7 +10,8 @@ namespace Tallatix.InternetUpdate.BL.SpecialServices
 
     /// <summary>
     /// Unpacks a downloaded package and checks every file against the CRC-32 checksum that the zip
-    /// archive holds for it; a file that does not match makes the unpacking fail.
+    /// archive holds for it; a file that does not match makes the unpacking fail, and the folder is removed again, so
+    /// that a later search does not take the package for downloaded.
     /// </summary>
     public class FileUnzipper
     {
@@ -25,8 +26,23 @@ namespace Tallatix.InternetUpdate.BL.SpecialServices
 
         public void UnzipFile(string zipFile, string destinationDir)
         {
+            try
+            {
+                Unzip(zipFile, Path.GetFullPath(destinationDir));
+            }
+            catch (Exception)
+            {
+                if (Directory.Exists(destinationDir))
+                {
+                    Directory.Delete(destinationDir, true);
+                }
+                throw;
+            }
+        }
+
+        private void Unzip(string zipFile, string root)
+        {
             IDictionary<string, uint> checksums = ReadChecksums(zipFile);
-            string root = Path.GetFullPath(destinationDir);
             using (ZipArchive archive = ZipFile.OpenRead(zipFile))
             {
                 int done = 0;
