@@ -40,7 +40,7 @@ namespace Tests
             public readonly Stubs.InstallationService.InstallationService Service = Stubs.InstallationService.InstallationService.Start();
             public readonly string LocalLdc;
 
-            public UpdateSite(bool corruptPackage = false)
+            public UpdateSite(bool corruptPackage = false, string manifestSection = "Update2")
             {
                 string served = Path.Combine(Dir, "server", "updates");
                 Directory.CreateDirectory(served);
@@ -58,7 +58,7 @@ namespace Tests
                 {
                     using (var writer = new StreamWriter(zip.CreateEntry("update.xml", CompressionLevel.NoCompression).Open()))
                     {
-                        writer.Write("<Update Name=\"Programm 2.0\" LdcSectionName=\"Update2\" ProductId=\"" + ProductCode.ToString("B") + "\" Version=\"2.0.0.0\" />");
+                        writer.Write("<Update Name=\"Programm 2.0\" LdcSectionName=\"" + manifestSection + "\" ProductId=\"" + ProductCode.ToString("B") + "\" Version=\"2.0.0.0\" />");
                     }
                     using (var writer = new StreamWriter(zip.CreateEntry("setup.msi").Open()))
                     {
@@ -260,8 +260,10 @@ namespace Tests
             string host = Path.GetFullPath(Path.Combine(typeof(InternetUpdateTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
             var start = new ProcessStartInfo("mono", "\"" + host + "\" update " + string.Format(arguments, site.Product))
             {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+                StandardOutputEncoding = System.Text.Encoding.UTF8
             };
+            start.EnvironmentVariables["LANG"] = "C.UTF-8";
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(site.Dir, "data");
             using (Process process = Process.Start(start))
@@ -322,7 +324,7 @@ namespace Tests
         }
 
         [Fact]
-        public void HostAreaEndsACorruptPackageInTheChecksumErrorAndRefusesAnUnknownUpdate()
+        public void HostAreaEndsACorruptPackageInTheChecksumErrorAndRefusesUnknownUpdates()
         {
             using (var site = new UpdateSite(corruptPackage: true))
             {
@@ -338,6 +340,16 @@ namespace Tests
 
                 Assert.Equal(1, RunUpdateArea(site, "download {0} Update3", out output, out errors));
                 Assert.Contains("no update Update3", output);
+            }
+            // A package whose manifest names another update: the service knows none for the section, and installing is refused.
+            using (var site = new UpdateSite(manifestSection: "Update7"))
+            {
+                MarkInstalled(site, "1.0.0.0");
+                string output, errors;
+                Assert.Equal(0, RunUpdateArea(site, "download {0} Update2", out output, out errors));
+                Assert.Equal(1, RunUpdateArea(site, "install {0} Update2", out output, out errors));
+                Assert.Contains("installation failed: Die Installation von Updates kann nicht gestartet werden. Der Tallatix Update Service hat kein Update für die Section Update2", output);
+                Assert.EndsWith("Update2: STATE_INSTALL_ERROR (Die Installation von Updates kann nicht gestartet werden.)", output.TrimEnd());
             }
         }
     }
