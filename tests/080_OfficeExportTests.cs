@@ -191,5 +191,46 @@ namespace Tests
                 File.Delete(result);
             }
         }
+
+        [Fact]
+        public void WordExportWithSubjectDialogWritesAndShowsTheDocumentThroughTheDesktop()
+        {
+            string template = TempFile(".dotx");
+            string result = TempFile(".docx");
+            using (var document = WordprocessingDocument.Create(template, DocumentFormat.OpenXml.WordprocessingDocumentType.Template))
+            {
+                document.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(
+                    new W.SdtRun(new W.SdtProperties(new W.Tag { Val = "type:SimpleControl|name:SubjectText" }),
+                        new W.SdtContentRun(new W.Run(new W.Text("[Betreff]")))))));
+            }
+            // Mono starts explorer.exe from the current folder: the desktop's stand-in lies beside Tests.dll.
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try
+            {
+                var export = new Lannetra.Components.OfficeExport.Word.WordExport();
+                EventHandler idle = null;
+                idle = (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog == null)
+                        return;
+                    Application.Idle -= idle;
+                    dialog.Controls.Find("txtSubject", true).Single().Text = "Mahnung";
+                    ((Button)dialog.Controls.Find("btnSave", true).Single()).PerformClick();
+                };
+                Application.Idle += idle;
+                Assert.True(export.GenerateDocumentWithSubject("", template, template, result, 0));
+                Assert.Equal(result, export.GetProperty("ReturnValue:DocumentPath"));
+                using (var document = WordprocessingDocument.Open(result, false))
+                    Assert.Equal("Mahnung", document.MainDocumentPart.Document.Body.InnerText);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+                File.Delete(template);
+                File.Delete(result);
+            }
+        }
     }
 }
