@@ -42,6 +42,27 @@ namespace Tests
             set.Clear();
             Assert.Equal(0, set.length);
         }
+
+        [Fact]
+        public void CheckSetOverviewGroupsDataSetsByCheckAndScoutWidgetShowsThreeOfAll()
+        {
+            ILexCheckItemSet40 set = new LexCheckItemSet40();
+            set.Add(Finding(1, 10, "Meier", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            set.Add(Finding(2, 20, "Schulz", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            set.Add(Finding(1, 30, "Krause", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            set.Add(Finding(1, 40, "Lange", eLexCheckItemWarningLevel.ePlausi_Warning, false));
+            set.Add(Finding(1, 50, "Adler", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+
+            XElement overview = XElement.Parse(set.GetAllItemsAsXML(eLexCheckItemXMLStructure.e_XmlS_Overwiev, eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            XElement widget = XElement.Parse(set.GetAllItemsAsXML(eLexCheckItemXMLStructure.e_XmlS_Overwiev_ScoutWidget, eLexCheckItemWarningLevel.ePlausi_Warning, true));
+
+            XElement category = overview.Elements("Category").Single();
+            Assert.Equal(new[] { "1", "2" }, category.Elements("Item").Select(i => (string)i.Attribute("Id")).ToArray());
+            Assert.Equal(new[] { "Meier", "Krause", "Adler" }, category.Elements("Item").First().Elements("DataSet").Select(d => (string)d.Attribute("Name")).ToArray());
+            Assert.Equal("Warnings", widget.Name.LocalName);
+            Assert.Equal("4", (string)widget.Attribute("TotalNrOfItems"));
+            Assert.Equal(new[] { "10", "30", "50" }, widget.Descendants("DataSet").Select(d => (string)d.Attribute("Id")).ToArray());
+        }
     
         /// <summary>
         /// A company of the native product: its folder, its application object with the product's database manager
