@@ -129,6 +129,36 @@ namespace Tests
             Assert.Throws<System.Runtime.InteropServices.COMException>(() => sourceTransport.ReExportToMail(package, "b@firma.de"));
             Directory.Delete(root, true);
         }
+
+        [Fact]
+        public void DatacenterWithoutRightsShowsOnlyTheNoRightsMessage()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "datacenter-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            LXBASELib.LXDatabaseClass global = new LXBASELib.LXDatabaseClass(Path.Combine(root, "global.db"));
+            global.CreateTables();
+            global.Execute("INSERT INTO LXG_RIGHTS (lRight, lValue) VALUES (1015, 0), (1016, 0)");
+            IDatacenter40 datacenter = new Datacenter40();
+            datacenter.SetEnvironment(Company(root, global, 1), Guid.NewGuid().ToString(), "BHSTD");
+            // The user closes each window shown: the message, not the component's dialog.
+            System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form window in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible).ToList())
+                {
+                    shown.Add(window.GetType().Name);
+                    window.Close();
+                }
+            };
+            user.Start();
+            ShowDialogResult result = datacenter.ShowDialog(IntPtr.Zero);
+            user.Stop();
+            Assert.Equal(ShowDialogResult.Cancel, result);
+            Assert.NotEmpty(shown);
+            Assert.DoesNotContain(nameof(MainForm), shown);
+            Directory.Delete(root, true);
+        }
     
         [Fact]
         public void PortalWindowOpensOnAPageAndFollowsItsCallbacks()

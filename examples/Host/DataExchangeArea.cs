@@ -7,8 +7,10 @@ namespace Host
 {
     /// <summary>
     /// Does the native product's part for the data-exchange component (124 Datacenter40): two companies of one
-    /// installation under FOLDER (global SQLite database, company folders, rights); the first company's data folder
-    /// (BHDaten) is packed and handed to the shared exchange folder, the second company imports it:
+    /// installation under FOLDER (global SQLite database, company folders, rights granted on the first run); the first
+    /// company's data folder (BHDaten) is packed and handed to the second company's import folder; the second company
+    /// opens the component's dialog (its packages, its history, or its no-rights message) and imports the item that
+    /// the dialog's Import names:
     ///   dataexchange FOLDER
     /// </summary>
     public static class DataExchangeArea
@@ -24,7 +26,7 @@ namespace Host
             Directory.CreateDirectory(root);
             LXBASELib.LXDatabaseClass global = new LXBASELib.LXDatabaseClass(Path.Combine(root, "global.db"));
             global.CreateTables();
-            global.Execute("INSERT OR REPLACE INTO LXG_RIGHTS (lRight, lValue) VALUES (1015, 1), (1016, 1)");
+            global.Execute("INSERT OR IGNORE INTO LXG_RIGHTS (lRight, lValue) VALUES (1015, 1), (1016, 1)");
 
             IDatacenter40 source = Open(root, global, 1, "BHPRO");
             string sourceData = Path.Combine(root, "Firma1", "BHDaten");
@@ -35,8 +37,13 @@ namespace Host
             Console.WriteLine("package " + Path.Combine(source.ExportFolder, Path.GetFileName(package)));
 
             IDatacenter40 target = Open(root, global, 2, "BHSTD");
+            sourceTransport.ReExportToFile(package, target.ImportFolder);
+            ShowDialogResult result = target.ShowDialog(IntPtr.Zero);
+            Console.WriteLine("dialog " + result);
+            if (result != ShowDialogResult.Import)
+                return 0;
             Datatransport.IDatatransport targetTransport = (Datatransport.IDatatransport)target.Datatransport;
-            foreach (XElement item in XElement.Parse(targetTransport.GetImportList("BHPRO|BHSTD|QBW|BE", "", "", source.ExportFolder, "", 1)).Elements("ImportItem"))
+            foreach (XElement item in XElement.Parse(target.Import).Elements("ImportItem"))
             {
                 string targetData = Path.Combine(root, "Firma2", "BHDaten");
                 targetTransport.Import((string)item.Element("Zip"), targetData, Environment.UserName);
