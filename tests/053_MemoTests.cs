@@ -137,6 +137,25 @@ namespace Tests
         }
 
         [Fact]
+        public void MemosAreMovedToAnotherRecord()
+        {
+            var from = _wrapper.CreateIdBooking(2024, 23, 1);
+            var to = _wrapper.CreateIdBooking(2025, 3, 1);
+            using (var provider = new MemoDataProvider())
+            {
+                provider.Connect(_database, _dir);
+                provider.SetNoteData(from, new NoteData { Id = from, Content = "Umgebucht" });
+            }
+            _wrapper.AddFile(from, NewFile("Kassenbon.txt", "bon"));
+
+            _wrapper.Move(from, to);
+            Assert.False(_wrapper.ExistsNote(from));
+            Assert.False(_wrapper.ExistsFile(from));
+            Assert.Equal("Umgebucht", _wrapper.GetNoteInfo(to));
+            Assert.Equal("bon", File.ReadAllText(_wrapper.GetFileInfo(to)));
+        }
+
+        [Fact]
         public void AdministrationDialogListsTheRecords()
         {
             var id = _wrapper.CreateIdBooking(2024, 22, 1);

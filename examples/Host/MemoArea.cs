@@ -10,6 +10,8 @@ namespace Host
     ///   memo DBDIR files YEAR BOOKING       - the file (voucher) editor of a booking
     ///   memo DBDIR add YEAR BOOKING FILE    - attach a file without a dialog
     ///   memo DBDIR info YEAR BOOKING        - print the note and the stored files
+    ///   memo DBDIR copy|move YEAR BOOKING YEAR2 BOOKING2 - copy or move a booking's memo (note and files) to another
+    ///   memo DBDIR delete YEAR BOOKING      - delete a booking's memo
     ///   memo DBDIR admin                    - the administration dialog
     /// </summary>
     public static class MemoArea
@@ -18,7 +20,7 @@ namespace Host
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: Host.exe memo DBDIR note|files|add|info YEAR BOOKING [FILE] | memo DBDIR admin");
+                Console.Error.WriteLine("usage: Host.exe memo DBDIR note|files|add|info|delete YEAR BOOKING [FILE] | memo DBDIR copy|move YEAR BOOKING YEAR2 BOOKING2 | memo DBDIR admin");
                 return 2;
             }
             using (var memo = new MemoComWrapper())
@@ -45,6 +47,21 @@ namespace Host
                         Console.WriteLine(id);
                         Console.WriteLine("Note=" + memo.GetNoteInfo(id));
                         Console.WriteLine("Files=" + memo.GetFileInfo(id));
+                        return 0;
+                    case "copy":
+                    case "move":
+                        if (args.Length < 6)
+                            return 2;
+                        var other = memo.CreateIdBooking(int.Parse(args[4]), int.Parse(args[5]), 1);
+                        if (args[1] == "copy")
+                            memo.Copy(id, other);
+                        else
+                            memo.Move(id, other);
+                        Console.WriteLine(args[1] + " " + id + " -> " + other);
+                        return 0;
+                    case "delete":
+                        memo.Delete(id);
+                        Console.WriteLine("delete " + id);
                         return 0;
                 }
             }
