@@ -24,7 +24,18 @@ namespace Host
             window.Show();
             startPage.MainWorkflowSVGFile = "MainWorkflow.svg";
             if (args.Length > 0 && args[0].Length > 0)
-                ((AxRenesisXLib.AxRenesisCtrlSpecial)startPage.SvgPanel).ClickElement(args[0]);
+            {
+                try
+                {
+                    ((AxRenesisXLib.AxRenesisCtrlSpecial)startPage.SvgPanel).ClickElement(args[0]);
+                }
+                catch (ArgumentException ex)
+                {
+                    Console.Error.WriteLine(ex.GetType().Name + ": " + ex.Message);
+                    window.Close();
+                    return 1;
+                }
+            }
             Timer timer = new Timer { Interval = Math.Max(seconds, 1) * 1000 };
             timer.Tick += (s, e) =>
             {
