@@ -66,8 +66,9 @@ namespace Tests
 
             string combined = Directory.GetFiles(folder, "Sammelbericht*.pdf").Single();
             Assert.True(new FileInfo(combined).Length > 1000);
-            // Opening the file is the host's viewer (explorer.exe); where there is none the module says so in its window.
-            Assert.Contains("kann nicht geöffnet werden", told);
+            // Opening the file is the host's viewer (explorer.exe: the desktop's stand-in in the run's folder, beside
+            // Tests.dll); where there is none the module says so in its window.
+            Assert.DoesNotContain("kann nicht geöffnet werden", told);
         }
     }
 }
