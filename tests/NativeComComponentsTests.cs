@@ -42,6 +42,27 @@ namespace Tests
             set.Clear();
             Assert.Equal(0, set.length);
         }
+
+        [Fact]
+        public void CheckSetOverviewGroupsDataSetsByCheckAndScoutWidgetShowsThreeOfAll()
+        {
+            ILexCheckItemSet40 set = new LexCheckItemSet40();
+            set.Add(Finding(1, 10, "Meier", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            set.Add(Finding(2, 20, "Schulz", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            set.Add(Finding(1, 30, "Krause", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            set.Add(Finding(1, 40, "Lange", eLexCheckItemWarningLevel.ePlausi_Warning, false));
+            set.Add(Finding(1, 50, "Adler", eLexCheckItemWarningLevel.ePlausi_Warning, true));
+
+            XElement overview = XElement.Parse(set.GetAllItemsAsXML(eLexCheckItemXMLStructure.e_XmlS_Overwiev, eLexCheckItemWarningLevel.ePlausi_Warning, true));
+            XElement widget = XElement.Parse(set.GetAllItemsAsXML(eLexCheckItemXMLStructure.e_XmlS_Overwiev_ScoutWidget, eLexCheckItemWarningLevel.ePlausi_Warning, true));
+
+            XElement category = overview.Elements("Category").Single();
+            Assert.Equal(new[] { "1", "2" }, category.Elements("Item").Select(i => (string)i.Attribute("Id")).ToArray());
+            Assert.Equal(new[] { "Meier", "Krause", "Adler" }, category.Elements("Item").First().Elements("DataSet").Select(d => (string)d.Attribute("Name")).ToArray());
+            Assert.Equal("Warnings", widget.Name.LocalName);
+            Assert.Equal("4", (string)widget.Attribute("TotalNrOfItems"));
+            Assert.Equal(new[] { "10", "30", "50" }, widget.Descendants("DataSet").Select(d => (string)d.Attribute("Id")).ToArray());
+        }
     
         /// <summary>
         /// A company of the native product: its folder, its application object with the product's database manager
@@ -106,6 +127,36 @@ namespace Tests
             Assert.Equal("1;Miete;800", File.ReadAllText(Path.Combine(root, "Firma2", "BHDaten", "Buchungen.csv")));
             Assert.Equal("Bernd", (string)XElement.Parse(targetTransport.GetHistoryImportList()).Element("Import").Element("ImportUser"));
             Assert.Throws<System.Runtime.InteropServices.COMException>(() => sourceTransport.ReExportToMail(package, "b@firma.de"));
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void DatacenterWithoutRightsShowsOnlyTheNoRightsMessage()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "datacenter-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            LXBASELib.LXDatabaseClass global = new LXBASELib.LXDatabaseClass(Path.Combine(root, "global.db"));
+            global.CreateTables();
+            global.Execute("INSERT INTO LXG_RIGHTS (lRight, lValue) VALUES (1015, 0), (1016, 0)");
+            IDatacenter40 datacenter = new Datacenter40();
+            datacenter.SetEnvironment(Company(root, global, 1), Guid.NewGuid().ToString(), "BHSTD");
+            // The user closes each window shown: the message, not the component's dialog.
+            System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form window in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible).ToList())
+                {
+                    shown.Add(window.GetType().Name);
+                    window.Close();
+                }
+            };
+            user.Start();
+            ShowDialogResult result = datacenter.ShowDialog(IntPtr.Zero);
+            user.Stop();
+            Assert.Equal(ShowDialogResult.Cancel, result);
+            Assert.NotEmpty(shown);
+            Assert.DoesNotContain(nameof(MainForm), shown);
             Directory.Delete(root, true);
         }
     
