@@ -69,10 +69,16 @@ namespace Tests
         [Fact]
         public void ChecksRules()
         {
-            ScriptManager page = Open(MappedCompany());
+            string folder = MappedCompany();
+            ScriptManager page = Open(folder);
             page.ResetToStandardMapping();
             Assert.True(page.ValidateBalance());
             Assert.True(page.ValidateSumFields());
+            // A complete company: its report elements (Bilanz, GuV) are the template's and stay when the module starts again.
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.idNo.type.companyId.ST13", "5133081508159");
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.idNo.type.companyId.BF4", "5133");
+            page = Open(folder);
+            Assert.Equal("[]", page.ValidateMustFields());
 
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.name", "");
             Assert.Contains("Bitte füllen Sie das Feld Name des Unternehmens aus.", page.ValidateMustFields());
@@ -88,7 +94,11 @@ namespace Tests
             Assert.Contains("18000.00", page.GetEBalanceXbrlReport());
             Assert.True(File.Exists(Path.Combine(folder, "EBalance.xbrl")));
             EBalanceTestFolder.Answering(() => page.PrintDialogExecute("[{\"Name\":\"E-Bilanz\",\"ReportType\":15}]"));
-            Assert.Single(Directory.GetFiles(folder, "E-Bilanz*.pdf"));
+            string pdf = Directory.GetFiles(folder, "E-Bilanz*.pdf").Single();
+            // A full annual statement holds the income statement after the balance sheet.
+            using (var reader = Docnet.Core.DocLib.Instance.GetDocReader(pdf, new Docnet.Core.Models.PageDimensions(1)))
+            using (var lastPage = reader.GetPageReader(reader.GetPageCount() - 1))
+                Assert.Contains("Materialaufwand 7.000,00", lastPage.GetText());
         }
 
         [Fact]

@@ -28,9 +28,10 @@ namespace EBalanceData.Model.Enums
         opening = Opening,
         [Description("Eröffnungsbilanz"), Id("de-gcd_genInfo.report.id.statementType.statementType.EB")]
         OpeningBalance = Opening,
+        [Description("Jahresabschluss"), Id("de-gcd_genInfo.report.id.statementType.statementType.E")]
+        CompleteStatement = Closing,
         // Kinds of statement the callers ask for that no GCD value gives.
         Commercial = 3,
-        CompleteStatement = 4,
         Ifrs = 5,
         PartnershipBalanceSheet = 6,
         SoleProprietorshipBalanceSheet = 7,
