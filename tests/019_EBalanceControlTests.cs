@@ -123,9 +123,23 @@ namespace Tests
             Assert.True(File.Exists(zip));
 
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.legalStatus", "de-gcd_genInfo.company.id.legalStatus.legalStatus.EU");
-            // After restoring, the module reloads its page (HtmlDocument), which a page-less caller has none of.
-            Assert.Throws<System.NullReferenceException>(() => EBalanceTestFolder.Answering(() => page.DoRestore(), DialogResult.Yes, zip));
-            Assert.Equal(((int)EBalanceData.Model.Enums.LegalForms.KSt).ToString(), Open(folder).GetLegalForm());
+            // Restored from the host area's start (Host.exe ebalance FOLDER restore), which reloads in the page's place.
+            string host = Path.GetFullPath(Path.Combine(typeof(EBalanceControlTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
+            var output = new StringWriter();
+            TextWriter console = System.Console.Out;
+            System.Console.SetOut(output);
+            try
+            {
+                EBalanceTestFolder.Answering(() => Assert.Equal(0, System.AppDomain.CurrentDomain.ExecuteAssembly(host, new[] { "ebalance", folder, "restore" })),
+                    DialogResult.Yes, zip);
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+
+            Assert.Contains("\"Value\":\"de-gcd_genInfo.company.id.legalStatus.legalStatus.GmbH\"", output.ToString());
+            Assert.Equal(((int)EBalanceData.Model.Enums.LegalForms.KSt).ToString(), page.GetLegalForm());
         }
     }
 }

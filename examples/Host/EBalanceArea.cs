@@ -13,8 +13,10 @@ namespace Host
     ///   ebalance FOLDER check                 - the rules (ValidateMustFields, ValidateSumFields, ValidateBalance)
     ///   ebalance FOLDER xbrl                  - the XBRL instance (GetEBalanceXbrlReport)
     ///   ebalance FOLDER pdf                   - the E-Bilanz PDF into the folder (PrintDialogExecute)
+    ///   ebalance FOLDER html [FILTER]         - the HTML report (GetEBalanceHtmlReport; filter 0 all, 1 BMF, 2 reconciliation)
     ///   ebalance FOLDER validate | send       - check and send through the ELSTER program (ValidateReport, SendReportToElster)
-    ///   ebalance FOLDER backup | restore      - back up and restore the folder (DoBackup, DoRestore: file dialogs)
+    ///   ebalance FOLDER backup | restore      - back up and restore the folder (DoBackup, DoRestore: file dialogs); after a
+    ///                                           restore the module reloads its page, which the area does itself (open)
     /// </summary>
     public static class EBalanceArea
     {
@@ -22,7 +24,7 @@ namespace Host
         {
             if (args.Length < 2 || !Directory.Exists(args[0]))
             {
-                Console.Error.WriteLine("usage: Host.exe ebalance FOLDER open|gcd KEY VALUE|map|check|xbrl|pdf|validate|send|backup|restore");
+                Console.Error.WriteLine("usage: Host.exe ebalance FOLDER open|gcd KEY VALUE|map|check|xbrl|pdf|html [FILTER]|validate|send|backup|restore");
                 return 2;
             }
 
@@ -53,6 +55,9 @@ namespace Host
                     case "pdf":
                         page.PrintDialogExecute("[{\"Name\":\"E-Bilanz\",\"ReportType\":15}]");
                         return 0;
+                    case "html":
+                        Console.WriteLine(page.GetEBalanceHtmlReport(args.Length > 2 ? int.Parse(args[2]) : 0));
+                        return 0;
                     case "validate":
                         Console.WriteLine(page.ValidateReport());
                         return 0;
@@ -63,7 +68,17 @@ namespace Host
                         page.DoBackup();
                         return 0;
                     case "restore":
-                        page.DoRestore();
+                        try
+                        {
+                            page.DoRestore();
+                        }
+                        catch (NullReferenceException) when (page.HtmlDocument == null)
+                        {
+                            // The module has reset its data and navigates its page again: the page-less area reloads it here.
+                        }
+
+                        Console.WriteLine(page.GetBasicData());
+                        Console.WriteLine(page.GetGcdData());
                         return 0;
                 }
             }
