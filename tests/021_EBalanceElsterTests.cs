@@ -130,5 +130,31 @@ namespace Tests
             Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(sent, "PdfInfoProtocol")));
             Assert.Single(Directory.GetFiles(Path.Combine(folder, "Backup"), "EBElster_*.zip"));
         }
+
+        [Fact]
+        public void SendsDirectlyThroughTheProgramsController()
+        {
+            CompanyReadyToSend("5133081508159");
+            string outbox = Path.Combine(ElsterFolder, "Outbox");
+            if (Directory.Exists(outbox)) Directory.Delete(outbox, true);
+            EBalanceCommon.Tools.RegistryTool.SetEntry(true, @"EBilanz\Optionen", "UseElsterAppAdapter", "0");
+            string told;
+            try
+            {
+                told = EBalanceTestFolder.Answering(() => ElsterWrapper.SendReportToElster(IntPtr.Zero));
+            }
+            finally
+            {
+                EBalanceCommon.Tools.RegistryTool.SetEntry(true, @"EBilanz\Optionen", "UseElsterAppAdapter", "1");
+            }
+
+            Assert.Contains("Sie haben die E-Bilanz erfolgreich versendet.", told);
+            string sent = Directory.GetDirectories(outbox).Single();
+            string protocol = File.ReadAllText(Path.Combine(sent, "protocol.txt"));
+            // Accepted: the program's envelope has the tax office and the balance sheet date of the case.
+            Assert.Contains("Ergebnis: angenommen", protocol);
+            Assert.Contains("Bilanzstichtag: 20181231", protocol);
+            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(sent, "PdfInfoProtocol")));
+        }
     }
 }

@@ -994,9 +994,16 @@ namespace EBalanceElster
     /// <returns>die Guid</returns>
     private static string ExtractGuid(string guidOut)
     {
+      // The direct way's commit hands the bare Guid, which is the Guid itself.
+      Guid bare;
+      if (Guid.TryParse(guidOut, out bare))
+      {
+        return guidOut;
+      }
+
       if (!string.IsNullOrEmpty(guidOut))
       {
-        // guidOut is the XML text returned by SetData, not a bare Guid. Only the first GUID
+        // Otherwise guidOut is the XML text returned by SetData. Only the first GUID
         // element below the root is used; the method returns empty if there is none. Malformed XML
         // makes XDocument.Parse throw.
         XElement xmlGuid = XDocument.Parse(guidOut).Root.Descendants("GUID").FirstOrDefault();
