@@ -343,6 +343,9 @@ namespace EBalanceCommon.Controls
                 return;
 
             e.Graphics.DrawIcon(icon, 0, 0);
+            if (lblText.Left == panelIcon.Right + 10)
+                return;
+
             lblText.Left = panelIcon.Right + 10;
             Width += panelIcon.Width + 10;
         }
