@@ -145,7 +145,8 @@ namespace Tests
             }
             finally
             {
-                EBalanceCommon.Tools.RegistryTool.SetEntry(true, @"EBilanz\Optionen", "UseElsterAppAdapter", "1");
+                using (RegistryKey options = Registry.LocalMachine.OpenSubKey(@"Software\Tallatix\EBilanz\Optionen", true))
+                    options.DeleteValue("UseElsterAppAdapter", false);
             }
 
             Assert.Contains("Sie haben die E-Bilanz erfolgreich versendet.", told);
