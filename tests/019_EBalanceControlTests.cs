@@ -79,6 +79,11 @@ namespace Tests
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.idNo.type.companyId.BF4", "5133");
             page = Open(folder);
             Assert.Equal("[]", page.ValidateMustFields());
+            // So does the user's choice of the tax reconciliation beside them.
+            const string Report = "de-gcd_genInfo.report.id.reportElement.reportElements.";
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.report.id.reportElement", Report + "B, " + Report + "GuV, " + Report + "STU");
+            page = Open(folder);
+            Assert.True(EBalanceData.Repositories.GcdElementsRepository.Instance.HasReconciliation());
 
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.name", "");
             Assert.Contains("Bitte füllen Sie das Feld Name des Unternehmens aus.", page.ValidateMustFields());
