@@ -69,10 +69,21 @@ namespace Tests
         [Fact]
         public void ChecksRules()
         {
-            ScriptManager page = Open(MappedCompany());
+            string folder = MappedCompany();
+            ScriptManager page = Open(folder);
             page.ResetToStandardMapping();
             Assert.True(page.ValidateBalance());
             Assert.True(page.ValidateSumFields());
+            // A complete company: its report elements (Bilanz, GuV) are the template's and stay when the module starts again.
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.idNo.type.companyId.ST13", "5133081508159");
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.idNo.type.companyId.BF4", "5133");
+            page = Open(folder);
+            Assert.Equal("[]", page.ValidateMustFields());
+            // So does the user's choice of the tax reconciliation beside them.
+            const string Report = "de-gcd_genInfo.report.id.reportElement.reportElements.";
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.report.id.reportElement", Report + "B, " + Report + "GuV, " + Report + "STU");
+            page = Open(folder);
+            Assert.True(EBalanceData.Repositories.GcdElementsRepository.Instance.HasReconciliation());
 
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.name", "");
             Assert.Contains("Bitte füllen Sie das Feld Name des Unternehmens aus.", page.ValidateMustFields());
@@ -88,7 +99,11 @@ namespace Tests
             Assert.Contains("18000.00", page.GetEBalanceXbrlReport());
             Assert.True(File.Exists(Path.Combine(folder, "EBalance.xbrl")));
             EBalanceTestFolder.Answering(() => page.PrintDialogExecute("[{\"Name\":\"E-Bilanz\",\"ReportType\":15}]"));
-            Assert.Single(Directory.GetFiles(folder, "E-Bilanz*.pdf"));
+            string pdf = Directory.GetFiles(folder, "E-Bilanz*.pdf").Single();
+            // A full annual statement holds the income statement after the balance sheet.
+            using (var reader = Docnet.Core.DocLib.Instance.GetDocReader(pdf, new Docnet.Core.Models.PageDimensions(1)))
+            using (var lastPage = reader.GetPageReader(reader.GetPageCount() - 1))
+                Assert.Contains("Materialaufwand 7.000,00", lastPage.GetText());
         }
 
         [Fact]
@@ -113,9 +128,23 @@ namespace Tests
             Assert.True(File.Exists(zip));
 
             EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.legalStatus", "de-gcd_genInfo.company.id.legalStatus.legalStatus.EU");
-            // After restoring, the module reloads its page (HtmlDocument), which a page-less caller has none of.
-            Assert.Throws<System.NullReferenceException>(() => EBalanceTestFolder.Answering(() => page.DoRestore(), DialogResult.Yes, zip));
-            Assert.Equal(((int)EBalanceData.Model.Enums.LegalForms.KSt).ToString(), Open(folder).GetLegalForm());
+            // Restored from the host area's start (Host.exe ebalance FOLDER restore), which reloads in the page's place.
+            string host = Path.GetFullPath(Path.Combine(typeof(EBalanceControlTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
+            var output = new StringWriter();
+            TextWriter console = System.Console.Out;
+            System.Console.SetOut(output);
+            try
+            {
+                EBalanceTestFolder.Answering(() => Assert.Equal(0, System.AppDomain.CurrentDomain.ExecuteAssembly(host, new[] { "ebalance", folder, "restore" })),
+                    DialogResult.Yes, zip);
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+
+            Assert.Contains("\"Value\":\"de-gcd_genInfo.company.id.legalStatus.legalStatus.GmbH\"", output.ToString());
+            Assert.Equal(((int)EBalanceData.Model.Enums.LegalForms.KSt).ToString(), page.GetLegalForm());
         }
     }
 }
