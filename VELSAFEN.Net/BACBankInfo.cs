@@ -33,9 +33,12 @@ namespace VELSAFEN.Net
     public class BACWebscrapingConnection : BACBankConnection
     {
         public string SecurityMediaDetailID { get; set; }
+
+        /// <summary>The address of the scraper's site where the scraper names none (list's fifth field), or null.</summary>
+        public string Url { get; set; }
     }
 
-    /// <summary>A bank of the bank-code list (VELSAFEN.Net/BankCodes.txt: bank code; BIC; name; scraper id).</summary>
+    /// <summary>A bank of the bank-code list (VELSAFEN.Net/BankCodes.txt: bank code; BIC; name; scraper id; site address).</summary>
     public class BACBankInfo
     {
         public string BankCode { get; private set; }
@@ -55,7 +58,9 @@ namespace VELSAFEN.Net
                 info.WebscrapingConnection = new BACWebscrapingConnection
                 {
                     SecurityMediaDetailID = row[3],
-                    Parameters = new[] { new BACContactParameter { ID = "UserID", Label = "Anmeldename", IsMandatory = true, MinLength = 1, MaxLength = 60 } }
+                    Url = row.Length > 4 ? row[4] : null,
+                    Parameters = new[] { new BACContactParameter { ID = "UserID", Label = "Anmeldename", IsMandatory = true, MinLength = 1, MaxLength = 60 },
+                        new BACContactParameter { ID = "CustomerID", Label = "Kundennummer", MinLength = 0, MaxLength = 60 } }
                 };
             return info;
         }

@@ -37,6 +37,10 @@ namespace VELSAFEN.Net
     public class BACSyntaxSegment
     {
         private const string KTV = "(Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kreditinstitutscode|BLZ)";
+        // The account group of the user parameter data also under the names the scrapers write it (GardeZa, SolleRex,
+        // MelleRix, SolleBex's depots, BHW's contracts; '~' stands for a space).
+        private const string UpdKTV = "(Kontonummer|KIK~Kontonummer~(-unterkontomerkmal)|accountNumber|1.4,Unterkontomerkmal," +
+            "Laenderkennzeichen|Länderkennzeichen|Kontoart|countryCode|1.1:num,Kreditinstitutscode|BLZ|KIK~Bankleitzahl~(-oder~Kreditinstitutscode)|bankIdentification|1.2)";
         private const string Saldo = "(SollHaben,Wert:wrt,Waehrung,Datum:dat)";
         private const string CardSaldo = "(Kontonummer,Wert|BPDExtendedFieldCurrency|amount:wrt,SollHaben|BPDExtendedFieldCurrencyType|shift," +
             "Waehrung|BPDExtendedFieldCurrencyFinalCurrency|currency,Datum|BPDExtendedFieldAccountPartnerBIC|date:dat)";
@@ -61,18 +65,20 @@ namespace VELSAFEN.Net
             { "HIRMS", "Rueckmeldung*(Code,Bezugselement,Text,Text1,Text2,Text3,Text4,Text5,Text6,Text7,Text8,Text9,Text10)" },
             { "HIBPA", "BPDVersion1:num KTV1(Laenderkennzeichen:num,Kreditinstitutscode) Kreditinstitutsbezeichnung1 AnzahlGeschaeftsvorfallarten1:num" },
             { "HIUPA", "KundenID1 UPDVersion1:num UPDVerwendung1:num" },
-            { "HIUPD", "KTV1|KTV" + KTV + " IBAN1 KundenID1|Kunden-ID Kontoart1|Kontoart Kontowaehrung1|Kontowährung NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1|Kontoproduktbezeichnung" },
+            { "HIUPD", "KTV1|KTV|Konto|accountIdentification|S2090" + UpdKTV + " IBAN1 KundenID1|Kunden-ID Kontoart1|Kontoart Kontowaehrung1|Kontowährung NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1|Kontoproduktbezeichnung" },
             // The layouts the scrapers write by position (0-based group and element indexes): PrivoRa's account
             // (HISAL 5) and its card balance and bookings (HIKAU 1), dorteTia's balance (HISAL 6; BankOfScotland's and
             // MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's names join it), MilesAndMore's card
             // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
-            // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6).
+            // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6); SolleRex's card
+            // balance joins HISAL 6, MelraRix's card (HIVISC 5), dorteTia's and BankOfScotland's statements (HIKAZ 5, HKKAZek).
             { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
             { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
                 "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
                 "Buchungstext1,Buchungstext2,Buchungstext3,Buchungstext4,nachsichtig:jn)" },
             { "HISAL:6", "_ KTV1|Kontoverbindung(_,Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kontowaehrung,_,_,Kreditinstitutscode|BLZ) " +
-                "Kontowaehrung1|Kontowährung _ _ Kontoproduktbezeichnung1|Kontoproduktbezeichnung GebuchterSaldo1|Saldo|balance(_,Waehrung|Währung|currency,SollHaben|Kreditkennzeichen|shift,Datum|date:dat,Wert|Betrag|amount:wrt)" },
+                "Kontowaehrung1|Kontowährung _ _ Kontoproduktbezeichnung1|Kontoproduktbezeichnung GebuchterSaldo1|Saldo|balance|SaldoMaster(_,Waehrung|Währung|currency," +
+                "SollHaben|Kreditkennzeichen|shift|Saldo-Betrag,Datum|date|DatumKontostandsaenderung:dat,Wert|Betrag|amount|Saldo~(ohne~evtl.~Komma):wrt)" },
             { "HIUPD:3", "_ _ _ _ KTV1|CommStructureRespIDHIUPA(_,Kontonummer|BPDExtendedFieldBankAccountNum,Unterkontomerkmal,Laenderkennzeichen,Kontowaehrung)" },
             { "HIKAS:1", "GebuchterSaldo1|RespMessageHIKAS" + CardSaldo },
             { "HIKAZ:1", "_ KTV1(_,Kontonummer) VerfuegbarerBetrag1(_,Wert:wrt,SollHaben,Waehrung) Kreditlimit1(_,Wert:wrt,SollHaben,Waehrung,Datum:dat) " +
@@ -81,6 +87,11 @@ namespace VELSAFEN.Net
                 "Valuta|BPDExtendedFieldBankName|postdate:dat,Betrag|BPDExtendedFieldCurrency|value:wrt,Waehrung|BPDExtendedFieldCurrencyType|currency," +
                 "SollHaben|BPDExtendedFieldCurrencyFinalCurrency|shift,Buchungstext1|BPDGVVersion|textkey,Buchungstext2|BPDVUPA|primanotanr," +
                 "Buchungstext3|BPDElementName|purpose,Buchungstext4|BPDMaxTransfersSummary|purpose2,Gebucht|BPDMaxMsgSizeSummary|status:jn,_|valutadate:dat)" },
+            { "HIKAZ:5", "_ _ GebuchteUmsaetze1(_,1:bin)" },
+            { "HKKAZek", "GebuchteUmsaetze1|Gebuchte~Umsätze:bin" },
+            { "HIVISC:5", "KTV1|vop(Kontonummer|visaid,Kundennummer|kunr,Kreditinstitutscode|blz)" },
+            { "HIWPA", "KTV1|accountNumber" + UpdKTV },
+            { "HIKAZ:6", "GebuchteUmsaetze1:bin NichtGebuchteUmsaetze1:bin KTV1|ACC2(Kontonummer|KIK-Leskz,Kontowaehrung)" },
             { "DKKKU2:6", "_ Kontoproduktbezeichnung1(_,Name,_,BIC) KTV1(_,Kontonummer,IBAN,_,Laenderkennzeichen,Kreditinstitutscode) KundenID1(_,ID) Kontowaehrung1(_,Waehrung)" },
             { "MT940Umsaetze:6", "_ GebuchteUmsaetze1(_,1:bin)" },
             { "HISALS", "MaxAuftraege1:num MinSignaturen1:num Sicherheitsklasse1:num" },
@@ -135,7 +146,7 @@ namespace VELSAFEN.Net
                 int open = part.IndexOf('(');
                 string head = open < 0 ? part : part.Substring(0, open);
                 string[] nameType = head.Split(':');
-                string[] names = nameType[0].TrimEnd('*').Split('|');
+                string[] names = nameType[0].TrimEnd('*').Replace('~', ' ').Split('|');
                 string name = names[0] == "_" ? "_" + (syntax.groupNames.Count + 1).ToString(CultureInfo.InvariantCulture) : names[0];
                 foreach (string alias in names)
                     syntax.aliases[alias] = name;
@@ -150,7 +161,7 @@ namespace VELSAFEN.Net
                     foreach (string e in part.Substring(open + 1, part.Length - open - 2).Split(','))
                     {
                         string[] en = e.Split(':');
-                        string[] elementNames = en[0].Split('|');
+                        string[] elementNames = en[0].Replace('~', ' ').Split('|');
                         list.Add(new BACSyntaxElement { Group = name, Name = elementNames[0] == "_" ? "_" + (list.Count + 1).ToString(CultureInfo.InvariantCulture) : elementNames[0],
                             Aliases = elementNames, DataType = en.Length > 1 ? en[1] : "an" });
                     }

@@ -343,6 +343,25 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
 
         IBACSecurity iBacSecurity = bacContact.Authenticate(new BACSecureString(ExtractPIN(xmlAccountInfo, sBankCode)));
+        // The scraper's own log-in fields (its parameters, e.g. a card number or customer ID) take the PIN; a card's
+        // access parameter (the mapper's, asked after the PIN) takes PARAMETER2 where the host gives it.
+        BACSecurityPinTan pinTan = iBacSecurity as BACSecurityPinTan;
+        foreach (ParameterInfo param in dialog.Parameters)
+        {
+          pinTan.Parameters[param.ID] = pinTan.Pin.GetPlainString();
+        }
+        AccessParameterData accessParam = bcodeMapper.GetAccessParam();
+        string sParam2 = XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/PARAMETER2", "");
+        if (accessParam != null && !string.IsNullOrEmpty(sParam2))
+        {
+          pinTan.Parameters[accessParam.Desc] = sParam2;
+        }
+        // A scraper that names no site address is given the host of the bank list's address (HtmlWebScraper.Host).
+        HtmlAgilityPackExtensions.HtmlWebScraper webScraper = dialog as HtmlAgilityPackExtensions.HtmlWebScraper;
+        if (webScraper != null && !string.IsNullOrEmpty(objBACWSC.Url))
+        {
+          webScraper.Host = new Uri(objBACWSC.Url).Host;
+        }
         m_iDialog = dialog;
 
         FireActionStarted("HKIDN");
@@ -361,13 +380,15 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         {
           m_iBacSecurity = iBacSecurity;
           m_bacContact = bacContact;
-          // The accounts are those of the user parameter data (HIUPD; RaboBank's DKKKU2) of the answer.
+          // The accounts are those the scraper writes at the dialog start: the user parameter data (HIUPD; RaboBank's
+          // DKKKU2), card accounts (HIVISC), building-society contracts (HIKAZ) and depots (HIWPA).
           XmlElement xmlElemAccounts = XmlDataHelper.CreateElement(xmlResponse.DocumentElement, "ACCOUNTS");
           foreach (BACTransaction transaction in bacResult.Transactions)
           {
             foreach (BACSegment segment in transaction.ResponseSegments)
             {
-              if ((segment.Type == "HIUPD" || segment.Type == "DKKKU2") && bacContact.Accounts.FindAccount(null, null, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string, null, null, null) == null)
+              if (Array.IndexOf(_arrAccountSegments, segment.Type) >= 0 && segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] is string
+                  && bacContact.Accounts.FindAccount(null, null, segment[Tools.DE_KTF1, Tools.DE_UNTERKONTO] as string, null, null, null) == null)
               {
                 bacContact.Accounts.Add(new BACAccount(bacContact, segment));
               }
@@ -1129,6 +1150,9 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
 
     private static string[] _arrLoyaltyProgTransaction = new string[] {
         "HIBPA", "HISALS", "HIKAZS" };
+
+    private static string[] _arrAccountSegments = new string[] {
+        "HIUPD", "DKKKU2", "HIVISC", "HIKAZ", "HIWPA" };
     // @@@001 end
 
     #endregion Class Management Static Members

@@ -10,7 +10,7 @@ namespace Host
     /// <summary>
     /// Host.exe bankstandins [bankPort] [webPort] [payPalPort]: runs the stand-ins that LoyaltyConsole talks to (issues 4,
     /// 5, 10) on 127.0.0.1: the bank's FinTS server (default port 18091, path /fints; TAN "SMS" lines on standard output),
-    /// the loyalty/bank web sites (default port 18090) and PayPal's SOAP API (default port 18092), until the process is ended.
+    /// the loyalty/bank web sites of stubs/WebSites (default port 18090) and PayPal's SOAP API (default port 18092), until the process is ended.
     /// </summary>
     public static class BankStandInsArea
     {
@@ -21,7 +21,8 @@ namespace Host
             int payPalPort = args.Length > 2 ? int.Parse(args[2], CultureInfo.InvariantCulture) : 18092;
             using (var bank = new BankServer(bankPort, AccountBook.CreateDefault()))
             using (var sites = new WebSiteServer(webPort, new DeutschlandCardSite(), new FlyingBlueSite(), new PrivoRaSite(), new MelraRixSite(),
-                new MilesAndMoreSite(), new TorvaNoSite(), new SolleRexSite(), new BarclaycardSite(), new RaboBankSite()))
+                new MilesAndMoreSite(), new TorvaNoSite(), new SolleRexSite(), new BarclaycardSite(), new RaboBankSite(), new BankOfScotlandSite(),
+                new BHWSite(), new GardeZaSite(), new DorteTiaSite(), new SolleBexSite(), new MelleRixSite()))
             using (var payPal = new PayPalApiServer(payPalPort))
             {
                 bank.Start();

@@ -49,7 +49,15 @@ namespace Host
                     }
                     string accountInfo = File.ReadAllText(args[i]);
                     var info = new XmlDocument();
-                    info.LoadXml(accountInfo);
+                    try
+                    {
+                        info.LoadXml(accountInfo);
+                    }
+                    catch (XmlException e)
+                    {
+                        Console.WriteLine(e.GetType().Name + ": " + e.Message);
+                        return 1;
+                    }
                     Console.WriteLine(proxy.GetBankInformation(info.SelectSingleNode("//FI").InnerText, false));
                     Console.WriteLine(proxy.SignOnDialog(IntPtr.Zero, accountInfo));
                     for (i++; i < args.Length; i++)
