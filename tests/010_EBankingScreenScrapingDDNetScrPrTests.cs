@@ -160,7 +160,8 @@ namespace Tests
 
         public DDNetScrProxyTests()
         {
-            server = new WebSiteServer(18097, site, new PrivoRaSite(), rabo);
+            server = new WebSiteServer(18097, site, new PrivoRaSite(), rabo, new MelraRixSite(), new SolleRexSite(), new BankOfScotlandSite(),
+                new BHWSite(), new GardeZaSite(), new DorteTiaSite(), new SolleBexSite());
             server.Start();
             host.Tan = () => site.LastTan;
             native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
@@ -331,6 +332,78 @@ namespace Tests
             {
                 TrustedDomain.DoCallBack(InvariantCulture);
             }
+        }
+
+        private XmlDocument SignOnAt(string fi, string userId, string pin, string more = "")
+        {
+            return Xml(proxy.SignOnDialog(IntPtr.Zero, "<ACCOUNT_INFO><FI>" + fi + "</FI><USERID>" + userId + "</USERID>" + more + "<PIN>" + pin + "</PIN></ACCOUNT_INFO>"));
+        }
+
+        private XmlDocument Order(string type, string account, string fi, string more = "")
+        {
+            return Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='" + type + "'><ACCOUNT>" + account + "<FI>" + fi + "</FI></ACCOUNT>" + more + "</TRANSACTION>"));
+        }
+
+        private static string From(int daysBack)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "<FROM><DATE YEAR='{0:yyyy}' MONTH='{0:MM}' DAY='{0:dd}'/></FROM>", DateTime.Today.AddDays(-daysBack));
+        }
+
+        /// <summary>MelraRix by its bank code: the card it writes at the start (HIVISC: the Visa ID) and its balance.</summary>
+        [Fact]
+        public void MelraRixListsItsCardAndItsBalance()
+        {
+            Assert.Equal("kunde7", SignOnAt("70050000", "kunde7", "geheim12").SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
+            XmlNode value = Order("BALANCE", "<ACCOUNTID>kunde7</ACCOUNTID>", "70050000").SelectSingleNode("/RESPONSE/BALANCE/VALUE");
+            Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
+        }
+
+        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN.</summary>
+        [Fact]
+        public void SolleRexCardLogsInWithItsCardNumberAndAnswersTheBalance()
+        {
+            Assert.Contains("ERROR", SignOnAt("02003000", "123456789012", "12345").InnerXml);
+            Assert.Equal("4711081512345678", SignOnAt("02003000", "123456789012", "54321").SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
+            Assert.Equal("123.45", Order("BALANCE", "<ACCOUNTID>4711081512345678</ACCOUNTID>", "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE").InnerText);
+        }
+
+        /// <summary>BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through.</summary>
+        [Fact]
+        public void BankOfScotlandReachesItsSiteAndAnswersTheStatement()
+        {
+            XmlDocument signOn = SignOnAt("801010", "W1", "5412345678 / 1357");
+            Assert.Equal("GBP", signOn.SelectSingleNode("//ACCOUNT[ACCOUNTID='00123456']/ACCOUNTID/@CURRENCY").Value);
+            XmlDocument list = Order("TRANSACTION_LIST", "<ACCOUNTID CURRENCY='GBP'>00123456</ACCOUNTID>", "801010", From(30));
+            Assert.Equal("-250.75", list.SelectSingleNode("//CLOSING_BALANCE/VALUE/@PREFIX").Value + list.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
+            Assert.NotEmpty(list.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>());
+        }
+
+        /// <summary>dorteTia logs in with its customer ID (its parameter, given as the PIN): depot and cash accounts, a cash account's statement.</summary>
+        [Fact]
+        public void DorteTiaListsDepotAndCashAccountsAndTheirStatement()
+        {
+            XmlDocument signOn = SignOnAt("99940140", "broker1", "K123456");
+            Assert.Equal(new[] { "1234567", "1234567001", "1234567002" }, signOn.SelectNodes("//ACCOUNT/ACCOUNTID").Cast<XmlNode>().Select(n => n.InnerText));
+            XmlDocument list = Order("TRANSACTION_LIST", "<ACCOUNTID>1234567001</ACCOUNTID>", "99940140", From(30));
+            Assert.Equal("2500.75", list.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
+            Assert.NotEmpty(list.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>());
+        }
+
+        /// <summary>
+        /// Scrapers whose orders (contracts DKBUM, posted transactions HKKAU, holdings HKWPD) are none of the proxy's requests:
+        /// sign-on lists the building-society contract (HIKAZ), the cash account (HIUPD, customer ID from CUSTOMERID) and the
+        /// depot (HIWPA); a balance is answered as not offered.
+        /// </summary>
+        [Theory]
+        [InlineData("25010030", "1234567", "24680", "", "DE12250100300012345678")]
+        [InlineData("300206270", "4711", "12345", "<CUSTOMERID>4711</CUSTOMERID>", "12345678")]
+        [InlineData("99940015", "1234567", "87654321", "", "1234567")]
+        public void ContractCashAndDepotAccountsAreListedAtSignOn(string fi, string userId, string pin, string customerId, string account)
+        {
+            XmlDocument signOn = SignOnAt(fi, userId, pin, customerId);
+            Assert.Null(signOn.SelectSingleNode("//FUNCTION[SEVERITY='ERROR']"));
+            Assert.Equal(account, Assert.Single(signOn.SelectNodes("//ACCOUNT/ACCOUNTID").Cast<XmlNode>()).InnerText);
+            Assert.Contains("nicht angeboten", Order("BALANCE", "<ACCOUNTID>" + account + "</ACCOUNTID>", fi).InnerXml);
         }
 
         [Fact]

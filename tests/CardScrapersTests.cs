@@ -14,14 +14,16 @@ namespace Tests
         private const int Port = 18094;
 
         /// <summary>A dialog of the scraper with the site's stand-in: the contact holds the card as its account,
-        /// the security the values of the scraper's parameters (the PIN under its parameter's ID).</summary>
+        /// the security the values of the scraper's parameters (the PIN under its parameter's ID); without a card the contact
+        /// holds the accounts the scraper registers at the start.</summary>
         private static BACMessage Begin(string scraper, string bankCode, string user, string card, string pin, out IDialog dialog, params string[] parameters)
         {
             BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
             dialog = BACScrapers.GetWebScraper(scraper);
             dialog.Ticket = new BACTicket();
             var contact = new BACContact { BankCode = bankCode, UserID = user };
-            contact.Accounts.Add(new BACAccount(bankCode, card));
+            if (card != null)
+                contact.Accounts.Add(new BACAccount(bankCode, card));
             var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(pin));
             for (int i = 0; i < parameters.Length; i += 2)
                 security.Parameters[parameters[i]] = parameters[i + 1];
@@ -222,7 +224,7 @@ namespace Tests
             {
                 server.Start();
                 IDialog dialog;
-                BACMessage init = Begin("SolleRex", "00000000", "123456789012", "4711081512345678", "54321", out dialog, "Kartennummer", "54321");
+                BACMessage init = Begin("SolleRex", "00000000", "123456789012", null, "54321", out dialog, "Kartennummer", "54321");
                 Assert.True(init.Evaluate().Success(), init.ToString());
 
                 BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "4711081512345678"));

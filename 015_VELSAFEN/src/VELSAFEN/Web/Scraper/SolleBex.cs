@@ -122,7 +122,7 @@ namespace VELSAFEN.Web.Scraper
         /* Modifies: transaction data */
         protected override void ProcessHKVVB(BACTransaction transHKVVB)
         {
-            List<string[]> problems = new List<string[]>(1) { new string[2] { "9999", "Account Number is wrong." } };
+            List<string[]> problems = new List<string[]>(1);
 
             if (currentDoc.DocumentNode.SelectSingleNode("//form[@id='formular']") != null)
             {
