@@ -71,7 +71,8 @@ namespace VELSAFEN.Net
             // MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's names join it), MilesAndMore's card
             // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
             // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6); SolleRex's card
-            // balance joins HISAL 6, MelraRix's card (HIVISC 5), dorteTia's and BankOfScotland's statements (HIKAZ 5, HKKAZek).
+            // balance and bookings (HISAL 6, HIKAA 1), MelraRix's card (HIVISC 5), dorteTia's and BankOfScotland's statements
+            // (HIKAZ 5, HKKAZek).
             { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
             { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
                 "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
@@ -87,6 +88,12 @@ namespace VELSAFEN.Net
                 "Valuta|BPDExtendedFieldBankName|postdate:dat,Betrag|BPDExtendedFieldCurrency|value:wrt,Waehrung|BPDExtendedFieldCurrencyType|currency," +
                 "SollHaben|BPDExtendedFieldCurrencyFinalCurrency|shift,Buchungstext1|BPDGVVersion|textkey,Buchungstext2|BPDVUPA|primanotanr," +
                 "Buchungstext3|BPDElementName|purpose,Buchungstext4|BPDMaxTransfersSummary|purpose2,Gebucht|BPDMaxMsgSizeSummary|status:jn,_|valutadate:dat)" },
+            { "HIKAA:1", "KTV1|Konto1(Kontonummer) KontoMaster1 Zugelassene_Kontomerkmale1 GebuchterSaldo1|Saldo_auf_Kartengeld_CardAccounting_ItemAmounts1(" +
+                "Wert|Saldo~(ohne~evtl.~Komma):wrt,SollHaben|Saldo-Betrag,Waehrung|CategoryPurpose_Proprietary,Datum|DatumKontostandsaenderung:dat) " +
+                "Umsatz|Zeitraum_Romanische_InteraccountSettlementCycle_CardAccounting_StatementOfItems*(Kontonummer|" +
+                "A_InteraccountSettlementConstituent_Identification_PartyIdentification35_Identification_Account,Buchungsdatum|EntryDate:dat," +
+                "Valuta|TransactionDate:dat,Betrag|Amount:wrt,_|CategoryPurpose_Proprietary,SollHaben|Indicator,Buchungstext1|AdditionalTransactionInformation," +
+                "Buchungstext2|Info,Buchungstext3|MerchantData,Buchungstext4|Region,Gebucht|OutOfLimit:jn)" },
             { "HIKAZ:5", "_ _ GebuchteUmsaetze1(_,1:bin)" },
             { "HKKAZek", "GebuchteUmsaetze1|Gebuchte~Umsätze:bin" },
             { "HIVISC:5", "KTV1|vop(Kontonummer|visaid,Kundennummer|kunr,Kreditinstitutscode|blz)" },

@@ -358,13 +358,17 @@ namespace Tests
             Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
         }
 
-        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN.</summary>
+        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN; balance and bookings.</summary>
         [Fact]
-        public void SolleRexCardLogsInWithItsCardNumberAndAnswersTheBalance()
+        public void SolleRexCardLogsInWithItsCardNumberAndAnswersBalanceAndBookings()
         {
             Assert.Contains("ERROR", SignOnAt("02003000", "123456789012", "12345").InnerXml);
             Assert.Equal("4711081512345678", SignOnAt("02003000", "123456789012", "54321").SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
-            Assert.Equal("123.45", Order("BALANCE", "<ACCOUNTID>4711081512345678</ACCOUNTID>", "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE").InnerText);
+            const string card = "<ACCOUNTID>4711081512345678</ACCOUNTID>";
+            Assert.Equal("123.45", Order("BALANCE", card, "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE").InnerText);
+            XmlDocument list = Order("TRANSACTION_LIST", card, "02003000", From(30));
+            Assert.Equal(new[] { "78.35", "45.10" }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal("Buchhandlung am Markt", list.SelectSingleNode("//TRANSACTION/PURPOSE/TEXT").InnerText);
         }
 
         /// <summary>BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through.</summary>

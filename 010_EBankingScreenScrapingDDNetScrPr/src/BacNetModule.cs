@@ -343,18 +343,11 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         }
 
         IBACSecurity iBacSecurity = bacContact.Authenticate(new BACSecureString(ExtractPIN(xmlAccountInfo, sBankCode)));
-        // The scraper's own log-in fields (its parameters, e.g. a card number or customer ID) take the PIN; a card's
-        // access parameter (the mapper's, asked after the PIN) takes PARAMETER2 where the host gives it.
+        // The scraper's own log-in fields (its parameters, e.g. a card number or customer ID) take the PIN.
         BACSecurityPinTan pinTan = iBacSecurity as BACSecurityPinTan;
         foreach (ParameterInfo param in dialog.Parameters)
         {
           pinTan.Parameters[param.ID] = pinTan.Pin.GetPlainString();
-        }
-        AccessParameterData accessParam = bcodeMapper.GetAccessParam();
-        string sParam2 = XmlDataHelper.GetNodeText(xmlAccountInfo, "//ACCOUNT_INFO/PARAMETER2", "");
-        if (accessParam != null && !string.IsNullOrEmpty(sParam2))
-        {
-          pinTan.Parameters[accessParam.Desc] = sParam2;
         }
         // A scraper that names no site address is given the host of the bank list's address (HtmlWebScraper.Host).
         HtmlAgilityPackExtensions.HtmlWebScraper webScraper = dialog as HtmlAgilityPackExtensions.HtmlWebScraper;
