@@ -1143,10 +1143,10 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
 
     private static string[] _arrLoyaltyProgTransaction = new string[] {
         "HIBPA", "HISALS", "HIKAZS" };
+    // @@@001 end
 
     private static string[] _arrAccountSegments = new string[] {
         "HIUPD", "DKKKU2", "HIVISC", "HIKAZ", "HIWPA" };
-    // @@@001 end
 
     #endregion Class Management Static Members
 
