@@ -43,6 +43,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ItsOwnButtonPostsTheClickThatGivesIbanAndBic()
+        {
+            using (var form = new Form())
+            {
+                var info = new BankingInfo { Width = 320 };
+                form.Controls.Add(info);
+                form.Show();
+                info.BLZ = 37040044;
+                info.BankAccountNumber = "532013000";
+                Button button = info.Controls.OfType<Button>().Single(b => b.Name == "_btnIBANBICGeneratorWrapper");
+                Assert.True(button.Enabled);
+
+                button.PerformClick();
+                Application.DoEvents();
+                Assert.Equal("DE89370400440532013000", info.IBAN);
+                Assert.Equal("COBADEFFXXX", info.BIC);
+            }
+        }
+
+        [Fact]
         public void EmptyBankCodeFindsNoBankAndOffersNoIban()
         {
             using (var form = new Form())

@@ -11,7 +11,8 @@ namespace Host
     /// <summary>
     /// Host.exe bankinginfo [blz account [screenshot.png]]: the bank-data control (047) in a form as
     /// a host program places it; with bank code and account number they are entered, the bank looked
-    /// up and IBAN and BIC generated; with a file name the form is drawn into that PNG and closed.
+    /// up and IBAN and BIC generated through the control's button; with a file name the form is drawn
+    /// into that PNG and closed.
     /// </summary>
     public static class BankingInfoArea
     {
@@ -26,11 +27,20 @@ namespace Host
                 return 0;
             }
 
+            int blz;
+            if (!int.TryParse(args[0], out blz))
+            {
+                Console.Error.WriteLine("bank code is no number: " + args[0]);
+                return 1;
+            }
+
             form.Show();
-            info.BLZ = int.Parse(args[0]);
+            info.BLZ = blz;
             info.BankAccountNumber = args[1];
             info.Controls.OfType<AxLxBLZ>().Single().PerformClick();
-            info.Controls.OfType<AxLxIBAN_BIC_Generator>().Single().PerformClick();
+            // The control's own button posts its click to the generator (user32's PostMessage), which the message
+            // loop delivers; a disabled button (bank code or account number too short) does nothing.
+            info.Controls.OfType<Button>().Single(b => b.Name == "_btnIBANBICGeneratorWrapper").PerformClick();
             Application.DoEvents();
             Console.WriteLine(info.BankName + " | IBAN " + info.IBAN + " | BIC " + info.BIC);
             if (args.Length > 2)

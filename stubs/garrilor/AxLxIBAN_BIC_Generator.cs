@@ -1,6 +1,7 @@
 // Stand-in for the ActiveX wrapper of the native IBAN/BIC generator button (AxInterop.garrilor
 // AxLxIBAN_BIC_Generator): a click reads bank code and account number from the boxes it was given
-// (by window handle), writes IBAN and BIC into theirs and raises DataGenerated.
+// (by window handle), writes IBAN and BIC into theirs and raises DataGenerated. The native button takes a left button
+// pressed on it (WM_LBUTTONDOWN, as BankingInfo posts it through user32's PostMessage) as its click.
 using System;
 using System.Windows.Forms;
 
@@ -8,6 +9,13 @@ namespace Axgarrilor
 {
     public class AxLxIBAN_BIC_Generator : Button
     {
+        private const int WM_LBUTTONDOWN = 0x0201;
+
+        static AxLxIBAN_BIC_Generator()
+        {
+            User32.PostedMessages.Register();
+        }
+
         public int handleBLZEdit { get; set; }
 
         public int handleKtoNrEdit { get; set; }
@@ -21,6 +29,17 @@ namespace Axgarrilor
         public void RaiseOnDataGenerated(object sender, _DLxIBANBICGeneratorEvents_DataGeneratedEvent e)
         {
             if (DataGenerated != null) DataGenerated(sender, e);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_LBUTTONDOWN)
+            {
+                OnClick(EventArgs.Empty);
+                return;
+            }
+
+            base.WndProc(ref m);
         }
 
         protected override void OnClick(EventArgs e)
