@@ -36,6 +36,25 @@ namespace Tests
         }
 
         [Fact]
+        public void MarkdownBalloonShowsTheBoxText()
+        {
+            using (var form = new Form())
+            {
+                var box = new MarkdownBalloonTextBox { Width = 200 };
+                form.Controls.Add(box);
+                form.Show();
+                box.Focus();
+                Application.DoEvents();
+                box.Text = "*Hinweis* zum Feld";
+
+                MarkdownLabel label = Application.OpenForms.OfType<BalloonForm>().Single()
+                    .Controls.OfType<BalloonUserControl>().Single().Controls.OfType<MarkdownLabel>().Single();
+                Assert.Contains("Hinweis zum Feld", label.Text);
+                Assert.True(label.Width > 100 && label.Height > 14, "label " + label.Size);
+            }
+        }
+
+        [Fact]
         public void MarkdownLabelShowsBoldAndItalicText()
         {
             using (var form = new Form())

@@ -15,6 +15,9 @@ namespace Lannetra.Components.BalloonControls
             _markdownLabel = new MarkdownLabel.MarkdownLabel
             {
                 Location = new System.Drawing.Point(12, 12),
+                // The label sizes itself to its text (AutoSizeEx), which under Mono asks for 4x5 px:
+                // it fills the balloon at least.
+                MinimumSize = new System.Drawing.Size(Width - 24, Height - 24),
                 BackColor = BackColor,
                 BorderStyle = BorderStyle.None,
             };
