@@ -29,6 +29,14 @@ namespace Tests
                 key.SetValue("Daten", DataPath);
             }
 
+            // The accounting program's company list in its property store, as the service reads it.
+            using (IPropertyStore store = PropertyStoreFactory.CreateInstance("LxInformationServicebuchhalter", Path.Combine(DataPath, "PropertyStore")))
+            {
+                store.GetOrCreateProperty("CompanyCount", PropertyValue.Create("CompanyBHStd", "1")).SetValue(PropertyValue.Create("CompanyBHStd", "1"));
+                PropertyValue company = PropertyValue.Create("CompanyBHStd", "{\"name\":\"Sommer KG\",\"folder\":\"00000001\"}");
+                store.GetOrCreateProperty("Company0", company).SetValue(company);
+            }
+
             _process = Process.Start(new ProcessStartInfo("mono", "\"" + ExePath + "\"")
             {
                 UseShellExecute = false,
@@ -140,11 +148,11 @@ namespace Tests
         public void AnswersVersionApplicationsCompaniesACompanyAndState()
         {
             Assert.Contains("\"short_version\"", _service.Get("/version_info"));
-            Assert.Contains("\"application\":\"Buchhalter\"", _service.Get("/applications"));
+            Assert.Contains("\"application\":\"buchhalter\"", _service.Get("/applications"));
             string companies = _service.Get("/companies");
-            Assert.Contains("\"total_count\":", companies);
+            Assert.Contains("\"total_count\":1", companies);
             Assert.Contains("\"folder\":\"00000001\"", companies);
-            Assert.Contains("\"name\":\"Maier\"", _service.Get("/companies/Buchhalter/00000001"));
+            Assert.Contains("\"name\":\"Sommer KG\"", _service.Get("/companies/buchhalter/00000001"));
             Assert.Contains("\"timestamp\":", _service.Get("/state"));
         }
 
