@@ -44,7 +44,8 @@ namespace Host
                         {
                             property.SetValue(args[3], args[4]);
                         }
-                        Console.WriteLine((string)property.GetValue(args[3]));
+                        PropertyValue value = property.GetValue(args[3]);
+                        Console.WriteLine(value == null ? "not set" : (string)value);
                     }
                     return 0;
                 case "backup":
