@@ -102,5 +102,42 @@ namespace Tests
             }
             finally { File.Delete(path); }
         }
+
+        [Fact]
+        public void HostExportsAListOfBookingsAndImportsThemBack()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "bookings.csv"), "1200;8400;119.00;S;15012024;Verkauf; bar\n1000;4930;50.50;H;03022024;Bürobedarf\n");
+                ServiceCloudComWrapperTests.RunHost("torderel export \"" + Path.Combine(folder, "b.csv") + "\" \"" + Path.Combine(folder, "bookings.csv") + "\"", null);
+                string output = ServiceCloudComWrapperTests.RunHost("torderel import \"" + Path.Combine(folder, "b.csv") + "\"", null);
+                Assert.Contains("01.01.2024 - 29.02.2024", output);
+                Assert.Contains("15.01.2024 1200 an 8400 119.00 S Verkauf; bar", output);
+                Assert.Contains("03.02.2024 1000 an 4930 50.50 H Bürobedarf", output);
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
+        public void HostExportsPersonalAccountsWithTheirBanksAndAccountLabels()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                const string personal = "10001;Muster GmbH;Köln;37040044;DE89370400440532013000;10070000;DE12100700000012345678\n70001;Lieferant AG;Bonn\n";
+                const string labels = "1200;Bank\n8400;Erlöse 19 % USt\n";
+                foreach (string accounts in new[] { personal, labels })
+                {
+                    File.WriteAllText(Path.Combine(folder, "in.csv"), accounts);
+                    ServiceCloudComWrapperTests.RunHost("torderel accounts export \"" + Path.Combine(folder, "a.csv") + "\" \"" + Path.Combine(folder, "in.csv") + "\"", null);
+                    ServiceCloudComWrapperTests.RunHost("torderel accounts import \"" + Path.Combine(folder, "a.csv") + "\" \"" + Path.Combine(folder, "out.csv") + "\"", null);
+                    Assert.Equal(accounts.Replace("\n", Environment.NewLine), File.ReadAllText(Path.Combine(folder, "out.csv")));
+                }
+            }
+            finally { Directory.Delete(folder, true); }
+        }
     }
 }

@@ -641,8 +641,11 @@ namespace Lannetra.Common.Torderel.ImExport
         public bool Validate()
         {
             // Only the combination of category, Versionsnummer and FormatVersion is checked;
-            // required fields left at 0 or empty still pass. Any category other than 21 or 16,
-            // including the initial 0, fails before the version table is consulted.
+            // required fields left at 0 or empty still pass. The account labels (20), which the
+            // writer and reader handle, have no version table; any other category other than 21
+            // or 16, including the initial 0, fails before the version table is consulted.
+            if (DatenKategorie == 20)
+                return true;
             if(DatenKategorie != 21 && DatenKategorie != 16)
                 return false;
 
