@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using DevExpress.Xpf.Printing.ServiceModel.DataContracts;
@@ -81,6 +82,37 @@ namespace Tests
             Assert.Contains("Text=\"Total 43\"", xaml);
             Assert.DoesNotContain("Total 42", xaml);
             Assert.Contains("Text=\"Total 43\"", page);
+        }
+
+        [Fact]
+        public void AnUnknownReportIsRefused()
+        {
+            var error = Assert.Throws<System.ServiceModel.FaultException>(() => new ReportService().StartBuild(Identity("NoSuchReport"), new ReportBuildArgs()));
+            Assert.Equal("There is no such report.", error.Message);
+        }
+
+        [Fact]
+        public void HostBuildsTheUsersLayoutWithItsDataAndRebuildsAfterAChange()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Invoice.xml"),
+                    "<Control Type='DevExpress.XtraReports.UI.XtraReport, Stubs' Name='Invoice' Text='' Bounds='0;0;0;0'>" +
+                    "<Control Type='DevExpress.XtraReports.UI.ReportHeaderBand, Stubs' Name='header' Text='' Bounds='0;0;650;40'>" +
+                    "<Control Type='DevExpress.XtraReports.UI.XRLabel, Stubs' Name='title' Text='Invoice' Bounds='0;0;300;25'/></Control>" +
+                    "<Control Type='DevExpress.XtraReports.UI.DetailBand, Stubs' Name='detail' Text='' Bounds='0;0;650;300'>" +
+                    "<Control Type='DevExpress.XtraReports.UI.XRLabel, Stubs' Name='item' Text='' Binding='Item' Bounds='0;0;300;25'/></Control></Control>");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "data.csv"), "Item\nPaper\nToner\nPens\n");
+                string output = ServiceCloudComWrapperTests.RunHost("report \"" + System.IO.Path.Combine(folder, "Invoice.xml") + "\" \"" + System.IO.Path.Combine(folder, "data.csv") + "\" \""
+                    + System.IO.Path.Combine(folder, "out.txt") + "\" title \"Invoice 17\"", null);
+
+                Assert.Equal(2, output.Split('\n').Count(line => line.Trim() == "pages: 2"));
+                Assert.Contains("Invoice\nPaper\nToner\fPens", output.Replace("\r", ""));
+                Assert.Equal("Invoice 17\nPaper\nToner\fPens", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "out.txt")).Replace("\r", ""));
+            }
+            finally { System.IO.Directory.Delete(folder, true); }
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress report object model (DevExpress.XtraReports.UI and the namespaces beside it). The
 // reporting engine is a renderer and is not rebuilt: a report is a tree of bands and controls with text and bounds;
 // CreateDocument lays the controls' text out into pages plainly (band by band, the detail band once per data row,
-// a new page where a band does not fit), and the layout is saved and loaded as plain XML.
+// a new page where a band does not fit), and the layout is saved and loaded as plain XML (a control's Text binding
+// as its Binding attribute).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -245,6 +246,7 @@ namespace DevExpress.XtraReports.UI
             return new XElement("Control", new XAttribute("Type", control.GetType().AssemblyQualifiedName),
                 new XAttribute("Name", control.Name ?? ""), new XAttribute("Text", control.Text ?? ""),
                 new XAttribute("Bounds", string.Join(";", control.LocationF.X, control.LocationF.Y, control.WidthF, control.HeightF)),
+                control.DataBindings.Where(b => b.PropertyName == "Text").Select(b => new XAttribute("Binding", b.DataMember)).Take(1),
                 control.Controls.Select(Save));
         }
 
@@ -254,6 +256,9 @@ namespace DevExpress.XtraReports.UI
             control.Text = (string)element.Attribute("Text");
             float[] bounds = ((string)element.Attribute("Bounds")).Split(';').Select(float.Parse).ToArray();
             control.BoundsF = new RectangleF(bounds[0], bounds[1], bounds[2], bounds[3]);
+            control.DataBindings.Clear();
+            if(element.Attribute("Binding") != null)
+                control.DataBindings.Add(new XRBinding("Text", null, (string)element.Attribute("Binding")));
             foreach(XElement child in element.Elements("Control")) {
                 XRControl item = (XRControl)Activator.CreateInstance(Type.GetType((string)child.Attribute("Type"), true));
                 Load(item, child);
