@@ -115,5 +115,20 @@ namespace Tests
             // whose link closes it.
             Assert.Equal(RegistrationResult.ErrorWeb, StartAndClick("idStart", "idClose"));
         }
+
+        [Fact]
+        public void HostsWizardRunsThroughTheOnlinePagesToTheServersRefusal()
+        {
+            using (new Stubs.RegistrationServer.RegistrationServer(18743))
+            {
+                string output = ServiceCloudComWrapperTests.RunHost("registration wizard \"" + _folder + "\" clientLastName=Muster clientEmail=max@firma.de", _folder);
+
+                Assert.Contains("click idSubmit on Kostenloses Update anfordern", output);
+                Assert.Contains("click idClose on Registrierung abgelehnt", output);
+                Assert.Contains("outcome: Unknown", output);
+                Assert.Contains("registered: no", output);
+                Assert.Contains("Registered=\"false\"", File.ReadAllText(Path.Combine(_folder, "Registration.xml")));
+            }
+        }
     }
 }

@@ -97,8 +97,10 @@ namespace AxSHDocVw
         {
             Controls.Add(_view);
             LocationURL = "about:blank";
-            Document = new mshtml.HTMLDocumentClass(string.Empty, LocationURL, Navigate);
+            Document = new mshtml.HTMLDocumentClass(string.Empty, LocationURL, Navigate, Post);
         }
+
+        private int _navigations;
 
         public event DWebBrowserEvents2_BeforeNavigate2EventHandler BeforeNavigate2;
         public event DWebBrowserEvents2_NavigateComplete2EventHandler NavigateComplete2;
@@ -151,6 +153,12 @@ namespace AxSHDocVw
             Navigate2(ref target);
         }
 
+        private void Post(string url, byte[] postData)
+        {
+            object target = url, data = postData, none = null;
+            Navigate2(ref target, ref none, ref none, ref data, ref none);
+        }
+
         public void Navigate2(ref object URL)
         {
             object none = null;
@@ -159,16 +167,18 @@ namespace AxSHDocVw
 
         /// <summary>
         /// Loads the page: "about:blank", a file (path or file: URL) or an HTTP(S) URL (posting the data where given).
-        /// A page that cannot be had shows the error as its text.
+        /// A page that cannot be had shows the error as its text. A navigation started by a handler of BeforeNavigate2
+        /// takes the place of the one the event was raised for, as in the browser.
         /// </summary>
         public void Navigate2(ref object URL, ref object flags, ref object targetFrameName, ref object postData, ref object headers)
         {
             string url = Convert.ToString(URL);
             DWebBrowserEvents2_BeforeNavigate2Event before = new DWebBrowserEvents2_BeforeNavigate2Event(this, url, postData);
+            int navigation = ++_navigations;
             if (BeforeNavigate2 != null)
             {
                 BeforeNavigate2(this, before);
-                if (before.cancel)
+                if (before.cancel || navigation != _navigations)
                 {
                     return;
                 }
@@ -184,7 +194,7 @@ namespace AxSHDocVw
             }
             LocationURL = url;
             DocumentText = html;
-            Document = new mshtml.HTMLDocumentClass(html, url, Navigate);
+            Document = new mshtml.HTMLDocumentClass(html, url, Navigate, Post);
             Match title = Regex.Match(html, "<title>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             LocationName = title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value.Trim()) : url;
             _view.Text = Text(html);

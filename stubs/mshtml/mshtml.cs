@@ -1,7 +1,8 @@
 // Stand-in for the HTML document object model of Internet Explorer (mshtml) as far as 088 names it: the document of a
 // loaded page, its elements by id (a div element with the inline style that sizes the registration wizard) and the
 // click of an element, over HtmlAgilityPack's parse of the page. There is no Internet Explorer and no script engine here:
-// a click follows a link's href, nothing else.
+// a click follows a link's href or posts the form of a submit button (its fields' values, which setAttribute sets as
+// typing would), nothing else.
 using System;
 using System.Linq;
 using HtmlAgilityPack;
@@ -29,6 +30,8 @@ namespace mshtml
         IHTMLStyle style { get; }
 
         void click();
+
+        void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1);
     }
 
     public interface HTMLDivElement : IHTMLElement
@@ -43,12 +46,14 @@ namespace mshtml
         private readonly HtmlDocument _document = new HtmlDocument();
         private readonly string _url;
         private readonly Action<string> _navigate;
+        private readonly Action<string, byte[]> _post;
 
-        public HTMLDocumentClass(string html, string url, Action<string> navigate)
+        public HTMLDocumentClass(string html, string url, Action<string> navigate, Action<string, byte[]> post = null)
         {
             _document.LoadHtml(html);
             _url = url;
             _navigate = navigate;
+            _post = post;
         }
 
         public string title
@@ -74,6 +79,18 @@ namespace mshtml
         {
             _navigate(new Uri(new Uri(_url), href).ToString());
         }
+
+        internal void Submit(HtmlNode form)
+        {
+            string data = string.Join("&", form.Descendants().Where(n => (n.Name == "input" || n.Name == "textarea") && n.GetAttributeValue("name", null) != null
+                    && n.GetAttributeValue("type", "text") != "submit" && (n.GetAttributeValue("type", "text") != "checkbox" || n.Attributes["checked"] != null))
+                .Select(n => Uri.EscapeDataString(n.GetAttributeValue("name", "")) + "=" + Uri.EscapeDataString(HtmlEntity.DeEntitize(n.GetAttributeValue("value", "")))));
+            string action = new Uri(new Uri(_url), HtmlEntity.DeEntitize(form.GetAttributeValue("action", _url))).ToString();
+            if (form.GetAttributeValue("method", "get").Equals("post", StringComparison.OrdinalIgnoreCase) && _post != null)
+                _post(action, System.Text.Encoding.UTF8.GetBytes(data));
+            else
+                _navigate(action.Split('?')[0] + "?" + data);
+        }
     }
 
     public class HTMLElementClass : IHTMLElement, IHTMLStyle
@@ -96,7 +113,7 @@ namespace mshtml
         string IHTMLStyle.height { get { return Style("height"); } }
 
         /// <summary>
-        /// Clicks the element: a link is followed.
+        /// Clicks the element: a link is followed, a submit button sends its form.
         /// </summary>
         public void click()
         {
@@ -105,6 +122,16 @@ namespace mshtml
             {
                 _document.Follow(HtmlEntity.DeEntitize(href));
             }
+            HtmlNode form = _node.Ancestors("form").FirstOrDefault();
+            if (form != null && (_node.Name == "button" || _node.GetAttributeValue("type", "") == "submit"))
+            {
+                _document.Submit(form);
+            }
+        }
+
+        public void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1)
+        {
+            _node.SetAttributeValue(strAttributeName, Convert.ToString(AttributeValue));
         }
 
         /// <summary>

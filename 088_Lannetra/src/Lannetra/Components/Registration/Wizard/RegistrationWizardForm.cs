@@ -154,14 +154,22 @@ namespace Lannetra.Components.Registration.Wizard
             }
         }
 
+        /// <summary>
+        /// The registration server: the appSettings key "RegistrationHostServer" where given, else the resource's address.
+        /// </summary>
+        private static string HostServer
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["RegistrationHostServer"] ?? Resources.hostServer; }
+        }
+
         private static Uri GetOnlineStartPageUri()
         {
-            return new Uri(Resources.hostServer + Resources.onlineStatPage);
+            return new Uri(HostServer + Resources.onlineStatPage);
         }
 
         private void NavigateToOnlineStartPage()
         {
-            NavigateToUrl(new Uri(Resources.hostServer + Resources.onlineStatPage));
+            NavigateToUrl(new Uri(HostServer + Resources.onlineStatPage));
         }
 
         private void NavigateToUrl(Uri uri)
@@ -307,7 +315,7 @@ namespace Lannetra.Components.Registration.Wizard
                 }
                 catch
                 {
-                    NavigateToUrl(new Uri(Resources.hostServer + Resources.pageOnlineError));
+                    NavigateToUrl(new Uri(HostServer + Resources.pageOnlineError));
                 }
             }
         }
