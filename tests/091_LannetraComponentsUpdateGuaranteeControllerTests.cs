@@ -125,6 +125,30 @@ namespace Tests
             }
             Directory.Delete(folder, true);
         }
+
+        [Fact]
+        public void HostAsksTheStateAndTheNewsFromTheNewsServer()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "news-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "html", "Startpage"));
+            Directory.CreateDirectory(Path.Combine(folder, "news"));
+            File.WriteAllText(Path.Combine(folder, "news", "news.xml"), "<rss><channel><blockingInactive from=\"01.01.2000 00:00\" to=\"31.12.2099 00:00\" />"
+                + "<item autoselect=\"true\"><guid>n2</guid><title>Neue Version</title></item></channel></rss>");
+            File.WriteAllText(Path.Combine(folder, "html", "Startpage", "Welcome.xml"), "<rss><channel><item><guid>w1</guid><title>Willkommen</title></item></channel></rss>");
+            try
+            {
+                string output = ServiceCloudComWrapperTests.RunHost("updateguarantee \"" + Path.Combine(folder, "html") + "\" \"" + Path.Combine(folder, "news") + "\" 18744", null);
+
+                // The licence module knows no serial number: no contract.
+                Assert.Contains("contract: Undefined, products: , days since installation: 0", output);
+                Assert.Contains("info centre at start: 1, news: n2", output);
+                Assert.Contains("news n2 [C] Neue Version" + Environment.NewLine + "news w1 [B] Willkommen", output);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 
     /// <summary>
