@@ -642,8 +642,8 @@ namespace Lannetra.Common.Torderel.ImExport
         {
             // Only the combination of category, Versionsnummer and FormatVersion is checked;
             // required fields left at 0 or empty still pass. The account labels (20), which the
-            // writer and reader handle, have no version table; any other category other than 21
-            // or 16, including the initial 0, fails before the version table is consulted.
+            // writer and reader handle, have no version table; any category other than 20, 21 or
+            // 16, including the initial 0, fails before the version table is consulted.
             if (DatenKategorie == 20)
                 return true;
             if(DatenKategorie != 21 && DatenKategorie != 16)

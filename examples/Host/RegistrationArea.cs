@@ -61,12 +61,12 @@ namespace Host
             return 2;
         }
 
+        private static int _idle;
+
         /// <summary>
         /// One step of the user: Yes to the wizard's question, else the next id's element of the page is clicked, after
         /// the page's form fields were typed in. A page without it waits (the wizard closes after 30 s without a step).
         /// </summary>
-        private static int _idle;
-
         private static void Act(Queue<string> ids, Dictionary<string, string> fields)
         {
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
