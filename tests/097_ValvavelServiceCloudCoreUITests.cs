@@ -67,6 +67,7 @@ namespace Tests
         [InlineData("falsch", null)]
         public void SignInWithoutUserAsksForEMailAndPassword(string password, string user)
         {
+            Server.Subscribe("SIDN0025");
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
             var service = (IOnlineBackupService)Platform.GetService("SIDN0025");
             string title = null;

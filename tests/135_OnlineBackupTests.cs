@@ -38,9 +38,11 @@ namespace Tests
             base.Dispose();
         }
 
-        // The user logs on once with e-mail and password; the service then signs in with the product's certificate.
+        // The service is ordered (the billing stand-in's own call), the user logs on once with e-mail and password; the
+        // service then signs in with the product's certificate.
         private IOnlineBackupService SignedInService()
         {
+            Server.Subscribe("SIDN0025");
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
             Platform.LogOnWithUser("anna@example.org", "geheim");
             var service = (IOnlineBackupService)Platform.GetService("SIDN0025");
@@ -53,6 +55,17 @@ namespace Tests
         private static OperationStatus Execute(IGalraliaOnlineBackupApi api, FileActionType action, string folder, string file)
         {
             return api.Execute(new ActionInfo(action, folder, file, new BackupMetaData()), info => OperationCommand.Continue);
+        }
+
+        [Fact]
+        public void ServiceNotOrderedIsRefused()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            Platform.LogOnWithUser("anna@example.org", "geheim");
+            var administration = new Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper.ComAdministration();
+
+            Assert.False(administration.CanUseOnlineBackupService());
+            Assert.False(administration.OnlineBackupService.DoBizPlatformLogin());
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace Tests
             Directory.CreateDirectory(_folder);
             new GalraliaOnlineBackupApiFactory().ClearQueue();
 
+            Server.Subscribe("SIDN0025");
             Platform.LogOn(new Valvavel.ServiceCloud.Core.Credentials { Mode = Valvavel.ServiceCloud.Core.Credentials.LogonMode.UsePersonalAccount });
             Platform.LogOnWithUser("anna@example.org", "geheim");
             _service = (IOnlineBackupService)Platform.GetService("SIDN0025");

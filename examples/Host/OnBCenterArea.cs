@@ -11,7 +11,7 @@ namespace Host
     /// <summary>
     /// onbcenter &lt;cloudPort&gt; &lt;storagePort&gt; &lt;e-mail&gt; &lt;password&gt; &lt;passphrase&gt;: the native frame's part for the
     /// online-backup administration control (098, ProgId "...Administration.OnBCenterView"): it connects the platform,
-    /// the user logs on once and is signed in and the encryption key set through the COM facade; then the frame creates the control in
+    /// the user logs on once, the service's use is asked (a refusal is printed), he is signed in and the encryption key set through the COM facade; then the frame creates the control in
     /// its window, hands it its online-backup service and calls OnInitialUpdate; the window shows the backups and the log until it is closed. Start the
     /// servers with "onlinebackup server".
     /// </summary>
@@ -32,7 +32,7 @@ namespace Host
             }
             ServiceCloudKernel.BusinessPlatform.LogOnWithUser(args[2], args[3]);
             var administration = new ComAdministration();
-            if (!administration.IsUserSignedIn() || !administration.SetEncryptionKeyForUser(args[4]))
+            if (!OnlineBackupArea.CanUse(administration) || !administration.IsUserSignedIn() || !administration.SetEncryptionKeyForUser(args[4]))
             {
                 return 1;
             }

@@ -13,7 +13,7 @@ namespace Host
     /// onlinebackup com &lt;cloudPort&gt; &lt;storagePort&gt; &lt;e-mail&gt; &lt;password&gt; &lt;passphrase&gt; [upload &lt;file&gt;]
     /// [restore &lt;name&gt; &lt;folder&gt;]: the native product's part for the COM facade (ComAdministration): it connects
     /// the platform at its start, the user logs on once with e-mail and password, then it asks the facade as its
-    /// COM clients do: signed in, the user, the encryption key, the backups and the store; an upload is queued for
+    /// COM clients do: may the service be used (else it prints the refusal and ends), signed in, the user, the encryption key, the backups and the store; an upload is queued for
     /// the transfer manager, a restore shows the download dialog. The library finds the storage by the appSettings
     /// key "GalraliaBaseUrl" (Host.exe.config: port 18735); the port given moves it.
     /// </summary>
@@ -51,6 +51,10 @@ namespace Host
             ServiceCloudKernel.BusinessPlatform.LogOnWithUser(args[3], args[4]);
 
             var administration = new ComAdministration();
+            if (!CanUse(administration))
+            {
+                return 1;
+            }
             Console.WriteLine("SignedIn=" + administration.IsUserSignedIn());
             Console.WriteLine("User=" + administration.SignedInUserName());
             Console.WriteLine("KeyOK=" + administration.SetEncryptionKeyForUser(args[5]));
@@ -75,6 +79,21 @@ namespace Host
             ComStoreInfo store = administration.GetStoreInfo();
             Console.WriteLine("Store=" + store.BytesUsed + "/" + store.BytesTotal);
             return 0;
+        }
+
+        /// <summary>
+        /// What the native product asks first: may the service be used (ordered at the platform)? A refusal is printed
+        /// with the service's state.
+        /// </summary>
+        internal static bool CanUse(ComAdministration administration)
+        {
+            bool canUse = administration.CanUseOnlineBackupService();
+            Console.WriteLine("CanUse=" + canUse);
+            if (!canUse)
+            {
+                Console.WriteLine("Refused: " + ServiceCloudKernel.BusinessPlatform.GetServiceInfo("SIDN0025").StateDescription.Text);
+            }
+            return canUse;
         }
     }
 }

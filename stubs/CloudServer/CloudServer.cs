@@ -23,6 +23,7 @@ namespace CloudServer
         public const string PlatformNamespace = "http://services.sp.vendor.example/schemas/BusinessPlatform/1.0/";
         public const string CertificateIssuerName = "ServiceCloud-CA";
         private const string TaxIdServiceId = "SIDN0024";
+        private const string OnlineBackupServiceId = "SIDN0025";
         private const string TaxIdServicePath = "TaxIdNumber/TaxIdNumberServiceService";
         private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 
@@ -43,7 +44,7 @@ namespace CloudServer
         {
             BaseUrl = "http://127.0.0.1:" + port.ToString(CultureInfo.InvariantCulture) + "/";
             _serviceNames.Add("SIDN0024", "Steuer-ID-Prüfung");
-            _serviceNames.Add("SIDN0025", "Online-Backup");
+            _serviceNames.Add(OnlineBackupServiceId, "Online-Backup");
             _listener.Prefixes.Add(BaseUrl);
             _listener.Start();
             _thread = new Thread(Serve) { IsBackground = true, Name = "CloudServer" };
@@ -153,7 +154,7 @@ namespace CloudServer
                 {
                     answer = path.EndsWith("DesktopAuthWSService", StringComparison.Ordinal) ? DesktopAuth(body)
                         : path.EndsWith(TaxIdServicePath, StringComparison.Ordinal) ? TaxIdCheck.Check(body.Elements().First(), SessionOf(token) != null && _subscriptions.Contains(TaxIdServiceId))
-                        : path.EndsWith(GalraliaFacade.Path, StringComparison.Ordinal) ? GalraliaFacade.GetAccountInfo(body.Elements().First(), t => SessionOf(t).Email)
+                        : path.EndsWith(GalraliaFacade.Path, StringComparison.Ordinal) ? GalraliaFacade.GetAccountInfo(body.Elements().First(), t => SessionOf(t).Email, _subscriptions.Contains(OnlineBackupServiceId))
                         : Platform(body.Elements().First(), token);
                 }
             }
