@@ -90,7 +90,7 @@ namespace Galralia.Internal
             // Clears any stop request left by an earlier queue, since Status.Quitting is shared.
             Status.Quitting = false;
             _userName = "Q";
-            _jobDir = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\LxMobJobs\";
+            _jobDir = System.IO.Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "LxMobJobs") + System.IO.Path.DirectorySeparatorChar;
             if (!System.IO.Directory.Exists(_jobDir))
                 System.IO.Directory.CreateDirectory(_jobDir);
 
