@@ -124,6 +124,28 @@ namespace Tests
         }
 
         [Fact]
+        public void EqualPlainBlocksGoOutAsDifferentCipherBlocksAndRestoreExactly()
+        {
+            string data = Path.Combine(_folder, "data");
+            File.WriteAllBytes(Path.Combine(data, "leer.dat"), new byte[8192]);
+            IGalraliaOnlineBackupApi api = SignedInService().CurrentGalraliaApi;
+
+            Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Backup, data, "leer.dat").ErrorStatus);
+
+            // What the storage keeps of the file: its blocks are (nearly) all different.
+            var accounts = (System.Collections.IDictionary)typeof(OnlineBackupServer.StorageServer)
+                .GetField("_accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(_storage);
+            object folder = accounts.Values.Cast<object>().Single().GetType().GetField("Folder").GetValue(accounts.Values.Cast<object>().Single());
+            byte[] stored = ((System.Collections.IDictionary)folder.GetType().GetField("Blobs").GetValue(folder)).Values.Cast<byte[]>().Single();
+            Assert.True(stored.Length >= 8192);
+            int distinct = Enumerable.Range(0, stored.Length / 16).Select(i => Convert.ToBase64String(stored, i * 16, 16)).Distinct().Count();
+            Assert.True(distinct >= 510, distinct + " different cipher blocks");
+
+            Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Download, Path.Combine(_folder, "restore"), "leer.dat").ErrorStatus);
+            Assert.Equal(new byte[8192], File.ReadAllBytes(Path.Combine(_folder, "restore", "leer.dat")));
+        }
+
+        [Fact]
         public void StoreRefusesABackupOverTheQuotaAndAWrongPassphrase()
         {
             string data = Path.Combine(_folder, "data");

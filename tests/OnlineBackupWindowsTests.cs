@@ -209,23 +209,42 @@ namespace Tests
             File.WriteAllText(Path.Combine(_folder, "Juli.dat"), "Buchungen Juli");
             _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, "Juli.dat", new BackupMetaData { CompanyName = "Müller GmbH" }));
 
+            RunTransferManager("Juli.dat", null);
+        }
+
+        [Fact]
+        public void TransferManagerTakesABackupQueuedWhileItWaits()
+        {
+            File.WriteAllText(Path.Combine(_folder, "Juli.dat"), "Buchungen Juli");
+            RunTransferManager("Juli.dat", () => _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, "Juli.dat", new BackupMetaData { CompanyName = "Müller GmbH" })));
+        }
+
+        // Runs the transfer manager (as started with "/force") until the file is backed up; what is given is queued
+        // once it has found its queue empty and waits. Then it is ended.
+        private void RunTransferManager(string fileName, Action queueWhileItWaits)
+        {
             var mainForm = new MainForm(true);
             mainForm.Show();
             Stopwatch watch = Stopwatch.StartNew();
-            while (!_service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == "Juli.dat") && watch.Elapsed < TimeSpan.FromSeconds(60))
+            Action<Func<bool>, int> pumpUntil = (condition, seconds) =>
             {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(100);
+                while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+            };
+            if (queueWhileItWaits != null)
+            {
+                pumpUntil(() => false, 3);
+                queueWhileItWaits();
             }
+            pumpUntil(() => _service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == fileName), 60);
             mainForm.EndApplication();
-            while (!mainForm.IsDisposed && watch.Elapsed < TimeSpan.FromSeconds(90))
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(100);
-            }
+            pumpUntil(() => mainForm.IsDisposed, 90);
 
             BackupFileInfo backup = _service.CurrentGalraliaApi.GetListOfCompletedBackups().Single();
-            Assert.Equal("Juli.dat", backup.FileName);
+            Assert.Equal(fileName, backup.FileName);
             Assert.Equal("Müller GmbH", backup.BackupMetaData.CompanyName);
             Assert.Equal(0, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());
             Assert.True(mainForm.IsDisposed);
