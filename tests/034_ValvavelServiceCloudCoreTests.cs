@@ -25,6 +25,31 @@ namespace Tests
         }
 
         [Fact]
+        public void LogOnWithTheCertificateAfterTheServerRestarts()
+        {
+            string accounts = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cloudaccounts-" + Guid.NewGuid().ToString("N") + ".xml");
+            Server.Dispose();
+            try
+            {
+                using (new CloudServer.CloudServer(Port, accounts))
+                {
+                    Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+                    Platform.LogOff();
+                }
+                using (new CloudServer.CloudServer(Port, accounts))
+                {
+                    SessionToken token = Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+                    Assert.False(string.IsNullOrEmpty(token.Value));
+                    Assert.True(Platform.IsConnected);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(accounts);
+            }
+        }
+
+        [Fact]
         public void LogOnWithUserChecksThePassword()
         {
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });

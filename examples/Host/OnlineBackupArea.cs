@@ -23,7 +23,7 @@ namespace Host
         {
             if (args.Length > 0 && args[0] == "server")
             {
-                using (var cloud = new CloudServer.CloudServer(args.Length > 1 ? int.Parse(args[1]) : 18734))
+                using (var cloud = new CloudServer.CloudServer(args.Length > 1 ? int.Parse(args[1]) : 18734, System.Configuration.ConfigurationManager.AppSettings["CloudServerAccounts"]))
                 using (var storage = new OnlineBackupServer.StorageServer(args.Length > 2 ? int.Parse(args[2]) : 18735, 1024L * 1024 * 1024, cloud.UserOf))
                 {
                     if (args.Length > 4)

@@ -19,7 +19,7 @@ namespace Host
         {
             if (args.Length > 0 && args[0] == "server")
             {
-                using (var server = new CloudServer.CloudServer(args.Length > 1 ? int.Parse(args[1]) : 18734))
+                using (var server = new CloudServer.CloudServer(args.Length > 1 ? int.Parse(args[1]) : 18734, System.Configuration.ConfigurationManager.AppSettings["CloudServerAccounts"]))
                 {
                     if (args.Length > 3)
                     {

@@ -4,7 +4,8 @@
 // store: accounts made by registration (the licence key of the product gets a certificate),
 // users with e-mail and password, sessions, desktop information and the service catalogue.
 // Subscriptions are billing: a service is never subscribed unless the caller's own Subscribe
-// call says so.
+// call says so. The accounts (licence key, product, certificate, associated user) are kept in the
+// file the host names (else in memory only), so a restarted server knows the certificates it issued.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,9 +40,26 @@ namespace CloudServer
         private readonly Dictionary<string, DesktopInformation> _desktops = new Dictionary<string, DesktopInformation>();
         private readonly Dictionary<string, string> _serviceNames = new Dictionary<string, string>();
         private readonly HashSet<string> _subscriptions = new HashSet<string>();
+        private readonly string _accountsFile;
 
-        public CloudServer(int port)
+        public CloudServer(int port, string accountsFile = null)
         {
+            _accountsFile = string.IsNullOrEmpty(accountsFile) ? null : Path.GetFullPath(accountsFile);
+            if (_accountsFile != null && File.Exists(_accountsFile))
+            {
+                foreach (XElement a in XDocument.Load(_accountsFile).Root.Elements("account"))
+                {
+                    _accountsByLicenseKey[(string)a.Attribute("licenseKey")] = new Account
+                    {
+                        LicenseKey = (string)a.Attribute("licenseKey"),
+                        Product = (string)a.Attribute("product"),
+                        Version = (string)a.Attribute("version"),
+                        ProductMaterialNumber = (string)a.Attribute("productMaterialNumber"),
+                        Email = (string)a.Attribute("email"),
+                        Certificate = Convert.FromBase64String(a.Value)
+                    };
+                }
+            }
             BaseUrl = "http://127.0.0.1:" + port.ToString(CultureInfo.InvariantCulture) + "/";
             _serviceNames.Add("SIDN0024", "Steuer-ID-Prüfung");
             _serviceNames.Add(OnlineBackupServiceId, "Online-Backup");
@@ -190,6 +208,7 @@ namespace CloudServer
                 case "removeUserAssociation":
                     SessionOf(arg("ssoToken")).Email = null;
                     SessionOf(arg("ssoToken")).Account.Email = null;
+                    SaveAccounts();
                     break;
                 case "requestAddProduct":
                     SessionOf(token);
@@ -268,6 +287,7 @@ namespace CloudServer
                 Session session = SessionOf(arg("certificateToken"));
                 session.Email = arg("email");
                 session.Account.Email = session.Email;
+                SaveAccounts();
                 return Response("loginWithUser", new XElement("ssoToken", NewSession(session.Account, session.Email)));
             }
             if (part("installationDate") != null)
@@ -393,11 +413,27 @@ namespace CloudServer
                 Certificate = CertificateAuthority.Issue(CertificateIssuerName, licenseKey)
             };
             _accountsByLicenseKey[licenseKey] = account;
+            SaveAccounts();
             using (var tripleDes = TripleDES.Create())
             using (var encryptor = tripleDes.CreateEncryptor(key, iv))
             {
                 return encryptor.TransformFinalBlock(account.Certificate, 0, account.Certificate.Length);
             }
+        }
+
+        private void SaveAccounts()
+        {
+            if (_accountsFile == null)
+            {
+                return;
+            }
+            new XDocument(new XElement("accounts", _accountsByLicenseKey.Values.Select(a => new XElement("account",
+                new XAttribute("licenseKey", a.LicenseKey),
+                a.Product == null ? null : new XAttribute("product", a.Product),
+                a.Version == null ? null : new XAttribute("version", a.Version),
+                a.ProductMaterialNumber == null ? null : new XAttribute("productMaterialNumber", a.ProductMaterialNumber),
+                a.Email == null ? null : new XAttribute("email", a.Email),
+                Convert.ToBase64String(a.Certificate))))).Save(_accountsFile);
         }
 
         private static string Envelope(XElement content)
