@@ -26,15 +26,15 @@ namespace Tests
         }
 
         [Fact]
-        public void WizardShowsTheErrorPageWithoutOrder()
+        public void WizardOffersActivationWithoutOrder()
         {
             TaxIdResultCode result;
-            Assert.Equal(new[] { "ErrorPage" }, RunWizard("DE123456788", out result));
+            Assert.Equal(new[] { "ErrorPage: Service freischalten" }, RunWizard("DE123456788", out result));
         }
 
         /// <summary>
         /// Opens the wizard for the number, notes each page that comes up (the progress page is too short to
-        /// be seen), goes on from the start page and closes the wizard at the page after it.
+        /// be seen; the error page with its button's text), goes on from the start page and closes the wizard at the page after it.
         /// </summary>
         private static List<string> RunWizard(string requestTaxId, out TaxIdResultCode result)
         {
@@ -69,7 +69,7 @@ namespace Tests
                 {
                     return;
                 }
-                pages.Add(page.GetType().Name);
+                pages.Add(page.GetType().Name + (page is ErrorPage ? ": " + ((ErrorPage)page).ViewModel.ErrorPageButtonText : string.Empty));
                 if (page is StartPage)
                 {
                     ((Button)view.Controls.Find("btnWizardControl", true)[0]).PerformClick();
