@@ -172,7 +172,8 @@ namespace Tests
                 };
                 timer.Start();
 
-                Assert.True(view.LauchDownloadSelFile());
+                // The user's choice in the backups' context menu.
+                BackupsGrid(view).Parent.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Datei herunterladen").PerformClick();
             }
 
             Assert.Equal(1, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());

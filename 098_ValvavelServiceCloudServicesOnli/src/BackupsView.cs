@@ -1,5 +1,6 @@
 // Own code: the "Online-Datensicherungen" page of the administration control: the backups on the server from
-// the administration data set, in the grid style of the log page; its context menu deletes the selected backup.
+// the administration data set, in the grid style of the log page; its context menu downloads (the control's download
+// of the selected backup) or deletes the selected backup.
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -38,6 +39,13 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration
             _simpleGridBackups.Dock = DockStyle.Fill;
             _simpleGridBackups.MainView = _simpleGridView;
             _simpleGridBackups.ContextMenuStrip = new ContextMenuStrip();
+            _simpleGridBackups.ContextMenuStrip.Items.Add(Resources.DownloadFileInProcessCaption, null, (sender, e) =>
+            {
+                if (DownloadBackupRequested != null)
+                {
+                    DownloadBackupRequested(this, EventArgs.Empty);
+                }
+            });
             _simpleGridBackups.ContextMenuStrip.Items.Add(Resources.DeleteSelFileTitleString, null, DeleteMenuItemClick);
             Controls.Add(_simpleGridBackups);
 
@@ -52,6 +60,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration
         }
 
         public event EventHandler<BackupOperationEventArgs> DeleteBackupCompleted;
+
+        public event EventHandler DownloadBackupRequested;
 
         public string GetSelectedBackupName()
         {

@@ -503,6 +503,11 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration {
             UpdateData();
 	    }
 
+	    private void _backupsView_DownloadBackupRequested(object sender, EventArgs e)
+	    {
+            LauchDownloadSelFile();
+	    }
+
 		#region Component Designer generated code
 
 		private void InitializeComponent() {
@@ -612,6 +617,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration {
 			resources.ApplyResources(this._backupsView, "_backupsView");
 			this._backupsView.Name = "_backupsView";
 			this._backupsView.DeleteBackupCompleted += new System.EventHandler<BackupOperationEventArgs>(this._backupsView_DeleteBackupCompleted);
+			this._backupsView.DownloadBackupRequested += new System.EventHandler(this._backupsView_DownloadBackupRequested);
 			// 
 			// _xtraTabPageLog
 			// 
