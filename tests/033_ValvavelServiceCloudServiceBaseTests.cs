@@ -26,6 +26,46 @@ namespace Tests
         }
 
         [Fact]
+        public void DialogShowsTheStateOfAServiceNotOrdered()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            string name = null, state = null;
+            System.DateTime deadline = System.DateTime.UtcNow.AddSeconds(60);
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                System.Windows.Forms.Form dialog = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog.MessageDialog>(System.Windows.Forms.Application.OpenForms), f => f.Visible);
+                if (dialog != null && (dialog.Controls.Find("_serviceNameLabel", true)[0].Text.Length > 0 || System.DateTime.UtcNow > deadline))
+                {
+                    timer.Stop();
+                    name = dialog.Controls.Find("_serviceNameLabel", true)[0].Text;
+                    state = dialog.Controls.Find("_linkLabelServiceStateDescription", true)[0].Text;
+                    ((System.Windows.Forms.IButtonControl)dialog.CancelButton).PerformClick();
+                }
+            };
+            timer.Start();
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            try
+            {
+                using (var service = new Valvavel.ServiceCloud.ServiceBase.ServiceBase("SIDN0025"))
+                {
+                    Assert.Equal(UsagePeriod.Invalid, service.ServicePreconditionHandling());
+                }
+            }
+            finally
+            {
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                timer.Dispose();
+            }
+            // The dialog shows the answer (the service and its state), no longer the progress of the question.
+            Assert.Equal("Online-Backup", name);
+            Assert.DoesNotContain("wird ermittelt", state);
+        }
+
+        [Fact]
         public void DialogCheckClosesItselfForAnOrderedService()
         {
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });

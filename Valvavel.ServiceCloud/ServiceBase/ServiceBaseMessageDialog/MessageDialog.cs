@@ -89,6 +89,21 @@ namespace Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog
                     _viewModel.SetStateDescription(Link("Der Computer ist offline. ", "Erneut verbinden", ""));
                     break;
             }
+            ReadBindings(_control);
+        }
+
+        // Mono's BindingSource passes no PropertyChanged of its single object on: the bound controls read the view
+        // model again, else the dialog kept showing its first state.
+        private static void ReadBindings(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    binding.ReadValue();
+                }
+                ReadBindings(control);
+            }
         }
 
         /// <summary>
