@@ -30,6 +30,27 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void HostCallsTheServicesFromItsUiThread()
+        {
+            using (var server = new CloudServer.CloudServer(ServiceCloudStandIn.Port))
+            {
+                server.Subscribe("SIDN0024");
+                string folder = Path.Combine(Path.GetTempPath(), "servicecloud-host-" + System.Guid.NewGuid().ToString("N"));
+                string usable = RunHost("servicecloud usable " + ServiceCloudStandIn.Port + " SIDN0024", folder);
+                string check = RunHost("servicecloud taxcheck " + ServiceCloudStandIn.Port + " qualified DE136695976 DE123456788 Muster Berlin 10115 Hauptstr.1", folder);
+
+                Assert.Contains("UsagePrevention=None", usable);
+                Assert.Contains("MakeServiceUsable=True", usable);
+                Assert.Contains("ServicePreconditionHandling=Productive", usable);
+                Assert.Contains("Result=Valid", check);
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
         /// <summary>
         /// Runs examples/Host with the arguments (its certificate store and caches in the folder, if given)
         /// and returns its output; fails when it doesn't end with 0 within 90 seconds.
