@@ -126,7 +126,7 @@ namespace Host
                 taxId.RequestError += (sender, e) => Console.WriteLine("RequestError=" + e.Error + " " + e.ErrorDescription);
                 if (args[2] == "show")
                 {
-                    Console.WriteLine("Show=" + taxId.Show(IntPtr.Zero, Valvavel.ServiceCloud.Services.TaxIdNumber.TaxIdDialogMode.StandaloneRequest));
+                    Console.WriteLine("Show=" + taxId.Show(IntPtr.Zero, Valvavel.ServiceCloud.Services.TaxIdNumber.TaxIdDialogMode.EmbeddedRequest));
                 }
                 else
                 {
