@@ -91,7 +91,8 @@ namespace Host
             Console.WriteLine("CanUse=" + canUse);
             if (!canUse)
             {
-                Console.WriteLine("Refused: " + ServiceCloudKernel.BusinessPlatform.GetServiceInfo("SIDN0025").StateDescription.Text);
+                IServiceInfo info = ServiceCloudKernel.BusinessPlatform.GetServiceInfo("SIDN0025");
+                Console.WriteLine("Refused: " + info.Name + " IsSubscribed=" + info.IsSubscribed + " " + info.StateDescription.Text);
             }
             return canUse;
         }
