@@ -62,7 +62,7 @@ namespace Tests
             }
             // The dialog shows the answer (the service and its state), no longer the progress of the question.
             Assert.Equal("Online-Backup", name);
-            Assert.DoesNotContain("wird ermittelt", state);
+            Assert.Equal("Der Dienst ist nicht bestellt.", state);
         }
 
         [Fact]

@@ -80,7 +80,14 @@ namespace Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog
                     _viewModel.SetStateDescription(new LinkText("Die Service-Information wird ermittelt..."));
                     break;
                 case MessageType.ServiceInfoReceived:
-                    _viewModel.SetStateDescription(serviceInfo == null ? new LinkText("Der Dienst ist für dieses Produkt nicht verfügbar.") : serviceInfo.StateDescription);
+                    ILinkText state = serviceInfo == null ? new LinkText("Der Dienst ist für dieses Produkt nicht verfügbar.") : serviceInfo.StateDescription;
+                    // A service info without a state text (none for its period) gets a plain one: the dialog says why
+                    // it waits, and Mono's link label fails on an empty text under the mouse.
+                    if (state == null || string.IsNullOrEmpty(state.Text))
+                    {
+                        state = new LinkText(serviceInfo.IsSubscribed ? "Der Dienst kann zurzeit nicht genutzt werden." : "Der Dienst ist nicht bestellt.");
+                    }
+                    _viewModel.SetStateDescription(state);
                     break;
                 case MessageType.BusinessPlatformConnectionFailed:
                     _viewModel.SetStateDescription(Link("Der Server ist nicht erreichbar. Prüfen Sie die ", "Internetoptionen", "."));
