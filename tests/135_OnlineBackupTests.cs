@@ -38,9 +38,11 @@ namespace Tests
             base.Dispose();
         }
 
-        // The user logs on once with e-mail and password; the service then signs in with the product's certificate.
+        // The service is ordered (the billing stand-in's own call), the user logs on once with e-mail and password; the
+        // service then signs in with the product's certificate.
         private IOnlineBackupService SignedInService()
         {
+            Server.Subscribe("SIDN0025");
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
             Platform.LogOnWithUser("anna@example.org", "geheim");
             var service = (IOnlineBackupService)Platform.GetService("SIDN0025");
@@ -53,6 +55,17 @@ namespace Tests
         private static OperationStatus Execute(IGalraliaOnlineBackupApi api, FileActionType action, string folder, string file)
         {
             return api.Execute(new ActionInfo(action, folder, file, new BackupMetaData()), info => OperationCommand.Continue);
+        }
+
+        [Fact]
+        public void ServiceNotOrderedIsRefused()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            Platform.LogOnWithUser("anna@example.org", "geheim");
+            var administration = new Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper.ComAdministration();
+
+            Assert.False(administration.CanUseOnlineBackupService());
+            Assert.False(administration.OnlineBackupService.DoBizPlatformLogin());
         }
 
         [Fact]
@@ -108,6 +121,28 @@ namespace Tests
             Assert.Contains("Restored=Lohn.dat True", output);
             Assert.Contains("Backup=Lohn.dat 18", output);
             Assert.Equal("Lohnabrechnung Mai", File.ReadAllText(Path.Combine(restore, "Lohn.dat")));
+        }
+
+        [Fact]
+        public void EqualPlainBlocksGoOutAsDifferentCipherBlocksAndRestoreExactly()
+        {
+            string data = Path.Combine(_folder, "data");
+            File.WriteAllBytes(Path.Combine(data, "leer.dat"), new byte[8192]);
+            IGalraliaOnlineBackupApi api = SignedInService().CurrentGalraliaApi;
+
+            Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Backup, data, "leer.dat").ErrorStatus);
+
+            // What the storage keeps of the file: its blocks are (nearly) all different.
+            var accounts = (System.Collections.IDictionary)typeof(OnlineBackupServer.StorageServer)
+                .GetField("_accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(_storage);
+            object folder = accounts.Values.Cast<object>().Single().GetType().GetField("Folder").GetValue(accounts.Values.Cast<object>().Single());
+            byte[] stored = ((System.Collections.IDictionary)folder.GetType().GetField("Blobs").GetValue(folder)).Values.Cast<byte[]>().Single();
+            Assert.True(stored.Length >= 8192);
+            int distinct = Enumerable.Range(0, stored.Length / 16).Select(i => Convert.ToBase64String(stored, i * 16, 16)).Distinct().Count();
+            Assert.True(distinct >= 510, distinct + " different cipher blocks");
+
+            Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Download, Path.Combine(_folder, "restore"), "leer.dat").ErrorStatus);
+            Assert.Equal(new byte[8192], File.ReadAllBytes(Path.Combine(_folder, "restore", "leer.dat")));
         }
 
         [Fact]
