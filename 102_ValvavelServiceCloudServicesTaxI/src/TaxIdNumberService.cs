@@ -480,10 +480,10 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber
 					{
 						if (!serviceInfo.IsServiceUsable())
 						{
-							if ((serviceInfo.UsagePrevention & Valvavel.ServiceCloud.Core.UsagePrevention.InvalidSubscription) ==
-								Valvavel.ServiceCloud.Core.UsagePrevention.InvalidSubscription)
+							if ((serviceInfo.UsagePrevention & Valvavel.ServiceCloud.Core.UsagePrevention.NotSubscribed) ==
+								Valvavel.ServiceCloud.Core.UsagePrevention.NotSubscribed)
 							{
-								_log.Info("IsServiceUsable:ServiceInfo.UsagePrevention=InvalidSubscription");
+								_log.Info("IsServiceUsable:ServiceInfo.UsagePrevention=NotSubscribed");
 
 								error.Error = ErrorCode.ServiceNoAccount;
 								error.ErrorDescription = serviceInfo.StateDescription.Text;

@@ -10,10 +10,11 @@ namespace Valvavel.ServiceCloud.Core
     {
         None = 0,
         ServiceWithoutSubscription = 1,
-        NotSubscribed = 2,
         NotActivated = 4,
         InvalidDate = 8,
         InvalidSubscription = 16,
+        /// <summary>The name the tax-id service (102) tests for what the service info (034) sets as InvalidSubscription: not ordered.</summary>
+        NotSubscribed = InvalidSubscription,
         InvalidAccountState = 32,
         UnpermittedAccountState = 64,
         AnonymousAccount = 128
