@@ -344,7 +344,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
 
         IBACSecurity iBacSecurity = bacContact.Authenticate(new BACSecureString(ExtractPIN(xmlAccountInfo, sBankCode)));
         // The scraper's own log-in fields (its parameters, e.g. a card number or customer ID) take the PIN.
-        BACSecurityPinTan pinTan = iBacSecurity as BACSecurityPinTan;
+        BACSecurityPinTan pinTan = (BACSecurityPinTan)iBacSecurity;
         foreach (ParameterInfo param in dialog.Parameters)
         {
           pinTan.Parameters[param.ID] = pinTan.Pin.GetPlainString();
