@@ -56,6 +56,21 @@ namespace Tests
         }
 
         [Fact]
+        public void KeepsOpeningBalanceOfPartnershipAcrossRestart()
+        {
+            // Taxonomy 6.1 lets a KG file an opening balance (EB); below version 6 the start would reset it to E and lock it.
+            string folder = EBalanceTestFolder.Create(EBalanceTestFolder.NewRoot());
+            Open(folder);
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.legalStatus", "de-gcd_genInfo.company.id.legalStatus.legalStatus.KG");
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.report.id.statementType", "de-gcd_genInfo.report.id.statementType.statementType.EB");
+
+            Open(folder);
+            var statementType = EBalanceData.Repositories.GcdElementsRepository.Instance.GetGcdElement("de-gcd_genInfo.report.id.statementType", "");
+            Assert.Equal("de-gcd_genInfo.report.id.statementType.statementType.EB", statementType.Value);
+            Assert.False(statementType.ReadOnly);
+        }
+
+        [Fact]
         public void ImportsAccountListAndMapsIt()
         {
             ScriptManager page = Open(MappedCompany());
