@@ -52,6 +52,9 @@ namespace Tests
             Assert.Contains("Muster GmbH", text);
             Assert.Contains("Umlaufvermögen", text);
             Assert.Contains("18.000,00", text);
+            // Like the XBRL instance and the PDF, the report holds the income statement after the balance sheet.
+            Assert.Contains("Materialaufwand", text);
+            Assert.Contains("7.000,00", text);
         }
 
         [Fact]

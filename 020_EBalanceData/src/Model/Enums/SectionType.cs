@@ -52,8 +52,6 @@ namespace EBalanceData.Model.Enums
         [Description("BS")]
         Balance = BalanceSheet,
         [Description("BS")]
-        Bilanz = BalanceSheet,
-        [Description("BS")]
         BalanceSheetReceivable = BalanceSheet,
         [Description("BS")]
         BalanceSheetObligation = BalanceSheet,
@@ -90,6 +88,7 @@ namespace EBalanceData.Model.Enums
         [Description("KKE")]
         CBS = CommercialPartnerships,
         // Sections that together make one part of the statement.
+        Bilanz = BalanceSheet | IncomeStatement,
         CIS = TaxableProfitLoss | TaxableProfitLossPartnership,
         ConsistentOverallBalance = TaxableProfitLoss | TaxableProfitLossPartnership | TransitionProfitsLosses,
     }
