@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -131,6 +132,26 @@ namespace Tests
                 string told = EBalanceTestFolder.Answering(() => page.SendReportToElster());
                 Assert.Contains("Sie haben die E-Bilanz erfolgreich versendet.", told);
             }
+        }
+
+        [Fact]
+        public void MessageBoxShowsItsWholeText()
+        {
+            const string Text = "Sie haben die E-Bilanz erfolgreich versendet.\n\nDas Übertragungsprotokoll und weitere Dokumente finden Sie in der ELSTER-Zentrale.";
+            Rectangle label = Rectangle.Empty;
+            int wrapped = 0, buttonsTop = 0;
+            EBalanceTestFolder.Answering(() => EBalanceCommon.Controls.CustomMessageBox.Show(Text, "E-Bilanz"), look: box =>
+            {
+                var controls = box.Controls[0].Controls.Cast<Control>();
+                Label text = controls.OfType<Label>().Single(l => l.Text == Text);
+                label = text.Bounds;
+                wrapped = TextRenderer.MeasureText(Text, text.Font, new Size(text.ClientSize.Width, 0), TextFormatFlags.WordBreak).Height;
+                buttonsTop = controls.First(c => c.Controls.OfType<Button>().Any()).Top;
+            });
+
+            // The label is as high as its text wrapped at its width, and the buttons' panel leaves it all in view.
+            Assert.True(label.Height >= wrapped, label.Height + " < " + wrapped);
+            Assert.True(label.Bottom <= buttonsTop, label.Bottom + " > " + buttonsTop);
         }
 
         [Fact]

@@ -130,9 +130,9 @@ namespace Tests
         /// <summary>
         /// Runs <paramref name="action"/> while a timer answers every modal window that opens: a message box gets
         /// <paramref name="answer"/>, a file dialog gets <paramref name="fileName"/> and its Open/Save button.
-        /// Returns the texts of the message boxes answered.
+        /// Returns the texts of the message boxes answered; <paramref name="look"/> sees each box before it is answered.
         /// </summary>
-        public static string Answering(Action action, DialogResult answer = DialogResult.OK, string fileName = null)
+        public static string Answering(Action action, DialogResult answer = DialogResult.OK, string fileName = null, Action<Form> look = null)
         {
             var seen = new System.Text.StringBuilder();
             using (var timer = new Timer { Interval = 50 })
@@ -144,6 +144,7 @@ namespace Tests
                         if (form is CustomMessageBox && form.Visible && form.DialogResult == DialogResult.None)
                         {
                             AppendTexts(form, seen);
+                            look?.Invoke(form);
                             form.DialogResult = answer;
                             return;
                         }

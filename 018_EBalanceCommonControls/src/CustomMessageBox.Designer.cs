@@ -268,6 +268,8 @@ namespace EBalanceCommon.Controls
         private void LblTextSizeChanged(object sender, EventArgs e)
         {
             var text = (Label)sender;
+            // Mono sizes an auto-sized label by its lines as written, not as they wrap at its width: the wrapped height is its least.
+            text.MinimumSize = new Size(0, TextRenderer.MeasureText(text.Text, text.Font, new Size(text.ClientSize.Width, 0), TextFormatFlags.WordBreak).Height);
             Width = text.Width + 50;
             Height = text.Height + 145;
         }
