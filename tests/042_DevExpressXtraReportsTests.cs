@@ -41,5 +41,26 @@ namespace Tests
             Assert.Equal(TaskStatus.Completed, status.Status);
             Assert.Equal(1, status.PageCount);
         }
+
+        [Fact]
+        public void HostBuildsTheLightSwitchReportWithItsDataThroughEnvelopes()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "Invoice.xml"),
+                    "<Control Type='DevExpress.XtraReports.UI.XtraReport, Stubs' Name='Invoice' Text='' Bounds='0;0;0;0'>" +
+                    "<Control Type='DevExpress.XtraReports.UI.DetailBand, Stubs' Name='detail' Text='' Bounds='0;0;650;300'>" +
+                    "<Control Type='DevExpress.XtraReports.UI.XRLabel, Stubs' Name='item' Text='' Binding='Item' Bounds='0;0;300;25'/></Control></Control>");
+                File.WriteAllText(Path.Combine(folder, "data.csv"), "Item\nPaper\nToner\nPens\nInk\n");
+                string output = ServiceCloudComWrapperTests.RunHost("report lightswitch \"" + Path.Combine(folder, "Invoice.xml") + "\" \"" + Path.Combine(folder, "data.csv")
+                    + "\" \"" + Path.Combine(folder, "out.txt") + "\"", null);
+
+                Assert.Contains("pages: 2", output);
+                Assert.Equal("Paper\nToner\nPens\fInk", File.ReadAllText(Path.Combine(folder, "out.txt")).Replace("\r", ""));
+            }
+            finally { Directory.Delete(folder, true); }
+        }
     }
 }

@@ -121,6 +121,21 @@ namespace Tests
         }
 
         [Fact]
+        public void HostRefusesAListAcrossAFiscalYear()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "bookings.csv"), "1200;8400;119.00;S;15122024;Verkauf\n1000;4930;50.50;H;10012025;Bürobedarf\n");
+                string output = ServiceCloudComWrapperTests.RunHost("torderel export \"" + Path.Combine(folder, "b.csv") + "\" \"" + Path.Combine(folder, "bookings.csv") + "\"", null, 1);
+                Assert.Contains("refused: the bookings cross a fiscal year (2024, 2025)", output);
+                Assert.False(File.Exists(Path.Combine(folder, "b.csv")));
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
         public void HostExportsPersonalAccountsWithTheirBanksAndAccountLabels()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -149,6 +149,23 @@ namespace Tests
         }
     
         [Fact]
+        public void HostSaysThatTheGridsFileIsNotWritten()
+        {
+            string csv = TempFile(".csv");
+            string xlsx = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "b.xlsx");
+            File.WriteAllText(csv, "Konto;Betrag\n4930;12,50\n");
+            try
+            {
+                string output = ServiceCloudComWrapperTests.RunHost("office grid \"" + csv + "\" \"" + xlsx + "\"", null, 1);
+                Assert.Contains("not written " + xlsx, output);
+            }
+            finally
+            {
+                File.Delete(csv);
+            }
+        }
+
+        [Fact]
         public void WordExportFillsContentControlsAndBookmarksOfTemplate()
         {
             string template = TempFile(".dotx");

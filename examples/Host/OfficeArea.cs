@@ -41,6 +41,10 @@ namespace Host
             string suggested = Path.ChangeExtension(input, ".xlsx");
             DateTime started = DateTime.UtcNow.AddSeconds(-1);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // With the file given no dialog waits for the user: a message the export shows (the file can't be saved) is
+            // answered with OK, and the file tells what happened.
+            if (output != null && args[0] != "word")
+                Application.Idle += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
             try
             {
                 switch (args[0])
@@ -104,8 +108,9 @@ namespace Host
                 Console.Error.WriteLine(ex.GetType().Name + ": " + ex.Message);
                 return 1;
             }
-            Console.WriteLine(output == null ? "cancelled" : "written " + output);
-            return output == null ? 1 : 0;
+            bool written = output != null && File.Exists(output) && File.GetLastWriteTimeUtc(output) >= started;
+            Console.WriteLine(output == null ? "cancelled" : (written ? "written " : "not written ") + output);
+            return written ? 0 : 1;
         }
 
         /// <summary>The native product's calls: the sheet's title, column titles and formats, then row by row.</summary>

@@ -10,7 +10,7 @@ namespace Host
     /// <summary>
     /// Host.exe torderel ...: drives the Torderel COM classes (044) as the native product does, record by record.
     ///   export &lt;file&gt; &lt;konto&gt; &lt;gegenkonto&gt; &lt;umsatz&gt; &lt;ddMMyyyy&gt; &lt;text&gt;   writes a booking batch with one booking
-    ///   export &lt;file&gt; &lt;bookings.csv&gt;                                         writes a booking batch with the bookings of the list
+    ///   export &lt;file&gt; &lt;bookings.csv&gt;                                         writes a booking batch with the bookings of the list (one fiscal year)
     ///   import &lt;file&gt;                                                     prints the header and the bookings
     ///   accounts export &lt;file&gt; &lt;accounts.csv&gt;                                writes the accounts of the list
     ///   accounts import &lt;file&gt; [&lt;accounts.csv&gt;]                              prints the accounts (or writes them to the list)
@@ -29,7 +29,15 @@ namespace Host
 
             if (args.Length == 3 && args[0] == "export")
             {
-                Export(args[1], ReadLines(args[2], 6).ToArray());
+                string[][] bookings = ReadLines(args[2], 6).ToArray();
+                // The batch's fiscal year starts on 1 January of its first date, and the reader resolves every date against it.
+                int[] years = bookings.Select(b => DateTime.ParseExact(b[4], "ddMMyyyy", CultureInfo.InvariantCulture).Year).Distinct().OrderBy(y => y).ToArray();
+                if (years.Length > 1)
+                {
+                    Console.WriteLine("refused: the bookings cross a fiscal year ({0}); a batch holds one fiscal year, write one a year", string.Join(", ", years));
+                    return 1;
+                }
+                Export(args[1], bookings);
                 return 0;
             }
 
