@@ -53,12 +53,13 @@ namespace Tests
 
         /// <summary>
         /// Runs examples/Host with the arguments (its certificate store and caches in the folder, if given)
-        /// and returns its output; fails when it doesn't end with 0 within 90 seconds.
+        /// and returns its output (with its errors, when it is to end with another exit code); fails when it doesn't end
+        /// with the exit code within 90 seconds.
         /// </summary>
-        internal static string RunHost(string arguments, string folder)
+        internal static string RunHost(string arguments, string folder, int exitCode = 0)
         {
             string host = Path.GetFullPath(Path.Combine(typeof(ServiceCloudComWrapperTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
-            var start = new ProcessStartInfo("mono", "\"" + host + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            var start = new ProcessStartInfo("mono", "\"" + host + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = exitCode != 0 };
             if (folder != null)
             {
                 start.EnvironmentVariables["XDG_CONFIG_HOME"] = folder;
@@ -68,12 +69,17 @@ namespace Tests
                 var output = new System.Text.StringBuilder();
                 process.OutputDataReceived += (sender, e) => { lock (output) { output.AppendLine(e.Data); } };
                 process.BeginOutputReadLine();
+                if (exitCode != 0)
+                {
+                    process.ErrorDataReceived += (sender, e) => { lock (output) { output.AppendLine(e.Data); } };
+                    process.BeginErrorReadLine();
+                }
                 if (!process.WaitForExit(90000))
                 {
                     process.Kill();
                 }
                 process.WaitForExit();
-                Assert.True(process.ExitCode == 0, output.ToString());
+                Assert.True(process.ExitCode == exitCode, output.ToString());
                 return output.ToString();
             }
         }

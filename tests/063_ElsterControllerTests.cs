@@ -75,6 +75,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ModuleRejectsACaseWithoutTaxNumberOrWithAnAmountThatIsNoNumber()
+        {
+            var faulty = new TaxCaseBase { TaxCase = "<Anmeldungssteuern><Kz81>viel</Kz81><Kz83>190.00</Kz83></Anmeldungssteuern>", TaxType = TaxCaseType.UmsatzsteuerAnmeldung };
+            ITaxCase sent = controller.Send(new[] { faulty }, ModuleVersion, IntPtr.Zero).Single();
+            Assert.Equal(TaxCaseStatus.Rejected, sent.TaxStatus);
+            Assert.Null(sent.TransferTicket);
+            Assert.Equal(new[] { "Abgewiesen: UStVA ", "Die Steuernummer fehlt.", "Kz81 ist kein Betrag: 'viel'" }, sent.Protocol.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+            Assert.Equal(TaxCaseStatus.Rejected, controller.GetStatus(sent.TaxCaseGuid));
+        }
+
+        [Fact]
         public void PreviewIsNotKeptAndOutboxListsReadyCases()
         {
             Guid company = Guid.NewGuid();
@@ -107,6 +118,15 @@ namespace Tests
                     Assert.Contains(" UStVA Accepted ", sent);
                     string status = ServiceCloudComWrapperTests.RunHost("elster status " + sent.Split(' ')[0], null);
                     Assert.Equal("Accepted", status.Trim());
+                    Assert.Equal("Vorschau UStVA 9198012345678", ServiceCloudComWrapperTests.RunHost("elster preview " + input, null).Trim());
+
+                    File.WriteAllText(input, "<lstb><Firma Bundesland='9' SteuerNr='2324012345' Firma1='Muster GmbH' Strasse='Hauptstr. 1' Plz='30159' Ort='Hannover'"
+                        + " Email='info@muster.example' UserIdAuthor='u1' Empfaenger='2324' /><Lohnsteuerbescheinigung xmlns='http://www.elster.de/2002/XMLSchema'>"
+                        + "<Jahr>2023</Jahr><Beginn>0101</Beginn><Ende>3006</Ende><Steuernummer>2324012345</Steuernummer><IdNr>12345678903</IdNr></Lohnsteuerbescheinigung></lstb>");
+                    sent = ServiceCloudComWrapperTests.RunHost("elster send " + input, null);
+                    Assert.Contains(" LStB Accepted ", sent);
+                    Assert.Contains("Lstb.Elster: Lohnsteuerbescheinigung Jahr 2023 Code 1013006 StNr 2324012345 IdNr 12345678903",
+                        ServiceCloudComWrapperTests.RunHost("elster fetch " + sent.Split(' ')[0], null));
                 }
                 finally
                 {
@@ -114,6 +134,21 @@ namespace Tests
                     options.Flush();
                 }
             }
+        }
+
+        [Fact]
+        public void HostAreaBuildsTheUstvaOfTheYearItsInputNamesAndEndsWithTheErrorOfAMistake()
+        {
+            string input = Path.Combine(prog, "usta.xml");
+            File.WriteAllText(input, "<usta><Firma Bundesland='9' SteuerNr='9198012345678' Firma1='Muster GmbH' Strasse='Hauptstr. 1' Plz='30159' Ort='Hannover'"
+                + " Email='info@muster.example' UserIdAuthor='u1' Empfaenger='9198' /><Anmeldungssteuern xmlns='http://www.elster.de/2002/XMLSchema' version='201301'>"
+                + "<Steuerfall><Umsatzsteuervoranmeldung><Jahr>2013</Jahr><Zeitraum>41</Zeitraum><Steuernummer>9198012345678</Steuernummer><Kz81>1000</Kz81>"
+                + "</Umsatzsteuervoranmeldung></Steuerfall></Anmeldungssteuern></usta>");
+            Assert.Contains("V01.Usta2013.Elster: UmsatzsteuerVorauszahlung Jahr 2013 Code 41 StNr 9198012345678", ServiceCloudComWrapperTests.RunHost("elster usta " + input, null));
+
+            string error = ServiceCloudComWrapperTests.RunHost("elster status 1234", null, 1);
+            Assert.StartsWith("FormatException: Guid should contain", error.Trim());
+            Assert.DoesNotContain(" at ", error);
         }
 
         [Fact]

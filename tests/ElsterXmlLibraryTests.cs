@@ -13,6 +13,7 @@ using EBilanz = Lannetra.Components.ElsterXmlLibrary.EBilanz;
 using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
 using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
+using Lstb = Lannetra.Components.ElsterXmlLibrary.Lstb;
 using Usta = Lannetra.Components.ElsterXmlLibrary.Usta2014;
 using Zm = Lannetra.Components.ElsterXmlLibrary.Zm;
 
@@ -78,6 +79,21 @@ namespace Tests
             Assert.Throws<ArgumentException>(() => LstaSchema.GetTypeOfVersion("199901"));
         }
     
+        [Fact]
+        public void LstbSubmissionReadsBackItsYearPeriodTaxNumberAndIdNr()
+        {
+            var elster = new Lstb.Elster(ElsterObjectsTests.NewClientInfo(true), 1, Lstb.DatenArtSType.LStB);
+            elster.AddNutzdatenBlock(null, 1).AddNutzdatenItem(new Lstb.Lohnsteuerbescheinigung { Year = "2023", PeriodStart = "0102", PeriodEnd = "3006", TaxNumber = "2324012345", IdNr = "12345678903" });
+            string xml = elster.SerializeSending(true);
+
+            var back = (IElsterTaxCase)SerializationService.Deserialize(xml, typeof(Lstb.Elster));
+            Assert.Equal(2023, back.Year);
+            Assert.Equal(1023006, back.Code);
+            Assert.Equal("2324012345", back.TaxNr);
+            Assert.Equal("12345678903", back.TaxIdentNr);
+            Assert.Equal(ElsterTaxType.Lstb, back.TaxType);
+        }
+
         [Fact]
         public void EbilanzSubmissionReadsBackAsElsterMain()
         {

@@ -27,7 +27,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lstb
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elster.de/2002/XMLSchema")]
     [XmlRootAttribute(Namespace="http://www.elster.de/2002/XMLSchema", IsNullable=false)]
-    public class Elster : IElsterSchema {
+    public class Elster : IElsterSchema, IElsterTaxCase {
         
         private TransferHeaderCType transferHeaderField;
         

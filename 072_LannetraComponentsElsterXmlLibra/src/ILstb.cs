@@ -12,7 +12,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lstb
         ILstbGeneralInfo GeneralInfo { get; }
     }
 
-    /// <summary>Period of the certificate: year and the first and last day (MMdd).</summary>
+    /// <summary>Period of the certificate: year and the first and last day (ddMM).</summary>
     public interface ILstbPeriod
     {
         string Year { get; }

@@ -13,7 +13,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lstb
         private object[] itemsField;
 
         /// <remarks/>
-        [XmlElementAttribute(Order=0)]
+        [XmlElementAttribute("Lohnsteuerbescheinigung", typeof(Lohnsteuerbescheinigung), Order=0)]
         public object[] Items {
             get {
                 return this.itemsField;

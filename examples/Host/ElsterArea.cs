@@ -14,10 +14,12 @@ using Lannetra.Components.ElsterSchema.Lsta;
 using Lannetra.Components.ElsterSchema.Usta;
 using Lannetra.Components.ElsterSchema.Zm;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
+using ElsterTaxType = Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType;
 using IElsterSchema = Lannetra.Components.ElsterInterfaces.V2.IElsterSchema;
 using IElsterTaxCase = Lannetra.Components.ElsterInterfaces.V2.IElsterTaxCase;
 using INutzdatenItem = Lannetra.Components.ElsterInterfaces.V2.INutzdatenItem;
 using Lsta = Lannetra.Components.ElsterXmlLibrary.Lsta2014;
+using Lstb = Lannetra.Components.ElsterXmlLibrary.Lstb;
 using Usta = Lannetra.Components.ElsterXmlLibrary.Usta2014;
 using Zm = Lannetra.Components.ElsterXmlLibrary.Zm;
 
@@ -26,13 +28,13 @@ namespace Host
     /// <summary>
     /// Does the tax modules' part for the Elster components, in the Elster program folder that the registry names
     /// (HKLM SOFTWARE\Tallatix\Elektronische Steueranmeldung\Verzeichnisse\Prog):
-    ///   elster lsta|usta|zm|euer FILE  - builds the form from the input file (067-074: Init, AddNutzdatenBlock,
+    ///   elster lsta|usta|zm|euer|lstb FILE - builds the form from the input file (067-074: Init, AddNutzdatenBlock,
     ///                                    AddNutzdatenItem, SerializeSending), prints the envelope and what the form's
     ///                                    lookup reads back; the file's root element names the form, its Firma element
     ///                                    holds the company's values (ClientInfo), the other element the form's data
-    ///                                    as the envelope's Nutzdaten hold them
-    ///   elster send FILE               - the actuality check, then the form's envelope through the ElsterController (063)
-    ///   elster status GUID | protocol GUID... | outbox [FILE] | certificate
+    ///                                    as the envelope's Nutzdaten hold them (a USt-VA of the year its version names)
+    ///   elster send|preview FILE       - the actuality check, then the form's envelope through the ElsterController (063)
+    ///   elster status GUID | protocol GUID... | fetch GUID... | outbox [FILE] | certificate
     /// </summary>
     public static class ElsterArea
     {
@@ -42,22 +44,25 @@ namespace Host
             public Type Item;
             public Func<string, Type> Lookup;
             public TaxCaseType CaseType;
+            public object DatenArt;
+            public Func<string, Type> Year;
         }
 
         private static readonly Dictionary<string, Form> Forms = new Dictionary<string, Form>
         {
             { "lsta", new Form { Schema = typeof(Lsta.Elster), Item = typeof(Lsta.AnmeldungssteuernCType), Lookup = LstaSchema.GetTypeOfXml, CaseType = TaxCaseType.LohnsteuerAnmeldung } },
-            { "usta", new Form { Schema = typeof(Usta.Elster), Item = typeof(Usta.usta_AnmeldungssteuernCType), Lookup = UstaSchema.GetTypeOfXml, CaseType = TaxCaseType.UmsatzsteuerAnmeldung } },
+            { "usta", new Form { Schema = typeof(Usta.Elster), Item = typeof(Usta.usta_AnmeldungssteuernCType), Lookup = UstaSchema.GetTypeOfXml, CaseType = TaxCaseType.UmsatzsteuerAnmeldung, Year = UstaSchema.GetTypeOfVersion } },
             { "zm", new Form { Schema = typeof(Zm.Elster), Item = typeof(Zm.zmType), Lookup = ZmSchemaStatic.GetTypeOfXml, CaseType = TaxCaseType.ZusammenfassendeMeldung } },
-            { "euer", new Form { Schema = typeof(Euer.Elster), Item = typeof(Euer.JahressteuererklaerungCType), Lookup = EuerSchemaStatic.GetTypeOfXml, CaseType = TaxCaseType.Einnahmeuberschussrechnung } }
+            { "euer", new Form { Schema = typeof(Euer.Elster), Item = typeof(Euer.JahressteuererklaerungCType), Lookup = EuerSchemaStatic.GetTypeOfXml, CaseType = TaxCaseType.Einnahmeuberschussrechnung } },
+            { "lstb", new Form { Schema = typeof(Lstb.Elster), Item = typeof(Lstb.Lohnsteuerbescheinigung), Lookup = xml => typeof(Lstb.Elster), CaseType = TaxCaseType.LohnsteuerBescheinigung, DatenArt = Lstb.DatenArtSType.LStB } }
         };
 
         public static int Run(string[] args)
         {
-            string[] commands = { "send", "status", "protocol", "outbox", "certificate" };
+            string[] commands = { "send", "preview", "status", "protocol", "fetch", "outbox", "certificate" };
             if (args.Length == 0 || !(Forms.ContainsKey(args[0]) && args.Length == 2 || commands.Contains(args[0])))
             {
-                Console.Error.WriteLine("usage: Host.exe elster lsta|usta|zm|euer FILE | send FILE | status GUID | protocol GUID... | outbox [FILE] | certificate");
+                Console.Error.WriteLine("usage: Host.exe elster lsta|usta|zm|euer|lstb FILE | send|preview FILE | status GUID | protocol GUID... | fetch GUID... | outbox [FILE] | certificate");
                 return 2;
             }
 
@@ -65,10 +70,9 @@ namespace Host
             {
                 if (Forms.ContainsKey(args[0]))
                 {
-                    IElsterTaxCase back;
+                    ReadBack back;
                     Console.WriteLine(Build(Forms[args[0]], args[1], out back));
-                    Console.WriteLine("{0}: {1} Jahr {2} Code {3} StNr {4}{5}", back.GetType().FullName, back.TaxType, back.Year, back.Code, back.TaxNr,
-                        back.IsCorrection ? " (Berichtigung)" : string.Empty);
+                    Console.WriteLine(back);
                     return 0;
                 }
 
@@ -83,6 +87,14 @@ namespace Host
                         case "protocol":
                             foreach (string protocol in controller.GetProtocol(args.Skip(1).Select(Guid.Parse).ToList()))
                                 Console.WriteLine(protocol);
+                            return 0;
+                        case "fetch":
+                            foreach (ITaxCase fetched in controller.Fetch(args.Skip(1).Select(Guid.Parse).ToList()))
+                            {
+                                Console.WriteLine("{0} {1} {2} {3} {4:yyyy-MM-dd}", fetched.TaxCaseGuid, fetched.TaxTypeString, fetched.TaxStatus, fetched.TransferTicket, fetched.DeliveryDate);
+                                string envelope = (string)fetched.TaxCase;
+                                Console.WriteLine(new ReadBack((IElsterTaxCase)SerializationService.Deserialize(envelope, Forms.Values.Single(f => f.CaseType == fetched.TaxType).Lookup(envelope))));
+                            }
                             return 0;
                         case "certificate":
                             ICertificateCharacteristics certificate = controller.GetCertificateCharacteristics();
@@ -101,8 +113,21 @@ namespace Host
 
                         ITaxCase taxCase = NewTaxCase(args[1]);
                         var cases = new[] { taxCase };
+                        if (args[0] == "preview")
+                        {
+                            foreach (ITaxCase shown in controller.Preview(cases, controller.ElsterVersion, IntPtr.Zero))
+                                Console.WriteLine(shown.Protocol);
+                            return 0;
+                        }
                         foreach (ITaxCase sent in args[0] == "send" ? controller.Send(cases, controller.ElsterVersion, IntPtr.Zero) : controller.Outbox(cases, controller.ElsterVersion, IntPtr.Zero))
+                        {
                             Console.WriteLine("{0} {1} {2} {3}", sent.TaxCaseGuid, sent.TaxTypeString, sent.TaxStatus, sent.TransferTicket);
+                            if (sent.TaxStatus == TaxCaseStatus.Rejected)
+                            {
+                                Console.Error.WriteLine(sent.Protocol);
+                                return 1;
+                            }
+                        }
                     }
 
                     if (args[0] == "outbox")
@@ -120,16 +145,21 @@ namespace Host
                 Console.Error.WriteLine(e.Message);
                 return 1;
             }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + (e.InnerException == null ? string.Empty : " " + e.GetBaseException().Message));
+                return 1;
+            }
         }
 
         /// <summary>The form's envelope, built from the input file as the tax module builds it from its data.</summary>
-        private static string Build(Form form, string file, out IElsterTaxCase back)
+        private static string Build(Form form, string file, out ReadBack back)
         {
             ClientInfo clientInfo;
             return Build(form, Load(file), out clientInfo, out back);
         }
 
-        private static string Build(Form form, XmlDocument input, out ClientInfo clientInfo, out IElsterTaxCase back)
+        private static string Build(Form form, XmlDocument input, out ClientInfo clientInfo, out ReadBack back)
         {
             XmlElement[] elements = input.DocumentElement.ChildNodes.OfType<XmlElement>().ToArray();
             clientInfo = new ClientInfo
@@ -146,15 +176,63 @@ namespace Host
             clientInfo.Validate();
 
             XmlElement data = elements.Single(e => e.LocalName != "Firma");
-            var serializer = new XmlSerializer(form.Item, new XmlRootAttribute(data.LocalName) { Namespace = data.NamespaceURI });
-            var item = (INutzdatenItem)serializer.Deserialize(new XmlNodeReader(data));
-
+            var root = new XmlRootAttribute(data.LocalName) { Namespace = data.NamespaceURI };
+            Type year = form.Year == null ? form.Schema : form.Year(data.GetAttribute("version"));
             var schema = (IElsterSchema)Activator.CreateInstance(form.Schema);
-            schema.Init(clientInfo, 1, null);
-            schema.AddNutzdatenBlock(null, 1).AddNutzdatenItem(item);
-            string envelope = schema.SerializeSending(true);
-            back = (IElsterTaxCase)SerializationService.Deserialize(envelope, form.Lookup(envelope));
-            return envelope;
+            schema.Init(clientInfo, 1, form.DatenArt);
+            if (year == form.Schema)
+            {
+                schema.AddNutzdatenBlock(null, 1).AddNutzdatenItem((INutzdatenItem)new XmlSerializer(form.Item, root).Deserialize(new XmlNodeReader(data)));
+                string envelope = schema.SerializeSending(true);
+                back = new ReadBack((IElsterTaxCase)SerializationService.Deserialize(envelope, form.Lookup(envelope)));
+                return envelope;
+            }
+
+            // Another year's USt-VA (a 066 model): the builder's envelope, with the declaration as that year's model holds it.
+            schema.AddNutzdatenBlock(null, 1);
+            var document = new XmlDocument();
+            document.LoadXml(schema.SerializeSending(true));
+            XmlNode empty = document.GetElementsByTagName(data.LocalName, data.NamespaceURI)[0];
+            var serializer = new XmlSerializer(year.GetProperty("DatenTeil").PropertyType.GetElementType().GetProperty("Nutzdaten").PropertyType.GetProperty(data.LocalName).PropertyType, root);
+            var declaration = new XmlDocument();
+            using (XmlWriter writer = declaration.CreateNavigator().AppendChild())
+                serializer.Serialize(writer, serializer.Deserialize(new XmlNodeReader(data)), new XmlSerializerNamespaces(new[] { new XmlQualifiedName(string.Empty, data.NamespaceURI) }));
+            empty.ParentNode.ReplaceChild(document.ImportNode(declaration.DocumentElement, true), empty);
+            dynamic model = SerializationService.Deserialize(document.OuterXml, form.Lookup(document.OuterXml));
+            dynamic filing = model.DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Item;
+            back = new ReadBack { Type = model.GetType().FullName, TaxType = ElsterTaxType.Usta, Year = int.Parse(Helper.ToString2(filing.Jahr)),
+                Code = int.Parse(Helper.ToString2(filing.Zeitraum)), TaxNr = filing.Steuernummer };
+            return document.OuterXml;
+        }
+
+        /// <summary>What the form's lookup reads back of an envelope.</summary>
+        private sealed class ReadBack
+        {
+            public string Type, TaxNr, TaxIdentNr;
+            public ElsterTaxType TaxType;
+            public int Year, Code;
+            public bool IsCorrection;
+
+            public ReadBack()
+            {
+            }
+
+            public ReadBack(IElsterTaxCase back)
+            {
+                Type = back.GetType().FullName;
+                TaxType = back.TaxType;
+                Year = back.Year;
+                Code = back.Code;
+                TaxNr = back.TaxNr;
+                TaxIdentNr = back.TaxIdentNr;
+                IsCorrection = back.IsCorrection;
+            }
+
+            public override string ToString()
+            {
+                return string.Format("{0}: {1} Jahr {2} Code {3} StNr {4}{5}{6}", Type, TaxType, Year, Code, TaxNr,
+                    string.IsNullOrEmpty(TaxIdentNr) ? string.Empty : " IdNr " + TaxIdentNr, IsCorrection ? " (Berichtigung)" : string.Empty);
+            }
         }
 
         /// <summary>The case the tax module hands to the controller: the form's envelope and its key values.</summary>
@@ -163,7 +241,7 @@ namespace Host
             XmlDocument input = Load(file);
             Form form = Forms[input.DocumentElement.LocalName];
             ClientInfo clientInfo;
-            IElsterTaxCase back;
+            ReadBack back;
             string envelope = Build(form, input, out clientInfo, out back);
             return new TaxCaseBase
             {

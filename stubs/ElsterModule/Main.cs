@@ -2,15 +2,19 @@
 // ElsterBase loads with Assembly.LoadFrom from the Elster program folder and calls through dynamic. The real module hands
 // the cases to the native ERiC library and the tax office; this one keeps the cases it is sent as files in the Elster
 // program folder (TaxCases/<guid>.xml, so a later process sees them too) and answers every later call from them.
+// Before it sends a case it checks what it is given as ERiC would: the tax number is mandatory, the envelope is XML and
+// every amount (Kz..) in it a number; a case with findings is not sent but answered Rejected, its protocol the findings.
 // Certificate characteristics come from the first certificate file (*.cer, *.crt, *.pfx without password) in the Elster
 // program folder that the registry names.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Serialization;
 using Microsoft.Win32;
@@ -26,7 +30,7 @@ namespace Lannetra.Components.ElsterModuleWrapper
         private static readonly Dictionary<string, XmlDocument> DataProviders = new Dictionary<string, XmlDocument>();
         private static DateTime? lastDataCollection;
 
-        /// <summary>Sends (or puts into the outbox, or only previews) the cases; each gets a ticket and a status.</summary>
+        /// <summary>Sends (or puts into the outbox, or only previews) the cases; each sent one gets a ticket, or is rejected.</summary>
         public IEnumerable<object> SendTaxCases(XmlDocument application, IEnumerable<object> taxCases, Version expectedElsterVersion, IntPtr parentWindow)
         {
             if (expectedElsterVersion != null && expectedElsterVersion.Major != ModuleVersion.Major)
@@ -42,9 +46,15 @@ namespace Lannetra.Components.ElsterModuleWrapper
                 }
                 if ((Guid)Get(taxCase, "TaxCaseGuid") == Guid.Empty)
                     Set(taxCase, "TaxCaseGuid", Guid.NewGuid());
+                List<string> findings = Check(taxCase);
                 if ((bool)Get(taxCase, "Outbox"))
                 {
                     Set(taxCase, "TaxStatus", "Ready");
+                }
+                else if (findings.Count > 0)
+                {
+                    Set(taxCase, "TaxStatus", "Rejected");
+                    Set(taxCase, "Protocol", string.Join(Environment.NewLine, new[] { "Abgewiesen: " + Get(taxCase, "TaxTypeString") + " " + Get(taxCase, "TaxNumber") }.Concat(findings)));
                 }
                 else
                 {
@@ -58,6 +68,31 @@ namespace Lannetra.Components.ElsterModuleWrapper
                 result.Add(taxCase);
             }
             return result;
+        }
+
+        /// <summary>The findings of a case: the tax number is mandatory, the envelope XML, every amount (Kz..) a number.</summary>
+        private static List<string> Check(object taxCase)
+        {
+            var findings = new List<string>();
+            if (string.IsNullOrWhiteSpace((string)Get(taxCase, "TaxNumber")))
+                findings.Add("Die Steuernummer fehlt.");
+            var envelope = new XmlDocument();
+            try
+            {
+                envelope.LoadXml(Convert.ToString(Get(taxCase, "TaxCase")));
+            }
+            catch (XmlException e)
+            {
+                findings.Add("Die Daten sind kein XML: " + e.Message);
+                return findings;
+            }
+            decimal amount;
+            // Kz09 holds the adviser's data as text, the other Kennzahlen amounts or marks.
+            findings.AddRange(envelope.GetElementsByTagName("*").OfType<XmlElement>()
+                .Where(e => Regex.IsMatch(e.LocalName, "^Kz[0-9]+$") && e.LocalName != "Kz09"
+                    && !decimal.TryParse(e.InnerText, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out amount))
+                .Select(e => e.LocalName + " ist kein Betrag: '" + e.InnerText + "'"));
+            return findings;
         }
 
         /// <summary>The stored cases with the given ids, in the shape the caller reads (TaxCaseData, CompanyName, ...).</summary>
