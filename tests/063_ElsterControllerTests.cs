@@ -145,10 +145,25 @@ namespace Tests
                 + "<Steuerfall><Umsatzsteuervoranmeldung><Jahr>2013</Jahr><Zeitraum>41</Zeitraum><Steuernummer>9198012345678</Steuernummer><Kz81>1000</Kz81>"
                 + "</Umsatzsteuervoranmeldung></Steuerfall></Anmeldungssteuern></usta>");
             Assert.Contains("V01.Usta2013.Elster: UmsatzsteuerVorauszahlung Jahr 2013 Code 41 StNr 9198012345678", ServiceCloudComWrapperTests.RunHost("elster usta " + input, null));
+            File.WriteAllText(input, File.ReadAllText(input).Replace("http://www.elster.de/2002/XMLSchema", "http://www.elster.de/elsterxml/schema/v11").Replace("2013", "2007"));
+            Assert.Contains("V11.Usta2007.Elster: UmsatzsteuerVorauszahlung Jahr 2007 Code 41 StNr 9198012345678", ServiceCloudComWrapperTests.RunHost("elster usta " + input, null));
 
             string error = ServiceCloudComWrapperTests.RunHost("elster status 1234", null, 1);
             Assert.StartsWith("FormatException: Guid should contain", error.Trim());
             Assert.DoesNotContain(" at ", error);
+        }
+
+        [Fact]
+        public void HostAreaReadsStoredEnvelopesBackThroughTheFormsLookup()
+        {
+            string stored = Path.Combine(prog, "stored.xml");
+            File.WriteAllText(stored, "<Elster xmlns='http://www.elster.de/2002/XMLSchema'><DatenTeil><Nutzdatenblock><Nutzdaten><Anmeldungssteuern version='201201'><Steuerfall>"
+                + "<Lohnsteueranmeldung><Jahr>2012</Jahr><Zeitraum>03</Zeitraum><Steuernummer>2324012345</Steuernummer></Lohnsteueranmeldung></Steuerfall></Anmeldungssteuern></Nutzdaten></Nutzdatenblock></DatenTeil></Elster>");
+            Assert.Contains("Lsta2012.Elster: Lsta Jahr 2012 Code 3 StNr 2324012345", ServiceCloudComWrapperTests.RunHost("elster read lsta " + stored, null));
+
+            File.WriteAllText(stored, "<Elster xmlns='http://www.elster.de/2002/XMLSchema'><TransferHeader><Verfahren>ElsterLohn2</Verfahren><DatenArt>DUeUmmelden</DatenArt></TransferHeader>"
+                + "<DatenTeil><Nutzdatenblock><Nutzdaten><Aenderungsliste xmlns='http://www.elster.de/elo2/datenuebermittler' /></Nutzdaten></Nutzdatenblock></DatenTeil></Elster>");
+            Assert.Contains("Elstam.Elster: ElstamUmmelden Jahr 0", ServiceCloudComWrapperTests.RunHost("elster read elstam " + stored, null));
         }
 
         [Fact]

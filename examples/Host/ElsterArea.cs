@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
@@ -13,6 +14,7 @@ using Lannetra.Components.ElsterSchema.Euer;
 using Lannetra.Components.ElsterSchema.Lsta;
 using Lannetra.Components.ElsterSchema.Usta;
 using Lannetra.Components.ElsterSchema.Zm;
+using Elstam = Lannetra.Components.ElsterXmlLibrary.Elstam;
 using Euer = Lannetra.Components.ElsterXmlLibrary.Euer;
 using ElsterTaxType = Lannetra.Components.ElsterInterfaces.V2.ElsterTaxType;
 using IElsterSchema = Lannetra.Components.ElsterInterfaces.V2.IElsterSchema;
@@ -33,6 +35,7 @@ namespace Host
     ///                                    lookup reads back; the file's root element names the form, its Firma element
     ///                                    holds the company's values (ClientInfo), the other element the form's data
     ///                                    as the envelope's Nutzdaten hold them (a USt-VA of the year its version names)
+    ///   elster read FORM FILE          - reads a stored envelope back through the form's lookup (elstam: ELStAM's envelope)
     ///   elster send|preview FILE       - the actuality check, then the form's envelope through the ElsterController (063)
     ///   elster status GUID | protocol GUID... | fetch GUID... | outbox [FILE] | certificate
     /// </summary>
@@ -59,10 +62,10 @@ namespace Host
 
         public static int Run(string[] args)
         {
-            string[] commands = { "send", "preview", "status", "protocol", "fetch", "outbox", "certificate" };
+            string[] commands = { "read", "send", "preview", "status", "protocol", "fetch", "outbox", "certificate" };
             if (args.Length == 0 || !(Forms.ContainsKey(args[0]) && args.Length == 2 || commands.Contains(args[0])))
             {
-                Console.Error.WriteLine("usage: Host.exe elster lsta|usta|zm|euer|lstb FILE | send|preview FILE | status GUID | protocol GUID... | fetch GUID... | outbox [FILE] | certificate");
+                Console.Error.WriteLine("usage: Host.exe elster lsta|usta|zm|euer|lstb FILE | read lsta|usta|zm|euer|lstb|elstam FILE | send|preview FILE | status GUID | protocol GUID... | fetch GUID... | outbox [FILE] | certificate");
                 return 2;
             }
 
@@ -73,6 +76,12 @@ namespace Host
                     ReadBack back;
                     Console.WriteLine(Build(Forms[args[0]], args[1], out back));
                     Console.WriteLine(back);
+                    return 0;
+                }
+
+                if (args[0] == "read")
+                {
+                    Console.WriteLine(Read(File.ReadAllText(args[2]), args[1] == "elstam" ? xml => typeof(Elstam.Elster) : Forms[args[1]].Lookup));
                     return 0;
                 }
 
@@ -93,7 +102,7 @@ namespace Host
                             {
                                 Console.WriteLine("{0} {1} {2} {3} {4:yyyy-MM-dd}", fetched.TaxCaseGuid, fetched.TaxTypeString, fetched.TaxStatus, fetched.TransferTicket, fetched.DeliveryDate);
                                 string envelope = (string)fetched.TaxCase;
-                                Console.WriteLine(new ReadBack((IElsterTaxCase)SerializationService.Deserialize(envelope, Forms.Values.Single(f => f.CaseType == fetched.TaxType).Lookup(envelope))));
+                                Console.WriteLine(Read(envelope, Forms.Values.Single(f => f.CaseType == fetched.TaxType).Lookup));
                             }
                             return 0;
                         case "certificate":
@@ -184,25 +193,43 @@ namespace Host
             {
                 schema.AddNutzdatenBlock(null, 1).AddNutzdatenItem((INutzdatenItem)new XmlSerializer(form.Item, root).Deserialize(new XmlNodeReader(data)));
                 string envelope = schema.SerializeSending(true);
-                back = new ReadBack((IElsterTaxCase)SerializationService.Deserialize(envelope, form.Lookup(envelope)));
+                back = Read(envelope, form.Lookup);
                 return envelope;
             }
 
-            // Another year's USt-VA (a 066 model): the builder's envelope, with the declaration as that year's model holds it.
+            // Another year's USt-VA (a 066 model): the builder's envelope, with the declaration as that year's model holds it,
+            // in the model's namespace. The V11 models (2007, 2008, 2012) have one of their own, and headers of version 11
+            // alone whose Vorgang lacks get-Sig: the envelope goes unsigned (send-NoSig).
+            root.Namespace = ((XmlRootAttribute)Attribute.GetCustomAttribute(year, typeof(XmlRootAttribute))).Namespace;
             schema.AddNutzdatenBlock(null, 1);
             var document = new XmlDocument();
             document.LoadXml(schema.SerializeSending(true));
-            XmlNode empty = document.GetElementsByTagName(data.LocalName, data.NamespaceURI)[0];
+            if (document.DocumentElement.NamespaceURI != root.Namespace)
+            {
+                document.LoadXml(document.OuterXml.Replace(document.DocumentElement.NamespaceURI, root.Namespace));
+                foreach (string header in new[] { "TransferHeader", "NutzdatenHeader" })
+                    ((XmlElement)document.GetElementsByTagName(header, root.Namespace)[0]).SetAttribute("version", "11");
+                document.GetElementsByTagName("Vorgang", root.Namespace)[0].InnerText = "send-NoSig";
+            }
+            XmlNode empty = document.GetElementsByTagName(data.LocalName, root.Namespace)[0];
             var serializer = new XmlSerializer(year.GetProperty("DatenTeil").PropertyType.GetElementType().GetProperty("Nutzdaten").PropertyType.GetProperty(data.LocalName).PropertyType, root);
             var declaration = new XmlDocument();
             using (XmlWriter writer = declaration.CreateNavigator().AppendChild())
-                serializer.Serialize(writer, serializer.Deserialize(new XmlNodeReader(data)), new XmlSerializerNamespaces(new[] { new XmlQualifiedName(string.Empty, data.NamespaceURI) }));
+                serializer.Serialize(writer, serializer.Deserialize(new XmlNodeReader(data)), new XmlSerializerNamespaces(new[] { new XmlQualifiedName(string.Empty, root.Namespace) }));
             empty.ParentNode.ReplaceChild(document.ImportNode(declaration.DocumentElement, true), empty);
-            dynamic model = SerializationService.Deserialize(document.OuterXml, form.Lookup(document.OuterXml));
-            dynamic filing = model.DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Item;
-            back = new ReadBack { Type = model.GetType().FullName, TaxType = ElsterTaxType.Usta, Year = int.Parse(Helper.ToString2(filing.Jahr)),
-                Code = int.Parse(Helper.ToString2(filing.Zeitraum)), TaxNr = filing.Steuernummer };
+            back = Read(document.OuterXml, form.Lookup);
             return document.OuterXml;
+        }
+
+        /// <summary>What the form's lookup reads back of an envelope: its tax case, or the declaration a 066 USt-VA model holds.</summary>
+        private static ReadBack Read(string envelope, Func<string, Type> lookup)
+        {
+            object read = SerializationService.Deserialize(envelope, lookup(envelope));
+            if (read is IElsterTaxCase)
+                return new ReadBack((IElsterTaxCase)read);
+            dynamic filing = ((dynamic)read).DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Item;
+            return new ReadBack { Type = read.GetType().FullName, TaxType = ElsterTaxType.Usta, Year = int.Parse(Helper.ToString2(filing.Jahr)),
+                Code = int.Parse(Helper.ToString2(filing.Zeitraum)), TaxNr = filing.Steuernummer };
         }
 
         /// <summary>What the form's lookup reads back of an envelope.</summary>

@@ -86,12 +86,13 @@ public static class UstaSchema
         XmlNode nodeAnmeldungssteuern = node.SelectSingleNode("//Anmeldungssteuern");
 
         // Documents without a namespace match the plain name; documents in the ELSTER namespace
-        // need the prefixed query below.
+        // (or in the V11 models' own) need the prefixed query below.
         if (nodeAnmeldungssteuern == null)
         {
             var namespaceManager = new XmlNamespaceManager(xmldocument.NameTable);
             namespaceManager.AddNamespace("VA", "http://www.elster.de/2002/XMLSchema");
-            nodeAnmeldungssteuern = node.SelectSingleNode("//VA:Anmeldungssteuern", namespaceManager);
+            namespaceManager.AddNamespace("V11", "http://www.elster.de/elsterxml/schema/v11");
+            nodeAnmeldungssteuern = node.SelectSingleNode("//VA:Anmeldungssteuern | //V11:Anmeldungssteuern", namespaceManager);
         }
 
         if (nodeAnmeldungssteuern != null && nodeAnmeldungssteuern.Attributes != null)
@@ -101,7 +102,7 @@ public static class UstaSchema
             returnValue = GetTypeOfVersion(nodeAnmeldungssteuern.Attributes["version"].InnerText);
         }
 
-        // Stays null when no Anmeldungssteuern element is found in either form.
+        // Stays null when no Anmeldungssteuern element is found in any of these forms.
         return returnValue;
     }
 
