@@ -422,6 +422,36 @@ namespace Tests
             Assert.Equal("Buchhandlung am Markt", list.SelectSingleNode("//TRANSACTION/PURPOSE/TEXT").InnerText);
         }
 
+        /// <summary>Host.exe scrproxy prints a sign-on that the proxy refuses with an exception (BankOfScotland's wrong PIN) and ends with 1.</summary>
+        [Fact]
+        public void HostAreaPrintsARefusedSignOn()
+        {
+            string info = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(info, "<ACCOUNT_INFO><FI>801010</FI><USERID>W1</USERID><PIN>5412345678 / 9999</PIN></ACCOUNT_INFO>");
+            string host = System.IO.Path.GetFullPath(System.IO.Path.Combine(typeof(DDNetScrProxyTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + host + "\" scrproxy WebScraperBaseAddress=" + server.BaseAddress + " \"" + info + "\"")
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            try
+            {
+                using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+                {
+                    var errors = process.StandardError.ReadToEndAsync();
+                    string output = process.StandardOutput.ReadToEnd();
+                    Assert.True(process.WaitForExit(90000), output);
+                    Assert.Equal(1, process.ExitCode);
+                    Assert.EndsWith("ApplicationException: Login error", output.Trim());
+                    Assert.DoesNotContain(" at ", output + errors.Result);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(info);
+            }
+        }
+
         /// <summary>BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through.</summary>
         [Fact]
         public void BankOfScotlandReachesItsSiteAndAnswersTheStatement()

@@ -9,7 +9,8 @@ namespace Host
     /// <summary>
     /// Host.exe scrproxy [option=value ...] &lt;accountInfo.xml&gt; [request.xml ...]: the native banking host's part for the
     /// screen-scraping proxy (010): sets the banking options, asks for the bank's information, signs on with the account
-    /// info, sends each request (TRANSACTION / STANDING_ORDER XML) and signs off, printing each XML answer. Actions go to
+    /// info, sends each request (TRANSACTION / STANDING_ORDER XML) and signs off, printing each XML answer (a sign-on the
+    /// proxy refuses with an exception is printed and ends the area with 1). Actions go to
     /// standard error; a TAN query shows its challenge there and reads the TAN from standard input.
     /// </summary>
     public static class ScrProxyArea
@@ -59,7 +60,16 @@ namespace Host
                         return 1;
                     }
                     Console.WriteLine(proxy.GetBankInformation(info.SelectSingleNode("//FI").InnerText, false));
-                    Console.WriteLine(proxy.SignOnDialog(IntPtr.Zero, accountInfo));
+                    try
+                    {
+                        Console.WriteLine(proxy.SignOnDialog(IntPtr.Zero, accountInfo));
+                    }
+                    catch (Exception e)
+                    {
+                        // A refused sign-on that the proxy throws (e.g. a scraper's "Login error") is printed as a request's error.
+                        Console.WriteLine(e.GetType().Name + ": " + e.Message);
+                        return 1;
+                    }
                     for (i++; i < args.Length; i++)
                     {
                         try
