@@ -72,7 +72,8 @@ namespace VELSAFEN.Net
             // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
             // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6); SolleRex's card
             // balance and bookings (HISAL 6, HIKAA 1), MelraRix's card (HIVISC 5), dorteTia's and BankOfScotland's statements
-            // (HIKAZ 5, HKKAZek).
+            // (HIKAZ 5, HKKAZek); TorvaNo's cards and their balances (HITAB 5 and 6, groups and elements named by their
+            // numbers), MilesAndMore's cards (HKKTU 3).
             { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
             { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
                 "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
@@ -98,6 +99,9 @@ namespace VELSAFEN.Net
             { "HKKAZek", "GebuchteUmsaetze1|Gebuchte~Umsätze:bin" },
             { "HIVISC:5", "KTV1|vop(Kontonummer|visaid,Kundennummer|kunr,Kreditinstitutscode|blz)" },
             { "HIWPA", "KTV1|accountNumber" + UpdKTV },
+            { "HITAB", "_|1 KTV1|2(Kontonummer|1,Laenderkennzeichen|2:num,Kreditinstitutscode|3) _ Kontoproduktbezeichnung1|4 _|5 " +
+                "GebuchterSaldo1|6(SollHaben|1.1,Wert|1.2:wrt,_|1.3,Datum|1.4:dat) _|7" },
+            { "HKKTU:3", "_ KTV1(_,Kontoproduktbezeichnung,Kontonummer,Unterkontomerkmal,Kreditinstitutscode,KundenID) Kontowaehrung1(_,Waehrung)" },
             { "HIKAZ:6", "GebuchteUmsaetze1:bin NichtGebuchteUmsaetze1:bin KTV1|ACC2(Kontonummer|KIK-Leskz,Kontowaehrung)" },
             { "DKKKU2:6", "_ Kontoproduktbezeichnung1(_,Name,_,BIC) KTV1(_,Kontonummer,IBAN,_,Laenderkennzeichen,Kreditinstitutscode) KundenID1(_,ID) Kontowaehrung1(_,Waehrung)" },
             { "MT940Umsaetze:6", "_ GebuchteUmsaetze1(_,1:bin)" },

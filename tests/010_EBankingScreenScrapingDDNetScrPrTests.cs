@@ -161,7 +161,7 @@ namespace Tests
         public DDNetScrProxyTests()
         {
             server = new WebSiteServer(18097, site, new PrivoRaSite(), rabo, new MelraRixSite(), new SolleRexSite(), new BankOfScotlandSite(),
-                new BHWSite(), new GardeZaSite(), new DorteTiaSite(), new SolleBexSite());
+                new BHWSite(), new GardeZaSite(), new DorteTiaSite(), new SolleBexSite(), new TorvaNoSite(), new MilesAndMoreSite());
             server.Start();
             host.Tan = () => site.LastTan;
             native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
@@ -420,6 +420,17 @@ namespace Tests
             XmlDocument list = Order("TRANSACTION_LIST", card, "02003000", From(30));
             Assert.Equal(new[] { "78.35", "45.10" }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
             Assert.Equal("Buchhandlung am Markt", list.SelectSingleNode("//TRANSACTION/PURPOSE/TEXT").InnerText);
+        }
+
+        /// <summary>TorvaNo's card (HITAB, balance HKSAL) and MilesAndMore's (HKKTU, balance DKKKS: available amount and limit) are listed and answer their balance.</summary>
+        [Theory]
+        [InlineData("02001000", "elvikunde", "12345678", "661234567890123")]
+        [InlineData("02009000", "mmkunde", "geheim9", "5678")]
+        public void CardWrittenInTheScrapersOwnSegmentIsListedAndAnswersItsBalance(string fi, string userId, string pin, string card)
+        {
+            Assert.Equal(card, SignOnAt(fi, userId, pin).SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
+            XmlNode value = Order("BALANCE", "<ACCOUNTID>" + card + "</ACCOUNTID>", fi).SelectSingleNode("/RESPONSE/BALANCE/VALUE");
+            Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
         }
 
         /// <summary>Host.exe scrproxy prints a sign-on that the proxy refuses with an exception (BankOfScotland's wrong PIN) and ends with 1.</summary>

@@ -374,7 +374,8 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
           m_iBacSecurity = iBacSecurity;
           m_bacContact = bacContact;
           // The accounts are those the scraper writes at the dialog start: the user parameter data (HIUPD; RaboBank's
-          // DKKKU2), card accounts (HIVISC), building-society contracts (HIKAZ) and depots (HIWPA).
+          // DKKKU2), card accounts (HIVISC, TorvaNo's HITAB, MilesAndMore's HKKTU), building-society contracts (HIKAZ) and
+          // depots (HIWPA).
           XmlElement xmlElemAccounts = XmlDataHelper.CreateElement(xmlResponse.DocumentElement, "ACCOUNTS");
           foreach (BACTransaction transaction in bacResult.Transactions)
           {
@@ -1146,7 +1147,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
     // @@@001 end
 
     private static string[] _arrAccountSegments = new string[] {
-        "HIUPD", "DKKKU2", "HIVISC", "HIKAZ", "HIWPA" };
+        "HIUPD", "DKKKU2", "HIVISC", "HITAB", "HKKTU", "HIKAZ", "HIWPA" };
 
     #endregion Class Management Static Members
 

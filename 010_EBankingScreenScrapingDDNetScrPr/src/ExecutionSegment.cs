@@ -405,22 +405,38 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         #region // #AppendBalance()
         /// <summary>
         /// Writes the booked balance (group GebuchterSaldo1) of the first answer segment that holds one into
-        /// BALANCE of the balance template.
+        /// BALANCE of the balance template; a card's answer with only its available amount and its limit
+        /// (VerfuegbarerBetrag1, Kreditlimit1: MilesAndMore's) gives the amount drawn, the available amount less the limit.
         /// </summary>
         protected void AppendBalance(BACMessage bacMessage)
         {
             foreach (BACSegment segment in FindResponseSegments(bacMessage, null)) {
-                object value = segment["GebuchterSaldo1", "Wert"];
-                if (null != value) {
-                    char cSollHaben = (Convert.ToString(segment["GebuchterSaldo1", "SollHaben"]) == "D") ? 'D' : 'C';
-                    string sCurrency = Convert.ToString(segment["GebuchterSaldo1", "Waehrung"]);
-                    XmlDataHelper.SetNodeAmount(m_xmlResult.DocumentElement, "BALANCE/VALUE", Math.Abs(Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture)),
-                        string.IsNullOrEmpty(sCurrency) ? "EUR" : sCurrency, cSollHaben);
-                    object date = segment["GebuchterSaldo1", "Datum"];
+                string sGroup = "GebuchterSaldo1";
+                decimal? balance = SignedAmount(segment, sGroup);
+                if ((null == balance) && (null != SignedAmount(segment, "VerfuegbarerBetrag1")) && (null != SignedAmount(segment, "Kreditlimit1"))) {
+                    sGroup = "Kreditlimit1";
+                    balance = SignedAmount(segment, "VerfuegbarerBetrag1") - SignedAmount(segment, sGroup);
+                }
+                if (null != balance) {
+                    string sCurrency = Convert.ToString(segment[sGroup, "Waehrung"]);
+                    XmlDataHelper.SetNodeAmount(m_xmlResult.DocumentElement, "BALANCE/VALUE", Math.Abs(balance.Value),
+                        string.IsNullOrEmpty(sCurrency) ? "EUR" : sCurrency, (balance < 0) ? 'D' : 'C');
+                    object date = segment[sGroup, "Datum"];
                     XmlDataHelper.SetNodeDate(m_xmlResult.DocumentElement, "BALANCE/DATE", (date is DateTime) ? (DateTime)date : DateTime.Today);
                     break;
                 }
             }
+        }
+
+        /// <summary>The amount of a group (Wert), negative when its SollHaben is D; null when the group holds none.</summary>
+        private static decimal? SignedAmount(BACSegment segment, string sGroup)
+        {
+            object value = segment[sGroup, "Wert"];
+            if (null == value) {
+                return null;
+            }
+            decimal amount = Math.Abs(Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture));
+            return (Convert.ToString(segment[sGroup, "SollHaben"]) == "D") ? -amount : amount;
         }
         #endregion
 
