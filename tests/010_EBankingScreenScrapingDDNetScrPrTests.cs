@@ -463,7 +463,10 @@ namespace Tests
             }
         }
 
-        /// <summary>BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through.</summary>
+        /// <summary>
+        /// BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through, its
+        /// lines (value dates only) entered on their value dates.
+        /// </summary>
         [Fact]
         public void BankOfScotlandReachesItsSiteAndAnswersTheStatement()
         {
@@ -471,6 +474,8 @@ namespace Tests
             Assert.Equal("GBP", signOn.SelectSingleNode("//ACCOUNT[ACCOUNTID='00123456']/ACCOUNTID/@CURRENCY").Value);
             XmlDocument list = Order("TRANSACTION_LIST", "<ACCOUNTID CURRENCY='GBP'>00123456</ACCOUNTID>", "801010", From(30));
             Assert.Equal("-250.75", list.SelectSingleNode("//CLOSING_BALANCE/VALUE/@PREFIX").Value + list.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
+            Assert.All(list.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>(), t =>
+                Assert.Equal(t.SelectSingleNode("VALIDITY_DATE/DATE").OuterXml, t.SelectSingleNode("ENTRY_DATE/DATE").OuterXml));
             Assert.NotEmpty(list.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>());
         }
 

@@ -158,7 +158,15 @@ namespace VELSAFEN.Net.Swift
 
         public BACSwiftStatement Statement { get; private set; }
         public DateTime ValidityDate { get; set; }
-        public DateTime EntryDate { get; set; }
+
+        /// <summary>The entry date; optional in MT940: a line without one (unset) is entered on its value date.</summary>
+        public DateTime EntryDate
+        {
+            get { return entryDate == default(DateTime) ? ValidityDate : entryDate; }
+            set { entryDate = value; }
+        }
+
+        private DateTime entryDate;
         /// <summary>A value date that is no calendar date (e.g. 30 February) as the bank wrote it, yyyyMMdd; it then stands in the :61: line.</summary>
         public string RealValidityDate { get; set; }
         public decimal Amount { get; set; }
