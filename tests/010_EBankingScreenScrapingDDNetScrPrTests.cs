@@ -409,16 +409,16 @@ namespace Tests
             Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
         }
 
-        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN; balance and bookings.</summary>
+        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN; balance and bookings, owed and charged as debits.</summary>
         [Fact]
         public void SolleRexCardLogsInWithItsCardNumberAndAnswersBalanceAndBookings()
         {
             Assert.Contains("ERROR", SignOnAt("02003000", "123456789012", "12345").InnerXml);
             Assert.Equal("4711081512345678", SignOnAt("02003000", "123456789012", "54321").SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
             const string card = "<ACCOUNTID>4711081512345678</ACCOUNTID>";
-            Assert.Equal("123.45", Order("BALANCE", card, "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE").InnerText);
+            Assert.Equal(-123.45m, Amount(Order("BALANCE", card, "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE")));
             XmlDocument list = Order("TRANSACTION_LIST", card, "02003000", From(30));
-            Assert.Equal(new[] { "78.35", "45.10" }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal(new[] { -78.35m, -45.10m }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(Amount));
             Assert.Equal("Buchhandlung am Markt", list.SelectSingleNode("//TRANSACTION/PURPOSE/TEXT").InnerText);
         }
 

@@ -229,14 +229,14 @@ namespace Tests
 
                 BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "4711081512345678"));
                 Assert.Equal(123.45m, balance["SaldoMaster", "Saldo (ohne evtl. Komma)"]);
-                Assert.Equal("C", balance["SaldoMaster", "Saldo-Betrag"]);
+                Assert.Equal("D", balance["SaldoMaster", "Saldo-Betrag"]);
                 Assert.Equal("Visa Card", balance["Kontoart", 1]);
 
                 BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "4711081512345678", DateTime.Today.AddDays(-30)));
                 const string item = "Zeitraum_Romanische_InteraccountSettlementCycle_CardAccounting_StatementOfItems";
                 Assert.Equal(123.45m, turnover["Saldo_auf_Kartengeld_CardAccounting_ItemAmounts1", "Saldo (ohne evtl. Komma)"]);
                 Assert.Equal(78.35m, turnover[item + "1", "Amount"]);
-                Assert.Equal("C", turnover[item + "1", "Indicator"]);
+                Assert.Equal("D", turnover[item + "1", "Indicator"]);
                 Assert.Equal("Buchhandlung am Markt", turnover[item + "1", "AdditionalTransactionInformation"]);
                 Assert.Equal(DateTime.Today.AddDays(-2), turnover[item + "2", "EntryDate"]);
                 Assert.Equal(DateTime.Today.AddDays(-3), turnover[item + "2", "TransactionDate"]);

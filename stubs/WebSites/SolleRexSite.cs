@@ -1,6 +1,7 @@
 // Stand-in for the Visa card portal kreditkarte.draratia.de (scraper SolleRex, 012): log-in with the account number
 // in three fields and the card number, the overview table of the cards (balance and its details), a card's
-// turnovers as a table fragment, log-out.
+// turnovers as a table fragment, log-out. The portal shows amounts as the card account books them: what the card owes
+// and its charges positive, credits negative (the scraper marks a negative amount C).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -57,7 +58,7 @@ namespace Stubs.WebSites
                     StringBuilder rows = new StringBuilder();
                     foreach (CardBooking b in shown.Between(null, null))
                         rows.AppendFormat(German, "<tr><td><div class='ss_expanded_transaction_content_row_value'>{0:dd.MM.yyyy}</div></td><td>{1:dd.MM.yyyy}</td>" +
-                            "<td class='ss_std_content_display_title'>Ums\u00e4tze</td><td><span>{2:N2}</span> {3}</td><td>{4}</td></tr>", b.Date, b.ValueDate, b.Amount, b.Currency, WebSiteServer.Escape(b.Text));
+                            "<td class='ss_std_content_display_title'>Ums\u00e4tze</td><td><span>{2:N2}</span> {3}</td><td>{4}</td></tr>", b.Date, b.ValueDate, -b.Amount, b.Currency, WebSiteServer.Escape(b.Text));
                     return SiteResponse.Html("<table><tbody>" + rows + "</tbody></table>");
                 case "ibs-app/nc/logout":
                     if (customer != null)
@@ -81,7 +82,7 @@ namespace Stubs.WebSites
                     "<td href='/ibs-app/nc/umsaetze?kk={0}'>{1} {2}</td><td>{3:dd.MM.yyyy}</td><td>2.000,00 EUR</td><td><span>{4:N2}</span> EUR</td>" +
                     "<td><div id='ss_overview_uebersicht'><table><tr><td>Saldo</td><td>{4:N2}</td></tr></table>" +
                     "<table><tr><td><div class='ss_std_content_value'><span>EUR</span></div></td></tr></table></div></td></tr>",
-                    i, WebSiteServer.Escape(card.Name), number, DateTime.Today, card.Balance);
+                    i, WebSiteServer.Escape(card.Name), number, DateTime.Today, -card.Balance);
             }
             return Page("<table class='kopf'><tr><td>Visa Online</td><td>Willkommen</td><td><form method='get' action='/ibs-app/nc/logout'>" +
                 "<input type='image' name='kk' value='abmelden' src='/ibs-app/nc/logout' alt='Abmelden'/></form></td></tr></table>" +
