@@ -161,7 +161,7 @@ namespace Tests
         public DDNetScrProxyTests()
         {
             server = new WebSiteServer(18097, site, new PrivoRaSite(), rabo, new MelraRixSite(), new SolleRexSite(), new BankOfScotlandSite(),
-                new BHWSite(), new GardeZaSite(), new DorteTiaSite(), new SolleBexSite());
+                new BHWSite(), new GardeZaSite(), new DorteTiaSite(), new SolleBexSite(), new TorvaNoSite(), new MilesAndMoreSite());
             server.Start();
             host.Tan = () => site.LastTan;
             native = Marshal.AllocHGlobal(sizeof(CDDNetScreenScrapingProxy));
@@ -409,20 +409,64 @@ namespace Tests
             Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
         }
 
-        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN; balance and bookings.</summary>
+        /// <summary>SolleRex as the DraraTia card of the mapper: the card number it logs in with is its parameter, filled with the PIN; balance and bookings, owed and charged as debits.</summary>
         [Fact]
         public void SolleRexCardLogsInWithItsCardNumberAndAnswersBalanceAndBookings()
         {
             Assert.Contains("ERROR", SignOnAt("02003000", "123456789012", "12345").InnerXml);
             Assert.Equal("4711081512345678", SignOnAt("02003000", "123456789012", "54321").SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
             const string card = "<ACCOUNTID>4711081512345678</ACCOUNTID>";
-            Assert.Equal("123.45", Order("BALANCE", card, "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE").InnerText);
+            Assert.Equal(-123.45m, Amount(Order("BALANCE", card, "02003000").SelectSingleNode("/RESPONSE/BALANCE/VALUE")));
             XmlDocument list = Order("TRANSACTION_LIST", card, "02003000", From(30));
-            Assert.Equal(new[] { "78.35", "45.10" }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.Equal(new[] { -78.35m, -45.10m }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(Amount));
             Assert.Equal("Buchhandlung am Markt", list.SelectSingleNode("//TRANSACTION/PURPOSE/TEXT").InnerText);
         }
 
-        /// <summary>BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through.</summary>
+        /// <summary>TorvaNo's card (HITAB, balance HKSAL) and MilesAndMore's (HKKTU, balance DKKKS: available amount and limit) are listed and answer their balance.</summary>
+        [Theory]
+        [InlineData("02001000", "elvikunde", "12345678", "661234567890123")]
+        [InlineData("02009000", "mmkunde", "geheim9", "5678")]
+        public void CardWrittenInTheScrapersOwnSegmentIsListedAndAnswersItsBalance(string fi, string userId, string pin, string card)
+        {
+            Assert.Equal(card, SignOnAt(fi, userId, pin).SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
+            XmlNode value = Order("BALANCE", "<ACCOUNTID>" + card + "</ACCOUNTID>", fi).SelectSingleNode("/RESPONSE/BALANCE/VALUE");
+            Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
+        }
+
+        /// <summary>Host.exe scrproxy prints a sign-on that the proxy refuses with an exception (BankOfScotland's wrong PIN) and ends with 1.</summary>
+        [Fact]
+        public void HostAreaPrintsARefusedSignOn()
+        {
+            string info = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(info, "<ACCOUNT_INFO><FI>801010</FI><USERID>W1</USERID><PIN>5412345678 / 9999</PIN></ACCOUNT_INFO>");
+            string host = System.IO.Path.GetFullPath(System.IO.Path.Combine(typeof(DDNetScrProxyTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + host + "\" scrproxy WebScraperBaseAddress=" + server.BaseAddress + " \"" + info + "\"")
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            try
+            {
+                using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+                {
+                    var errors = process.StandardError.ReadToEndAsync();
+                    string output = process.StandardOutput.ReadToEnd();
+                    Assert.True(process.WaitForExit(90000), output);
+                    Assert.Equal(1, process.ExitCode);
+                    Assert.EndsWith("ApplicationException: Login error", output.Trim());
+                    Assert.DoesNotContain(" at ", output + errors.Result);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(info);
+            }
+        }
+
+        /// <summary>
+        /// BankOfScotland names no site: the bank list's address gives the scraper its host; its statement comes through, its
+        /// lines (value dates only) entered on their value dates.
+        /// </summary>
         [Fact]
         public void BankOfScotlandReachesItsSiteAndAnswersTheStatement()
         {
@@ -430,6 +474,8 @@ namespace Tests
             Assert.Equal("GBP", signOn.SelectSingleNode("//ACCOUNT[ACCOUNTID='00123456']/ACCOUNTID/@CURRENCY").Value);
             XmlDocument list = Order("TRANSACTION_LIST", "<ACCOUNTID CURRENCY='GBP'>00123456</ACCOUNTID>", "801010", From(30));
             Assert.Equal("-250.75", list.SelectSingleNode("//CLOSING_BALANCE/VALUE/@PREFIX").Value + list.SelectSingleNode("//CLOSING_BALANCE/VALUE").InnerText);
+            Assert.All(list.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>(), t =>
+                Assert.Equal(t.SelectSingleNode("VALIDITY_DATE/DATE").OuterXml, t.SelectSingleNode("ENTRY_DATE/DATE").OuterXml));
             Assert.NotEmpty(list.SelectNodes("//TRANSACTIONS/TRANSACTION").Cast<XmlNode>());
         }
 
