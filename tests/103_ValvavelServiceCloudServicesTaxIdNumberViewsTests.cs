@@ -21,20 +21,23 @@ namespace Tests
             TaxIdResultCode result;
             Assert.Equal(new[] { "StartPage", "RequestDataView" }, RunWizard("DE123456788", out result));
             Assert.Equal(TaxIdResultCode.Valid, result);
-            Assert.Equal(new[] { "StartPage", "ResultInfoTaxIdError" }, RunWizard("DE123456789", out result));
+            List<string> pages = RunWizard("DE123456789", out result);
             Assert.Equal(TaxIdResultCode.InvalidRequestTaxIdNumber, result);
+            // The error page shows the verdict under the number checked.
+            Assert.Equal("StartPage", pages[0]);
+            Assert.Contains("DE123456789 | Die USt-IdNr. ist ungültig. | Zurück zur Eingabe", pages[1]);
         }
 
         [Fact]
         public void WizardOffersActivationWithoutOrder()
         {
             TaxIdResultCode result;
-            Assert.Equal(new[] { "ErrorPage: Service freischalten" }, RunWizard("DE123456788", out result));
+            Assert.Equal(new[] { "ErrorPage: Der Dienst ist nicht bestellt. | Service freischalten" }, RunWizard("DE123456788", out result));
         }
 
         /// <summary>
         /// Opens the wizard for the number, notes each page that comes up (the progress page is too short to
-        /// be seen; the error page with its button's text), goes on from the start page and closes the wizard at the page after it.
+        /// be seen; the error pages with the texts of their labels and buttons that the user sees), goes on from the start page and closes the wizard at the page after it.
         /// </summary>
         private static List<string> RunWizard(string requestTaxId, out TaxIdResultCode result)
         {
@@ -69,7 +72,8 @@ namespace Tests
                 {
                     return;
                 }
-                pages.Add(page.GetType().Name + (page is ErrorPage ? ": " + ((ErrorPage)page).ViewModel.ErrorPageButtonText : string.Empty));
+                string shown = string.Join(" | ", page.Controls.Cast<Control>().Where(c => c.Visible && c.Text.Length > 0).Select(c => c.Text));
+                pages.Add(page.GetType().Name + (page is ErrorPage || page is ResultInfoTaxIdError ? ": " + shown : string.Empty));
                 if (page is StartPage)
                 {
                     ((Button)view.Controls.Find("btnWizardControl", true)[0]).PerformClick();

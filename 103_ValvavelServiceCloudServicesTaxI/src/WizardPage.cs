@@ -7,7 +7,7 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.Views
 
     /// <summary>
     /// Base of the wizard's simple pages: binds labels and buttons to the page's view model and shows the
-    /// page while the view model's PageVisible is set.
+    /// page while the view model's PageVisible is set; a shown page's controls read the view model.
     /// </summary>
     public class WizardPage : UserControl
     {
@@ -56,6 +56,41 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.Views
             Controls.Add(button);
             _top += 31;
             return button;
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                ReadBindings();
+            }
+        }
+
+        // Mono's BindingSource passes no PropertyChanged of its single object on, and its ErrorProvider asks no
+        // IDataErrorInfo: as a validating binding (an ErrorProvider over the view model) does, the page asks the
+        // view model for the error of each bound column (which sets the column's verdict), then its controls read
+        // the view model again.
+        private void ReadBindings()
+        {
+            var errorInfo = _viewModel as IDataErrorInfo;
+            foreach (Control control in Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    if (errorInfo != null)
+                    {
+                        _ = errorInfo[binding.BindingMemberInfo.BindingField];
+                    }
+                }
+            }
+            foreach (Control control in Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    binding.ReadValue();
+                }
+            }
         }
 
         private void ViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)

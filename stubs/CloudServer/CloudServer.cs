@@ -251,7 +251,8 @@ namespace CloudServer
                 new XElement(ns + "Id", serviceId),
                 new XElement(ns + "Name", _serviceNames[serviceId]),
                 new XElement(ns + "Description", _serviceNames[serviceId]),
-                new XElement(ns + "StatusDescription", subscribed ? "bestellt" : "nicht bestellt"),
+                // The client reads a state text in the form "text|start|length|link": the link is "Dienst", to the service's page.
+                new XElement(ns + "StatusDescription", "Der Dienst ist " + (subscribed ? "bestellt." : "nicht bestellt.") + "|4|6|" + BaseUrl + "services/" + serviceId),
                 new XElement(ns + "canUse", subscribed),
                 new XElement(ns + "isSubscribed", subscribed),
                 new XElement(ns + "RequiredAccountState", 0),
