@@ -220,35 +220,59 @@ namespace Tests
             RunTransferManager("Juli.dat", () => _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, "Juli.dat", new BackupMetaData { CompanyName = "Müller GmbH" })));
         }
 
+        [Fact]
+        public void TransferManagerReportsABackupOverTheQuota()
+        {
+            // The store (10 MB) is nearly full; the next backup is over it.
+            Backup("Jahr.dat", new string('x', 10 * 1024 * 1024 - 1000), "Müller GmbH");
+            File.WriteAllText(Path.Combine(_folder, "Juli.dat"), new string('x', 2000));
+            _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, "Juli.dat", new BackupMetaData { CompanyName = "Müller GmbH" }));
+            string problem = null;
+
+            // The problem dialog beside the transfer manager's window says what the user sees.
+            Assert.True(RunTransferManagerUntil(() => (problem = Application.OpenForms.OfType<AdditionalInfoMessageBox>().Where(f => f.Visible)
+                .SelectMany(f => All(f)).Select(c => c.Text).FirstOrDefault(t => t.Length > 0)) != null, null));
+            Assert.Equal("Kein Speicherplatz mehr auf dem Server.", problem);
+            Assert.Equal(new[] { "Jahr.dat" }, _service.CurrentGalraliaApi.GetListOfCompletedBackups().Select(b => b.FileName));
+        }
+
         // Runs the transfer manager (as started with "/force") until the file is backed up; what is given is queued
         // once it has found its queue empty and waits. Then it is ended.
         private void RunTransferManager(string fileName, Action queueWhileItWaits)
         {
+            RunTransferManagerUntil(() => _service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == fileName), queueWhileItWaits);
+
+            BackupFileInfo backup = _service.CurrentGalraliaApi.GetListOfCompletedBackups().Single();
+            Assert.Equal(fileName, backup.FileName);
+            Assert.Equal("Müller GmbH", backup.BackupMetaData.CompanyName);
+            Assert.Equal(0, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());
+        }
+
+        // Runs the transfer manager until the condition holds (within 60 seconds: whether it did is returned), then
+        // ends it; what is given is queued once it has found its queue empty and waits.
+        private static bool RunTransferManagerUntil(Func<bool> condition, Action queueWhileItWaits)
+        {
             var mainForm = new MainForm(true);
             mainForm.Show();
             Stopwatch watch = Stopwatch.StartNew();
-            Action<Func<bool>, int> pumpUntil = (condition, seconds) =>
+            Func<Func<bool>, int, bool> pumpUntil = (done, seconds) =>
             {
-                while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
+                while (!done() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
                 }
+                return done();
             };
             if (queueWhileItWaits != null)
             {
                 pumpUntil(() => false, 3);
                 queueWhileItWaits();
             }
-            pumpUntil(() => _service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == fileName), 60);
+            bool held = pumpUntil(condition, 60);
             mainForm.EndApplication();
-            pumpUntil(() => mainForm.IsDisposed, 90);
-
-            BackupFileInfo backup = _service.CurrentGalraliaApi.GetListOfCompletedBackups().Single();
-            Assert.Equal(fileName, backup.FileName);
-            Assert.Equal("Müller GmbH", backup.BackupMetaData.CompanyName);
-            Assert.Equal(0, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());
-            Assert.True(mainForm.IsDisposed);
+            Assert.True(pumpUntil(() => mainForm.IsDisposed, 90));
+            return held;
         }
     }
 }

@@ -68,18 +68,18 @@ namespace Galralia.Tallatix
         // None: the callers' name for the default state
         None = InProgress,
         // The transfer manager's names (132): Running is a transfer in progress, NothingToDo the idle queue, the
-        // errors are Error, ConnectionLost and NetworkIsDead the connection states; the queue reports none of the
-        // others.
+        // errors are Error (ActionAborted: a job that failed, its ErrorStatus says why), ConnectionLost and
+        // NetworkIsDead the connection states; the queue reports none of the others.
         Running = InProgress,
         NothingToDo = AllDone,
         FatalError = Error,
         JobError = Error,
+        ActionAborted = Error,
         ConnectionLost = ConnectionToServerFailed,
         NetworkIsDead = NoInternetAvailable,
         SomethingToDo = 100,
         AllCanceled,
         CanceledDueToError,
-        ActionAborted,
     }
 
     /// <summary>
