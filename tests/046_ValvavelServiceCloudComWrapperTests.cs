@@ -53,9 +53,9 @@ namespace Tests
 
         /// <summary>
         /// Runs examples/Host with the arguments (its certificate store and caches in the folder, if given)
-        /// and returns its output; fails when it doesn't end with 0 within 90 seconds.
+        /// and returns its output; fails when it doesn't end with the exit code (0) within 90 seconds.
         /// </summary>
-        internal static string RunHost(string arguments, string folder)
+        internal static string RunHost(string arguments, string folder, int exitCode = 0)
         {
             string host = Path.GetFullPath(Path.Combine(typeof(ServiceCloudComWrapperTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
             var start = new ProcessStartInfo("mono", "\"" + host + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
@@ -73,7 +73,7 @@ namespace Tests
                     process.Kill();
                 }
                 process.WaitForExit();
-                Assert.True(process.ExitCode == 0, output.ToString());
+                Assert.True(process.ExitCode == exitCode, output.ToString());
                 return output.ToString();
             }
         }

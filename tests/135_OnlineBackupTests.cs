@@ -58,6 +58,15 @@ namespace Tests
         }
 
         [Fact]
+        public void HostRefusesAWrongPassword()
+        {
+            string output = ServiceCloudComWrapperTests.RunHost("onlinebackup com " + ServiceCloudStandIn.Port + " " + _storagePort + " anna@example.org falsch Kennwort1", Path.Combine(_folder, "host"), 1);
+
+            Assert.Contains("Refused: Client$UserPasswordWrong$", output);
+            Assert.DoesNotContain("CanUse=", output);
+        }
+
+        [Fact]
         public void ServiceNotOrderedIsRefused()
         {
             Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });

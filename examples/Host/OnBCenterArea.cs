@@ -30,7 +30,10 @@ namespace Host
             {
                 return 1;
             }
-            ServiceCloudKernel.BusinessPlatform.LogOnWithUser(args[2], args[3]);
+            if (!OnlineBackupArea.LogOn(args[2], args[3]))
+            {
+                return 1;
+            }
             var administration = new ComAdministration();
             if (!OnlineBackupArea.CanUse(administration) || !administration.IsUserSignedIn() || !administration.SetEncryptionKeyForUser(args[4]))
             {

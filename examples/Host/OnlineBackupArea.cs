@@ -48,7 +48,10 @@ namespace Host
             {
                 return 1;
             }
-            ServiceCloudKernel.BusinessPlatform.LogOnWithUser(args[3], args[4]);
+            if (!LogOn(args[3], args[4]))
+            {
+                return 1;
+            }
 
             var administration = new ComAdministration();
             if (!CanUse(administration))
@@ -79,6 +82,23 @@ namespace Host
             ComStoreInfo store = administration.GetStoreInfo();
             Console.WriteLine("Store=" + store.BytesUsed + "/" + store.BytesTotal);
             return 0;
+        }
+
+        /// <summary>
+        /// The user's log-on with e-mail and password; the platform's refusal (e.g. a wrong password) is printed.
+        /// </summary>
+        internal static bool LogOn(string email, string password)
+        {
+            try
+            {
+                ServiceCloudKernel.BusinessPlatform.LogOnWithUser(email, password);
+                return true;
+            }
+            catch (ServiceCloudException e)
+            {
+                Console.WriteLine("Refused: " + e.Message);
+                return false;
+            }
         }
 
         /// <summary>
