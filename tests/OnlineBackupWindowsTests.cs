@@ -214,6 +214,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TransferManagerRunsABackupLongEnoughForProgressReports()
+        {
+            // 4 MB take the storage stand-in longer than the 400 ms after which the library reports a transfer's
+            // progress; the window shows the file while it is uploaded.
+            File.WriteAllText(Path.Combine(_folder, "Jahr.dat"), new string('x', 4 * 1024 * 1024));
+            _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, "Jahr.dat", new BackupMetaData { CompanyName = "Müller GmbH" }));
+
+            Assert.True(RunTransferManager("Jahr.dat", null));
+        }
+
+        [Fact]
         public void TransferManagerTakesABackupQueuedWhileItWaits()
         {
             File.WriteAllText(Path.Combine(_folder, "Juli.dat"), "Buchungen Juli");
@@ -237,15 +248,22 @@ namespace Tests
         }
 
         // Runs the transfer manager (as started with "/force") until the file is backed up; what is given is queued
-        // once it has found its queue empty and waits. Then it is ended.
-        private void RunTransferManager(string fileName, Action queueWhileItWaits)
+        // once it has found its queue empty and waits. Then it is ended; whether its window showed the file is
+        // returned.
+        private bool RunTransferManager(string fileName, Action queueWhileItWaits)
         {
-            RunTransferManagerUntil(() => _service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == fileName), queueWhileItWaits);
+            bool shown = false;
+            RunTransferManagerUntil(() =>
+            {
+                shown |= Application.OpenForms.OfType<MainForm>().SelectMany(f => All(f)).Any(c => c.Text == fileName);
+                return _service.CurrentGalraliaApi.GetListOfCompletedBackups().Any(b => b.FileName == fileName);
+            }, queueWhileItWaits);
 
             BackupFileInfo backup = _service.CurrentGalraliaApi.GetListOfCompletedBackups().Single();
             Assert.Equal(fileName, backup.FileName);
             Assert.Equal("Müller GmbH", backup.BackupMetaData.CompanyName);
             Assert.Equal(0, new GalraliaOnlineBackupApiFactory().GetNumberOfQueuedActions());
+            return shown;
         }
 
         // Runs the transfer manager until the condition holds (within 60 seconds: whether it did is returned), then

@@ -688,7 +688,10 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Applicatio
                                     typeof(OperationCommand));
                         }
                         break;
-                    // The batch stopped early. The state follows whatever command the user gave.
+                    // A transfer runs or is paused, or the batch stopped early. The state follows whatever
+                    // command the user gave.
+                    case ProgressStatus.Running:
+                    case ProgressStatus.Paused:
                     case ProgressStatus.AllCanceled:
                     case ProgressStatus.CanceledDueToError:
                         switch (_galraliaOnlineBackupController.UserOperationCommand)
@@ -715,8 +718,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Applicatio
                         }
                         break;
 
-                    // Only AllDone, AllCanceled and CanceledDueToError are expected here. Any
-                    // other status throws.
+                    // Only AllDone, Running, Paused, AllCanceled and CanceledDueToError are expected
+                    // here. Any other status throws.
                     default:
                         throw new InvalidEnumArgumentException(
                             _galraliaOnlineBackupController.CurrentProgressInfo.Status.ProgressStatus.ToString(), (int)

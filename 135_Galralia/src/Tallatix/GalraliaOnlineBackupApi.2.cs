@@ -67,18 +67,19 @@ namespace Galralia.Tallatix
         NoInternetAvailable,
         // None: the callers' name for the default state
         None = InProgress,
-        // The transfer manager's names (132): Running is a transfer in progress, NothingToDo the idle queue, the
-        // errors are Error (ActionAborted: a job that failed, its ErrorStatus says why), ConnectionLost and
-        // NetworkIsDead the connection states; the queue reports none of the others.
+        // The transfer manager's names (132): Running is a transfer in progress, SomethingToDo (the queue runs a
+        // job) the same report seen from the idle window, NothingToDo the idle queue, the errors are Error
+        // (ActionAborted: a job that failed, its ErrorStatus says why), ConnectionLost and NetworkIsDead the
+        // connection states; the queue reports none of the others.
         Running = InProgress,
+        SomethingToDo = InProgress,
         NothingToDo = AllDone,
         FatalError = Error,
         JobError = Error,
         ActionAborted = Error,
         ConnectionLost = ConnectionToServerFailed,
         NetworkIsDead = NoInternetAvailable,
-        SomethingToDo = 100,
-        AllCanceled,
+        AllCanceled = 100,
         CanceledDueToError,
     }
 
