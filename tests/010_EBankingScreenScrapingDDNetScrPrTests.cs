@@ -439,23 +439,11 @@ namespace Tests
         {
             string info = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllText(info, "<ACCOUNT_INFO><FI>801010</FI><USERID>W1</USERID><PIN>5412345678 / 9999</PIN></ACCOUNT_INFO>");
-            string host = System.IO.Path.GetFullPath(System.IO.Path.Combine(typeof(DDNetScrProxyTests).Assembly.Location, "../../../../../examples/Host/bin/Release/net48/Host.exe"));
-            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + host + "\" scrproxy WebScraperBaseAddress=" + server.BaseAddress + " \"" + info + "\"")
-            {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
             try
             {
-                using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
-                {
-                    var errors = process.StandardError.ReadToEndAsync();
-                    string output = process.StandardOutput.ReadToEnd();
-                    Assert.True(process.WaitForExit(90000), output);
-                    Assert.Equal(1, process.ExitCode);
-                    Assert.EndsWith("ApplicationException: Login error", output.Trim());
-                    Assert.DoesNotContain(" at ", output + errors.Result);
-                }
+                string output = ServiceCloudComWrapperTests.RunHost("scrproxy WebScraperBaseAddress=" + server.BaseAddress + " \"" + info + "\"", null, 1);
+                Assert.Contains("ApplicationException: Login error", output);
+                Assert.DoesNotContain(" at ", output);
             }
             finally
             {
