@@ -45,6 +45,19 @@ namespace Host
             // answered with OK, and the file tells what happened.
             if (output != null && args[0] != "word")
                 Application.Idle += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+            // Without it the save-as dialog's button tells: "Speichern" is no cancel, even when the file can't be saved.
+            bool saved = false;
+            EventHandler watch = null;
+            watch = (sender, e) =>
+            {
+                SaveAsDialog dialog = Application.OpenForms.OfType<SaveAsDialog>().FirstOrDefault();
+                if (dialog == null)
+                    return;
+                Application.Idle -= watch;
+                dialog.FormClosed += (s, a) => saved = dialog.DialogResult == DialogResult.OK;
+            };
+            if (output == null)
+                Application.Idle += watch;
             try
             {
                 switch (args[0])
@@ -71,7 +84,7 @@ namespace Host
                             else
                             {
                                 control.LexExportToExcel(ref suggested, null, null, 0, 0, 1, 0, false, false);
-                                output = File.Exists(suggested) && File.GetLastWriteTimeUtc(suggested) >= started ? suggested : null;
+                                output = saved ? suggested : null;
                             }
                         }
                         break;
@@ -85,7 +98,7 @@ namespace Host
                             else
                             {
                                 grid.LexExportToExcel(ref suggested, null, null, 0, 0, 1, 0, false, false);
-                                output = File.Exists(suggested) && File.GetLastWriteTimeUtc(suggested) >= started ? suggested : null;
+                                output = saved ? suggested : null;
                             }
                         }
                         break;

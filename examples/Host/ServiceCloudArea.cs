@@ -126,7 +126,16 @@ namespace Host
                 taxId.RequestError += (sender, e) => Console.WriteLine("RequestError=" + e.Error + " " + e.ErrorDescription);
                 if (args[2] == "show")
                 {
+                    // An error of the wizard's buttons (e.g. "Service freischalten" of a service not ordered) ends it, as
+                    // the message loop does without a display; its message is printed.
+                    Exception error = null;
+                    Application.ThreadException += (sender, e) => { error = e.Exception; Application.Exit(); };
                     Console.WriteLine("Show=" + taxId.Show(IntPtr.Zero, Valvavel.ServiceCloud.Services.TaxIdNumber.TaxIdDialogMode.EmbeddedRequest));
+                    if (error != null)
+                    {
+                        Console.Error.WriteLine(error.GetType().Name + ": " + error.Message);
+                        return 1;
+                    }
                 }
                 else
                 {
