@@ -67,7 +67,8 @@ namespace VELSAFEN.Net
             { "HIUPA", "KundenID1 UPDVersion1:num UPDVerwendung1:num" },
             { "HIUPD", "KTV1|KTV|Konto|accountIdentification|S2090" + UpdKTV + " IBAN1 KundenID1|Kunden-ID Kontoart1|Kontoart Kontowaehrung1|Kontowährung NameKontoinhaber1 NameKontoinhaber2 Kontoproduktbezeichnung1|Kontoproduktbezeichnung" },
             // The layouts the scrapers write by position (0-based group and element indexes): PrivoRa's account
-            // (HISAL 5) and its card balance and bookings (HIKAU 1), dorteTia's balance (HISAL 6; BankOfScotland's and
+            // (HISAL 5) and its card balance and bookings (HIKAU 1; TorvaNo's statement joins it, groups and elements
+            // named by their numbers, STLZ1, 2... its bookings), MilesAndMore's card statement (HIKKU 1), dorteTia's balance (HISAL 6; BankOfScotland's and
             // MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's names join it), MilesAndMore's card
             // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
             // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6); SolleRex's card
@@ -75,9 +76,11 @@ namespace VELSAFEN.Net
             // (HIKAZ 5, HKKAZek); TorvaNo's cards and their balances (HITAB 5 and 6, groups and elements named by their
             // numbers), MilesAndMore's cards (HKKTU 3).
             { "HISAL:5", "KTV1(Laenderkennzeichen,Kreditinstitutscode,Unterkontomerkmal,Kontonummer)" },
-            { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1(Kontonummer,SollHaben,Wert:wrt,Waehrung,Datum:dat) KundenID1 Umsatz|buchung*(konto," +
-                "Buchungsdatum|datum:dat,Valuta|valuta:dat,wert:wrt,Betrag|betrag:wrt,Waehrung|currency,SollHaben|bdmk,saldobetrag:wrt,saldocurrency,saldobdmk," +
-                "Buchungstext1,Buchungstext2,Buchungstext3,Buchungstext4,nachsichtig:jn)" },
+            { "HIKAU:1", "_ KTV1(Kontonummer) GebuchterSaldo1|6(Kontonummer,SollHaben|1.1,Wert|1.2:wrt,Waehrung,Datum|1.4:dat) KundenID1 Umsatz|buchung|STLZ*(konto|2.1," +
+                "Buchungsdatum|datum|2.2:dat,Valuta|valuta|2.3:dat,wert:wrt,Betrag|betrag|3.2:wrt,Waehrung|currency,SollHaben|bdmk|3.3,saldobetrag:wrt,saldocurrency,saldobdmk," +
+                "Buchungstext1|4.1,Buchungstext2|4.2,Buchungstext3|4.3,Buchungstext4|4.4,nachsichtig|6.1:jn)" },
+            { "HIKKU:1", "_ KTV1(_,Kontonummer) _ _ GebuchterSaldo1(_,Wert:wrt,SollHaben,Datum:dat,Waehrung) Umsatz|StatementOfAccountRecordTransactionFieldGroup*(Kontonummer,_," +
+                "Valuta:dat,Buchungsdatum:dat,_,_,_,_,Betrag:wrt,Waehrung,SollHaben,Buchungstext1,Buchungstext2,Buchungstext3,Buchungstext4,Gebucht:jn)" },
             { "HISAL:6", "_ KTV1|Kontoverbindung(_,Kontonummer,Unterkontomerkmal,Laenderkennzeichen|Länderkennzeichen:num,Kontowaehrung,_,_,Kreditinstitutscode|BLZ) " +
                 "Kontowaehrung1|Kontowährung _ _ Kontoproduktbezeichnung1|Kontoproduktbezeichnung GebuchterSaldo1|Saldo|balance|SaldoMaster(_,Waehrung|Währung|currency," +
                 "SollHaben|Kreditkennzeichen|shift|Saldo-Betrag,Datum|date|DatumKontostandsaenderung:dat,Wert|Betrag|amount|Saldo~(ohne~evtl.~Komma):wrt)" },

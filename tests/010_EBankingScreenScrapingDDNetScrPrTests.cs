@@ -422,15 +422,21 @@ namespace Tests
             Assert.Equal("Buchhandlung am Markt", list.SelectSingleNode("//TRANSACTION/PURPOSE/TEXT").InnerText);
         }
 
-        /// <summary>TorvaNo's card (HITAB, balance HKSAL) and MilesAndMore's (HKKTU, balance DKKKS: available amount and limit) are listed and answer their balance.</summary>
+        /// <summary>
+        /// TorvaNo's card (HITAB, balance HKSAL) and MilesAndMore's (HKKTU, balance DKKKS: available amount and limit) are listed and
+        /// answer their balance and their bookings (TorvaNo's HIKAU with numbered groups, MilesAndMore's HIKKU), closing with the balance.
+        /// </summary>
         [Theory]
         [InlineData("02001000", "elvikunde", "12345678", "661234567890123")]
         [InlineData("02009000", "mmkunde", "geheim9", "5678")]
-        public void CardWrittenInTheScrapersOwnSegmentIsListedAndAnswersItsBalance(string fi, string userId, string pin, string card)
+        public void CardWrittenInTheScrapersOwnSegmentIsListedAndAnswersItsBalanceAndBookings(string fi, string userId, string pin, string card)
         {
             Assert.Equal(card, SignOnAt(fi, userId, pin).SelectSingleNode("//ACCOUNT/ACCOUNTID").InnerText);
             XmlNode value = Order("BALANCE", "<ACCOUNTID>" + card + "</ACCOUNTID>", fi).SelectSingleNode("/RESPONSE/BALANCE/VALUE");
             Assert.Equal("-123.45", value.Attributes["PREFIX"].Value + value.InnerText);
+            XmlDocument list = Order("TRANSACTION_LIST", "<ACCOUNTID>" + card + "</ACCOUNTID>", fi, From(30));
+            Assert.Equal(new[] { -78.35m, -45.10m }, list.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(Amount));
+            Assert.Equal(-123.45m, Amount(list.SelectSingleNode("//CLOSING_BALANCE/VALUE")));
         }
 
         /// <summary>Host.exe scrproxy prints a sign-on that the proxy refuses with an exception (BankOfScotland's wrong PIN) and ends with 1.</summary>
