@@ -507,6 +507,9 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Applicatio
                     // under the new command.
                     CurrentState = LazySingleton<IntermediateState>.Instance;
                     _galraliaOnlineBackupController.UserOperationCommand = OperationCommand.End;
+                    // A worker that an open problem dialog holds (ErrorState waits for the user's
+                    // answer) takes the End command too.
+                    System.Threading.Monitor.Pulse(_guiCommandLock);
                 }
             }
         }
