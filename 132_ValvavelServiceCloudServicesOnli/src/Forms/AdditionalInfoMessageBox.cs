@@ -30,12 +30,14 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Forms
             _problemLabel.SetBounds(12, 12, 336, 20);
             _problemLabel.Font = new Font(Font, FontStyle.Bold);
             _descriptionLabel.SetBounds(12, 36, 336, 60);
-            _retryButton.SetBounds(192, 104, 75, 23);
+            _retryButton.SetBounds(87, 104, 75, 23);
             _retryButton.Text = Resources.ContinueString;
-            _retryButton.Click += (sender, e) => Raise(RetryButtonPressed);
-            _cancelButton.SetBounds(273, 104, 75, 23);
+            // A button answers the problem: the dialog goes first, as the transfer manager's error state leaves only
+            // when no dialog is open.
+            _retryButton.Click += (sender, e) => { FadeOutForm(); Raise(RetryButtonPressed); };
+            _cancelButton.SetBounds(168, 104, 180, 23);
             _cancelButton.Text = Resources.FileTransferCanceledString;
-            _cancelButton.Click += (sender, e) => Raise(CancelButtonPressed);
+            _cancelButton.Click += (sender, e) => { FadeOutForm(); Raise(CancelButtonPressed); };
             Controls.AddRange(new Control[] { _problemLabel, _descriptionLabel, _retryButton, _cancelButton });
         }
 
