@@ -247,6 +247,36 @@ namespace Tests
             Assert.Equal(new[] { "Jahr.dat" }, _service.CurrentGalraliaApi.GetListOfCompletedBackups().Select(b => b.FileName));
         }
 
+        [Fact]
+        public void TransferManagerGoesOnAfterTheUserAnswersTheQuotaProblem()
+        {
+            // The store (10 MB) is nearly full: the first backup fits, the next two are over it.
+            Backup("Jahr.dat", new string('x', 10 * 1024 * 1024 - 3000), "Müller GmbH");
+            foreach (string fileName in new[] { "Mai.dat", "Juli.dat", "August.dat" })
+            {
+                File.WriteAllText(Path.Combine(_folder, fileName), new string('x', fileName == "Mai.dat" ? 500 : 3000));
+                _service.CurrentGalraliaApi.Queue(new ActionInfo(FileActionType.Backup, _folder, fileName, new BackupMetaData { CompanyName = "Müller GmbH" }));
+            }
+            var answers = new System.Collections.Generic.Queue<string>(new[] { "Fortsetzen", "Übertragung abgebrochen" });
+
+            // "Fortsetzen" goes on to the next backup (over the quota too); "Übertragung abgebrochen" leaves the window
+            // answering and waiting for jobs.
+            Assert.True(RunTransferManagerUntil(() =>
+            {
+                AdditionalInfoMessageBox problem = Application.OpenForms.OfType<AdditionalInfoMessageBox>()
+                    .FirstOrDefault(f => f.Visible && All(f).Any(c => c.Text == "Kein Speicherplatz mehr auf dem Server."));
+                if (problem != null && answers.Count > 0)
+                {
+                    string answer = answers.Dequeue();
+                    All(problem).OfType<Button>().Single(b => b.Text == answer).PerformClick();
+                    return false;
+                }
+                return answers.Count == 0 && problem == null
+                    && Application.OpenForms.OfType<MainForm>().SelectMany(f => All(f)).Any(c => c.Text == "Warte auf Aufträge");
+            }, null));
+            Assert.Equal(new[] { "Jahr.dat", "Mai.dat" }, _service.CurrentGalraliaApi.GetListOfCompletedBackups().Select(b => b.FileName).OrderBy(n => n));
+        }
+
         // Runs the transfer manager (as started with "/force") until the file is backed up; what is given is queued
         // once it has found its queue empty and waits. Then it is ended; whether its window showed the file is
         // returned.
