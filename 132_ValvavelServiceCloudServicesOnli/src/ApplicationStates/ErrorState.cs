@@ -170,12 +170,17 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Applicatio
 						MainForm.ToggleVisibilityFurtherInfoDialog(!UserClosedInfoBox, errorStatus);
 					}
 					break;
-				// Blocks on GuiCommandLock until a dialog button handler pulses it, so the failed
-				// job's report stands until the user answers (the queue drops a job over the quota
-				// and goes on). The caller must already hold that lock, as
-				// GalraliaOnlineBackupControllerServiceErrorOccured does; otherwise Monitor.Wait
-				// throws SynchronizationLockException.
 				case GuiErrorStatus.StoreExceeded:
+					MainForm.SetStatus(GuiStatus.Problem, errorStatus, GuiLightColor.Red, 0, 0, errorString);
+					MainForm.ToggleVisibilityFurtherInfoLink(true);
+					MainForm.ToggleVisibilityFurtherInfoDialog(!UserClosedInfoBox, errorStatus);
+					// As below: the failed job's report stands until the user answers (the queue drops a job over
+					// the quota and goes on).
+					Monitor.Wait(ApplicationContext.GuiCommandLock);
+					break;
+				// Blocks on GuiCommandLock until a dialog button handler pulses it. The caller
+				// must already hold that lock, as GalraliaOnlineBackupControllerServiceErrorOccured
+				// does; otherwise Monitor.Wait throws SynchronizationLockException.
 				case GuiErrorStatus.CrcError:
 				case GuiErrorStatus.FileSaveError:
 					MainForm.SetStatus(GuiStatus.Problem, errorStatus, GuiLightColor.Red, 0, 0, errorString);
