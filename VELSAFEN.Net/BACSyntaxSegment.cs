@@ -69,8 +69,9 @@ namespace VELSAFEN.Net
             // The layouts the scrapers write by position (0-based group and element indexes): PrivoRa's account
             // (HISAL 5) and its card balance and bookings (HIKAU 1; TorvaNo's statement joins it, groups and elements
             // named by their numbers, STLZ1, 2... its bookings), MilesAndMore's card statement (HIKKU 1), dorteTia's
-            // balance (HISAL 6; BankOfScotland's and MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's names join it), MilesAndMore's card
-            // limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings join it), Barclaycard's card
+            // balance (HISAL 6; BankOfScotland's and MelraRix's names join it) and its accounts (HIUPD 3; Barclaycard's
+            // names join it), MilesAndMore's card limits (HIKAZ 1; Barclaycard's and MelraRix's card balance and bookings
+            // join it), Barclaycard's card
             // balance (HIKAS 1), RaboBank's accounts (DKKKU2 6) and its statement (MT940Umsaetze 6); SolleRex's card
             // balance and bookings (HISAL 6, HIKAA 1), MelraRix's card (HIVISC 5), dorteTia's and BankOfScotland's statements
             // (HIKAZ 5, HKKAZek); TorvaNo's cards and their balances (HITAB 5 and 6, groups and elements named by their
