@@ -471,7 +471,7 @@ namespace VELSAFEN.Web.Scraper
 					{
 						bACSegment["stla." + num, "acctid"] = executingAccount.AccountNumber.Trim();
 						bACSegment["stla." + num, "postdate"] = entry.ValueDate;
-						bACSegment["stla." + num, "valutadate"] = entry.BookingDate;
+						bACSegment["stla." + num, "valutadate"] = entry.ValueDate;
 						bACSegment["stla." + num, "bookdate"] = entry.BookingDate;
 						bACSegment["stla." + num, "value"] = Math.Abs(entry.Amount);
 						bACSegment["stla." + num, "shift"] = ((entry.Amount < 0m) ? "D" : "C");
