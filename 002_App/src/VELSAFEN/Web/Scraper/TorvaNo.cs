@@ -618,7 +618,7 @@ namespace VELSAFEN.Web.Scraper
                 // parse every later POST response.
                 PostResponse += responseHandler;
                 currentDoc = Post(htmlFormFields, searchForm);
-                HtmlNode exceptionNode = currentDoc.DocumentNode.SelectSingleNode("/form[@name='search_cc_exception']");
+                HtmlNode exceptionNode = currentDoc.DocumentNode.SelectSingleNode("//form[@name='search_cc_exception']");
                 if (exceptionNode != null)
                 {
                     if (exceptionNode.InnerText.Contains("AktuellFehlende Informationen"))
@@ -859,13 +859,13 @@ namespace VELSAFEN.Web.Scraper
             private JValue DecodeString(JValue value, bool asMapKey)
             {
                 string text = value.Value<string>();
-                // A cacheable string is recorded in its unescaped form, and the token is returned
-                // as it stands. A reference to it is resolved later through GetCached.
+                // A cacheable string is recorded in its unescaped form, and the unescaped form is
+                // returned. A reference to it is resolved later through GetCached.
                 if (IsCacheable(text, asMapKey))
                 {
                     string unescaped = Unescape(text);
                     AddToCache(unescaped);
-                    return value;
+                    return new JValue(unescaped);
                 }
                 if (IsCacheReference(text))
                 {
