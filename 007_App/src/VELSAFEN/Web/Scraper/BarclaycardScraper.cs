@@ -144,7 +144,7 @@ namespace VELSAFEN.Web.Scraper
 
 			// Submit login form
 			overviewDoc = currentDoc = Post(fFields, actionUri.AbsoluteUri);
-			HandleErrorsOnPage(currentDoc);
+			overviewDoc = currentDoc = HandleErrorsOnPage(currentDoc);
 			if (currentDoc.DocumentNode.SelectSingleNode("//p[@class=\"keinZugriffKonto\"]") != null) {
 				throw new KeyValueException("InvalidConnection", "No access to card");
 			}
@@ -314,7 +314,7 @@ namespace VELSAFEN.Web.Scraper
 			{
 				// Rows are read from overviewDoc, not currentDoc, and matched on the trimmed first
 				// cell. If no row matches, only the account fields are set.
-				if (SafeSelectSingleNode(aTransaction, "table/tr/td[1]/span").InnerText.Trim() == executingAccount.AccountNumber)
+				if (SafeSelectSingleNode(aTransaction, "table/tr/td[1]/span").InnerText.Trim().Replace("&nbsp;", "") == executingAccount.AccountNumber)
 				{
 					if (!TryParseAmount(aTransaction, "table/tr/td[4]/span", out currentBalance, out currencyType, out eCCurrency))
 					{
@@ -873,7 +873,7 @@ namespace VELSAFEN.Web.Scraper
 			// Thousands points, the currency code, line breaks and non-breaking spaces are
 			// stripped before parsing, so "1.234,56 EUR" becomes "1234,56 ". Removing every "."
 			// assumes the point is never the decimal separator.
-			string currentRawString = SafeSelectSingleNode(aTransaction, xpath).InnerText.Trim().Replace("&nbsp;", "&").Replace("EUR", "").Replace("\r\n", "").Replace(".", "");
+			string currentRawString = SafeSelectSingleNode(aTransaction, xpath).InnerText.Trim().Replace("&nbsp;", "").Replace("EUR", "").Replace("\r\n", "").Replace(".", "");
 			string currency = "";
 			decimal? currentConverted = Utilities.ParseDecimal(currentRawString, ref currency);
 
@@ -901,7 +901,7 @@ namespace VELSAFEN.Web.Scraper
 				// A missing field is created as a hidden element with matching id and name. It is
 				// appended to the element that shares the form node's id, so it sits inside the
 				// form that is posted next.
-				selectedNode = currentDoc.CreateElement("tbody");
+				selectedNode = currentDoc.CreateElement("input");
 				selectedNode.SetAttributeValue("type", "hidden");
 				selectedNode.SetAttributeValue("id", elementId);
 				selectedNode.SetAttributeValue("name", elementId);
