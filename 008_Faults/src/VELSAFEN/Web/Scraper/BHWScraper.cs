@@ -102,7 +102,7 @@ namespace VELSAFEN.Web.Scraper
 				var lineOwner = Utilities.HtmlDecode(accountLine.SafeSelectSingleNode("./a[3]/span/i[2]").InnerText.Trim());
 				var index = lineOwner.IndexOf("Inhaber: ");
 				if (index != -1)
-					transResponseDKKUM.Balance = lineOwner.Substring(index + 6);
+					transResponseDKKUM.Balance = lineOwner.Substring(index + "Inhaber: ".Length);
 				transResponseDKKUM.BalanceUrl = accountLine.SafeSelectSingleNode("./a");
 				transResponseDKKUM.TransactionsUrl = accountLine.SafeSelectSingleNode("./a[2]");
 				transResponseDKKUM.LoadTransactionsUrl = accountLine.SafeSelectSingleNode("./a[4]/i[2]");
