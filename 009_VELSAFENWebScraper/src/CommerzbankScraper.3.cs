@@ -272,9 +272,11 @@ namespace VELSAFEN.Web.Scraper {
         var message = Tools.HtmlDecode(errorNode.InnerText).Trim();
         if(!String.IsNullOrEmpty(message)) {
           // This progress notice is removed so it is not reported on its own. A message that
-          // becomes empty after removal still raises the error.
+          // becomes empty after removal raises no error.
           message = message.Replace("Information wird bearbeitet.", "").Trim();
-          throw new KeyValueException("KundenOnline error: ", message);
+          if(!String.IsNullOrEmpty(message)) {
+            throw new KeyValueException("KundenOnline error: ", message);
+          }
         }
       }
     }
