@@ -153,6 +153,7 @@ namespace VELSAFEN.Web.Scraper
             catch (Exception ex)
             {
                 BACMonitor.Trace(BACMonitorTraceLevel.exception, "", ex);
+                throw;
             }
             return standingData;
         }
@@ -186,7 +187,7 @@ namespace VELSAFEN.Web.Scraper
             if ((result = FindPrimaryProduct(rootData, executingAccount)) == null)
             {
                 string address = string.Format("https://disposition.commerzbank.com/disposal/portal/pbp/paymentData/getStandingOrderData/{0}", executingAccount.IBAN);
-                PostJson(address, BaseUrl + "loadWholePaymentData");
+                Load(address);
                 // The reloaded data replaces the parameter, so only this second snapshot is
                 // searched.
                 rootData = LoadStandingData();
@@ -351,7 +352,7 @@ namespace VELSAFEN.Web.Scraper
                 amount = Convert.ToString(bACSepaOrder.Amount),
                 isoCurrencyCode = "EUR",
                 remittanceInfo = bACSepaOrder.Purpose,
-                lastExecutionDate = ""
+                lastExecutionDate = transaction.OrderSegment["TimeUnit", "ExecDay"] != null ? SepaDate.Create((string)transaction.OrderSegment["TimeUnit", "ExecDay"]).GetDateInGermanFormat() : ""
             };
             HtmlWeb.PreRequestHandler filter = delegate (BACHttpWebRequest request)
             {
@@ -394,7 +395,7 @@ namespace VELSAFEN.Web.Scraper
                 ["externalProductBranch"] = standingOrderProduct.branchCode,
                 ["csrfToken"] = PeriodSelector
             };
-            currentDoc = Post(form, CommerzbankBaseUrl + "createStandingOrder");
+            currentDoc = Post(form, BaseUrl + "createStandingOrder");
             JObject jObject = JObject.Parse(ExtractJsonPayload());
             ProcessContextId = null;
             JToken jToken = jObject.SelectToken("result.processContextId");
