@@ -176,9 +176,9 @@ namespace VELSAFEN.Web.Scraper
             {
                 // The depot number is compared without its "DE" prefix. For example, "DE12345678"
                 // matches account number "12345678".
-                if (node.SafeSelectSingleNode(".").SafeSelectSingleNode("//li[@class=\"depotnummer\"]").InnerText.Trim().Trim().Replace("DE", "").Equals(account.AccountNumber))
+                if (node.SafeSelectSingleNode(".").SafeSelectSingleNode(".//li[@class=\"depotnummer\"]").InnerText.Trim().Trim().Replace("DE", "").Equals(account.AccountNumber))
                 {
-                    depotDetailsPath = node.SelectSingleNode("//div[@class=\"plugin\"]").GetAttributeValue("data-baseurl", "");
+                    depotDetailsPath = node.SelectSingleNode(".//div[@class=\"plugin\"]").GetAttributeValue("data-baseurl", "");
                     break;
                 }
             }
@@ -218,12 +218,12 @@ namespace VELSAFEN.Web.Scraper
             foreach (var item in currentDoc.SafeSelectNodes("//article[contains(@class,'common-umsatz')]"))
             {
                 BACSwiftStatementOfHoldingsEntry statementOfHoldingsEntry = new BACSwiftStatementOfHoldingsEntry(statementOfHoldings);
-                statementOfHoldingsEntry.IdentificationOfSecurities = item.SafeSelectSingleNode("//li[@class=\"umsatz-komment\"]").InnerText.Trim();
-                statementOfHoldingsEntry.ISIN = item.SafeSelectSingleNode("//span[@class=\"ISIN\"]").InnerText.Trim();
+                statementOfHoldingsEntry.IdentificationOfSecurities = item.SafeSelectSingleNode(".//li[@class=\"umsatz-komment\"]").InnerText.Trim();
+                statementOfHoldingsEntry.ISIN = item.SafeSelectSingleNode(".//span[@class=\"ISIN\"]").InnerText.Trim();
 
                 //Parse Security Quantity
                 String unit = "";
-                decimal? securitiesQuantity = Utilities.ParseDecimal((item.SafeSelectSingleNode("//li[@class=\"umsatz-stueck\"]").InnerText), ref unit);
+                decimal? securitiesQuantity = Utilities.ParseDecimal((item.SafeSelectSingleNode(".//li[@class=\"umsatz-stueck\"]").InnerText), ref unit);
                 // An item with an unparseable quantity is skipped completely, so it adds no
                 // subentry, price or cost value.
                 if (securitiesQuantity.HasValue)
@@ -235,7 +235,7 @@ namespace VELSAFEN.Web.Scraper
                     }
                     statementOfHoldingsEntry.SetValue(unit, securitiesQuantity.Value);
 
-                    securitiesQuantity = Utilities.ParseDecimal((item.SafeSelectSingleNode("//li[@class=\"umsatz-stueck\"]").InnerText), ref unit);
+                    securitiesQuantity = Utilities.ParseDecimal((item.SafeSelectSingleNode(".//li[@class=\"umsatz-stueck\"]").InnerText), ref unit);
                     if (!securitiesQuantity.HasValue)
                     {
                         throw new ValidationException("Failed to parse securities quantity");
@@ -251,7 +251,7 @@ namespace VELSAFEN.Web.Scraper
 
                     //Parse Security Price Per Unit
                     String currencyCode = "";
-                    decimal? pricePerUnit = Utilities.ParseDecimal((item.SafeSelectSingleNode("//li[@class=\"umsatz-kurs\"]").InnerText), ref currencyCode);
+                    decimal? pricePerUnit = Utilities.ParseDecimal((item.SafeSelectSingleNode(".//li[@class=\"umsatz-kurs\"]").InnerText), ref currencyCode);
                     if (currencyCode == "Stk")
                     {
                         currencyCode = "STK";
@@ -268,7 +268,7 @@ namespace VELSAFEN.Web.Scraper
 
                     //Parse Security Price Date
                     DateTime date;
-                    if (DateTime.TryParse(item.SafeSelectSingleNode("//span[@class=\"ISIN\"]/following-sibling::*").InnerText, HtmlWebScraper.culture, System.Globalization.DateTimeStyles.None, out date))
+                    if (DateTime.TryParse(item.SafeSelectSingleNode(".//span[@class=\"ISIN\"]/following-sibling::*").InnerText, HtmlWebScraper.culture, System.Globalization.DateTimeStyles.None, out date))
                     {
                         statementOfHoldingsEntry.DateOfPrice = date;
 
@@ -281,7 +281,7 @@ namespace VELSAFEN.Web.Scraper
                     }
 
                     //Parse Security Cost Price
-                    HtmlNode safe = item.SelectSingleNode("//li[@class=\"einstandwert\"]");
+                    HtmlNode safe = item.SelectSingleNode(".//li[@class=\"einstandwert\"]");
                     // The cost value is optional. It is set only when the node exists and its
                     // number parses.
                     if (safe != null)
