@@ -114,6 +114,8 @@ namespace VELSAFEN.Web.Scraper
 
                     String strJsonGeneratePTanChallengeInfo = PostJson(strPTanChallengeUrl, BaseUrl
                         + StringLookup.Lookup.GetScraperCaption(35524));
+
+                    this.PreRequest -= ptanHandler;
                 }
 
                 // This challenge text is set whether or not a session token was found.
