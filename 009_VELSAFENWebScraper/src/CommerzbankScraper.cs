@@ -279,7 +279,7 @@ namespace VELSAFEN.Web.Scraper
 					}
 					HtmlNode htmlNode2 = item2.SafeSelectSingleNode(".//div[@class='right']");
 					string text5 = null;
-					HtmlNode htmlNode3 = item2.SelectSingleNode(".//span[contains(@id,'BIC')]");
+					HtmlNode htmlNode3 = item2.SelectSingleNode(".//span[contains(@id,'IBAN')]");
 					if (htmlNode3 != null)
 					{
 						text5 = htmlNode3.InnerText.Replace(" ", "").Trim();
