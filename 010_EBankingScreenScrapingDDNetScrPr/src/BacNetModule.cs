@@ -39,6 +39,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
     private DialogAccountType m_accountType;
     private DDNetDialogDataProvider m_dialogDataProvider;
     private bool m_bIsTanUsed;
+    private static readonly object s_dialogDataProviderLock = new object();
 		#endregion Class Member Variables
 
 		#region Class Constructor
@@ -540,15 +541,18 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
               // BACBanking.DialogDataProvider is process-wide, so this module's provider is
               // installed only for this one Execute call. The finally block puts the previous
               // provider back even if Execute throws.
-              BACDialogDataProvider oldProvider = BACBanking.DialogDataProvider;
-              BACBanking.DialogDataProvider = m_dialogDataProvider;
-              try
+              lock (s_dialogDataProviderLock)
               {
-                bacResult = m_iDialog.Execute(bacSegment);
-              }
-              finally
-              {
-                BACBanking.DialogDataProvider = oldProvider;
+                BACDialogDataProvider oldProvider = BACBanking.DialogDataProvider;
+                BACBanking.DialogDataProvider = m_dialogDataProvider;
+                try
+                {
+                  bacResult = m_iDialog.Execute(bacSegment);
+                }
+                finally
+                {
+                  BACBanking.DialogDataProvider = oldProvider;
+                }
               }
 
               // This must follow Execute, because the flag is only final once the provider
