@@ -75,7 +75,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
                 segment["Zahlungsbetrag1", "Wert1"] = ((object)amount);
                 segment["Zahlungsbetrag1", "Waehrung1"] = ((object)currency);
                 segment["Textschluessel1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY", "")));
-                segment["Textschluesselergaenzung", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY_SUPPLEMENT", "")));
+                segment["Textschluesselergaenzung1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY_SUPPLEMENT", "")));
                 // Only the first four PURPOSE/TEXT nodes are used; any further lines are dropped,
                 // and missing ones become empty strings.
                 segment["Verwendungszweck1", "Zeile1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[1]", "")));
