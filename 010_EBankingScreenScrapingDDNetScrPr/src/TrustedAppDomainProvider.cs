@@ -19,6 +19,9 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
         // Static members are 'eagerly' initialized
         private static Int32 _iRefCount = 0;
 
+        // Set once this instance has given back its share of the domain.
+        private Boolean _released = false;
+
 		public TrustedAppDomainProvider()
 		{
             // Only the first live instance creates the domain; later ones reuse it.
@@ -33,6 +36,11 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
 
         private void ReleaseAppDomain()
         {
+            if (_released)
+            {
+                return;
+            }
+            _released = true;
             _iRefCount -= 1;
             // The domain is unloaded once the last instance releases it; the next constructor then
             // creates a fresh one.

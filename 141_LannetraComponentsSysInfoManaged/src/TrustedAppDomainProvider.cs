@@ -14,6 +14,9 @@ namespace Lannetra.Components.SysInfo.ManagedBridge
         /// </summary>
         private static int _iRefCount = 0;
 
+        // Set once this instance has given back its share of the domain.
+        private bool _released = false;
+
         public TrustedAppDomainProvider()
         {
             // Only the first instance creates the domain; later ones reuse it.
@@ -58,7 +61,12 @@ namespace Lannetra.Components.SysInfo.ManagedBridge
 
         private void destructor()
         {
-            // Each instance must be disposed exactly once, or the count drifts.
+            // A second Dispose of the same instance gives nothing back again.
+            if (_released)
+            {
+                return;
+            }
+            _released = true;
             _iRefCount--;
             if (_iRefCount == 0)
             {
