@@ -21,5 +21,17 @@ namespace Tests
             Assert.Equal(2L, b["v"]);
             Assert.Equal("x", json.GetString("missing", "x"));
         }
+
+        [Fact]
+        public void ParsesEmptyContainersFalseInArraysAndScriptFunctions()
+        {
+            var json = new Json("{\"list\": [], \"o\": {}, \"flags\": [false, true]}");
+            Assert.Empty(json.GetArray("list"));
+            Assert.Empty((Dictionary<string, object>) json.GetObject("o"));
+            Assert.Equal(new object[] { false, true }, json.GetArray("flags"));
+            // Script dialect: a function is kept as its text, whitespace dropped.
+            var script = new Json("{f: [function() { if (a) { b } else { c } d }]}", true);
+            Assert.Equal("function(){if(a){b}else{c}d}", script.GetString("f"));
+        }
     }
 }

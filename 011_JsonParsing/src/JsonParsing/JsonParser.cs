@@ -40,13 +40,12 @@ namespace JsonParsing
 
         public Dictionary<string, object> ParseObject()
         {
-            Dictionary<string, object> result = null;
+            Dictionary<string, object> result = new Dictionary<string, object>();
             if (!Accept('{'))
             {
                 throw new ArgumentException("Unable to decode Json string; Missing starting '{'; byte offset: " + position + ".");
             }
-            // With "{}" result stays null, so an empty object comes back as null, not an empty
-            // dictionary.
+            // With "{}" an empty dictionary is returned.
             if (!IsNext('}'))
             {
                 // populate a new Dictionary with 5 entries, bump it up as necessary.
@@ -81,12 +80,17 @@ namespace JsonParsing
             }
             switch (Peek())
             {
-                // "[]" likewise yields null instead of a list.
+                // "[]" likewise yields an empty list.
                 case ']':
+                    result = new List<object>();
                     break;
-                // A leading 'f' is always taken as a function, never as false; in the script
+                // A leading "function" is taken as a function; in the script
                 // dialect the function's source text is returned as a string instead of a list.
                 case 'f':
+                    if (!json.Substring(position).StartsWith("function", StringComparison.Ordinal))
+                    {
+                        goto default;
+                    }
                     if (!javaScriptDialect || noJavaScriptFunctions)
                     {
                         throw new ArgumentException("Unable to decode Json string; " +
@@ -127,7 +131,7 @@ namespace JsonParsing
             // Parameters are copied with whitespace removed: "function(a, b)" becomes
             // "function(a,b)". Meeting '(' first with nothing copied throws.
             builder.Append(ReadUntilEither('(', ')'));
-            if (builder.ToString().EndsWith("("))
+            if (builder.ToString().EndsWith("(") && IsNext('('))
                 throw new ArgumentException("Unknown error.");
             Accept(')');
             builder.Append(")");
@@ -140,13 +144,12 @@ namespace JsonParsing
             Accept('{');
             builder.Append("{");
             builder.Append(ReadUntilEither('{', '}'));
-            if (IsNext('{'))
+            while (IsNext('{'))
             {
-                Accept('{');
-                builder.Append("{");
                 builder.Append(ParseFunctionBody());
+                builder.Append(ReadUntilEither('{', '}'));
             }
-            ReadUntil('}', true, false);
+            Accept('}');
             builder.Append("}");
             return builder.ToString();
         }
