@@ -1,6 +1,6 @@
 // Stand-in for the Visa card portal kreditkarte.draratia.de (scraper SolleRex, 012): log-in with the account number
-// in three fields and the card number, the overview table of the cards (balance and its details), a card's
-// turnovers as a table fragment, log-out. The portal shows amounts as the card account books them: what the card owes
+// in three fields and the card number, the overview table of the cards, a card's turnovers as a table fragment with
+// the card's balance and its details, log-out. The portal shows amounts as the card account books them: what the card owes
 // and its charges positive, credits negative (the scraper marks a negative amount C).
 using System;
 using System.Collections.Generic;
@@ -59,7 +59,8 @@ namespace Stubs.WebSites
                     foreach (CardBooking b in shown.Between(null, null))
                         rows.AppendFormat(German, "<tr><td><div class='ss_expanded_transaction_content_row_value'>{0:dd.MM.yyyy}</div></td><td>{1:dd.MM.yyyy}</td>" +
                             "<td class='ss_std_content_display_title'>Ums\u00e4tze</td><td><span>{2:N2}</span> {3}</td><td>{4}</td></tr>", b.Date, b.ValueDate, -b.Amount, b.Currency, WebSiteServer.Escape(b.Text));
-                    return SiteResponse.Html("<table><tbody>" + rows + "</tbody></table>");
+                    return SiteResponse.Html(string.Format(German, "<table><tbody>{0}</tbody></table><div id='ss_overview_uebersicht'><table><tr><td>Saldo</td><td>{1:N2}</td></tr></table>" +
+                        "<table><tr><td><div class='ss_std_content_value'><span>EUR</span></div></td></tr></table></div>", rows, -shown.Balance));
                 case "ibs-app/nc/logout":
                     if (customer != null)
                         LogOuts++;
@@ -70,7 +71,7 @@ namespace Stubs.WebSites
         }
 
         /// <summary>The page after log-in: a head line with the log-out button, and the table of the cards, each row with
-        /// its select form (field kk), the card, the balance's date, the limit, the balance and its details.</summary>
+        /// its select form (field kk), the card, the balance's date, the limit and the balance.</summary>
         private static SiteResponse Overview(CardCustomer customer)
         {
             StringBuilder rows = new StringBuilder();
@@ -79,9 +80,7 @@ namespace Stubs.WebSites
                 Card card = customer.Cards[i];
                 string number = string.Join(" ", Enumerable.Range(0, 4).Select(n => card.Number.Substring(n * 4, 4)));
                 rows.AppendFormat(German, "<tr class='row'><td><form method='post' action='/ibs-app/nc/karte'><input type='hidden' name='kk' value='{0}'/></form></td>" +
-                    "<td href='/ibs-app/nc/umsaetze?kk={0}'>{1} {2}</td><td>{3:dd.MM.yyyy}</td><td>2.000,00 EUR</td><td><span>{4:N2}</span> EUR</td>" +
-                    "<td><div id='ss_overview_uebersicht'><table><tr><td>Saldo</td><td>{4:N2}</td></tr></table>" +
-                    "<table><tr><td><div class='ss_std_content_value'><span>EUR</span></div></td></tr></table></div></td></tr>",
+                    "<td href='/ibs-app/nc/umsaetze?kk={0}'>{1} {2}</td><td>{3:dd.MM.yyyy}</td><td>2.000,00 EUR</td><td><span>{4:N2}</span> EUR</td></tr>",
                     i, WebSiteServer.Escape(card.Name), number, DateTime.Today, -card.Balance);
             }
             return Page("<table class='kopf'><tr><td>Visa Online</td><td>Willkommen</td><td><form method='get' action='/ibs-app/nc/logout'>" +

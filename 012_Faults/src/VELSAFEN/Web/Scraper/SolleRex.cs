@@ -284,9 +284,9 @@ namespace VELSAFEN.Web.Scraper
                     upd["Konto", "KIK Bankleitzahl (-oder Kreditinstitutscode)"] = contact.BankCode;
                     upd["Kontoart", 1] = "Kreditkarte";
                     upd["Kontoinhaber1", 1] = "Unbekannt";
-                    // Group 3 is the third block of four digits or asterisks, not the name. If the
-                    // name regex did not match, Groups[3].Value is an empty string.
-                    SetAccountOwner(upd, accountNameMatch.Groups[3].Value);
+                    // Group 6 is the holder name after the card number. If the
+                    // name regex did not match, Groups[6].Value is an empty string.
+                    SetAccountOwner(upd, accountNameMatch.Groups[6].Value);
                     upd["Kreditlinie", 1] = stopLink;
                     Utilities.AppendTransactionsToUpd(upd, new string[] { "HKSAL", "DKKKU" });
                     // With version 0 the account is returned as an HIUPD segment. Otherwise it is
@@ -419,7 +419,7 @@ namespace VELSAFEN.Web.Scraper
                             MSGRMKKKUMaster["KontoMaster1", 1] = contact.UserID;
                             MSGRMKKKUMaster["Zugelassene_Kontomerkmale1", 1] = contact.UserID;
 
-                            HtmlNode uebersichtTable = HtmlWebScraper.SafeSelectSingleNode(row, ".//div[@id=\"ss_overview_uebersicht\"]");
+                            HtmlNode uebersichtTable = HtmlWebScraper.SafeSelectSingleNode(transaktionstabelle.DocumentNode, ".//div[@id=\"ss_overview_uebersicht\"]");
 
                             string saldenWaehrung = HtmlWebScraper.SafeSelectSingleNode(uebersichtTable, "./table[2] //div[@class=\"ss_std_content_value\"]/span").InnerText.Trim();
                             decimal? saldo = Utilities.ParseDecimal(uebersichtTable.InnerText.Trim(), ref saldenWaehrung);
@@ -462,7 +462,7 @@ namespace VELSAFEN.Web.Scraper
                                         int lastMonth = DateTime.ParseExact(pStart, "dd.MM.", System.Globalization.CultureInfo.GetCultureInfo("de-DE")).Month;
                                         // Int16.Parse allows years only up to 32767. The value is
                                         // then widened to int.
-                                        int year = Int16.Parse(pEnd);
+                                        int year = Int16.Parse(pEnd.Substring(pEnd.LastIndexOf('.') + 1));
 
                                         DateTime endOfPeriod = new DateTime(year, lastMonth, DateTime.DaysInMonth(year, lastMonth));
 
