@@ -132,8 +132,7 @@ namespace VELSAFEN.Web.Scraper
         protected override void Login( BACMessage message )
         {
             // A page that shows the box class before login counts as "site unavailable". After
-            // posting the credentials, the same class is required, so its meaning is reversed
-            // between the two checks.
+            // posting the credentials, the same class means the login did not get through.
             currentDoc = CheckHtmlResult( Load( "https://" + Host ) );
 
             if ( currentDoc.DocumentNode.SelectSingleNode( "//*[@class = 'box']" ) != null )
@@ -157,8 +156,8 @@ namespace VELSAFEN.Web.Scraper
             if ( captchaNode != null )
                 currentDoc = CheckHtmlResult( Load( captchaNode ) );
 
-            // After login, a missing box element means the login did not get through.
-            if ( currentDoc.DocumentNode.SelectSingleNode( "//*[@class = 'box']" ) == null )
+            // After login, a box element means the login did not get through.
+            if ( currentDoc.DocumentNode.SelectSingleNode( "//*[@class = 'box']" ) != null )
                 throw new DetailedException( "Fehler im TAN-Verfahren", "Zugang zur Web-Seite derzeit gesperrt.\nDKB.de derzeit nicht erreichbar." );
         }
 
@@ -194,7 +193,7 @@ namespace VELSAFEN.Web.Scraper
  
                     // The result of this load is not passed through CheckHtmlResult, unlike the
                     // form post in the else branch.
-                    currentDoc = ( Load( HtmlWebScraper.SafeSelectSingleNode( logoutNode, "//a[@href]" ) ) );
+                    currentDoc = ( Load( HtmlWebScraper.SafeSelectSingleNode( logoutNode, ".//a[@href]" ) ) );
                 }
                 else
                 {
