@@ -55,9 +55,12 @@ namespace EBalanceBusinessLogic
             {
                 // The Contains check keeps each element once and skips revisiting takeover
                 // elements already recorded by an earlier edit.
-                if (CollectElementsChanged && !ElementsChanged.Contains(gaapElement))
+                if (CollectElementsChanged)
                 {
-                    ElementsChanged.Add(gaapElement);
+                    if (!ElementsChanged.Contains(gaapElement))
+                    {
+                        ElementsChanged.Add(gaapElement);
+                    }
                     // Takeover elements fed by this element are recorded together with every
                     // element in their calculation, since all of them change when it changes.
                     foreach (string t in EBalanceConfiguration.Instance.GetTakeoverElementToElements(gaapElement.Id))
