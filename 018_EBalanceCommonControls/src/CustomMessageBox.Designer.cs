@@ -610,7 +610,7 @@ namespace EBalanceCommon.Controls
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             BackColor = SystemColors.Window;
-            CancelButton = btn1;
+            CancelButton = btn3;
             ClientSize = new Size(400, 200);
             Controls.Add(panel1);
             FormBorderStyle = FormBorderStyle.None;
