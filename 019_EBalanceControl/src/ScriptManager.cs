@@ -2274,7 +2274,8 @@ namespace EBalanceControl
           var pathAndFilename = Path.Combine(FilesManager.GetWorkingFolder(), "EBalance.xbrl");
           // The file is written after the string is taken, so the returned text and the saved file
           // come from the same report.
-          report.Save(pathAndFilename);
+          if (report != null)
+            report.Save(pathAndFilename);
           return xmlReport;
         }
       }
