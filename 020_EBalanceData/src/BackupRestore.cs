@@ -608,12 +608,26 @@ namespace EBalanceData
                 string zipFileName = GetZipFileNameOpenDialog();
                 // Order matters: the archive is checked before anything is deleted, and the
                 // working folder's *.xml files are removed only after the user confirmed, so a
-                // cancelled restore leaves the data untouched.
-                if ( !string.IsNullOrEmpty(zipFileName) && CheckComment(zipFileName, true)
-                     && ClearFolder(_workingFolder,"*.xml")
-                     && UnzipFiles(_workingFolder, zipFileName) )
+                // cancelled restore leaves the data untouched. The current *.xml files are first
+                // saved to a temporary archive and put back if the extraction fails.
+                if ( !string.IsNullOrEmpty(zipFileName) && CheckComment(zipFileName, true) )
                 {
-                    return true;
+                    string safetyZipFileName = Path.GetTempFileName();
+                    if ( ZipFiles(_workingFolder, "*.xml", safetyZipFileName)
+                         && ClearFolder(_workingFolder, "*.xml") )
+                    {
+                        bool restored = UnzipFiles(_workingFolder, zipFileName);
+                        if ( !restored )
+                        {
+                            ClearFolder(_workingFolder, "*.xml");
+                            UnzipFiles(_workingFolder, safetyZipFileName);
+                        }
+
+                        File.Delete(safetyZipFileName);
+                        return restored;
+                    }
+
+                    File.Delete(safetyZipFileName);
                 }
             }
 
