@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using EBalanceData;
+using EBalanceData.Common;
 using EBalanceData.Migration;
 using EBalanceData.Model;
 using EBalanceData.Model.Enums;
@@ -147,6 +148,15 @@ namespace Tests
             // The new year takes the previous year's company data over.
             Assert.Equal("2017", FilesManager.GetPreviousYearFolderName());
             Assert.Equal(LegalForms.KSt, GcdElementsRepository.Instance.GetLegalForms());
+        }
+
+        [Fact]
+        public void FootnoteKeepsOnlyAllowedMarkup()
+        {
+            // An editor's footnote: a quoted font name, a style of disallowed properties before another attribute, a line break.
+            string xml = new Footnote().ConvertHtmlToXElement("<html><body><p style=\"color: red\" class=\"x\">A<br/></p>" +
+                "<p style=\"font-family: &quot;Arial&quot;; text-align: center\">B</p></body></html>").ToString(SaveOptions.DisableFormatting);
+            Assert.Equal("<html><body><p>A</p><p style=\"text-align : center; \">B</p></body></html>", xml);
         }
     }
 }

@@ -141,7 +141,7 @@ namespace EBalanceData.Common
         {
             IList<string> allowedAttributes = _allowHtmlTagsWithAttributes[descendant.Name.LocalName];
             IList<XAttribute> attributesToRemove = new List<XAttribute>();
-            foreach (XAttribute attribute in descendant.Attributes())
+            foreach (XAttribute attribute in descendant.Attributes().ToList())
             {
                 if (allowedAttributes.Contains(attribute.Name.LocalName))
                 {
@@ -238,7 +238,7 @@ namespace EBalanceData.Common
             string htmlResult = rootElement.ToString();
             foreach (string notAllowedTag in notAllowHtmlTags)
             {
-                htmlResult = htmlResult.Replace("<" + notAllowedTag + ">", "").Replace("</" + notAllowedTag + ">", "");
+                htmlResult = htmlResult.Replace("<" + notAllowedTag + ">", "").Replace("</" + notAllowedTag + ">", "").Replace("<" + notAllowedTag + " />", "");
             }
             return htmlResult;
         }
