@@ -338,7 +338,7 @@ namespace EBalanceData.Common
 
                 try
                 {
-                    // Escaping must happen before HtmlDecode. It keeps the entities for &, < and >
+                    // Escaping must happen before HtmlDecode. It keeps the entities for &, <, > and "
                     // as entities after decoding, so they stay text and do not turn into markup.
                     ReplaceXmlSpecialChar(ref htmlContent);
                     // MaxCharactersFromEntities caps how much text entity expansion may produce
@@ -363,11 +363,12 @@ namespace EBalanceData.Common
         private static void ReplaceXmlSpecialChar(ref string htmlContent)
         {
             // Each "&amp;" becomes "&amp;amp;", which HtmlDecode turns back into "&amp;". "&amp;"
-            // must be replaced first, or the output of the next two replacements would be escaped
+            // must be replaced first, or the output of the following replacements would be escaped
             // a second time.
             htmlContent = htmlContent.Replace("&amp;", "&amp;amp;");
             htmlContent = htmlContent.Replace("&lt;", "&amp;lt;");
             htmlContent = htmlContent.Replace("&gt;", "&amp;gt;");
+            htmlContent = htmlContent.Replace("&quot;", "&amp;quot;");
         }
 
         /// <summary>
