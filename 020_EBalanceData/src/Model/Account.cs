@@ -216,8 +216,8 @@ namespace EBalanceData.Model
                     return thisIdValue.CompareTo(otherIdValue);
                 }
                 // Non-numeric ids compare by ordinal string; a numeric this against a non-numeric
-                // other returns 1 as well.
-                return 1;
+                // other returns 1, so a non-numeric this sorts before a numeric other.
+                return -1;
             }
 
             // Without digits, or when digits exceed the int range, the Id is not a number.
