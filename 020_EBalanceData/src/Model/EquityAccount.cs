@@ -242,6 +242,7 @@ namespace EBalanceData.Model
             }
 
             // Berechnung Belegungsbogen: Jahresendbetrag (sum) = Beginn (begin) + Einlagen (deposits) – Entnahmen (withdrawals) + Verändrung Klg 6 b RüZinv (capAdjust6bRes) + Ergebnisanteile (incomeShare) + Kapitalbewegungen (capitalMovements) + Kapitalanpassung sonstige (capitalAdjustmentOther)
+            this.SumYearEnd = null;
             this.SumYearEnd = this.SumYearEnd.Add(this.Begin);
             // Withdrawals are subtracted and every other movement is added; for example begin
             // 1000, deposits 200 and withdrawals 50 give 1150.
