@@ -323,7 +323,7 @@ namespace EBalanceData.Model
                             // trade value shows the trade-to-tax difference alone. With TradeValue
                             // 100 and a difference of -20 the tax view shows 80; with TradeValue
                             // null it shows -20.
-                            displayValue = displayValue == null ? statementOfChangesValue.DifferenceTradeToTaxValue : displayValue + statementOfChangesValue.DifferenceTradeToTaxValue;
+                            displayValue = displayValue == null ? statementOfChangesValue.DifferenceTradeToTaxValue : displayValue + (statementOfChangesValue.DifferenceTradeToTaxValue ?? 0);
                         }
                     break;
             }
