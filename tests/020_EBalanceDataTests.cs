@@ -158,5 +158,19 @@ namespace Tests
                 "<p style=\"font-family: &quot;Arial&quot;; text-align: center\">B</p></body></html>").ToString(SaveOptions.DisableFormatting);
             Assert.Equal("<html><body><p>A</p><p style=\"text-align : center; \">B</p></body></html>", xml);
         }
+
+        [Fact]
+        public void SavesFirstEquityAccountFigure()
+        {
+            OpenNew();
+            var account = new EquityAccount { Id = "de-gaap-ci_table.kke.allKindsOfEquityAccounts.limitedPartners" };
+            account.SetValues(new XElement("KindsOfEquityAccounts", new XElement("Columns", new XElement("Column",
+                new XAttribute("Id", "de-gaap-ci_table.kke.sumEquityAccounts.sumYearEnd.begin"), new XAttribute("Value", "1000")))));
+            EquityAccountsRepository.Instance.SaveEquityAccount(new Shareholder { Occurrence = 1 }, account);
+
+            XElement stored = FilesManager.GetEquityAccountsData().Descendants("KindsOfEquityAccounts").Single();
+            Assert.Equal(account.Id, (string)stored.Attribute("Id"));
+            Assert.Equal("1000", (string)stored.Descendants("Column").Single().Attribute("Value"));
+        }
     }
 }

@@ -244,7 +244,7 @@ namespace EBalanceData.Repositories
       }
       xShareholder.Add(equityAccount.GetValuesAsXml());
 
-      FilesManager.SetEquityAccountsData(document);
+      FilesManager.SetEquityAccountsData(parent.Document);
     }
 
     /// <summary>
