@@ -172,5 +172,14 @@ namespace Tests
             Assert.Equal(account.Id, (string)stored.Attribute("Id"));
             Assert.Equal("1000", (string)stored.Descendants("Column").Single().Attribute("Value"));
         }
+
+        [Fact]
+        public void ChosenTaxReconciliationOffersItsSection()
+        {
+            OpenNew();
+            const string Report = "de-gcd_genInfo.report.id.reportElement.reportElements.";
+            EBalanceTestFolder.SetGcd("de-gcd_genInfo.report.id.reportElement", Report + "B, " + Report + "GuV, " + Report + "STU");
+            Assert.True(GcdElementsRepository.Instance.GetAvailableSections().HasFlag(SectionType.Reconciliation));
+        }
     }
 }

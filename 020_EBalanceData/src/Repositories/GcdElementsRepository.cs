@@ -427,8 +427,8 @@ namespace EBalanceData.Repositories
         public SectionType GetAvailableSections()
         {
             // The balance sheet is always available. The other sections are added as flags
-            // according to the statement type and the selected report elements. The supplement
-            // balance report enables the Reconciliation section.
+            // according to the statement type and the selected report elements. The
+            // reconciliation report enables the Reconciliation section.
             SectionType availableSections = SectionType.BalanceSheet;
 
             if (GetStatementType() == StatementType.Closing)
@@ -451,7 +451,7 @@ namespace EBalanceData.Repositories
                 availableSections |= SectionType.AppropriationOfNetProfit;
             }
 
-            if (HasSupplementBalance())
+            if (HasReconciliation())
             {
                 availableSections |= SectionType.Reconciliation;
             }
