@@ -71,7 +71,7 @@ namespace EBalanceData.Repositories
                 gaapElement.Footnote = supplementBalanceElement.Footnote;
                 // Value holds the HTML body without its tags around it; Footnote keeps the full
                 // formatted source.
-                gaapElement.Value = GetFootnoteAsText((string) supplementBalanceElement.Value);
+                gaapElement.Value = GetFootnoteAsText((string) supplementBalanceElement.Footnote);
                 SaveInFile(gaapElement);
             }
         }
@@ -84,9 +84,13 @@ namespace EBalanceData.Repositories
         private string GetFootnoteAsText(string text)
         {
             string textFrame = string.Empty;
-            // If "<body>" is missing, IndexOf returns -1 and start becomes 5, so the check must
-            // rely on end; for example "<body>\nAbc\n</body>" yields "Abc".
-            int start = text.IndexOf("<body>", StringComparison.Ordinal) + "<body>".Length;
+            // If "<body>" is missing, start stays -1 and the check fails; for example
+            // "<body>\nAbc\n</body>" yields "Abc".
+            int start = text.IndexOf("<body>", StringComparison.Ordinal);
+            if (start >= 0)
+            {
+                start += "<body>".Length;
+            }
             int end = text.LastIndexOf("</body>", StringComparison.Ordinal);
             // Text without a matching body yields an empty string.
             if (start >= 0 && end >= 0 && start < end)
