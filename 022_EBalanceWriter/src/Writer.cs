@@ -314,7 +314,7 @@ namespace EBalanceWriter
 			// An empty value with no required option still writes one nil element from the last
 			// option so the group is not empty. When some option is required, the loop below
 			// writes the required options, nil unless selected.
-			if (string.IsNullOrEmpty(gcdElement.Value!.ToString())) {
+			if (string.IsNullOrEmpty(gcdElement.Value?.ToString())) {
 				if (!gcdElement.NodeOptions.Any(o => o.Required)) {
 					WriteGcdOption(reportElement, gcdElement, new List<string?>(), gcdElement.NodeOptions.LastOrDefault());
 					return;
@@ -323,7 +323,7 @@ namespace EBalanceWriter
 
 			// The value is a comma-separated list of option ids, e.g. "a, b" gives ["a", "b"]
 			// after trimming; an option is written when it is required or listed.
-			IList<string?> selectedItems = gcdElement.Value!.ToString()!.Split(',').Select(e => (string?)e.Trim()).ToList();
+			IList<string?> selectedItems = (gcdElement.Value?.ToString() ?? "").Split(',').Select(e => (string?)e.Trim()).ToList();
 			foreach (TreeNodeOption option in gcdElement.NodeOptions) {
 				if (option.Required || selectedItems.Contains(option.Id)) {
 					WriteGcdOption(reportElement, gcdElement, selectedItems, option);
