@@ -66,6 +66,15 @@ namespace ControlBar {
         
         void CancelEvent();
         
+        [System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.BOOL")]
+        int TbVisible {
+            [return: System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.BOOL")]
+            get;
+            [param: System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.BOOL")]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
+        
         /// <summary>
         /// UnmanagedType.Struct on an object parameter marshals it as a VARIANT. Any
         /// VARIANT-convertible value may be passed, and null goes across as VT_EMPTY. The return
@@ -117,6 +126,15 @@ namespace ControlBar {
         public virtual extern MenuItem item([System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.UINT")] [System.Runtime.InteropServices.InAttribute()] uint Id);
         
         public virtual extern void Remove([System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.UINT")] [System.Runtime.InteropServices.InAttribute()] uint Id);
+        
+        [System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.BOOL")]
+        public virtual extern int TbVisible {
+            [return: System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.BOOL")]
+            get;
+            [param: System.Runtime.InteropServices.ComAliasNameAttribute("ControlBar.BOOL")]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
         
         public virtual extern void CancelEvent();
         
