@@ -231,6 +231,8 @@ namespace Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog
                 if (value != null)
                 {
                     value.PropertyChanged += ProceedButtonVisibility;
+                    _buttonProceed.Enabled = value.ProceedButtonVisible;
+                    progressBar1.Visible = value.ProgressBarVisible;
                 }
             }
         }
