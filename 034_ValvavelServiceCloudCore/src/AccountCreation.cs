@@ -41,7 +41,7 @@ namespace Valvavel.ServiceCloud.Core
                 if (_regService == null)
                 {
                     // Register service
-                    using (_regService = new RegistrationService())
+                    _regService = new RegistrationService();
                     {
                         // Timeout in milliseconds, 30 seconds.
                         _regService.Timeout = 30000;
@@ -256,8 +256,7 @@ namespace Valvavel.ServiceCloud.Core
         #region IDisposable Methods
 
         /// <summary>
-        /// Disposes the cached registration proxy, which may already have been disposed when it was
-        /// created.
+        /// Disposes the cached registration proxy.
         /// </summary>
         public void Dispose()
         {
