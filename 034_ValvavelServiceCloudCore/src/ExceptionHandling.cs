@@ -44,9 +44,13 @@ namespace Valvavel.ServiceCloud.Core
             string[] exErrorIdentifier = exception.ErrorIdentifier.Split('.');
             string errorCodeAsString = exErrorIdentifier[exErrorIdentifier.Length - 1];
 
-            // Enum.Parse throws ArgumentException when the last segment is not an ErrorCode name,
-            // so an unknown identifier escapes instead of returning false.
-            ErrorCode errorCode = (ErrorCode) Enum.Parse(typeof (ErrorCode), errorCodeAsString);
+            // When the last segment is not an ErrorCode name, the error cannot be resolved
+            // and false is returned.
+            ErrorCode errorCode;
+            if (!Enum.TryParse(errorCodeAsString, out errorCode))
+            {
+                return false;
+            }
             switch (errorCode)
             {
                 case ErrorCode.ExApiAccountNotPersonalized:
