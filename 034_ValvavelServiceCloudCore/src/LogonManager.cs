@@ -76,10 +76,11 @@ namespace Valvavel.ServiceCloud.Core {
                 case Credentials.LogonMode.UsePersonalAccount:
                     bool hasValidCertificate = Certificate.CertificateExists();
 
-                    // hasValidCertificate keeps its earlier value after deletion, so an invalid
-                    // certificate is deleted but account creation below is not triggered for it.
+                    // hasValidCertificate is cleared after deletion, so an invalid certificate
+                    // is deleted and account creation below is triggered for it.
                     if (hasValidCertificate && !Certificate.IsValid()) {
                         Certificate.DeleteCertificate();
+                        hasValidCertificate = false;
                     }
 
                     if (!hasValidCertificate) {
