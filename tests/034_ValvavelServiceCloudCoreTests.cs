@@ -75,6 +75,37 @@ namespace Tests
         }
 
         [Fact]
+        public void ServiceInfoAskedOnTheAnswerOfAnotherArrivesToo()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            var arrived = new System.Collections.Generic.List<string>();
+            var done = new ManualResetEvent(false);
+            EventHandler<GetServiceInfoCompletedEventArgs> handler = (sender, e) =>
+            {
+                arrived.Add(e.ServiceId);
+                if (e.ServiceId == "SIDN0025")
+                {
+                    Platform.GetServiceInfoAsync("SIDN0024");
+                }
+                else
+                {
+                    done.Set();
+                }
+            };
+            Platform.GetServiceInfoCompleted += handler;
+            try
+            {
+                Platform.GetServiceInfoAsync("SIDN0025");
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(20)), string.Join(",", arrived));
+            }
+            finally
+            {
+                Platform.GetServiceInfoCompleted -= handler;
+            }
+            Assert.Equal(new[] { "SIDN0025", "SIDN0024" }, arrived);
+        }
+
+        [Fact]
         public void PortalLinksComeFromTheServer()
         {
             Assert.Equal(Server.BaseUrl + "administration", Platform.Url[UrlType.AccountManagementUrl].OriginalString);

@@ -373,7 +373,12 @@ namespace Valvavel.ServiceCloud.Core
         {
             GetAvailableServices(false);
             IServiceInfo serviceInfo;
-            if (!_serviceInfoDictionary.TryGetValue(serviceid, out serviceInfo))
+            bool found;
+            lock (serviceInfoLock)
+            {
+                found = _serviceInfoDictionary.TryGetValue(serviceid, out serviceInfo);
+            }
+            if (!found)
             {
                 throw new ServiceCloudException(ErrorCode.UnknownServiceInfoId, string.Format(CultureInfo.InvariantCulture,
                                                                                                             "no serviceInfo found for GetServiceInfo({0})",
@@ -408,7 +413,9 @@ namespace Valvavel.ServiceCloud.Core
         {
             lock (_asyncRequestedServiceInfos)
             {
-                foreach (string s in _asyncRequestedServiceInfos)
+                List<string> requestedIds = new List<string>(_asyncRequestedServiceInfos);
+                _asyncRequestedServiceInfos.Clear();
+                foreach (string s in requestedIds)
                 {
                     GetServiceInfoCompletedEventArgs gSICompEvArgs =
                         new GetServiceInfoCompletedEventArgs
@@ -434,7 +441,6 @@ namespace Valvavel.ServiceCloud.Core
                     }
                     OnGetServiceInfoCompleted(gSICompEvArgs);
                 }
-                _asyncRequestedServiceInfos.Clear();
             }
         }
         #endregion
