@@ -84,10 +84,10 @@ internal class CommandBuilder : IDisposable
             {
                 // This view's "Dummy" column is never written.
                 if (m_TableName.Equals("LG_FEHLZEIT_VIEW4") && dataColumn.ColumnName.Equals("Dummy")) { continue; }
-                // A column is included only when it has metadata, the builder is in modified-only
-                // mode and the column is modified. With onlyBuildModifiedColumns false, no column
-                // qualifies, so the method logs a warning and returns null.
-                if (m_ColumnDetails.TryGetValue(dataColumn.ColumnName, out columnDetail) && m_OnlyBuildModifiedColumns && columnDetail.IsModified)
+                // A column is included only when it has metadata and, in modified-only mode, the
+                // column is modified. With onlyBuildModifiedColumns false, every column with
+                // metadata qualifies.
+                if (m_ColumnDetails.TryGetValue(dataColumn.ColumnName, out columnDetail) && (!m_OnlyBuildModifiedColumns || columnDetail.IsModified))
                 {
                     if (hasField)
                     {
@@ -178,7 +178,7 @@ internal class CommandBuilder : IDisposable
             foreach (DataColumn dataColumn in m_DataTable.Columns)
             {
                 if (m_TableName.Equals("LG_FEHLZEIT_VIEW4") && dataColumn.ColumnName.Equals("Dummy")) { continue; }
-                if (m_ColumnDetails.TryGetValue(dataColumn.ColumnName, out columnDetail) && m_OnlyBuildModifiedColumns && columnDetail.IsModified)
+                if (m_ColumnDetails.TryGetValue(dataColumn.ColumnName, out columnDetail) && (!m_OnlyBuildModifiedColumns || columnDetail.IsModified))
                 {
                     // SET parameters are added before the WHERE parameters that GetWhereClause
                     // adds later, which keeps them in the same order as the markers in the text.
