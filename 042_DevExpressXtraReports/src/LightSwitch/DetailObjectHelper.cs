@@ -54,9 +54,10 @@ namespace DevExpress.XtraReports.LightSwitch {
         }
 
         internal static T GetProperty_<T>(this IEnumerable<IProperty> properties, string propertyName) {
-            IProperty property = DetailObjectHelper.GetPropertyDef<IEntityDetails>(null,
-                (IEntityDetails details) => details.Properties, propertyName);
-            return (T)property.Value;
+            foreach(IProperty property in properties) {
+                if(property.Name == propertyName) return (T)property.Value;
+            }
+            throw new ArgumentException(string.Format("Cannot find propertyName {0}", propertyName));
         }
     }
 }
