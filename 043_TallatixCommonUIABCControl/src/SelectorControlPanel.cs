@@ -168,7 +168,7 @@ namespace Tallatix.Common.UI.ABCControl
 
         private Size RepositionAllButtons()
         {
-            return CalcAllButtons(LineCount, -1, true);
+            return CalcAllButtons(LineCount, int.MaxValue, true);
         }
 
 
@@ -374,10 +374,12 @@ namespace Tallatix.Common.UI.ABCControl
             {
                 if(value != null)
                 {
-                    // Unlike Insert, this skips layout, FullWidth and the size handler, and it
-                    // does not replace the button at index.
-                    Controls.Add(value);
-                    Controls.SetChildIndex(value, index);
+                    // Replaces the button at index, then inserts the new one like Insert.
+                    if (index < Controls.Count)
+                    {
+                        RemoveButtonAt(index);
+                    }
+                    InsertButton(value, index);
                 }
             }
         }
