@@ -62,6 +62,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AdditionalInformationOfABookingKeepsItsKindAndContent()
+        {
+            var booking = new TorderelBookingRecordCom { Umsatz = 10, Kennzeichen = "S", KontoNummer = 1200, Gegenkonto = 8400, BelegDatum = new DateTime(2024, 1, 15) };
+            booking.ZusatzinfoArt = "Projekt";
+            booking.AddZusatzinformationArt();
+            booking.ZusatzinfoInhalt = "P-17";
+            booking.AddZusatzinformationInhalt();
+            string path = Export(Header(21), export => export.AddBooking(booking));
+            try
+            {
+                var import = new TorderelImportCom();
+                import.Initialize(2, path);
+                import.GetHeader();
+                ITorderelBookingRecord read = import.GetBooking();
+                read.GetZusatzinformationArt();
+                read.GetZusatzinformationInhalt();
+                Assert.Equal("Projekt", read.ZusatzinfoArt);
+                Assert.Equal("P-17", read.ZusatzinfoInhalt);
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
         public void AccountsWithTheirBanksAreExportedAndImportedBack()
         {
             var account = new TorderelPersonalAccountRecordCom { KontoNummer = 10001, NameUnternehmen = "Muster GmbH", Ort = "Köln", StrasseRA = "Hauptstr. 1" };

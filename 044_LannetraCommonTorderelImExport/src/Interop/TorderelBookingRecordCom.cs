@@ -354,10 +354,10 @@ namespace Lannetra.Common.Torderel.ImExport.Interop
 
         public string ZusatzinfoInhalt
         {
-            get { return _bookingRecord.ZusatzinfoArt; }
+            get { return _bookingRecord.ZusatzinfoInhalt; }
             set
             {
-                _bookingRecord.ZusatzinfoArt = value;
+                _bookingRecord.ZusatzinfoInhalt = value;
             }
         }
 
