@@ -39,12 +39,13 @@ namespace Lannetra.Common.Torderel.ImExport.Interop
         }
 
         /// <summary>
-        /// Clears the read position and all caches before opening the new file, so no data from an
+        /// Clears the read positions and all caches before opening the new file, so no data from an
         /// earlier file is served for this one.
         /// </summary>
         public void Initialize(int format, string dataPath)
         {
             _pos = 0;
+            _bookingPos = 0;
             _header = null;
             _bookingRecords = null;
             _torderelPersonalAccountRecords = null;
@@ -117,9 +118,13 @@ namespace Lannetra.Common.Torderel.ImExport.Interop
         }
 
         /// <summary>
-        /// Read position for the Get methods. Only Initialize resets it to zero.
+        /// Read position for the account Get methods. Only Initialize resets it to zero.
         /// </summary>
         private int _pos = 0;
+        /// <summary>
+        /// Read position for GetBooking. Only Initialize resets it to zero.
+        /// </summary>
+        private int _bookingPos = 0;
         /// <summary>
         /// Returns the next record, or null once the position reaches the end. A null entry also
         /// returns null, but the position still moves past it.
@@ -167,9 +172,9 @@ namespace Lannetra.Common.Torderel.ImExport.Interop
 
         public ITorderelBookingRecord GetBooking()
         {
-            if (_pos < BookingRecords.Count)
+            if (_bookingPos < BookingRecords.Count)
             {
-                var bookingRecord = BookingRecords[_pos++];
+                var bookingRecord = BookingRecords[_bookingPos++];
                 if (bookingRecord != null)
                 {
                     var torderelBookingRecord = new TorderelBookingRecordCom(bookingRecord);
