@@ -261,9 +261,8 @@ namespace Lannetra.Common.Torderel.ImExport
                     double doubleVal;
                     // For bookings, the second line counts as data only if its first field parses
                     // as a de-DE decimal, with a comma as separator, e.g. "1234,56"; a leading
-                    // sign is not allowed by AllowDecimalPoint, so a row starting with "-5,00" is
-                    // skipped as if it were a title row.
-                    if (double.TryParse(headerParts[0], NumberStyles.AllowDecimalPoint, new CultureInfo("de-DE"), out doubleVal))
+                    // sign is allowed, so a row starting with "-5,00" counts as data as well.
+                    if (double.TryParse(headerParts[0], NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, new CultureInfo("de-DE"), out doubleVal))
                     {
                         currentBooking = _reader.ReadNextBooking(inputHeadlineData);
                         yield return currentBooking;
