@@ -51,7 +51,7 @@ namespace Lannetra.Common.Torderel.ImExport.Utils
         {
             // One pair of enclosing quotes is stripped, then doubled quotes collapse, e.g. "x""y"
             // gives x"y.
-            if (text.StartsWith("\"", StringComparison.Ordinal) && text.EndsWith("\"", StringComparison.Ordinal))
+            if (text.Length > 1 && text.StartsWith("\"", StringComparison.Ordinal) && text.EndsWith("\"", StringComparison.Ordinal))
             {
                 text = text.Substring(1, text.Length - 2);
             }
