@@ -82,6 +82,16 @@ namespace Tests
         }
 
         [Fact]
+        public void ShowingTheButtonsKeepsTheBankCodeAndBicBoxes()
+        {
+            using (var info = new BankingInfo { ShowButtons = true })
+            {
+                Assert.True(info.Controls.OfType<TextBox>().Single(t => t.Name == "_txtBLZ").Width > 0);
+                Assert.True(info.Controls.OfType<TextBox>().Single(t => t.Name == "_txtBIC").Width > 0);
+            }
+        }
+
+        [Fact]
         public void ConverterFlagsInvalidIbansAndSplitsGermanOnes()
         {
             var converter = new IbanBicConverterClass();

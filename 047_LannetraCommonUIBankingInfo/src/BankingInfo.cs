@@ -71,8 +71,10 @@ namespace Lannetra.Common.UI.BankingInfo
 
                 if (value)            // Daten-Controls
                 {
-                    _txtBIC.Width = _oldTxtBICWidth;
-                    _txtBLZ.Width = _oldTxtBLZWidth;
+                    if (_oldTxtBICWidth > 0)
+                        _txtBIC.Width = _oldTxtBICWidth;
+                    if (_oldTxtBLZWidth > 0)
+                        _txtBLZ.Width = _oldTxtBLZWidth;
                 }
                 else
                 {
