@@ -369,6 +369,7 @@ namespace Lannetra.Common.UI.BankingInfo
                         }
                         else
                         {
+                            BIC = string.Empty;
                             _textBoxBIC.Enabled = true;
                         }
 
@@ -379,6 +380,7 @@ namespace Lannetra.Common.UI.BankingInfo
                         }
                         else
                         {
+                            BankName = string.Empty;
                             _textBoxBankName.Enabled = true;
                         }
                         return;
