@@ -51,6 +51,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TransactionsOfAnAccountWithoutStatementsAreEmpty()
+        {
+            var site = new GardeZaSite();
+            site.Statements.Clear();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("12345", out dialog).Evaluate().Success());
+                var order = new BACSegment("HKKAU", 1);
+                order.InsertOrderingAccount(new BACAccount(null, "12345678"));
+                BACMessage answer = dialog.Execute(order);
+                Assert.Contains("Message successfully processed", answer.Transactions[0].Acknowledgement.ToString());
+                Assert.Empty(answer.Transactions[0].ResponseSegments);
+            }
+        }
+
+        [Fact]
         public void StatementAndReceipt()
         {
             var site = new GardeZaSite();

@@ -129,7 +129,7 @@ namespace VELSAFEN.Web.Scraper
         }
         protected override void ExecuteHKKAU(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction)
         {
-            cachedDoc = HandleErrors(Load(cachedDoc.SafeSelectSingleNode("(//fieldset[@id='LIST5']/ul/li)[1]/a")));
+            cachedDoc = Load(cachedDoc.SafeSelectSingleNode("(//fieldset[@id='LIST5']/ul/li)[1]/a"));
             // An error paragraph on the transaction page is answered with success and no entries,
             // not raised as a failure.
             if (cachedDoc.DocumentNode.SelectSingleNode("//p[@class='error']") != null)
@@ -137,6 +137,7 @@ namespace VELSAFEN.Web.Scraper
                 transaction.Acknowledgement = Acknowledgement("0020", new String[,] { {"0010", "0000"}, {"0000", "Message successfully processed"} });
                 return;
             }
+            cachedDoc = HandleErrors(cachedDoc);
             int? numOfEntries = (int?)transaction.OrderSegment["numOfEntries", 1];
             if (!numOfEntries.HasValue || numOfEntries.Value == 0)
             {
@@ -380,12 +381,12 @@ namespace VELSAFEN.Web.Scraper
                     // text.
                     foreach (HtmlNode bookingDetail in cachedDoc.SafeSelectNodes("//form/table/tbody/tr[position() mod 2 = 0]/td[not(preceding-sibling::td[1]/@colspan)]"))
                     {
-                        HtmlNode nodeEUWT = bookingDetail.SelectSingleNode("preceding-sibling::tr[1]/td[@class='tabTransaction']");
+                        HtmlNode nodeEUWT = bookingDetail.SelectSingleNode("../preceding-sibling::tr[1]/td[@class='tabTransaction']");
                         if (nodeEUWT != null)
                         {
                             statement.Append(spaces.Replace(Utilities.HtmlDecode(nodeEUWT.InnerText), " ").Trim());
                             statement.Append(" ");
-                            HtmlNode nodePTZC = bookingDetail.SelectSingleNode("preceding-sibling::tr[1]/td[@class='tabTransactionInfo']");
+                            HtmlNode nodePTZC = bookingDetail.SelectSingleNode("../preceding-sibling::tr[1]/td[@class='tabTransactionInfo']");
                             statement.Append(spaces.Replace(Utilities.HtmlDecode(nodePTZC.InnerText), " ").Trim());
                         }
                         else
