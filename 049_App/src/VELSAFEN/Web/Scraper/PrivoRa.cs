@@ -290,7 +290,7 @@ namespace VELSAFEN.Web.Scraper
 					// Notices containing "nicht korrekt" or the wrong-bookings text are tolerated;
 					// any other error, alert or error-id element aborts with its text as the
 					// message.
-					if ((tn.InnerText.Contains("nicht korrekt") == false) && (tn.InnerText.Contains("Falsche Ums"+(char)196+"tze") == false))
+					if ((tn.InnerText.Contains("nicht korrekt") == false) && (tn.InnerText.Contains("Falsche Ums"+(char)228+"tze") == false))
 					{
 						throw new LookupException("Failed", tn.InnerText);
 					}
