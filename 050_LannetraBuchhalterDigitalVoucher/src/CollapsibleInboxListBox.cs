@@ -34,6 +34,7 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
 
             this.picCollapse.Image = Properties.Resources.DockedCircle;
             this.picExpand.Image = Properties.Resources.UndockedCircle;
+            this._expandedWidth = this.Width;
 
             // Starts in the expanded state: the list and the collapse button are shown, and the
             // left strip with the expand label is hidden.
@@ -391,7 +392,7 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
         protected override bool ProcessDialogKey(Keys keyData)
         {
             // "Up" and "Down" doesn't scroll the ActiveVoucherKnob when it's focused.
-            return keyData == Keys.Down || keyData == Keys.Up || false;
+            return keyData == Keys.Down || keyData == Keys.Up || base.ProcessDialogKey(keyData);
         }
     }
 }
