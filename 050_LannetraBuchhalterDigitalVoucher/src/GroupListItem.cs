@@ -27,6 +27,7 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
         {
             if (items != null)
             {
+                var addedControls = new List<Control>();
                 foreach (var item in items)
                 {
                     // Items already present are skipped, and each new control gets the panel's
@@ -38,11 +39,12 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
                             Width = flowLayoutPanel.Width
                         };
                         _inboxListItems[item] = groupListItem;
+                        addedControls.Add(groupListItem);
                     }
                 }
 
-                // Passes every tracked control, not only the ones added in this call.
-                flowLayoutPanel.Controls.AddRange(_inboxListItems.Values.ToArray());
+                // Passes only the controls added in this call.
+                flowLayoutPanel.Controls.AddRange(addedControls.ToArray());
             }
         }
 
@@ -65,6 +67,10 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
 
         public void RemoveAll()
         {
+            foreach (var control in _inboxListItems.Values.ToList())
+            {
+                control.Dispose();
+            }
             _inboxListItems.Clear();
             flowLayoutPanel.Controls.Clear();
         }
