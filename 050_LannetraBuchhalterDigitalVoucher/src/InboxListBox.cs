@@ -201,11 +201,21 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
                         // Events are paused so the control's own deletion does not come back
                         // through OnInboxChanged as an external change and trigger a reload.
                         _inboxWatcher.EnableRaisingEvents = false;
-                        File.Delete(fileFullName);
-                        _inboxWatcher.EnableRaisingEvents = true;
+                        try
+                        {
+                            File.Delete(fileFullName);
+                        }
+                        finally
+                        {
+                            _inboxWatcher.EnableRaisingEvents = true;
+                        }
                     }
                 }
                 catch (IOException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                catch (UnauthorizedAccessException ex)
                 {
                     MessageBox.Show(ex.Message);
                 }
@@ -602,7 +612,7 @@ namespace Lannetra.Buchhalter.DigitalVoucher.InboxList
                 var inboxListModel = new InboxListModel(fileName)
                 {
                     CheckBoxes = CheckBoxes,
-                    Enabled = Enabled
+                    Enabled = Enabled && !_readOnly
                 };
                 inboxListModel.SelectionChanged += OnSelectionChanged;
                 inboxListModels.Add(inboxListModel);
