@@ -156,6 +156,19 @@ namespace Tests
         }
 
         [Fact]
+        public void MovedFilesAreFoundThroughTheCache()
+        {
+            var from = _wrapper.CreateIdBooking(2024, 24, 1);
+            var to = _wrapper.CreateIdBooking(2025, 4, 1);
+            _wrapper.AddFile(from, NewFile("Quittung.pdf", "q"));
+            _wrapper.UseCaching(true);
+
+            _wrapper.Move(from, to);
+            Assert.True(_wrapper.ExistsFile(to));
+            Assert.False(_wrapper.ExistsFile(from));
+        }
+
+        [Fact]
         public void AdministrationDialogListsTheRecords()
         {
             var id = _wrapper.CreateIdBooking(2024, 22, 1);

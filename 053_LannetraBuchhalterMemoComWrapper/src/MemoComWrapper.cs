@@ -412,14 +412,14 @@ namespace Lannetra.Buchhalter.Memo.ComWrapper
       // update caching
       if (_noteCaching.IsEnabled())
       {
-        if (_dataProvider.ExistsNote(memoIdOld))
+        if (_dataProvider.ExistsNote(memoIdNew))
         {
           _noteCaching.Move(memoIdOld, memoIdNew);
         }
       }
       if (_fileCaching.IsEnabled())
       {
-        if (_dataProvider.ExistsFiles(memoIdOld))
+        if (_dataProvider.ExistsFiles(memoIdNew))
         {
           _fileCaching.Move(memoIdOld, memoIdNew);
         }
