@@ -14,6 +14,8 @@ namespace Tests
             string dasi = Path.Combine(home, "Sicherung");
             string data = Path.Combine(home, "Daten"), forms = Path.Combine(home, "Formulare");
             Directory.CreateDirectory(Path.Combine(data, "Firma1"));
+            Directory.CreateDirectory(Path.Combine(data, "Ktoplan"));
+            File.WriteAllText(Path.Combine(data, "Ktoplan", "skr03.dat"), "K1");
             Directory.CreateDirectory(forms);
             File.WriteAllText(Path.Combine(data, "Firma1", "buchungen.dat"), "B1");
             File.WriteAllText(Path.Combine(data, "fairuse.xml"), "excluded");
@@ -25,6 +27,7 @@ namespace Tests
                 module.DoAction((int)ActionType.Backup, dasi, 1, 7, null);
                 Assert.Equal("B1", File.ReadAllText(Path.Combine(dasi, "Daten", "Firma1", "buchungen.dat")));
                 Assert.False(File.Exists(Path.Combine(dasi, "Daten", "fairuse.xml")));
+                Assert.Equal("K1", File.ReadAllText(Path.Combine(dasi, "Daten", "Ktoplan", "skr03.dat")));
                 Assert.Equal("F1", File.ReadAllText(Path.Combine(dasi, "FormsBackup", "rechnung.usf")));
 
                 Directory.Delete(data, true);

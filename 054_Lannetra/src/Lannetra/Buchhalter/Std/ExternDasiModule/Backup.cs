@@ -76,11 +76,11 @@ namespace Lannetra.Buchhalter.Std.ExternDasiModule
             _backupPath = backupPath;
         }
 
-        public bool AddAccountsChartToBackup { get; set; }
+        public bool AddAccountsChartToBackup { get; set; } = true;
 
         /// <summary>
         /// Built anew on every call, so a change to AddAccountsChartToBackup applies at the next
-        /// check. When it is true, Ktoplan and Vorlage are excluded as well.
+        /// check. When it is false, Ktoplan and Vorlage are excluded as well.
         /// </summary>
         private List<string> GetExcludedDirectoriesList()
         {
@@ -92,7 +92,7 @@ namespace Lannetra.Buchhalter.Std.ExternDasiModule
                     "lxds",
                 };
 
-            if (AddAccountsChartToBackup)
+            if (!AddAccountsChartToBackup)
             {
                 excludedDirectories.Add("Ktoplan");
                 excludedDirectories.Add("Vorlage");
