@@ -29,14 +29,16 @@ namespace Lannetra.BuchhalterCommon.Memo.DataProvider {
             //--- Rename NOTE table to fit SQL requirment. Only leading _ are permitted in sql table names
             //--- Drop temporary table NOTEOLD
             string oldTablePostfix = "OLD";
-            // Removes a leftover copy from an interrupted earlier run, otherwise the rename below
-            // would fail.
-            cmd = "drop table if exists " + MemoTableNote.GetName(database.DBType) + oldTablePostfix;
-            database.ExecuteNonQuery(cmd);
-
-            //--- rename NOTE table to NOTEOLD
-            cmd = @"alter table " + MemoTableNote.GetName(database.DBType) + @" rename to " + MemoTableNote.GetName(database.DBType) + oldTablePostfix;
-            database.ExecuteNonQuery(cmd);
+            // A leftover copy from an interrupted earlier run still holds the rows, so the partly
+            // built table is dropped instead and the rename below is skipped.
+            if (database.TableExists(MemoTableNote.GetName(database.DBType) + oldTablePostfix)) {
+                cmd = "drop table if exists " + MemoTableNote.GetName(database.DBType);
+                database.ExecuteNonQuery(cmd);
+            } else {
+                //--- rename NOTE table to NOTEOLD
+                cmd = @"alter table " + MemoTableNote.GetName(database.DBType) + @" rename to " + MemoTableNote.GetName(database.DBType) + oldTablePostfix;
+                database.ExecuteNonQuery(cmd);
+            }
 
             //--- Create actual table MEMO_NOTE
             MemoTableNote.TableCreate(database);
@@ -50,13 +52,15 @@ namespace Lannetra.BuchhalterCommon.Memo.DataProvider {
             cmd = "drop table if exists " + MemoTableNote.GetName(database.DBType) + oldTablePostfix;
             database.ExecuteNonQuery(cmd);
 
-            //--- Drop temporary table FILEOLD
-            cmd = "drop table if exists " + MemoTableFile.GetName(database.DBType) + oldTablePostfix;
-            database.ExecuteNonQuery(cmd);
-
-            //--- rename FILE table to FILEOLD
-            cmd = @"alter table " + MemoTableFile.GetName(database.DBType) + @" rename to " + MemoTableFile.GetName(database.DBType) + oldTablePostfix;
-            database.ExecuteNonQuery(cmd);
+            //--- A leftover FILEOLD holds the rows, as with NOTEOLD above
+            if (database.TableExists(MemoTableFile.GetName(database.DBType) + oldTablePostfix)) {
+                cmd = "drop table if exists " + MemoTableFile.GetName(database.DBType);
+                database.ExecuteNonQuery(cmd);
+            } else {
+                //--- rename FILE table to FILEOLD
+                cmd = @"alter table " + MemoTableFile.GetName(database.DBType) + @" rename to " + MemoTableFile.GetName(database.DBType) + oldTablePostfix;
+                database.ExecuteNonQuery(cmd);
+            }
 
             //--- Create actual table MEMO_FILE
             MemoTableFile.TableCreate(database);
