@@ -82,6 +82,10 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
                 _fileDataList = _dataProvider.GetFileData(fileId);
         }
 
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         public Image GetFileImage(int listIndex)
         {
             Icon memoIcon = SystemIcons.WinLogo;
@@ -106,7 +110,17 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
                         // A zero handle means no icon could be extracted. The WinLogo fallback
                         // stays.
                         if (Large != IntPtr.Zero)
-                            memoIcon = Icon.FromHandle(Large);
+                        {
+                            try
+                            {
+                                using (var fileIcon = Icon.FromHandle(Large))
+                                    return fileIcon.ToBitmap();
+                            }
+                            finally
+                            {
+                                DestroyIcon(Large);
+                            }
+                        }
                     }
                 }
                 catch (UnauthorizedAccessException ex)
