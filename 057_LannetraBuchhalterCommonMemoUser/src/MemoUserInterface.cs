@@ -157,6 +157,8 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
                 // whole modal dialog, so a second caller asking for the same id meanwhile gets the
                 // "in use" message instead of a second editor.
                 dataProvider.SetLocked(noteId);
+                try
+                {
                 memoEditNote.SetDataProvider(dataProvider);
                 memoEditNote.SetTitle(titleText);
                 memoEditNote.SetId(noteId);
@@ -166,7 +168,11 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
                 res = memoEditNote.ShowDialog() == DialogResult.OK;
                 // The lock is released after the dialog closes, whether it was confirmed or
                 // cancelled.
-                dataProvider.FreeLocked(noteId);
+                }
+                finally
+                {
+                    dataProvider.FreeLocked(noteId);
+                }
             }
             return res;
         }
@@ -207,6 +213,8 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
                 // The same lock rule as in EditNote applies; the id stays locked until the dialog
                 // returns.
                 dataProvider.SetLocked(fileId);
+                try
+                {
                 memoEditFile.SetDataProvider(dataProvider);
                 memoEditFile.SetTitle(titleText);
                 memoEditFile.SetButtonShowText(_buttonShowEditFileText);
@@ -226,7 +234,11 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
                 memoEditFile.SetLastPathForAV(_lastPathForAV);
                 // True only on OK; enableDelete and enableInsert only pass through to the dialog.
                 res = memoEditFile.ShowDialog() == DialogResult.OK;
-                dataProvider.FreeLocked(fileId);
+                }
+                finally
+                {
+                    dataProvider.FreeLocked(fileId);
+                }
             }
             return res;
         }
@@ -272,6 +284,9 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
 
             // The handler gets the same size, type, filter and import settings as the dialog in
             // EditFile, so a direct import follows the same limits as one made through the editor.
+            dataProvider.SetLocked(fileId);
+            try
+            {
             var memoEditFileHandling = new MemoEditFileHandling();
             memoEditFileHandling.SetDigitalVoucherMaxSize(_digitalVoucherMaxSize);
             memoEditFileHandling.SetDigitalVoucherType(_digitalVoucherType);
@@ -284,7 +299,11 @@ namespace Lannetra.BuchhalterCommon.Memo.UserInterface
             memoEditFileHandling.SetLastPathForAV(_lastPathForAV);
             // The result of AddNew is returned as it is.
             res = memoEditFileHandling.AddNew(fileId, fileName, isMarked);
-            dataProvider.FreeLocked(fileId);
+            }
+            finally
+            {
+                dataProvider.FreeLocked(fileId);
+            }
 
             return res;
         }
