@@ -55,6 +55,27 @@ namespace Tests
         }
 
         [Fact]
+        public void BoxDisposedWhileItsBalloonIsOpenClosesTheBalloon()
+        {
+            using (var form = new Form())
+            {
+                var box = new MarkdownBalloonTextBox { Width = 200 };
+                form.Controls.Add(box);
+                form.Show();
+                box.Focus();
+                Application.DoEvents();
+                Assert.Single(Application.OpenForms.OfType<BalloonForm>());
+                System.Exception error = null;
+                System.Threading.ThreadExceptionEventHandler caught = (s, e) => error = e.Exception;
+                Application.ThreadException += caught;
+                box.Dispose();
+                Application.ThreadException -= caught;
+                Assert.Null(error);
+                Assert.Empty(Application.OpenForms.OfType<BalloonForm>());
+            }
+        }
+
+        [Fact]
         public void MarkdownLabelShowsBoldAndItalicText()
         {
             using (var form = new Form())

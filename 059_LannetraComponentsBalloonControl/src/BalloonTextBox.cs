@@ -281,7 +281,7 @@ namespace Lannetra.Components.BalloonControls
                 if (!_balloonForm.IsDisposed)
                 {
                     _balloonForm.Dispose();
-                    Balloon = null;
+                    _balloonForm = null;
                 }
             if (disposing && (components != null))
             {
