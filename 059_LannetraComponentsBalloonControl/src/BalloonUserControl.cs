@@ -458,7 +458,7 @@ namespace Lannetra.Components.BalloonControls
             {
                 listOfPoints = new List<Point>
                 {
-                    new Point(0, height - cornerRadius), 
+                    new Point(0, newSize.Height - cornerRadius), 
                     new Point(0, cornerRadius)
                 };
                 AddPointsToPath(result, listOfPoints, offset);
