@@ -121,7 +121,9 @@ namespace Lannetra.Components.BalloonControls {
 
 
       public SecurePasswordTextBox(){
-         Secure = true;
+         _isManagedSecure = true;
+         _passwordText = "";
+         PlaceholderMode = true;
          base.TextChanged += SecurePasswordTextBox_TextChanged;
          base.ModifiedChanged += SecurePasswordTextBox_ModifiedChanged;
 
@@ -221,10 +223,13 @@ namespace Lannetra.Components.BalloonControls {
 
       public override string Text{
          get{
-            // Every managed read also opens the two-second window for native reads.
+            // Every managed read opens the window for native reads only while the read runs.
+            long oldApprovalTime = _getTextApprovalTime;
             _getTextApprovalTime = DateTime.Now.Ticks;           
             
-            return Secure ? _passwordText : base.Text;
+            string text = Secure ? _passwordText : base.Text;
+            _getTextApprovalTime = oldApprovalTime;
+            return text;
            
          }
 
