@@ -38,9 +38,9 @@ namespace Lannetra.Components.Elster.Objects
             {
                 // Only the first line is returned: for "A\r\nB" Description is "A". If the message
                 // contains no CRLF, the whole message is returned.
-                var index = _message.IndexOf("\r\n", StringComparison.Ordinal);
-                // When the parameterless constructor was used, _message is null and IndexOf throws
-                // here.
+                var index = _message == null ? -1 : _message.IndexOf("\r\n", StringComparison.Ordinal);
+                // When the parameterless constructor was used, _message is null and null is
+                // returned.
                 return index < 0 ? _message : _message.Substring(0, index);
             }
         }
