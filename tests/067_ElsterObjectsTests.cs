@@ -42,6 +42,13 @@ namespace Tests
         }
 
         [Fact]
+        public void ClassicTaxNumberIsCutByTheStateOfTheOfficePrefix()
+        {
+            Assert.Equal("10112345678", Helper.GetClassicTaxNrFromFederalTaxNr("5101012345678"));
+            Assert.Equal("01012345678", Helper.GetClassicTaxNrFromFederalTaxNr("1010012345678"));
+        }
+
+        [Fact]
         public void SendingSerializesToEnvelopeAndReadsBack()
         {
             var elster = new Lstb.Elster(NewClientInfo(true), 1, Lstb.DatenArtSType.LStB);

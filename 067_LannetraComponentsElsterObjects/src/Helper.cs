@@ -296,9 +296,9 @@ namespace Lannetra.Components.ElsterObjects
                 if (finAmtNr.Substring(0, 2) == "23") { BundeslandNr = 8; }
                 if (finAmtNr.Substring(0, 1) == "5") { BundeslandNr = 9; }
                 if (finAmtNr.Substring(0, 2) == "27") { BundeslandNr = 10; }
-                // The third test reads characters 1-2 instead of 0-1, so it can override numbers
-                // already assigned by the tests above.
-                if (finAmtNr.Substring(0, 2) == "01" || finAmtNr.Substring(0, 2) == "10" || finAmtNr.Substring(1, 2) == "10") { BundeslandNr = 11; }
+                // The third test reads characters 1-2 instead of 0-1 and applies only to numbers
+                // not already assigned by the tests above.
+                if (finAmtNr.Substring(0, 2) == "01" || finAmtNr.Substring(0, 2) == "10" || (BundeslandNr == -1 && finAmtNr.Substring(1, 2) == "10")) { BundeslandNr = 11; }
                 if (finAmtNr.Substring(0, 2) == "32") { BundeslandNr = 12; }
                 if (finAmtNr.Substring(0, 2) == "31") { BundeslandNr = 13; }
                 if (finAmtNr.Substring(0, 2) == "21") { BundeslandNr = 14; }
