@@ -71,8 +71,8 @@ namespace Lannetra.Components.ElsterObjects
 
         public static XmlSerializer CreateSerializer(Type type)
         {
-            // The null overrides still go to the overrides cache slot, keyed by type alone, so it
-            // may return a serializer built earlier with other overrides.
+            // The null overrides go to the overrides cache, keyed by type and the absent overrides,
+            // so they never share a serializer built with other overrides.
             return CreateSerializer(type, (XmlAttributeOverrides)null);
         }
 
@@ -238,9 +238,9 @@ namespace Lannetra.Components.ElsterObjects
 
         public static XmlSerializer CreateSerializer(Type type, XmlAttributeOverrides overrides)
         {
-            // The key ignores the overrides object, so the first overrides given for a type are
-            // the ones used by all later callers.
-            object key = MakeKey(type, "XmlAttributeOverrides");
+            // The key holds the overrides object itself, so each overrides instance (or none) for a
+            // type gets its own serializer.
+            object key = Tuple.Create(type, overrides);
             XmlSerializer xmlSerializer = (XmlSerializer)Serializers[key];
             if (xmlSerializer == null)
             {
