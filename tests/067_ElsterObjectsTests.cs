@@ -56,6 +56,7 @@ namespace Tests
             string xml = elster.SerializeSending(true);
             Assert.Contains("<Elster ", xml);
             Assert.Contains("xmlns=\"http://www.elster.de/2002/XMLSchema\"", xml);
+            Assert.DoesNotContain("<Id", xml);
 
             var back = (IElsterMain)SerializationService.Deserialize(xml, typeof(Lstb.Elster));
             Assert.Equal(Lstb.DatenArtSType.LStB, back.TransferHeader.Datenart);

@@ -83,6 +83,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.EBilanz {
         
         private string valueField;
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string Id
         {
             get

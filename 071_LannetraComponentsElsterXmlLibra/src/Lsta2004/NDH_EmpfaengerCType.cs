@@ -48,6 +48,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string Id
         {
             get

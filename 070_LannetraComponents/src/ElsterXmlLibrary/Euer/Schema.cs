@@ -1269,6 +1269,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Euer
         /// String view of the id attribute through Helper; the setter accepts only strings Helper
         /// can map to EmpfaengerIDSType.
         /// </summary>
+        [XmlIgnore]
         public string Id
         {
             get
