@@ -43,6 +43,9 @@ namespace Lannetra.Components.ElsterXmlLibrary.Datenabholung {
             if (_nutzdatenItemIndex >= 1) {
                 throw new System.ArgumentOutOfRangeException(string.Format("AddNutzdatenItem ={0}", _nutzdatenItemIndex));
             }
+            if (this.Nutzdaten == null) {
+                this.Nutzdaten = new NutzdatenCType();
+            }
             this.Nutzdaten.Datenabholung = nutzdatenItem as DatenabholungCType;
         }
 
