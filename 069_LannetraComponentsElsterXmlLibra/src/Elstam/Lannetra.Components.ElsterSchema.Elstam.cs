@@ -110,6 +110,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Elstam {
                 HerstellerID = (_productInfo == null ? String.Empty : _productInfo.HerstellerId),
                 RC = new RCCType()
             };
+            TransferHeader.Testmerker = GetTestmerker();
 
             DatenTeil = new DatenTeilCType()
             {
