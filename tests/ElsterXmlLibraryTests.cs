@@ -77,6 +77,7 @@ namespace Tests
             Assert.Equal("2324012345", back.TaxNr);
             Assert.Equal(Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType.Item700000001, back.TransferHeader.Testmerker);
             Assert.Throws<ArgumentException>(() => LstaSchema.GetTypeOfVersion("199901"));
+            Assert.Equal(Lannetra.Loge.Elstam.Dtm.Elo2.v2015.TestmerkerSType.Item700000001, new Lannetra.Components.ElsterXmlLibrary.Lsta2015.Elster(ElsterObjectsTests.NewClientInfo(true), 1).TransferHeader.Testmerker);
         }
     
         [Fact]

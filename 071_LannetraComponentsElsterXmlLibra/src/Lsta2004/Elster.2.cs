@@ -201,7 +201,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004 {
         }
 
         public ElsterTaxType TaxType {
-            get { return ElsterTaxType.Wiag; }
+            get { return ElsterTaxType.Lsta; }
         }
 
         public int Year {
@@ -214,7 +214,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004 {
             }
         }
 
-        public IList<IElsterNutzdatenBlock> NutzdatenBlockList { get { return this.DatenTeil.ToList(); } }
+        public IList<IElsterNutzdatenBlock> NutzdatenBlockList { get { return this.DatenTeil.Cast<IElsterNutzdatenBlock>().ToList(); } }
         IElsterTransferHeader IElsterMain.TransferHeader { get { return this.TransferHeader; } }
     }
 }

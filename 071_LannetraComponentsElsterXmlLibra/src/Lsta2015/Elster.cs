@@ -180,7 +180,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2015 {
         }
 
         public ElsterTaxType TaxType {
-            get { return ElsterTaxType.Wiag; }
+            get { return ElsterTaxType.Lsta; }
         }
 
         public int Year {
