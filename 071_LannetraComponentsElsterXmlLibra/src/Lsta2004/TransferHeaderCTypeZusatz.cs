@@ -53,7 +53,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004
         {
             get
             {
-                return ElsterInfo.ToList();
+                return (ElsterInfo ?? new string[0]).ToList();
             }
         }
 
@@ -61,7 +61,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2004
         {
             get
             {
-                return Info.ToList();
+                return (Info ?? new string[0]).ToList();
             }
         }
     }
