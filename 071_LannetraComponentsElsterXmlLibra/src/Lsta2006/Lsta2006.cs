@@ -48,12 +48,12 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2006 {
         
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.ElsterInfo
         {
-            get { return ElsterInfo.ToList(); }
+            get { return ElsterInfo == null ? new System.Collections.Generic.List<string>() : ElsterInfo.ToList(); }
         }
 
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.Info
         {
-            get { return Info.ToList(); }
+            get { return Info == null ? new System.Collections.Generic.List<string>() : Info.ToList(); }
         }
     }
     
