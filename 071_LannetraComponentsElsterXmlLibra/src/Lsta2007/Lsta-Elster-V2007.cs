@@ -48,12 +48,12 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2007 {
 
         IList<string> IElsterTransferHeaderZusatz.ElsterInfo
         {
-            get { return ElsterInfo.ToList(); }
+            get { return ElsterInfo == null ? new List<string>() : ElsterInfo.ToList(); }
         }
 
         IList<string> IElsterTransferHeaderZusatz.Info
         {
-            get { return Info.ToList(); }
+            get { return Info == null ? new List<string>() : Info.ToList(); }
         }
     }
     
