@@ -45,13 +45,13 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2008 {
 
         System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.ElsterInfo {
             get {
-                return elsterInfoField.ToList();
+                return (elsterInfoField ?? new string[0]).ToList();
             }
         }
 
         System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.Info {
             get {
-                return infoField.ToList();
+                return (infoField ?? new string[0]).ToList();
             }
         }
     }
