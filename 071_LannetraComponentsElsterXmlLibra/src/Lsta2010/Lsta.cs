@@ -63,7 +63,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2010
         {
             get
             {
-                return this.ElsterInfo.ToList<string>();
+                return (this.ElsterInfo ?? new string[0]).ToList<string>();
             }
         }
 
@@ -71,7 +71,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2010
         {
             get
             {
-                return this.Info.ToList<string>();
+                return (this.Info ?? new string[0]).ToList<string>();
             }
         }
     }
