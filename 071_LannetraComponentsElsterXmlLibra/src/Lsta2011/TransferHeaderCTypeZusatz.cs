@@ -47,7 +47,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2011 {
         {
             get
             {
-                return ElsterInfo.ToList();
+                return (ElsterInfo ?? new string[0]).ToList();
             }
         }
 
@@ -55,7 +55,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2011 {
         {
             get
             {
-                return Info.ToList();
+                return (Info ?? new string[0]).ToList();
             }
         }
     }
