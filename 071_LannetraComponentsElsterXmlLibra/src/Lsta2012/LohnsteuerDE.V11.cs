@@ -56,11 +56,11 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2012 {
 
 
 		System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.ElsterInfo {
-			get { return ElsterInfo.ToList(); }
+			get { return (ElsterInfo ?? new string[0]).ToList(); }
 		}
 
 		System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.Info {
-			get { return Info.ToList(); }
+			get { return (Info ?? new string[0]).ToList(); }
 		}
 	}
 
