@@ -48,12 +48,12 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2013
 
         IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.ElsterInfo
         {
-            get { return this.ElsterInfo.ToList(); }
+            get { return (this.ElsterInfo ?? new string[0]).ToList(); }
         }
 
         IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.Info
         {
-            get { return this.Info.ToList(); }
+            get { return (this.Info ?? new string[0]).ToList(); }
         }
 
         #endregion
