@@ -627,12 +627,12 @@ namespace Lannetra.Components.ElsterXmlLibrary.EBilanz {
         }
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.ElsterInfo{
             get{
-                return this.ElsterInfo.ToList();
+                return (this.ElsterInfo ?? new string[0]).ToList();
             }
         }
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.Info{
             get{
-                return this.Info.ToList();
+                return (this.Info ?? new string[0]).ToList();
             }
         }
         

@@ -40,13 +40,13 @@ namespace Lannetra.Components.ElsterXmlLibrary.Zm
 
         IList<string> IElsterTransferHeaderZusatz.ElsterInfo {
             get {
-                return this.ElsterInfo.ToList();
+                return (this.ElsterInfo ?? new string[0]).ToList();
             }
         }
 
         IList<string> IElsterTransferHeaderZusatz.Info {
             get {
-                return this.Info.ToList();
+                return (this.Info ?? new string[0]).ToList();
             }
         }
     }

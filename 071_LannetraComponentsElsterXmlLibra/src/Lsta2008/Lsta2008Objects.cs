@@ -43,12 +43,12 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2008 {
         }
         System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.ElsterInfo {
             get {
-                return System.Linq.Enumerable.ToList(this.ElsterInfo);
+                return System.Linq.Enumerable.ToList(this.ElsterInfo ?? new string[0]);
             }
         }
         System.Collections.Generic.IList<string> Lannetra.Components.ElsterInterfaces.V2.IElsterTransferHeaderZusatz.Info {
             get {
-                return System.Linq.Enumerable.ToList(this.Info);
+                return System.Linq.Enumerable.ToList(this.Info ?? new string[0]);
             }
         }
     }

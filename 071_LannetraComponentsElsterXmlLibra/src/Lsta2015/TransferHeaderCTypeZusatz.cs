@@ -12,12 +12,12 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lsta2015 {
     public class TransferHeaderCTypeZusatz : IElsterTransferHeaderZusatz {
         IList<string> IElsterTransferHeaderZusatz.ElsterInfo {
             get {
-                return ElsterInfo.ToList();
+                return (ElsterInfo ?? new string[0]).ToList();
             }
         }
         IList<string> IElsterTransferHeaderZusatz.Info {
             get {
-                return Info.ToList();
+                return (Info ?? new string[0]).ToList();
             }
         }
 

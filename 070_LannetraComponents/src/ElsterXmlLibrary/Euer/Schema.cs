@@ -415,15 +415,13 @@ namespace Lannetra.Components.ElsterXmlLibrary.Euer
         private string[] elsterInfoField;
 
         /// <summary>
-        /// ToList throws ArgumentNullException when the array is null, i.e. when no element was
-        /// deserialized.
+        /// An array left null, when no element was deserialized, gives an empty list.
         /// </summary>
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.ElsterInfo
         {
             get
             {
-                // ToList throws ArgumentNullException while the ElsterInfo array is null.
-                return ElsterInfo.ToList();
+                return (ElsterInfo ?? new string[0]).ToList();
             }
         }
 
@@ -431,8 +429,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Euer
         {
             get
             {
-                // ToList throws ArgumentNullException while the Info array is null.
-                return Info.ToList();
+                return (Info ?? new string[0]).ToList();
             }
         }
 
