@@ -96,6 +96,16 @@ namespace Tests
         }
 
         [Fact]
+        public void LstbCodeSpansThePeriodsOfAllItems()
+        {
+            var elster = new Lstb.Elster(ElsterObjectsTests.NewClientInfo(false), 1, Lstb.DatenArtSType.LStB);
+            INutzdatenBlock block = elster.AddNutzdatenBlock(null, 2);
+            block.AddNutzdatenItem(new Lstb.Lohnsteuerbescheinigung { Year = "2023", PeriodStart = "0101", PeriodEnd = "3006" });
+            block.AddNutzdatenItem(new Lstb.Lohnsteuerbescheinigung { Year = "2023", PeriodStart = "0107", PeriodEnd = "3112" });
+            Assert.Equal(1013112, elster.Code);
+        }
+
+        [Fact]
         public void EbilanzSubmissionReadsBackAsElsterMain()
         {
             var elster = new EBilanz.Elster();

@@ -338,7 +338,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lstb
                             continue;
                         }
 
-                        var dateCodeSpeciman = dateCode - (10000 * ((int)Math.Truncate(dateCode / 10000d)));
+                        var dateCodeSpeciman = dateCode < 0 ? -1 : (int)Math.Truncate(dateCode / 10000d);
                         var sCodeLower = period.PeriodStart;
                         GetLowerDateCode(ref sCodeLower, dateCodeSpeciman);
                         var sCodeUpper = period.PeriodEnd;
