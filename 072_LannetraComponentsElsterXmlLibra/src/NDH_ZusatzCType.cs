@@ -37,8 +37,8 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lstb
             set { this.elsterInfoField = value; }
         }
 
-        IList<string> IElsterZusatz.ElsterInfo => this.ElsterInfo.ToList();
+        IList<string> IElsterZusatz.ElsterInfo => this.ElsterInfo?.ToList();
 
-        IList<string> IElsterZusatz.Info => this.Info.ToList();
+        IList<string> IElsterZusatz.Info => this.Info?.ToList();
     }
 }
