@@ -273,9 +273,9 @@ namespace Lannetra.Components.ElsterXmlLibrary.Lstb
         }
 
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.ElsterInfo =>
-            System.Linq.Enumerable.ToList(this.ElsterInfo);
+            System.Linq.Enumerable.ToList(this.ElsterInfo ?? new string[0]);
 
         System.Collections.Generic.IList<string> IElsterTransferHeaderZusatz.Info =>
-            System.Linq.Enumerable.ToList(this.Info);
+            System.Linq.Enumerable.ToList(this.Info ?? new string[0]);
     }
 }
