@@ -24,7 +24,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
         {
             get
             {
-                return System.Linq.Enumerable.ToList<string>(ElsterInfo);
+                return System.Linq.Enumerable.ToList<string>(ElsterInfo ?? new string[0]);
             }
         }
 
@@ -33,7 +33,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
         {
             get
             {
-                return System.Linq.Enumerable.ToList<string>(Info);
+                return System.Linq.Enumerable.ToList<string>(Info ?? new string[0]);
             }
         }
 
