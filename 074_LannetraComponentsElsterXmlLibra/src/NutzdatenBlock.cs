@@ -78,6 +78,11 @@ namespace Lannetra.Components.ElsterXmlLibrary.Zm
                 throw new ArgumentOutOfRangeException(string.Format("AddNutzdatenItem ={0}", _nutzdatenItemIndex));
             }
 
+            if (Nutzdaten == null)
+            {
+                Nutzdaten = new NutzdatenCType();
+            }
+
             Nutzdaten.zm = nutzdatenItem as zmType;
         }
 
