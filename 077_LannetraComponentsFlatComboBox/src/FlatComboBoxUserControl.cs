@@ -121,6 +121,7 @@ namespace Lannetra.Components.FlatComboBox
         {
             // If the user "click" on a item, close the popup list
             _closePopupOnSelection = true;
+            dropDownListbox_SelectedIndexChanged(sender, e);
         }
 
         [Description("Gets or sets a value indicating if the percentage value should be shown.")]
