@@ -31,9 +31,9 @@ namespace Lannetra.Components.Mail.Export {
 			if (string.IsNullOrEmpty(path)) {
 				throw new MsgExportException(MsgExportException.ExportError.Cancellation, "Export path is not given");
 			}
-			// Uses a 12-hour clock without AM/PM, so 01:05 and 13:05 give the same name; together
+			// Uses a 24-hour clock, so 01:05 and 13:05 give different names; together
 			// with overwrite set to true, a clashing name replaces the earlier file.
-			var filepath = Path.Combine(path, DateTime.Now.ToString("yyyy.MM.dd_hh-mm-ss-fff") + ".msg");
+			var filepath = Path.Combine(path, DateTime.Now.ToString("yyyy.MM.dd_HH-mm-ss-fff") + ".msg");
 			MsgExport.Export(mail, filepath, true);
 		}
 
