@@ -136,6 +136,7 @@ namespace Lannetra.Components.Mail.Outlook
                 if (ex.Message.Contains("(CO_E_SERVER_EXEC_FAILURE)") || ex.Message.Contains("0x800702E4") || ex.Message.Contains("MK_E_UNAVAILABLE"))
                 {
                     MailFactory.Log(LogLevel.Error, "Outlook is running under a different user account and must be closed to enable a connection via Outlook Object Model.");
+                    Interlocked.Decrement(ref _activeCount);
                     throw new Exception("Outlook is running under a different user account and must be closed to enable a connection.", ex);
                 }
                 MailFactory.Log(LogLevel.Error, ex, "Connect to outlook");
