@@ -128,6 +128,10 @@ namespace Tests
 
             viewer.ToolStrip.Items.OfType<ToolStripTextBox>().Single().Text = "summe";
             Click(viewer, "toolStripButtonFind");
+            Assert.Equal(1, pdf.CurrentPage);
+            viewer.ToolStrip.Items.OfType<ToolStripTextBox>().Single().Text = "rechnung";
+            Click(viewer, "toolStripButtonFind");
+            Assert.Equal(0, pdf.CurrentPage);
 
             var printer = new BitmapPrinter();
             pdf.Printer = printer;

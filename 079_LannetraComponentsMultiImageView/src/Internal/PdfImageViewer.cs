@@ -291,7 +291,11 @@ namespace Lannetra.Components.MultiImageViewer.Internal
         public override void Find(string text)
         {
             // The search ignores case and also matches parts of words.
-            _pdfDocument.Search(text, false, false);
+            var matches = _pdfDocument.Search(text, false, false);
+            if (matches.Items.Count > 0)
+            {
+                CurrentPage = matches.Items[0].Page;
+            }
         }
 
         protected override void Dispose(bool disposing)
