@@ -154,7 +154,7 @@ namespace Lannetra.Components.MultiImageViewer.Internal
             string extension = Path.GetExtension(_path);
             FileAssociationInfo fileAssiatioInfo = new FileAssociationInfo(extension);
 
-            if (_forbiddenTypes.Contains(extension) || !fileAssiatioInfo.Exists)
+            if (_forbiddenTypes.Contains(extension, StringComparer.OrdinalIgnoreCase) || !fileAssiatioInfo.Exists)
             {
                 SetUnknowFileAssociationState(extension);
             }
@@ -167,7 +167,7 @@ namespace Lannetra.Components.MultiImageViewer.Internal
 
                     _programName = GetProgramName(progAssiatioInfo);
 
-                    _btnOpenInExternalApp.Visible = false;
+                    _btnOpenInExternalApp.Visible = true;
                     GetProgramIcon(progAssiatioInfo, fileAssiatioInfo);
 
                     // The generic message with the extension is used only when neither an icon nor
