@@ -19,9 +19,12 @@ namespace Lannetra.Components.OfficeExport
 
         public IGridDataProvider DataProvider { get; private set; }
 
+        private bool exportFailed;
+
         [SuppressMessage("Microsoft.Reliability", "CA2001:AvoidCallingProblematicMethods", MessageId = "System.GC.Collect")]
         public void Export(string filePath)
         {
+            exportFailed = false;
             var cursorBackup = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
 
@@ -62,8 +65,9 @@ namespace Lannetra.Components.OfficeExport
             catch (IOException)
             {
                 // An IOException, typically because the target file is open in another program, is
-                // shown to the user and not rethrown, so the caller carries on as if the export
-                // had succeeded.
+                // shown to the user and not rethrown; the failure is recorded so that the dialog
+                // overload does not open the file or report success.
+                exportFailed = true;
                 MessageBox.Show(Resource.FileInUseCaption, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
@@ -97,6 +101,10 @@ namespace Lannetra.Components.OfficeExport
                 if (saveAsDialog.ShowDialog() == DialogResult.OK)
                 {
                     Export(saveAsDialog.FilePath);
+                    if (exportFailed)
+                    {
+                        return false;
+                    }
 
                     // filePath is written back only after the dialog is confirmed and the export
                     // has run; if the user cancels, it keeps its incoming value.
