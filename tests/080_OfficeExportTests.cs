@@ -115,6 +115,37 @@ namespace Tests
         }
 
         [Fact]
+        public void LexSheetRowsSetOutOfOrderWithGapsAndBlanksAreSortedAndWritten()
+        {
+            string path = TempFile(".xlsx");
+            using (var exporter = new Lannetra.Components.OfficeExport.LexSheet.Exporter())
+            {
+                exporter.Init();
+                exporter.SetDataRow(2, 2, new object[] { "Zeile 3", null });
+                exporter.SetDataRow(0, 2, new object[] { "alt", "x" });
+                exporter.SetDataRow(0, 2, new object[] { "Zeile 1", "y" });
+                exporter.SetColumnAttributes(1, 10, Lannetra.Components.OfficeExport.LexSheet.Alignment.Left, "");
+                exporter.ColumnRangeAdjustToContents(1, 1);
+                exporter.SortContent(0, true, false, true);
+                Assert.Equal(Lannetra.Components.OfficeExport.LexSheet.StatusCode.Ok, exporter.SaveAs(path));
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    var sheet = workbook.Worksheet(1);
+                    Assert.Equal("Zeile 1", sheet.Cell(1, 1).GetString());
+                    Assert.Equal("Zeile 3", sheet.Cell(2, 1).GetString());
+                    Assert.Equal(2, sheet.LastRowUsed().RowNumber());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void JanusGridExportsAllRowsWithoutSelection()
         {
             string path = TempFile(".xlsx");

@@ -109,9 +109,9 @@ namespace Lannetra.Components.OfficeExport.SAXExcel.LexSheet
             // nulls first.
             var rowData = new RowData() { Data = data, ColumnCount = columnCount };
             while (rowNumber > _rowDataList.Count) _rowDataList.Add(null);
-            // Inserts rather than replaces, so calling twice with the same rowNumber shifts the
-            // earlier row down by one.
-            _rowDataList.Insert(rowNumber, rowData);
+            // Replaces any earlier row with the same rowNumber, so other rows keep their positions.
+            if (rowNumber == _rowDataList.Count) _rowDataList.Add(rowData);
+            else _rowDataList[rowNumber] = rowData;
         }
 
         public int? PagesWide { get; set; }
@@ -150,16 +150,16 @@ namespace Lannetra.Components.OfficeExport.SAXExcel.LexSheet
             }
             if (_sortAscending)
             {
-                // Every entry is dereferenced, so a null gap left by SetRow throws here; each
-                // row's Data must also reach _sortColumnIndex.
+                // A null gap left by SetRow sorts with a null key; each non-null row's Data must
+                // reach _sortColumnIndex.
                 _rowDataList = _rowDataList
-                    .OrderBy(item => item.Data[_sortColumnIndex], new RowComparer(_sortMatchCase, _sortIgnoreBlanks))
+                    .OrderBy(item => item == null ? null : item.Data[_sortColumnIndex], new RowComparer(_sortMatchCase, _sortIgnoreBlanks))
                     .ToList();
             }
             else
             {
                 _rowDataList = _rowDataList
-                    .OrderByDescending(item => item.Data[_sortColumnIndex], new RowComparer(_sortMatchCase, _sortIgnoreBlanks))
+                    .OrderByDescending(item => item == null ? null : item.Data[_sortColumnIndex], new RowComparer(_sortMatchCase, _sortIgnoreBlanks))
                     .ToList();
             }
         }
