@@ -33,8 +33,8 @@ namespace Lannetra.Components.OfficeExport.SAXExcel.LexSheet
 			{
 				// A column without its own font is measured with the stylesheet's default font.
 				var font = _columnFormats.GetColumnFormat( columnIndex ).Font ?? _spreadsheetDocument.Styles.DefaultFont;
-				// A null cell value makes this line throw.
-				var cellWidth = XLCell.GetStringWidth( value.ToString(), font.Font );
+				// A null cell value is measured as an empty string.
+				var cellWidth = XLCell.GetStringWidth( Convert.ToString( value ), font.Font );
 				
 				// only widen
 				if( _columnFormats.GetColumnWidth( columnIndex ) < cellWidth )
