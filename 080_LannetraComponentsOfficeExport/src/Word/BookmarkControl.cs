@@ -94,7 +94,10 @@ namespace Lannetra.Components.OfficeExport.Word
                         break;
                     }
 
-                    nestedBookmarLevel--;
+                    if (nestedBookmarLevel > 0)
+                    {
+                        nestedBookmarLevel--;
+                    }
                     siblingXmlElement = siblingXmlElement.NextSibling();
                     continue;
                 }
