@@ -100,7 +100,7 @@ namespace Lannetra.Components.OfficeExport.Word
 		{
 			CheckIfObjectIsDisposed();
             FxWord.Check.IsNotNull(control, "control");
-            InternalDocument.MainDocumentPart.Document.Body.RemoveChild(control.XmlElement);
+            control.XmlElement.Remove();
 			_controls.Remove(control);
 		}
 
@@ -125,7 +125,10 @@ namespace Lannetra.Components.OfficeExport.Word
 			var sdt = control.XmlElement.Descendants<SdtContentBlock>().FirstOrDefault();
 	        if (sdt != null)
 	        {
-                control.XmlElement.Parent.InsertBefore(sdt.CloneNode(true), control.XmlElement);
+                foreach (var child in sdt.ChildElements)
+                {
+                    control.XmlElement.Parent.InsertBefore(child.CloneNode(true), control.XmlElement);
+                }
                 control.XmlElement.Remove();
 	        }
 	        else
