@@ -258,6 +258,7 @@ namespace Lannetra.Components.OfficeExport.Word
 						AddProperty("Subject", dialog.Subject);                 // Alt
 						AddProperty("SubjectText", dialog.Subject);             // Aktuell
 
+						resultFilePath = SanityChecks(templateFilePath, resultFilePath);
 						GenerateDocumentFromTemplate(templateFilePath, resultFilePath);
 
 						// Stored only after generation succeeds, so the host can read back what
