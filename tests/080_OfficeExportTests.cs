@@ -213,13 +213,17 @@ namespace Tests
                     new W.Paragraph(
                         new W.BookmarkStart { Id = "1", Name = "Datum" },
                         new W.Run(new W.Text("TT.MM.JJJJ")),
-                        new W.BookmarkEnd { Id = "1" })));
+                        new W.BookmarkEnd { Id = "1" }),
+                    new W.SdtBlock(
+                        new W.SdtProperties(new W.Tag { Val = "type:SimpleControl|name:Betreff" }),
+                        new W.SdtContentBlock(new W.Paragraph()))));
             }
             try
             {
                 var export = new Lannetra.Components.OfficeExport.Word.WordExport();
                 export.AddProperty("Recipient", "Firma Meyer");
                 export.AddProperty("Datum", "02.05.2024");
+                export.AddProperty("Betreff", "Mahnung");
                 export.GenerateDocumentFromTemplate(template, result);
 
                 using (var document = WordprocessingDocument.Open(result, false))
@@ -229,6 +233,7 @@ namespace Tests
                     Assert.Equal("An: Firma Meyer", paragraphs[0].InnerText);
                     Assert.Empty(paragraphs[0].Descendants<W.SdtRun>());
                     Assert.Equal("02.05.2024", paragraphs[1].InnerText);
+                    Assert.Equal("Mahnung", paragraphs[2].InnerText);
                 }
                 var error = Assert.Throws<System.Runtime.InteropServices.COMException>(() => export.GenerateDocumentFromTemplate(result, null));
                 Assert.Equal(unchecked((int)0x80070057), error.ErrorCode);

@@ -81,8 +81,21 @@ namespace Lannetra.Components.OfficeExport.Word
             // if a content control contains multiple runs clear the text of all runs and
             // set the text to the first run
             sdt.Descendants<Text>().ToList().ForEach(t => t.Text = string.Empty);
-            // Throws when the content control holds no Text element at all.
-            sdt.Descendants<Text>().First().Text = this.Text;
+            // When the content control holds no Text element, a new run carries the text.
+            var firstText = sdt.Descendants<Text>().FirstOrDefault();
+            if (firstText != null)
+            {
+                firstText.Text = this.Text;
+            }
+            else
+            {
+                var container = (OpenXmlElement)sdt.Descendants<Paragraph>().FirstOrDefault()
+                    ?? sdt.Descendants<SdtContentRun>().FirstOrDefault();
+                if (container != null)
+                {
+                    container.AppendChild(new Run(new Text(this.Text ?? string.Empty)));
+                }
+            }
 
             // Removes the control marker once filled, so Process runs once per control.
             this.Remove();
