@@ -146,9 +146,8 @@ namespace Lannetra.Components.OfficeExport
         public TypeCode GetColumnDataTypeCode(int currentColNumber)
         {
             GridColumn gridColumn = GetGridColumn(currentColNumber);
-            // This reports the type code of the field name string, so it is always TypeCode.String
-            // whatever the column holds.
-            return gridColumn.FieldName.GetTypeCode();
+            // This reports the type code of the column's data type.
+            return Type.GetTypeCode(gridColumn.ColumnType);
         }
 
         public Type GetColumnDataType(int currentColNumber)
