@@ -71,6 +71,31 @@ namespace Tests
         }
     
         [Fact]
+        public void DataGridViewExportsDoublesBeyondDecimalRangeWithoutZeros()
+        {
+            string path = TempFile(".xlsx");
+            using (var grid = new DataGridView { AllowUserToAddRows = false })
+            {
+                grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Kurs", ValueType = typeof(double) });
+                grid.Rows.Add(1e30);
+                grid.Rows.Add(0.0);
+                grid.LexExportToExcel(path, DataGridExportOptions.DoNotExportZeroValues);
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                {
+                    Assert.Equal(1e30, workbook.Worksheet(1).Cell(2, 1).GetDouble());
+                    Assert.True(workbook.Worksheet(1).Cell(3, 1).IsEmpty());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void DevExpressGridExportsOnlySelectedRows()
         {
             string path = TempFile(".xlsx");

@@ -66,8 +66,8 @@ namespace Lannetra.Components.OfficeExport.MicrosoftGrid {
         }
 
         public TypeCode GetColumnDataTypeCode(int currentColNumber) {
-            // Takes the type code of the property-name string, not of the column's values.
-            return GetGridColumn(currentColNumber).DataPropertyName.GetTypeCode();
+            // Takes the type code of the column's value type.
+            return Type.GetTypeCode(GetGridColumn(currentColNumber).ValueType);
         }
 
         public Type GetColumnDataType(int currentColNumber) {
@@ -92,7 +92,11 @@ namespace Lannetra.Components.OfficeExport.MicrosoftGrid {
                 Type type = value.GetType();
                 // Only int, double, decimal and float are checked; other numeric types such as
                 // long pass through.
-                if (type == typeof(int) || type == typeof(double) || type == typeof(decimal) || type == typeof(float)) {
+                if (type == typeof(double) || type == typeof(float)) {
+                    double dbl = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                    if (dbl > -0.000001 && dbl < 0.000001) return null;
+                }
+                else if (type == typeof(int) || type == typeof(decimal)) {
                     decimal d = Convert.ToDecimal(value, CultureInfo.InvariantCulture);
                     // Values strictly between -0.000001 and 0.000001 become blank cells.
                     if (d > -0.000001m && d < 0.000001m) return null;
