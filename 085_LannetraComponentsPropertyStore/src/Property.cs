@@ -221,7 +221,8 @@ namespace Lannetra.Components.PropertyStore
 
         bool COM.IProperty.SetVersionValue2(string path, string value, string description, int expiredInSeconds)
         {
-            return ((IProperty)this).SetValue(PropertyValue.Create(path, value, description, PropertyStore.TimeSpanFromSeconds(expiredInSeconds)));
+            var version = new Version(value);
+            return ((IProperty)this).SetValue(PropertyValue.Create(path, version, description, PropertyStore.TimeSpanFromSeconds(expiredInSeconds)));
         }
 
         COM.IPropertyValue COM.IProperty.GetValue()
