@@ -318,10 +318,12 @@ namespace Lannetra.Components.PropertyStore
 				catch (System.Security.SecurityException exception)
 				{
 					ValvavelLogger.Warn(Category.Generic, exception, "SecurityException on set property: " + exception.Message);
+					return false;
 				}
 				catch (UnauthorizedAccessException exception)
 				{
 					ValvavelLogger.Warn(Category.Generic, exception, "UnauthorizedAccessException on set property: " + exception.Message);
+					return false;
 				}
 				catch (XmlException exception)
 				{
@@ -335,10 +337,10 @@ namespace Lannetra.Components.PropertyStore
 					}
 					continue;
 				}
-				break;
+				return true;
 			} while (retry);
 
-			return true;
+			return false;
 		}
 
 		/// <summary>
