@@ -34,5 +34,27 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void ExpiredValueReadsAsNullAndCanBeSetAgain()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ps-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            IPropertyStore store = PropertyStoreFactory.CreateInstance("storeC", dir);
+            try
+            {
+                IProperty p = store.GetOrCreateProperty("Sperre", false);
+                Assert.True(p.SetValue(PropertyValue.Create(null, true, null, TimeSpan.FromMilliseconds(1))));
+                Thread.Sleep(50);
+                Assert.Null(p.GetValue());
+                Assert.True(p.SetValue(null, true));
+                Assert.True((bool)p.GetValue());
+            }
+            finally
+            {
+                store.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -269,7 +269,10 @@ namespace Lannetra.Components.PropertyStore
 				XElement parent = element.Parent;
 				element.Remove();
 				// Only the direct parent is pruned, so emptied ancestors further up stay in place.
-				DeleteEmptyNode(parent);
+				if (parent != document.Root)
+				{
+					DeleteEmptyNode(parent);
+				}
 			}
 		}
 
