@@ -55,6 +55,11 @@ namespace Lannetra.Components.PropertyStore
 		private void PropertyWaitDialog_Load(object sender, EventArgs e)
 		{
 			AddEventHandlers(true);
+			if (CheckProperties())
+			{
+				AddEventHandlers(false);
+				CancelDialog(true);
+			}
 		}
 
 		private void PropertyWaitDialog_FormClosed(object sender, FormClosedEventArgs e)
