@@ -27,7 +27,7 @@ namespace Lannetra.Components.Protocol.Persistance
         {
             // OpenOrCreate creates an empty file when missing, so reading returns no entries
             // instead of throwing.
-            using (var fs = new StreamReader(new FileStream(_cvsFilename, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite), Encoding.ASCII))
+            using (var fs = new StreamReader(new FileStream(_cvsFilename, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite), Encoding.UTF8))
             {
                 string line;
                 while ((line = fs.ReadLine()) != null)
