@@ -144,7 +144,7 @@ namespace Lannetra.Components.Protocol.Persistance
             catch
             {
                 // If setup never ran, _dbConnector can still be null here.
-                if(!_dbConnector.IsDatabaseConnectionCorrectInstanciated())
+                if(_dbConnector != null && !_dbConnector.IsDatabaseConnectionCorrectInstanciated())
                 {
                     InitInstance();
                     this.AddImpl(newEntry);
