@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Lannetra.Components.Protocol;
@@ -28,6 +29,28 @@ namespace Tests
             Assert.StartsWith("05.03.2024 14:07:09\tLohn\tanna\t", lines[0]);
             Assert.EndsWith("\tMitarbeiter 7 angesehen\tlesend", lines[0]);
             Assert.EndsWith("\tschreibend", lines[1]);
+        }
+
+        [Fact]
+        public void CsvProtocolIsExportedWithItsDatesAndUmlauts()
+        {
+            string file = TempFile(".csv"), export = TempFile(".txt");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (ProtocolProvider provider = new ProtocolProvider(new CvsProtocolPersister(file)))
+                {
+                    provider.AddEntry(new DateTime(2024, 3, 25, 14, 7, 9), "Lohn", "anna", "Mitarbeiter 7 geändert", true);
+                    provider.ExportToCsv(export);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(export));
         }
 
         [Fact]

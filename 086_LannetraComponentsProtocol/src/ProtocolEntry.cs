@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Lannetra.Components.Protocol
 {
@@ -36,9 +37,9 @@ namespace Lannetra.Components.Protocol
         internal ProtocolEntry(string csvString)
         {
             var split = csvString.Split(Divider);
-            // Uses the current culture, while ToString always writes dd.MM.yyyy; reading back
-            // under a culture with another date order can fail or swap day and month.
-            Timestamp = DateTime.Parse(split[0]);
+            // Reads the same dd.MM.yyyy HH:mm:ss pattern that ToString writes, independent of the
+            // current culture's date order.
+            Timestamp = DateTime.ParseExact(split[0], "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             Application = split[1];
             TallatixUser = split[2];
             WindowsUser = split[3];
