@@ -84,11 +84,12 @@ namespace Lannetra.Components.SysInfo.Managed
             // start the process and wait until it is done.
             using (Process process = Process.Start(processStartInfo))
             {
+                // Both streams are drained while the tool runs, so a full redirected pipe cannot
+                // block it. The message is stdout followed by stderr, with no separator.
+                var errorReader = process.StandardError.ReadToEndAsync();
+                string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                // Both streams are read only after exit; if the tool fills a redirected pipe
-                // before exiting, WaitForExit can block. The message is stdout followed by stderr,
-                // with no separator.
-                return process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                return output + errorReader.Result;
             }
         }
 
