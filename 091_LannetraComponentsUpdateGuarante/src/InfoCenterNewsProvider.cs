@@ -151,7 +151,8 @@ namespace Lannetra.Components.UpdateGuaranteeController
                 using (Mutex mutex = new Mutex(false, mutexname))
                 {
                     mutex.WaitOne();
-
+                    try
+                    {
                     if (File.Exists(_onlineNewsCacheFile))
                     {
                         XmlDocument doc = new XmlDocument();
@@ -169,7 +170,11 @@ namespace Lannetra.Components.UpdateGuaranteeController
                         _logger.Warn(CultureInfo.InvariantCulture, "Online news file {0} does not exist, cannot detect blockingInactive intervall", _onlineNewsCacheFile);
                     }
                
-                    mutex.ReleaseMutex();
+                    }
+                    finally
+                    {
+                        mutex.ReleaseMutex();
+                    }
                 }
             }
             catch (Exception ex)
