@@ -33,6 +33,18 @@ namespace Tests
         }
 
         [Fact]
+        public void EmptyTopicGetsItsDefaultAndNestedMarkupKeepsItsStyles()
+        {
+            string rtf = RtfGenerator.CreateDataAccessReport(XElement.Parse(PersonXml.Replace("<Category>Kundendaten</Category>",
+                "<Category /><ProcessingPurpose><i>laut <b>AGB</b> Punkt 3</i> und <b>fest <i>vereinbart</i> bis</b></ProcessingPurpose>"))).render();
+
+            Assert.Contains("Stammdaten und Vertragsdaten", rtf);
+            Assert.DoesNotContain("Category", rtf);
+            Assert.Contains(@"{\i laut }", rtf);
+            Assert.Contains(@"{\b fest }", rtf);
+        }
+
+        [Fact]
         public void PersonalDataAreExportedOnlyWithConsent()
         {
             string file = Path.Combine(Path.GetTempPath(), "export" + Guid.NewGuid().ToString("N") + ".rtf");

@@ -122,6 +122,10 @@ namespace Lannetra.DSGVOAccessRight
                         // region.
                         if (italicStarted) // <b> was started inside an <i> tag, reset italicStartIdx next time italic starts/ends
                         {
+                            if (boldStartIdx > italicStartIdx)
+                            {
+                                regions.Add(new FormatRegion(FontStyleFlag.Italic, italicStartIdx, boldStartIdx - 1));
+                            }
                             italicStartIdx = match.Index - textLenUptoLastMatch;
                         }
 
@@ -144,6 +148,10 @@ namespace Lannetra.DSGVOAccessRight
 
                         if (boldStarted) // <i> was started inside an <b> tag, reset boldStartIdx next time bold starts/ends
                         {
+                            if (italicStartIdx > boldStartIdx)
+                            {
+                                regions.Add(new FormatRegion(FontStyleFlag.Bold, boldStartIdx, italicStartIdx - 1));
+                            }
                             boldStartIdx = match.Index - textLenUptoLastMatch;
                         }
 
@@ -245,7 +253,7 @@ namespace Lannetra.DSGVOAccessRight
 
         private static string RemoveElement(string text, string element)
         {
-            Regex regex = new Regex("</?" + element + ">");
+            Regex regex = new Regex("</?" + element + "\\s*/?>");
             return regex.Replace(text, "");
         }
 
