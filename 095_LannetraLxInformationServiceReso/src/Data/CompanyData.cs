@@ -207,6 +207,7 @@ namespace Lannetra.LxInformationService.Resources.Data
                         // Reached by values cast from numbers outside the enum.
                         throw new ArgumentException("Unknown type for CompanyData storage:" + type);
             }
+            _dataStorageTypeType = type;
             // Every new delegate loads its data at once, so switching storage shows the new
             // store's records straight away.
             LoadData();
