@@ -181,19 +181,24 @@ namespace Lannetra.LxInformationService.Resources.Data
         /// </summary>
         public void SaveData()
         {
-            // Every store receives the complete list, including companies of other applications;
-            // on reload each is relabeled to the loading store's application.
+            // Every store receives only the companies of its own application; stores without an
+            // initialised PropertyStore are skipped.
             foreach (var pH in _propertyStore.PropertyStores)
             {
+                if (pH.PropertyStore == null)
+                {
+                    continue;
+                }
+                var companies = _companyList.Where(c => string.Equals(pH.Application.application, c.application)).ToList();
                 var path = pH.GetPropertyStorePath();
                 // The count is written before the entries; if an entry write throws, the count may
                 // already name slots that were never written.
-                ChangeOrCreateProperty(pH.Application.application, "CompanyCount", _companyList.Count.ToString(),
+                ChangeOrCreateProperty(pH.Application.application, "CompanyCount", companies.Count.ToString(),
                     path);
-                for (var i = 0; i < _companyList.Count; i++)
+                for (var i = 0; i < companies.Count; i++)
                 {
                     ChangeOrCreateProperty(pH.Application.application, "Company" + i,
-                        JsonConvert.SerializeObject(_companyList[i]), path);
+                        JsonConvert.SerializeObject(companies[i]), path);
                 }
             }
         }
