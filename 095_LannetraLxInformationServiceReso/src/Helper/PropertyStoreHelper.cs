@@ -281,6 +281,13 @@ namespace Lannetra.LxInformationService.Resources.Helper
                     {
                         if (!item.PropertyStoreAvailable || item.PropertyStore == null)
                         {
+                            if (String.IsNullOrEmpty(item.PropertyStorePath))
+                            {
+                                var available = false;
+                                var foundInRegistry = false;
+                                item.PropertyStorePath = GetPropertyStorePathFromRegistry(item.Application.application, ref available, ref foundInRegistry);
+                            }
+
                             if (item.SetAvailableIfPossible())
                             {
                                 ValvavelLogger.Debug("[PropertyStore] Inited Property Store: " + item.PropertyStorePath);
@@ -389,7 +396,7 @@ namespace Lannetra.LxInformationService.Resources.Helper
         /// <summary>
         /// Tries the 32-bit registry view first and falls back to the native view only when that
         /// did not yield an existing data folder. Example: WOW6432Node key present but Daten
-        /// missing gives foundInRegistry true, then the native lookup overwrites both flags.
+        /// missing gives foundInRegistry true, which the native lookup keeps while it sets available.
         /// </summary>
         private static string GetPropertyStorePathFromRegistry(string possibleApplication, ref bool available, ref bool foundInRegistry)
         {
@@ -409,10 +416,11 @@ namespace Lannetra.LxInformationService.Resources.Helper
             {
                 try
                 {
-                    // foundInRegistry is overwritten here, so a key found only in the 32-bit view
-                    // but with no usable path is reported as not found when the native key is
-                    // absent too.
-                    dataPath = GetPropertyStoreFromDirectRegistryDataPath(possibleApplication, ref available, dataPath, out foundInRegistry);
+                    // foundInRegistry stays true when the key was found in the 32-bit view, even
+                    // if the native key is absent.
+                    bool foundInNativeRegistry;
+                    dataPath = GetPropertyStoreFromDirectRegistryDataPath(possibleApplication, ref available, dataPath, out foundInNativeRegistry);
+                    foundInRegistry = foundInRegistry || foundInNativeRegistry;
                 }
                 catch (Exception e)
                 {
@@ -707,6 +715,11 @@ namespace Lannetra.LxInformationService.Resources.Helper
         {
             if (!PropertyStoreAvailable || PropertyStore == null)
             {
+                if (String.IsNullOrEmpty(PropertyStorePath))
+                {
+                    return false;
+                }
+
                 var dataPathWithSubfolder = Path.Combine(PropertyStorePath, "PropertyStore");
                 if(Directory.Exists(dataPathWithSubfolder))
                 {
