@@ -13,7 +13,7 @@ namespace Lannetra.LxInformationService.Resources.Representation
         public ApplicationListRepresentation(IList<ApplicationRepresentation> list, int totalResults, int totalPages, int page, int pagesize, Link uriTemplate, object uriTemplateSubstitutionParams)
             : base(list)
         {
-            this.total_count = list.Count;
+            this.total_count = totalResults;
             this.uriTemplate = uriTemplate;
             UriTemplateSubstitutionParams = uriTemplateSubstitutionParams;
         }
