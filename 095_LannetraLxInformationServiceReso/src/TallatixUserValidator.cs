@@ -305,7 +305,7 @@ namespace Lannetra.LxInformationService.Resources
                     ValvavelLogger.Error(ex, "Failed to decrypt secret '" + ex.InnerException.GetType().Name + "': " + ex.InnerException.Message);
 
                 }
-                return new SecureString();
+                throw;
             }
         }
 
