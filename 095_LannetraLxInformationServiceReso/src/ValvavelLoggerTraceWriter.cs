@@ -22,7 +22,7 @@ namespace Lannetra.LxInformationService.Resources
         {
             try
             {
-                if (level == TraceLevel.Warn || level == TraceLevel.Error || this._logInfoAsInfo && level == TraceLevel.Info)
+                if (level == TraceLevel.Warn || level == TraceLevel.Error || level == TraceLevel.Fatal || this._logInfoAsInfo && level == TraceLevel.Info)
                 {
                     TraceRecord record = new TraceRecord(request, category, level);
                     traceAction(record);
