@@ -7,7 +7,7 @@ namespace Valvavel.BtrValidation.Core.Xsd.FileList
     [Serializable]
     [XmlTypeAttribute(AnonymousType = true)]
     [XmlRootAttribute(Namespace = "", IsNullable = false)]
-    public class DataValidationFileList
+    public partial class DataValidationFileList
     {
         /// <remarks/>
         public DataValidationFileListSenderInfo SenderInfo { get; set; }
