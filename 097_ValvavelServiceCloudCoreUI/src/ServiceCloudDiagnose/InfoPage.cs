@@ -475,6 +475,8 @@ namespace Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose
             this.gridCert.Rows.Clear();
             this.gridCert.Rows.Add(String.Empty, "Kein Servicecloud-Zertifikat vorhanden");
             this.gbCertMult.Visible = false;
+            this.gBCertSingle.Visible = false;
+            this._certificates.Clear();
             this._certIndex = 0;
         }
 
