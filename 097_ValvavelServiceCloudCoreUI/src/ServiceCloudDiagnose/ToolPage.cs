@@ -154,7 +154,7 @@ namespace Valvavel.ServiceCloud.Core.UI.ServiceCloudDiagnose
             // construction.
             var fileContent = File.ReadAllText(_fragmentsFile);
             var newFileContent = string.Empty;
-            if (_isMockActive)
+            if (fileContent.Contains("type=\"Valvavel.ServiceCloud.Core.BusinessPlatformMock"))
             {
                 // Every occurrence in the file is replaced. For example,
                 // type="Valvavel.ServiceCloud.Core.BusinessPlatformMock, X" becomes
