@@ -88,7 +88,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration
             if (e.RowHandle != _simpleGridView.FocusedRowHandle && e.Column.FieldName == "Action")
             {
                 object actionCodeValue = _simpleGridView.GetRowCellValue(e.RowHandle, "ActionCode");
-                if (Enum.IsDefined(typeof(EnumLogActionCode), actionCodeValue))
+                if (actionCodeValue != null && !(actionCodeValue is DBNull)
+                    && Enum.IsDefined(typeof(EnumLogActionCode), actionCodeValue))
                 {
                     EnumLogActionCode actionCode = (EnumLogActionCode)actionCodeValue;
                     if (actionCode == EnumLogActionCode.NoSpaceOnServer
