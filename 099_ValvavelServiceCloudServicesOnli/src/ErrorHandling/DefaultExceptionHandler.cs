@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-#if CODE_ANALYSIS
 using System.Diagnostics.CodeAnalysis;
-#endif
 using System.Windows.Forms;
 
 using Valvavel.Core.Diagnostics.Logging;
@@ -52,7 +50,10 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary.ErrorHandlin
         /// <returns><see langword="true"/> if an exception exists; otherwise <see langword="false"/>.</returns>
         public bool ExistsException(int threadId)
         {
-            return _onlineBackupExceptions.ContainsKey(threadId) && _onlineBackupExceptions[threadId].Count > 0;
+            lock (this._lockObject)
+            {
+                return _onlineBackupExceptions.ContainsKey(threadId) && _onlineBackupExceptions[threadId].Count > 0;
+            }
         }
 
         /// <summary>
@@ -231,8 +232,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary.ErrorHandlin
 
                 if (!this._onlineBackupExceptions.ContainsKey(threadIdTo))
                 {
-                    // NOTE: the target thread is untracked.
-                    return;
+                    // NOTE: the target thread is untracked, start tracking it.
+                    this._onlineBackupExceptions[threadIdTo] = new Stack<TallatixOnlineBackupException>();
                 }
 
                 // NOTE: Move the exceptions.
