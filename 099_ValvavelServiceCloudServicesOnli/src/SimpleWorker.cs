@@ -290,7 +290,10 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary
             }
 
             // NOTE: see article 'Thread-Lifecycle: Stopping a Thread': Thread.Join() after the Thread.Abort().
-            this._thread.Join();
+            if (this._thread != Thread.CurrentThread)
+            {
+                this._thread.Join();
+            }
         }
 
         /// <summary>
