@@ -1,8 +1,6 @@
 using System;
 
-#if CODE_ANALYSIS
 using System.Diagnostics.CodeAnalysis;
-#endif
 
 namespace Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Threading;
 
-#if CODE_ANALYSIS
 using System.Diagnostics.CodeAnalysis;
-#endif
 
 using Valvavel.Core.Diagnostics.Logging;
 using Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary.ErrorHandling;

@@ -9,7 +9,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary
     /// <summary>
     /// Provides an enumerator for states of a thread.
     /// </summary>
-    [SuppressMessage("Microsoft.Design", "CA1027:MarkEnumsWithFlags", Justification = "Enumeration Flags not necessary here.")]
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1027:MarkEnumsWithFlags", Justification = "Enumeration Flags not necessary here.")]
     internal enum ThreadState
     {
         /// <summary>

@@ -1,8 +1,6 @@
 using System;
 
-#if CODE_ANALYSIS
 using System.Diagnostics.CodeAnalysis;
-#endif
 
 using Valvavel.Core.Diagnostics.Logging;
 using Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary.ErrorHandling;
