@@ -120,6 +120,9 @@ namespace Tests
             Assert.Equal(ErrorStatus.NoError, Execute(api, FileActionType.Backup, data, "Lohn.dat").ErrorStatus);
 
             string restore = Path.Combine(_folder, "restore");
+            // The user has agreed to the data processing (the facade signs in only then).
+            new Lannetra.Components.AVVApprovement.AVVApprovementPersistence(new Uri("http://download.example/pub/service/dsgvo/DatensicherungOnline.html"))
+                .SetApprovementValue(Lannetra.Components.AVVApprovement.AVVApprovement.AvvId);
             string output = ServiceCloudComWrapperTests.RunHost("onlinebackup com " + Port + " " + _storagePort
                 + " anna@example.org geheim Kennwort1 restore Lohn.dat " + restore, Path.Combine(_folder, "host"));
 

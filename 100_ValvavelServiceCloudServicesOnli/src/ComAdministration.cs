@@ -278,7 +278,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper
 
         /// <summary>
         /// Asks for data-processing consent. If the consent component throws, this counts as
-        /// approval.
+        /// refusal.
         /// </summary>
         static bool GetAVVApproval()
         {
@@ -290,7 +290,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.ComWrapper
             }
             catch
             {
-                return true;
+                return false;
             }
         }
 

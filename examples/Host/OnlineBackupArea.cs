@@ -58,7 +58,12 @@ namespace Host
             {
                 return 1;
             }
-            Console.WriteLine("SignedIn=" + administration.IsUserSignedIn());
+            bool signedIn = administration.IsUserSignedIn();
+            Console.WriteLine("SignedIn=" + signedIn);
+            if (!signedIn)
+            {
+                return 1;
+            }
             Console.WriteLine("User=" + administration.SignedInUserName());
             Console.WriteLine("KeyOK=" + administration.SetEncryptionKeyForUser(args[5]));
             Console.WriteLine("UsedBefore=" + administration.IsFeatureUsedBefore());
