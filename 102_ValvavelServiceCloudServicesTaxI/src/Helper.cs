@@ -35,7 +35,14 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber
 					// A null resolver stops the document from fetching external entities or DTDs
 					// during Load.
 					_xmlDoc.XmlResolver = null;
-					_xmlDoc.Load(currentLocation);
+					try
+					{
+						_xmlDoc.Load(currentLocation);
+					}
+					catch (Exception)
+					{
+						_xmlDoc = new XmlDocument();
+					}
 
 					// Comments are stripped so that FirstChild and NextSibling walks below only
 					// see element nodes.
