@@ -37,6 +37,9 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber
     private const string _webServicePath = "http://scloud.example:8080/TaxIdNumber/TaxIdNumberServiceService";
     private IList<ILegalForm> _listLegalForm;
 
+		// extended legal form of the tax id holder
+    private string _legalFormExtended;
+
     private string _strHelpFilePath;
 
 		// Service id
@@ -159,7 +162,7 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber
 					}
 					finally
 					{
-						if (service != null)
+						if (service != null && !ReferenceEquals(service, _service))
 						{
 							service.Dispose();
 						}
@@ -258,7 +261,12 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber
           return this.BusinessPlatform.OnlineStateText;
 				}
 				// okay
-        return this.ServiceInfo.StateDescription;
+        IServiceInfo serviceInfo = this.ServiceInfo;
+        if (serviceInfo == null)
+        {
+          return this.BusinessPlatform.OnlineStateText;
+        }
+        return serviceInfo.StateDescription;
 			}
 		}
 
@@ -863,11 +871,11 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber
 		{
 			get
 			{
-				return _requestData.LegalForm;
+				return _legalFormExtended;
 			}
 			set
 			{
-				_requestData.LegalForm = value;
+				_legalFormExtended = value;
 			}
 		}
 		/// <summary>
