@@ -898,7 +898,7 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.ViewModel
                     return;
                 }
                 _listLegalForm = value;
-                OnPropertyChanged("ListLegalForm");
+                OnPropertyChanged("LegalFormList");
             }
         }
 
