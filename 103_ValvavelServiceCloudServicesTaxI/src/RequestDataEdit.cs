@@ -34,6 +34,7 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.Views
         {
             // Property names are matched as strings, so renaming a view model property silently
             // stops this visibility update.
+            if (ViewModel == null) return;
             if (e.PropertyName == "PageVisible") Visible = ViewModel.PageVisible;
             if (e.PropertyName == "CertificateButtonVisible")
             {
