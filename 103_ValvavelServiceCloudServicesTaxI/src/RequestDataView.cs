@@ -24,12 +24,22 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.Views
 
             set
             {
+                var oldViewModel = _viewModel as INotifyPropertyChanged;
+                if (oldViewModel != null)
+                {
+                    oldViewModel.PropertyChanged -= NoBindablePropertyChanged;
+                }
+
                 _viewModel = value;
 
-                // Null is stored but the binding source keeps its previous data source.
+                // For null the binding source falls back to the interface type, as at design time.
                 if (_viewModel != null)
                 {
                     requestDataViewModelBindingSource.DataSource = ViewModel;
+                }
+                else
+                {
+                    requestDataViewModelBindingSource.DataSource = typeof(IRequestDataViewModel);
                 }
             }
         }
