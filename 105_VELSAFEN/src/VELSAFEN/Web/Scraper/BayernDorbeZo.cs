@@ -315,8 +315,8 @@ namespace VELSAFEN.Web.Scraper
             ResetAccountField();
 
             // Entries are numbered from 1. allTransactions is taken without the Safe variant, so a
-            // page without rows gives null and a NullReferenceException here.
-            for (int i = 0; i < allTransactions.Count; i++)
+            // page without rows gives null and the statement stays empty.
+            for (int i = 0; allTransactions != null && i < allTransactions.Count; i++)
             {
                 AddAccountEntry(currentAccountStatementResponse, allTransactions[i], i+1);
             }
