@@ -373,10 +373,10 @@ namespace VELSAFEN.Web.Scraper
             {
                 throw new ProcessingException("No Currency found in BIC");
             }
-            // The result is the prefix (group 1) plus its first letter alternative (group 2). Both
+            // The result is the whole match: prefix, digits and suffix. Both
             // groups can match empty, so Success is true for any input and the exception below
             // never fires.
-            return m.Groups[1].Value + m.Groups[2].Value;
+            return m.Value;
         }
 
         private void GetAccountBalance(BACSegment hikpaRes, HtmlNode account, int count)
