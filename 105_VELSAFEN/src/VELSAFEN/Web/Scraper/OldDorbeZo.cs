@@ -213,7 +213,7 @@ namespace VELSAFEN.Web.Scraper
                     this.code = MarkCode.DirectDebit;
                 else if (text.StartsWith("gutschrift"))
                     this.code = MarkCode.Credit;
-                else if (text.StartsWith("uberweisung"))
+                else if (text.StartsWith("überweisung") || text.StartsWith("uberweisung"))
                     this.code = MarkCode.Transfer;
                 else
                     throw new DetailedException("DorbeZo", "UmsatzType", "Illegal type " + text + ".");
@@ -366,7 +366,7 @@ namespace VELSAFEN.Web.Scraper
                 decimal? nullable2 = new decimal?(0M);
                 if (!umsaetzeKey.BaseId().EndsWith("EB") && this.startUrl.Contains("&"))
                     nullable2 = Utilities.ParseDecimal(row.SafeSelectSingleNode("td[@headers='umsatztabelleUmsatz']").InnerText, ref s);
-                bacSegment3["BetragCDB1", 5] = Math.Abs(nullable2.Value);
+                bacSegment3["BetragCDB1", 5] = Math.Abs(nullable2.GetValueOrDefault());
                 // A null amount fails the "< 0" test and is marked 'C'.
                 bacSegment3["BetragCDB1", "UmsatzCD"] = nullable2 < 0M ? "D" : "C";
                 bacSegment3["BetragCDB1", 2] = s;
@@ -505,26 +505,26 @@ namespace VELSAFEN.Web.Scraper
                     if ("tr".Equals(row.ParentNode.Name))
                         break;
                     ++num;
-                    ParsedAmount parsedAmount = new ParsedAmount(Utilities.HtmlDecode(row.SafeSelectSingleNode("td[headers='umsatztabelleUmsatz']").InnerText).Trim());
+                    ParsedAmount parsedAmount = new ParsedAmount(Utilities.HtmlDecode(row.SafeSelectSingleNode("td[@headers='umsatztabelleUmsatz']").InnerText).Trim());
                     if (!parsedAmount.Amount.HasValue)
                         throw new DetailedException("DorbeZo", "HandleUmsaetze_HIKAZ", "Illegal (no value, total account saldo) usatz value for Nr. " + countMissingEntries + " incomplete entry!");
                     bacSegment["Umsatz" + countMissingEntries, "Betrag"] = Math.Abs(parsedAmount.Amount.Value);
                     bacSegment["Umsatz" + countMissingEntries, "UmsatzCD"] = parsedAmount.DebitCredit();
-                    string s = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[headers='umsatztabelleBuchungstag']").InnerText).Trim();
+                    string s = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[@headers='umsatztabelleBuchungstag']").InnerText).Trim();
                     Match match1 = OldDorbeZo.dateRegex.Match(s);
                     if (match1.Success)
                     {
                         VirtualDate virtualDate = VirtualDate.Parse(match1.Groups[1].Value + match1.Groups[2].Value + match1.Groups[3].Value);
                         bacSegment["Umsatz" + countMissingEntries, "Datum"] = virtualDate.ToString();
                     }
-                    string input1 = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[headers='umsatztabelleWertstellung']").InnerText).Trim();
+                    string input1 = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[@headers='umsatztabelleWertstellung']").InnerText).Trim();
                     Match match2 = OldDorbeZo.dateRegex.Match(input1);
                     if (match2.Success)
                     {
                         VirtualDate virtualDate = VirtualDate.Parse(match2.Groups[1].Value + match2.Groups[2].Value + match2.Groups[3].Value);
                         bacSegment["Umsatz" + countMissingEntries, "Valuta"] = virtualDate.ToString();
                     }
-                    string str = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[headers='umsatztabelleBuchungstext']").InnerText).Trim();
+                    string str = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[@headers='umsatztabelleBuchungstext']").InnerText).Trim();
                     str = VELSAFEN.Net.Tools.ConvertStringToHBCI(str, true);
                     // Cut to 100 characters after the HBCI conversion, so the limit applies to the
                     // converted text.
@@ -599,7 +599,7 @@ namespace VELSAFEN.Web.Scraper
             // Accepts digits, with an optional "/digits" part, standing alone apart from
             // whitespace. Anything else gives "", which differs from any account number and
             // throws.
-            string str2 = new Regex("^\\s*(\\d+(/\\d+)?)\\s*$").Match(str1).ToString();
+            string str2 = new Regex("^\\s*(\\d+(/\\d+)?)\\s*$").Match(str1).Groups[1].Value;
             if (!str2.Equals(executingAccount.AccountNumber))
                 throw new DetailedException("DorbeZo", "ProzessAusgabe", "KtoNr missmatch.");
             bacSegment["K_0TLJSafUjvTMJM", 1] = str2;
