@@ -121,6 +121,9 @@ namespace Tallatix.ApplicationFrame.Infrastructure.WizardWorkspace
             if (smartPart != null)
             {
                 smartPart.Disposed -= ControlDisposed;
+                sccMain.Panel1.Controls.Remove(smartPart);
+                sccMain.Panel2.Controls.Remove(smartPart);
+                _internalDictionary.Remove(smartPart);
             }
         }
 
