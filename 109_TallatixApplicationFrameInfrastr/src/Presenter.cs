@@ -758,8 +758,9 @@ namespace Tallatix.ApplicationFrame.Infrastructure
             RuleSeverity severity;
             if (FindPlausiError(clearWhenFound, out bindingName, out propertyPath, out indexArray, out severity))
             {
-                // Unlike the overloads with a binding name, this one checks the path without
+                // Like the overloads with a binding name, this one checks the path after
                 // applying PropertyReplacements.
+                propertyPath = ApplyReplacements(bindingName, propertyPath);
                 return IsSetFocusPossible(bindingName, propertyPath, indexArray);
             }
             return ret;

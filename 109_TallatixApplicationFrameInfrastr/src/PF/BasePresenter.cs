@@ -870,7 +870,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.PF
       int[] indexArray;
       RuleSeverity severity;
       // An error counts only when the view can actually focus its field.
-      return FindPlausiError(clearWhenFound, out bindingName, out propertyPath, out indexArray, out severity) && IsSetFocusPossible(bindingName, propertyPath, indexArray);
+      return FindPlausiError(clearWhenFound, out bindingName, out propertyPath, out indexArray, out severity) && IsSetFocusPossible(bindingName, ApplyReplacements(bindingName, propertyPath), indexArray);
     }
 
 
