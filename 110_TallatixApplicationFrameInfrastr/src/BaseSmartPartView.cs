@@ -102,8 +102,8 @@ namespace Tallatix.ApplicationFrame.Infrastructure
 
             private object FindRealObject(object source, string propertyPath)
             {
-                // Returns null when any property on the path is missing; a null intermediate value
-                // would make GetType throw on the next step.
+                // Returns null when any property on the path is missing or an intermediate value
+                // is null.
                 int indexofDelimeter = propertyPath.IndexOf(ComponentBindingEntry.PropertyDelimenter);
 
                 if (indexofDelimeter == -1)
@@ -122,7 +122,10 @@ namespace Tallatix.ApplicationFrame.Infrastructure
                 PropertyInfo propInfoNew = source.GetType().GetProperty(firstPart);
 
                 if (propInfoNew != null)
-                    return FindRealObject(propInfoNew.GetValue(source, null), restPart);
+                {
+                    object value = propInfoNew.GetValue(source, null);
+                    return value == null ? null : FindRealObject(value, restPart);
+                }
 
                 return null;
             }
@@ -241,8 +244,9 @@ namespace Tallatix.ApplicationFrame.Infrastructure
         {
             const int borderThickness = 3;
 
-            int x = _hilightedControl.Bounds.X;
-            int y = _hilightedControl.Bounds.Y;
+            Point location = PointToClient(_hilightedControl.Parent.PointToScreen(_hilightedControl.Location));
+            int x = location.X;
+            int y = location.Y;
             int width = _hilightedControl.Bounds.Width;
             int height = _hilightedControl.Bounds.Height;
 

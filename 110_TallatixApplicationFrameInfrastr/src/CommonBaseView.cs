@@ -107,8 +107,9 @@ namespace Tallatix.ApplicationFrame.Infrastructure {
         {
             int border = 3;
 
-            int x = _hilightedControl.Bounds.X;
-            int y = _hilightedControl.Bounds.Y;
+            Point location = PointToClient(_hilightedControl.Parent.PointToScreen(_hilightedControl.Location));
+            int x = location.X;
+            int y = location.Y;
             int width = _hilightedControl.Bounds.Width;
             int height = _hilightedControl.Bounds.Height;
             int doubleBorder = border * 2;
