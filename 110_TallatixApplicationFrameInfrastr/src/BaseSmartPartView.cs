@@ -319,8 +319,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure
             string bindingName, string propPath, int[] arrSourceListIndex, bool checkOnly, RuleSeverity? severity)
         {
             // Returns true when a matching control was focused or the grid accepted the path. With
-            // checkOnly set, grids only test the path and focus is not moved; ordinary controls
-            // are focused and framed either way.
+            // checkOnly set, only the path is tested and focus is not moved.
             bool succeeded = false;
 
             // First check to see if we have a Wizard contol. If this is the case then we don't want
@@ -482,10 +481,13 @@ namespace Tallatix.ApplicationFrame.Infrastructure
                     }
                     else
                     {
-                        ActiveControl = ctl;
-                        ShowHilightFrameOn(ctl, severity);
+                        if (!checkOnly)
+                        {
+                            ActiveControl = ctl;
+                            ShowHilightFrameOn(ctl, severity);
+                        }
                         // A non-grid control can only take focus as a whole; a leftover sub-path
-                        // throws after focus has already been moved.
+                        // throws, after focus may already have been moved.
                         if (!string.IsNullOrEmpty(restOfBinding))
                             throw new InvalidOperationException("not implemented");
 

@@ -311,11 +311,14 @@ namespace Tallatix.ApplicationFrame.Infrastructure {
                 }
                 else
                 {
-                  ActiveControl = destControl;
-                  ShowHilightFrameOn(destControl, severity);
+                  if (!checkOnly)
+                  {
+                    ActiveControl = destControl;
+                    ShowHilightFrameOn(destControl, severity);
+                  }
 
                   // Ordinary controls support only an exact match; a leftover path throws even
-                  // though focus and outline have already been applied.
+                  // though focus and outline may already have been applied.
                   if (!String.IsNullOrEmpty(diffPath))
                     throw new InvalidOperationException("not implemented");
 
@@ -605,11 +608,13 @@ namespace Tallatix.ApplicationFrame.Infrastructure {
       }
 
     /// <summary>
-    /// Returns null when any segment is not a public property; a null intermediate value makes the
-    /// next GetType call throw.
+    /// Returns null when any segment is not a public property or when the source or an
+    /// intermediate value is null.
     /// </summary>
     private object FindRealObject(object source, string propertyPath)
     {
+      if (source == null)
+        return null;
       int deli = propertyPath.IndexOf(ComponentBindingEntry.PropertyDelimenter);
       if (deli == -1)
       {
