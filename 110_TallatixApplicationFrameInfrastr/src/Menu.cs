@@ -79,7 +79,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure
 
       identifier.MyMenuItem = miC;
 
-      SolverObject position = MappingIdentifier.ContainsKey(miC.PositionMenuItem) ? MappingIdentifier[miC.PositionMenuItem] : null;
+      SolverObject position = miC.PositionMenuItem != null && MappingIdentifier.ContainsKey(miC.PositionMenuItem) ? MappingIdentifier[miC.PositionMenuItem] : null;
       if (position == null)
       {
         if (!string.IsNullOrEmpty(miC.PositionMenuItem))
