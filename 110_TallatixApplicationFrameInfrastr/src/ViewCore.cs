@@ -276,7 +276,8 @@ namespace Tallatix.ApplicationFrame.Infrastructure
 					else
 					{
 						// Other controls take the whole key only. A leftover property path throws.
-						_userControl.ActiveControl = controlToFocus;
+						if (!checkOnly)
+							_userControl.ActiveControl = controlToFocus;
 
 						if (!String.IsNullOrEmpty(propPathForComponent))
 							throw new InvalidOperationException("not implemented");
@@ -379,6 +380,9 @@ namespace Tallatix.ApplicationFrame.Infrastructure
             {
                 // Walks one property per delimiter-separated segment. A segment with no matching
                 // public property gives null.
+                if (source == null)
+                    return null;
+
                 int pos = propertyPath.IndexOf(ComponentBindingEntry.PropertyDelimenter);
                 if (pos == -1)
                 {
