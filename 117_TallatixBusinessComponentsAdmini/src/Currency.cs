@@ -164,9 +164,9 @@ namespace Tallatix.BusinessComponents.Administration.Objects
             {
                 _data.CreatedOn = DateTime.Now;
                 _data.ModifiedOn = DateTime.Now;
-                // DateBegin is set to DateTime.MaxValue, the same as DateEnd, so a new currency
-                // has no real validity start until a caller sets one.
-                _data.DateBegin = DateTime.MaxValue;
+                // DateBegin is set to the current date and DateEnd to DateTime.MaxValue, so a new
+                // currency is valid from today onward until a caller sets other dates.
+                _data.DateBegin = DateTime.Today;
                 _data.DateEnd = DateTime.MaxValue;
             }
         }
