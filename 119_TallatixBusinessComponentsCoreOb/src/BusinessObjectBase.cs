@@ -429,7 +429,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
 			}
 
 			// A passed errors-only check already walked every loaded child, so it is not repeated.
-			if (errorsOnly && _validationStatus == ValidationStatus.CheckErrors) // recheck
+			if (errorsOnly && _validationStatus == ValidationStatus.CheckErrors && _validationDepth == ValidationDepth.Full) // recheck
 			{
 				return;
 			}
@@ -501,6 +501,8 @@ namespace Tallatix.BusinessComponents.Core.Objects
 						PropertyInfo info = GetType().GetProperty(propertyName);
 						childObjectInfo.CoreObject = (IBusinessCore)info.GetValue(this, null);
 					}
+
+					if (childObjectInfo.CoreObject == null) continue;
 
 					// ask the value for validation...
 					if (childObjectInfo.CoreObject.IsObject)
@@ -1211,7 +1213,12 @@ namespace Tallatix.BusinessComponents.Core.Objects
 			}
 
 			//remove existing objects 
+			List<C> existingItems = new List<C>();
 			foreach (C item in member)
+			{
+				existingItems.Add(item);
+			}
+			foreach (C item in existingItems)
 			{
 				member.Remove(item);
 			}
