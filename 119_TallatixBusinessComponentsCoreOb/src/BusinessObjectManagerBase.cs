@@ -249,9 +249,10 @@ namespace Tallatix.BusinessComponents.Core.Objects
         public TBusinessEntity LoadBusinessEntity<TBusinessEntity>(object entityId)
             where TBusinessEntity : EditableObjectBase, IEntity
         {
-            // Unlike LoadBusinessObject, a missing record is not checked here; EntityExists is
-            // ignored and Entity may be unset.
+            // As in LoadBusinessObject, a record not found is returned as null.
             DefaultPersister<TBusinessEntity> persister = new DefaultPersister<TBusinessEntity>(this.Context, entityId);
+            if (persister.EntityExists == false)
+                return default(TBusinessEntity);
             TBusinessEntity returnEntity = (TBusinessEntity)persister.Entity;
             returnEntity.Persister = persister;
             // MarkOld makes the next save an update of the loaded record.
