@@ -401,7 +401,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
                         }
                 }
             }
-            return base.IsValid(value);
+            return base.IsValid(context, value);
         }
 
         /// <summary>
