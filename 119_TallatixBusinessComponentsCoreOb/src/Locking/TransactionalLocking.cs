@@ -182,7 +182,7 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
                 if (rollback[0])
                 {
                     Rollback();
-                    break;
+                    return;
                 }
             }
 
@@ -399,11 +399,10 @@ namespace Tallatix.BusinessComponents.Core.Objects.Locking
                 throw new NotSupportedException("Cannot set value of BusinessTransactional<T> without ambient BusinessTransaction");
             }
 
-            // A context that was just created has empty stacks, so Peek is called on an empty
-            // Transactions stack.
+            // A context that was just created has empty stacks, so it gets its first level here.
             PerThreadContext perThreadContext = GetThreadContext(true);
 
-            if (pe != perThreadContext.Transactions.Peek())
+            if (perThreadContext.Transactions.Count == 0 || pe != perThreadContext.Transactions.Peek())
             {
                 perThreadContext.ValuesStack.Push(value);
                 pe.EnlistVolatile(this, EnlistmentOptions.None);
