@@ -253,9 +253,9 @@ namespace Tallatix.BusinessComponents.Core.Objects
                         Array arr = (Array)type.GetConstructors()[0].Invoke(new object[]{itemCount});
                         for (int index = 0; index < itemNodes.Count; index++)
                         {
-                            // Values are parsed with the current UI culture, so numbers or dates
-                            // written under one culture may fail to parse under another.
-                            object item = Convert.ChangeType(itemNodes[index].InnerText, elementType, System.Globalization.CultureInfo.CurrentUICulture);
+                            // Values are parsed with the current culture, as they were written, so numbers
+                            // or dates written under one culture may fail to parse under another.
+                            object item = Convert.ChangeType(itemNodes[index].InnerText, elementType, System.Globalization.CultureInfo.CurrentCulture);
                             arr.SetValue(item, index);
                         }
                         propInfo.SetValue(target, arr, null);
@@ -309,13 +309,15 @@ namespace Tallatix.BusinessComponents.Core.Objects
                             Type actualType = converter.UnderlyingType;
                             // An empty element for a nullable property is passed to ChangeType as
                             // an empty string and does not become null.
-                            object actualValue = Convert.ChangeType(subNode.InnerText, actualType, System.Globalization.CultureInfo.CurrentUICulture);
+                            object actualValue = actualType.IsEnum
+                                ? Enum.Parse(actualType, subNode.InnerText, false)
+                                : Convert.ChangeType(subNode.InnerText, actualType, System.Globalization.CultureInfo.CurrentCulture);
                             object nullable = TypeDescriptor.GetConverter(type).ConvertFrom(actualValue);
                             propInfo.SetValue(target, nullable, null);
                         }
                         else
                         {
-                            propInfo.SetValue(target, Convert.ChangeType(subNode.InnerText, type, System.Globalization.CultureInfo.CurrentUICulture), null);
+                            propInfo.SetValue(target, Convert.ChangeType(subNode.InnerText, type, System.Globalization.CultureInfo.CurrentCulture), null);
                         }
                     }
                 }
