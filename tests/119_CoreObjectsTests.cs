@@ -89,6 +89,20 @@ namespace Tests
         }
 
         [Fact]
+        public void PropertyStoreCancelDropsOnlyTheEdit()
+        {
+            CostCentre centre = (CostCentre)StandardSession.Open().GetManager<IAdministrationManager>().CreateCostCentre();
+            centre.PropertyStoreIdPropertyName = "Id";
+            PropertyStore store = new PropertyStore();
+            store.SetPropertyGeneric(centre, "Memo", "first");
+            store.Save(centre, centre.Id);
+            store.SetPropertyGeneric(centre, "Memo", "second");
+            store.Cancel(centre, centre.Id);
+
+            Assert.Equal("first", store.GetPropertyGeneric<string>(centre, "Memo"));
+        }
+
+        [Fact]
         public void LockHeldByOneUserBlocksAnother()
         {
             InProcEntityLockingManager locking = new InProcEntityLockingManager();

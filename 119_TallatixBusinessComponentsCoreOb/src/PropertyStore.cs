@@ -42,6 +42,11 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// </summary>
         private Dictionary<object, PropertyStoreObject> _newObjects;
 
+        /// <summary>
+        /// Property values of changed objects as they were before their first edit
+        /// </summary>
+        private Dictionary<PropertyStoreObject, List<PropertyStoreObject.ObjectModelProperty>> _originalProperties;
+
         private static string _dataBasePath;
 
         public static PropertyStore Instance
@@ -82,6 +87,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
             _objects = new List<PropertyStoreObject>();
             _changedObjects = new List<PropertyStoreObject>();
             _newObjects = new Dictionary<object, PropertyStoreObject>();
+            _originalProperties = new Dictionary<PropertyStoreObject, List<PropertyStoreObject.ObjectModelProperty>>();
 
             LoadFromFile();
         }
@@ -146,6 +152,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
                         // The break right after this removal is needed, because continuing a
                         // foreach over a list that has changed throws.
                         _changedObjects.Remove(changedItem);
+                        _originalProperties.Remove(changedItem);
                         _objects.Add(changedItem);
                         break;
                     }
@@ -158,12 +165,19 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// </summary>
         public void Cancel(object obj, object id)
         {
-            // remove from changedObjects list, all changed data are deleted
+            // remove from changedObjects list, changed data are reverted
             foreach (PropertyStoreObject item in _changedObjects)
             {
                 if (item.ObjectType == obj.GetType().ToString() && Object.Equals(item.Id, id))
                 {
                     _changedObjects.Remove(item);
+                    List<PropertyStoreObject.ObjectModelProperty> original;
+                    if (_originalProperties.TryGetValue(item, out original))
+                    {
+                        item.ObjectModelProperties = original;
+                        _originalProperties.Remove(item);
+                        _objects.Add(item);
+                    }
                     return;
                 }
             }
@@ -212,6 +226,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
                 if (item.ObjectType == obj.GetType().ToString() && Object.Equals(item.Id, id))
                 {
                     _changedObjects.Remove(item);
+                    _originalProperties.Remove(item);
                     break;
                 }
             }
@@ -282,7 +297,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
             {
                 foreach (PropertyStoreObject item in _changedObjects)
                 {
-                    if (Object.Equals(item.Id, id))
+                    if (item.ObjectType == obj.GetType().ToString() && Object.Equals(item.Id, id))
                     {
                         bool isExist = false;
                         foreach (PropertyStoreObject.ObjectModelProperty pObj in item.ObjectModelProperties)
@@ -307,8 +322,9 @@ namespace Tallatix.BusinessComponents.Core.Objects
             {
                 foreach (PropertyStoreObject item in _objects)
                 {
-                    if (Object.Equals(item.Id, id))
+                    if (item.ObjectType == obj.GetType().ToString() && Object.Equals(item.Id, id))
                     {
+                        _originalProperties[item] = item.ObjectModelProperties.ConvertAll(p => new PropertyStoreObject.ObjectModelProperty(p.Name, p.Value));
                         bool isExist = false;
                         foreach (PropertyStoreObject.ObjectModelProperty pObj in item.ObjectModelProperties)
                         {
