@@ -648,6 +648,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
                     if (_internalKernel)
                         ((IDisposable)_kernel).Dispose();
                     _kernel = null;
+                    _internalKernel = false;
                 }
             }
 
