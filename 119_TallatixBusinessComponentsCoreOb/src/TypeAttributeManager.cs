@@ -17,14 +17,17 @@ namespace Tallatix.BusinessComponents.Core.Objects
         internal static ChildAttributeManager GetManager(Type objectType)
         {
             ChildAttributeManager manager = null;
-            if (_managers.ContainsKey(objectType))
+            lock (_managers)
             {
-                manager = _managers[objectType];
-            }
-            else
-            {
-                manager = new ChildAttributeManager();
-                _managers.Add(objectType, manager);
+                if (_managers.ContainsKey(objectType))
+                {
+                    manager = _managers[objectType];
+                }
+                else
+                {
+                    manager = new ChildAttributeManager();
+                    _managers.Add(objectType, manager);
+                }
             }
 
             return manager;
