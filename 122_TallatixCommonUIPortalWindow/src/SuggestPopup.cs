@@ -191,7 +191,7 @@ namespace Tallatix.Common.UI.PortalWindow
       // A click inside the popup selects an item. A click on the search box leaves the popup open,
       // and any other click hides it.
       Rectangle contentRect = new Rectangle(this.PointToScreen(new Point(0, 0)), this.Size);
-      Point mousePos = SuggestSearchBox.PointToScreen(new Point(e.X, e.Y));
+      Point mousePos = list.PointToScreen(new Point(e.X, e.Y));
 
       //Prüfen ob sich der Maus-Click auf der Liste oder im Client-Bereich des Portal-Fenster befindet.
       if (contentRect.Contains(mousePos))
@@ -219,7 +219,7 @@ namespace Tallatix.Common.UI.PortalWindow
     internal void List_MouseMove(object sender, MouseEventArgs e)
     {
       Rectangle contentRect = new Rectangle(this.PointToScreen(new Point(0, 0)), this.Size);
-      Point mousePos = SuggestSearchBox.PointToScreen(new Point(e.X, e.Y));
+      Point mousePos = list.PointToScreen(new Point(e.X, e.Y));
 
       //Prüfen ob sich die Maus auf der Liste oder im Client-Bereich des Portal-Fenster befindet.
       if (contentRect.Contains(mousePos))
