@@ -118,7 +118,7 @@ namespace Tallatix.DataExchange
                 ImportString.Length > 0)
             {
                 // The existing document is reused and reloaded; when the new list is empty, the
-                // previous content stays and is shown again.
+                // previous content is dropped.
                 if (_xmlImportDocument == null)
                 {
                     _xmlImportDocument = new XmlDocument();
@@ -126,6 +126,8 @@ namespace Tallatix.DataExchange
                 }
                 _xmlImportDocument.LoadXml(ImportString);
             }
+            else
+                _xmlImportDocument = null;
 
             return this.Refresh();
         }
@@ -146,7 +148,7 @@ namespace Tallatix.DataExchange
 
         /// <summary>
         /// Replaces the document content with the given node and returns the shared document;
-        /// throws when no import list was ever loaded.
+        /// throws when no import list is loaded.
         /// </summary>
         public XmlDocument CreateDocument(XmlNode node)
         {
