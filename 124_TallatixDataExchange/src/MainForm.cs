@@ -747,6 +747,11 @@ namespace Tallatix.DataExchange
                 }
                 else
                 {
+				if( _datacenter.HasRightImport == false )
+				{
+					MessageBox.Show(String.Format(global::DataExchange.Properties.Resources.NoRightsMessage, global::DataExchange.Properties.Resources.RightDataImport, "").Replace("\\n", "\n"),"",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					return;
+				}
 			    _return = _historyCollection.CreateImportsDocument( node );
                 _showDialogResult = ShowDialogResult.ReImport;
 			
