@@ -24,9 +24,9 @@ namespace Tallatix.Faktura.Common.Dsgvo.Misc.PersonalDataReport.Mappers
         {
             get
             {
-                // The first address in the mail category is used. If none exists, address is null
-                // and CreateBusinessPartnerAddress throws on address.Id.
-                IAddress address = _contact.Addresses.FirstOrDefault(a => a.Categories.Contains(CategoryIdentifiers.MailAddress));
+                // The first address in the mail category is used. If none exists, an empty address
+                // stands in, so the main address group still appears, with empty fields.
+                IAddress address = _contact.Addresses.FirstOrDefault(a => a.Categories.Contains(CategoryIdentifiers.MailAddress)) ?? new CrmAddress();
                 return CreateBusinessPartnerAddress(address, _contact);
             }
         }
