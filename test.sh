@@ -14,10 +14,17 @@ fi
 export MONO_IOMAP=all
 dotnet build Build.sln -c Release -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 out=tests/bin/Release/net48
-rm -f tests/bin/xunit-results.xml tests/bin/xunit-console.txt
-timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" \
-  -noshadow -parallel none -xml tests/bin/xunit-results.xml | tee tests/bin/xunit-console.txt
-rc=${PIPESTATUS[0]}
+# Mono's X11 WinForms driver now and then dies of a SIGSEGV inside an X call (XplatUIX11, during DoEvents), which
+# ends the whole run without results. A run that ended so, and only so, is run once more; failed tests never are.
+for attempt in 1 2; do
+  rm -f tests/bin/xunit-results.xml tests/bin/xunit-console.txt
+  timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" \
+    -noshadow -parallel none -xml tests/bin/xunit-results.xml 2>&1 | tee tests/bin/xunit-console.txt
+  rc=${PIPESTATUS[0]}
+  [ ! -f tests/bin/xunit-results.xml ] && grep -q 'Got a SIG[A-Z]* while executing native code' tests/bin/xunit-console.txt \
+    && [ "$attempt" -eq 1 ] || break
+  echo "The Mono runtime crashed in native code (above); the tests run once more."
+done
 # The console's summary line, when the run ended without writing the XML (e.g. the domain's unload timed out).
 summary=$(grep -o 'Tests  Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' tests/bin/xunit-console.txt | tail -1)
 if [ -f tests/bin/xunit-results.xml ]; then
