@@ -63,6 +63,24 @@ namespace Tests
             Assert.Equal("4", (string)widget.Attribute("TotalNrOfItems"));
             Assert.Equal(new[] { "10", "30", "50" }, widget.Descendants("DataSet").Select(d => (string)d.Attribute("Id")).ToArray());
         }
+
+        [Fact]
+        public void CheckSetWritesAnItemAddedTwiceOnceAndNamesTheApplicationWhenTheFirstItemIsFilteredOut()
+        {
+            ILexCheckItemSet40 set = new LexCheckItemSet40();
+            LexCheckItem40 twice = Finding(1, 10, "Meier", eLexCheckItemWarningLevel.ePlausi_Warning, true);
+            set.Add(Finding(2, 20, "Schulz", eLexCheckItemWarningLevel.ePlausi_Warning, false));
+            set.Add(twice);
+            set.Add(twice);
+
+            foreach (eLexCheckItemXMLStructure structure in new[] { eLexCheckItemXMLStructure.e_XmlS_EditList, eLexCheckItemXMLStructure.e_XmlS_Overwiev, eLexCheckItemXMLStructure.e_XmlS_Overwiev_ScoutWidget })
+            {
+                XElement xml = XElement.Parse(set.GetAllItemsAsXML(structure, eLexCheckItemWarningLevel.ePlausi_Warning, true));
+                XElement list = xml.DescendantsAndSelf("LexCheckItemList").Single();
+                Assert.NotNull(list.Attribute("Application"));
+                Assert.Single(list.Descendants(structure == eLexCheckItemXMLStructure.e_XmlS_EditList ? "Item" : "DataSet"));
+            }
+        }
     
         /// <summary>
         /// A company of the native product: its folder, its application object with the product's database manager

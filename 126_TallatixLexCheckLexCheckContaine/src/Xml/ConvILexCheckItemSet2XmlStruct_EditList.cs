@@ -57,6 +57,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
             {
                 myWriter.WriteStartElement("LexCheckItemList");
 
+                bool bApplWritten = false;
                 int lItem = ItemSet.length;
 
                 int lOffsetTotal = 0;
@@ -83,12 +84,13 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                     // is set.
                     if (!bOnlyActive || item.bActive || eLevel == eLexCheckItemWarningLevel.ePlausi_Error)
                     {
-                        // The Application attribute is written only when the first item of the set
-                        // passes the filters. If item 0 is filtered out, the attribute is missing.
-                        if (i == 0)
+                        // The Application attribute is written once, for the first item that
+                        // passes the filters.
+                        if (!bApplWritten)
                         {
                             string szApplTmp = Helper.Enum2TextConv.GetAppNameByEnumItemOwner.ToString((eLexCheckItemOwner)item.lOwner);
                             myWriter.WriteAttributeString("Application", szApplTmp);
+                            bApplWritten = true;
                         }
 
                         myWriter.WriteStartElement("DataSet");
@@ -105,6 +107,8 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             LexCheckItem40 subitem = (LexCheckItem40)ItemSet.item(j);
                             if (subitem == null)
                                 continue;
+
+                            if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
 
                             if (!subitem.WarningLevelMatches(eLevel))
                                 continue;
