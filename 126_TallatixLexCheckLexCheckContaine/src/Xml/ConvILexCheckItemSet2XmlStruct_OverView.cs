@@ -46,6 +46,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                 myWriter.WriteStartElement("LexCheckItemList");
 
                 int lOldObjectType = -1;
+                bool bApplWritten = false;
                 int lItem = ItemSet.length;
 
                 // Holds the item instances that have already been written, so each instance
@@ -65,10 +66,11 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
 
                     if ((!bOnlyActive || item.bActive))
                     {
-                        if (i == 0)
+                        if (!bApplWritten)
                         {
                             string szApplTmp = Helper.Enum2TextConv.GetAppNameByEnumItemOwner.ToString((eLexCheckItemOwner)item.lOwner);
                             myWriter.WriteAttributeString("Application", szApplTmp);
+                            bApplWritten = true;
                         }
 
                         //Zwischenebene schliessen
@@ -101,6 +103,8 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             LexCheckItem40 subitem = (LexCheckItem40)ItemSet.item(j);
                             if (subitem == null)
                                 continue;
+
+                            if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
 
                             if (!subitem.WarningLevelMatches(eLevel))
                                 continue;
