@@ -70,6 +70,8 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             if (subitem == null)
                                 continue;
 
+                            if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
+
                             if (!subitem.WarningLevelMatches(eLevel))
                                 continue;
 
@@ -95,6 +97,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
 
                 iMaxResults = 0;
                 int lOldObjectType = -1;
+                bool bApplWritten = false;
                 // The second pass needs an empty seen set, because the first pass marked every
                 // counted item.
                 lst = null;
@@ -116,10 +119,11 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
 
                     // Here Application goes on LexCheckItemList, which is already open, and not on
                     // the Errors or Warnings root.
-                    if (i == 0)
+                    if (!bApplWritten)
                     {
                         string szApplTmp = Helper.Enum2TextConv.GetAppNameByEnumItemOwner.ToString((eLexCheckItemOwner)item.lOwner);
                         myWriter.WriteAttributeString("Application", szApplTmp);
+                        bApplWritten = true;
                     }
 
 
@@ -152,6 +156,8 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                         LexCheckItem40 subitem = (LexCheckItem40)ItemSet.item(j);
                         if (subitem == null)
                             continue;
+
+                        if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
 
                         if (!subitem.WarningLevelMatches(eLevel))
                             continue;
