@@ -970,6 +970,11 @@ namespace Tallatix.InternetUpdate.BL
                         if (runningProcess)
                         {
                               this._openApplications.Add(processDisplayNameResult.ProcessDisplayName);
+                              lock (this._installationList)
+                              {
+                                  this._installationList.Remove(item);
+                              }
+                              this.CheckAndInformIfNoInstallationAreRunningOrPending();
                         }
                         else
                         {
