@@ -138,6 +138,11 @@ namespace Tests
                 File.WriteAllText(path, "[Header]\r\nRedirURL=http://127.0.0.1:8080/updates/\r\nTryDelayMS=500;2000\r\n[~LDC_Start]\r\nFile1=setup.msi\r\n[~LDC_End]\r\n");
                 Assert.False(LDCFileValidation.IsLdcCorrupted(new LDCFile(path)));
 
+                // Item sections whose names fill more than the first 1024-byte buffer.
+                File.WriteAllText(path, "[Header]\r\nRedirURL=http://127.0.0.1:8080/updates/\r\n[~LDC_Start]\r\n" +
+                    string.Concat(Enumerable.Range(1, 100).Select(i => "[Update" + i + "_Programm]\r\nFile=u" + i + ".zip\r\n")) + "[~LDC_End]\r\n");
+                Assert.False(LDCFileValidation.IsLdcCorrupted(new LDCFile(path)));
+
                 // Cut off before its end section, as an interrupted download leaves it.
                 File.WriteAllText(path, "[Header]\r\nRedirURL=http://127.0.0.1:8080/updates/\r\n[~LDC_Start]\r\nFile1=setup.msi\r\n");
                 Assert.True(LDCFileValidation.IsLdcCorrupted(new LDCFile(path)));

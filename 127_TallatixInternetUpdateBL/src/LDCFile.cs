@@ -32,7 +32,10 @@ namespace Tallatix.InternetUpdate.BL
             {
                 var lpBuffer = new byte[1024];
 
-                IniFile.GetPrivateProfileSectionNames(lpBuffer, lpBuffer.Length, _ldcFilePath);
+                while (IniFile.GetPrivateProfileSectionNames(lpBuffer, lpBuffer.Length, _ldcFilePath) == lpBuffer.Length - 2)
+                {
+                    lpBuffer = new byte[lpBuffer.Length * 2];
+                }
                 returnedNames = Encoding.Default.GetString(lpBuffer).Trim(new[] { '\0' }).Split('\0');
             }
             catch (Exception e)

@@ -94,8 +94,9 @@ namespace PelraVio.General
 		}
 
 		/// <summary>
-		/// Writes the section names into buffer as the Windows API does: each name ended by '\0',
-		/// the list cut off at the buffer's size. Returns the number of bytes written.
+		/// Writes the section names into buffer as the Windows API does: each name ended by '\0'.
+		/// Returns the number of bytes written; a list that does not fit is cut off and ended by two
+		/// '\0', and size - 2 is returned.
 		/// </summary>
 		public static int GetPrivateProfileSectionNames(byte[] buffer, int size, string filePath)
 		{
@@ -109,9 +110,16 @@ namespace PelraVio.General
 				}
 			}
 			byte[] bytes = Encoding.Default.GetBytes(names.ToString());
-			int count = Math.Min(bytes.Length, Math.Min(size, buffer.Length));
-			Array.Copy(bytes, buffer, count);
-			return count;
+			int limit = Math.Min(size, buffer.Length);
+			if (bytes.Length >= limit)
+			{
+				Array.Copy(bytes, buffer, limit - 2);
+				buffer[limit - 2] = 0;
+				buffer[limit - 1] = 0;
+				return limit - 2;
+			}
+			Array.Copy(bytes, buffer, bytes.Length);
+			return bytes.Length;
 		}
 
 		private static IEnumerable<string> ReadLines(string filePath)
