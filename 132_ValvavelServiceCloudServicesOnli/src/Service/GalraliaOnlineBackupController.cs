@@ -366,8 +366,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
 
         #region methods
         /// <summary>
-        /// Stops only the worker thread. The monitor thread keeps running, and its
-        /// MonitoringStopped flag is restored to the value it had before the call.
+        /// Stops only the worker thread. The monitor thread keeps running, but its
+        /// MonitoringStopped flag is left set, since a stopped worker sends no heartbeats.
         /// </summary>
         public void EndWorkerSession()
         {
@@ -376,6 +376,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
             ErrorDetector.Requires(_galraliaOnlineBackupWorkerMonitor.Thread != null);
 
             StopWorkerThread();
+            StopMonitoring = true;
 
             ErrorDetector.Ensures(_galraliaOnlineBackupWorkerMonitor.Thread != null);
             ErrorDetector.Ensures(_galraliaOnlineBackupWorker.Thread != null);
@@ -412,10 +413,9 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
             ErrorDetector.Requires(_galraliaOnlineBackupWorkerMonitor.Started);
 
             StartWorkerThread();
-            // This writes the monitor flag directly, not through StopMonitoring, so the heartbeat
-            // is not refreshed here. The check relies on the heartbeat being recent, for example
-            // from construction or the last progress callback.
-            _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = false;
+            // This goes through StopMonitoring, so the heartbeat is refreshed before the check
+            // begins.
+            StopMonitoring = false;
 
             ErrorDetector.Ensures(_galraliaOnlineBackupWorker.Started);
         }
@@ -476,6 +476,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
         private ReadOnlyCollection<OnlineBackupEvent> _onlineBackupEvents = new ReadOnlyCollection<OnlineBackupEvent>(new List<OnlineBackupEvent>());
         private Double _millisecondsSinceError;
         private DateTime _workerThreadLastUpdateTime = DateTime.Now;
+        private bool _monitoringStoppedBeforeSuspend = true;
 
         private EventHandler<EventArgs> _serviceErrorOccuredDelegate;
         private EventHandler<EventArgs> _serviceNotRespondingDelegate;
@@ -515,7 +516,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
 
             // Monitoring is paused while the worker stops, because a stopping worker sends no
             // heartbeats and would otherwise be reported as not responding. The previous flag is
-            // restored afterwards, but the heartbeat is not refreshed.
+            // restored afterwards through StopMonitoring, which refreshes the heartbeat.
             var monitoringStopped = _galraliaOnlineBackupWorkerMonitor.MonitoringStopped;
             _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = true;
             _galraliaOnlineBackupWorker.Stop();
@@ -524,7 +525,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
             {
                 _galraliaOnlineBackupWorker.Abort();
             }
-            _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = monitoringStopped;
+            StopMonitoring = monitoringStopped;
 
             ErrorDetector.Ensures(_galraliaOnlineBackupWorker.Thread != null);
             ErrorDetector.Ensures(_galraliaOnlineBackupWorker.Stopped);
@@ -532,7 +533,8 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
 
         /// <summary>
         /// No heartbeats arrive while the machine is suspended, so monitoring is paused. On resume
-        /// the flag is set directly, so the heartbeat is not refreshed here.
+        /// the flag from before the suspend is restored through StopMonitoring, which refreshes
+        /// the heartbeat.
         /// </summary>
         private void SystemEventsPowerModeChanged(object sender, PowerModeChangedEventArgs e)
         {
@@ -541,26 +543,28 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Service
 
             if (e.Mode == PowerModes.Suspend)
             {
+                _monitoringStoppedBeforeSuspend = _galraliaOnlineBackupWorkerMonitor.MonitoringStopped;
                 _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = true;
             }
 
             if (e.Mode == PowerModes.Resume)
             {
-                _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = false;
+                StopMonitoring = _monitoringStoppedBeforeSuspend;
             }
         }
 
         /// <summary>
-        /// This toggle only flips the flag. Unlike StopMonitoring = false, it does not restamp
-        /// WorkerThreadLastUpdateTime, so a forward clock jump can still exceed the reaction time.
+        /// This toggle pauses monitoring and restores the previous flag through StopMonitoring,
+        /// which restamps WorkerThreadLastUpdateTime, so a clock jump is not counted as a stall.
         /// </summary>
         private void SystemEventsTimeChanged(object sender, EventArgs e)
         {
             ErrorDetector.Requires(e != null);
             ErrorDetector.Requires(_galraliaOnlineBackupWorkerMonitor != null);
 
+            var monitoringStopped = _galraliaOnlineBackupWorkerMonitor.MonitoringStopped;
             _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = true;
-            _galraliaOnlineBackupWorkerMonitor.MonitoringStopped = false;
+            StopMonitoring = monitoringStopped;
         }
 
         private void GalraliaOnlineBackupWorkerEnding(object sender, EventArgs e)
