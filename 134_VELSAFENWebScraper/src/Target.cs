@@ -324,6 +324,8 @@ namespace VELSAFEN.Web.Scraper
           {
             this.Ticket.Trace(BACMonitorTraceLevel.Error, "Target.Execute", exn);
           }
+
+          throw;
         }
       }
       else
