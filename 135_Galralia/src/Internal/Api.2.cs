@@ -702,8 +702,8 @@ namespace Galralia.Internal
 			{
 				while (!Status.Quitting && !nf3.IsFinished() && !nf3.AbortedAny)
 				{
-					// Waits while paused; the quit flag is not checked inside this wait.
-					while (!Status.Activated)
+					// Waits while paused; the quit flag also ends this wait.
+					while (!Status.Activated && !Status.Quitting)
 					{
 						Thread.Sleep(500);
 					}
@@ -816,7 +816,7 @@ namespace Galralia.Internal
 					ChangeCb(true);
 					while (!Status.Quitting && !nf2.IsFinished() && !nf2.AbortedAny)
 					{
-						while (!Status.Activated)
+						while (!Status.Activated && !Status.Quitting)
 						{
 							Thread.Sleep(500);
 						}
