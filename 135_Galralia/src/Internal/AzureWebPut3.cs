@@ -337,8 +337,8 @@ namespace Galralia.Internal
 
         public override void Close()
         {
-            _s = null;
             if (_put != null) ClosePut();
+            _s = null;
         }
 
         /// <summary>
@@ -565,7 +565,7 @@ namespace Galralia.Internal
 
                 // Run lengths stay at or below 127 so the signed byte does not overflow. With 4
                 // KiB blocks, one run holds at most 31 blocks.
-                if (plen == -diff || plen + savsblock > 127)
+                if (pcmd == -diff || plen + savsblock > 127)
                 {
                     _commands.Add((byte)(pcmd * plen));
                     pcmd = diff;
