@@ -435,7 +435,9 @@ namespace Galralia.Internal
             // -1 runs a job that is not in _jobFiles. The entry is removed before the run, so a
             // crash inside the job does not retry it forever.
             if (ix != -1)
-                _jobFiles.Remove(ix);
+                lock (_jobFiles) {
+                    _jobFiles.Remove(ix);
+                }
             try {
                 RunJob(jpath);
             }
