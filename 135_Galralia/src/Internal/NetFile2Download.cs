@@ -156,6 +156,7 @@ namespace Galralia.Internal
                 Trace.WriteLine("NetFile2Download: Failed to download "+Urls.Files(_finfo) + _finfo.FolderId.ToString("N") + "/" + _ch.Ref.Id.ToString("x16") +
                     " deltaId " + _deltaFileId.ToString("x16"));
                 Trace.WriteLine(e);
+                CloseSources();
                 RemoveTemp();
                 throw e;
             }
@@ -163,9 +164,18 @@ namespace Galralia.Internal
             {
                 Trace.WriteLine(e);
                 _ch.CheckForLockedFileBeforeNextUpload = true;
+                CloseSources();
                 RemoveTemp();
                 throw new NetFile2Exception(NetFile2Exception.Error.Unknown, e.Message);
             }
+        }
+
+        private void CloseSources()
+        {
+            try { if (_destination != null) _destination.Close(); } catch (Exception e) { Trace.WriteLine(e); }
+            _destination = null;
+            try { if (_get != null) _get.Close(); } catch (Exception e) { Trace.WriteLine(e); }
+            _get = null;
         }
 
         /// <summary>
