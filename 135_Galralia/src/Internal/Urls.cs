@@ -35,8 +35,8 @@ namespace Galralia.Internal
 
         public static void SetFakeNoInternet(bool fake)
         {
-            // The flag is ignored: every call switches to the offline URL.
-            SetUrl(FakeNoInternetBaseUrl);
+            // The flag chooses between the offline URL and the default one.
+            SetUrl(fake ? FakeNoInternetBaseUrl : DefaultBaseUrl);
         }
 
         public static string Tallatix {
