@@ -71,13 +71,13 @@ namespace Galralia.Internal
 
         /// <summary>
         /// Timeout grows with size but more slowly for larger bodies. Example: 200 KB gives 80 +
-        /// 100 = 180 s; 4096 KB gives 180 + 256 = 436 s. At 2 GB or more s stays 0, which sets a
-        /// zero timeout.
+        /// 100 = 180 s; 4096 KB gives 180 + 256 = 436 s. At 2 GB or more the last rate applies,
+        /// capped at the largest timeout allowed.
         /// </summary>
         public void SetReqTimeoutFromLength(long bytes)
         {
-            int s = 0;
-            int kBytes = (int) (bytes / 1024);
+            long s = 0;
+            long kBytes = bytes / 1024;
 
             if (kBytes < 100)
                 s = 60 + kBytes;
@@ -99,10 +99,10 @@ namespace Galralia.Internal
                 s = 360 + kBytes / 48;
             else if (kBytes < 1024 * 1024)
                 s = 420 + kBytes / 56;
-            else if (kBytes < 2048 * 1024)
+            else
                 s = 420 + kBytes / 64;
 
-            _req.Timeout = s * 1000;
+            _req.Timeout = (int)Math.Min(s * 1000, int.MaxValue);
         }
 
         public void SetReqTimeout(int ms)
