@@ -64,7 +64,7 @@ namespace Galralia.Internal
 
         public override long Position
         {
-            get { return _totPos; }
+            get { return _get != null ? _totPos + _curGetPos : _totPos; }
         }
 
         public void OpenGet(int size)
