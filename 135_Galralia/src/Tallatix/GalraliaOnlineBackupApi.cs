@@ -741,9 +741,12 @@ namespace Galralia.Tallatix
         {
             try
             {
-                // This queue is never disposed, unlike the instances in GetNumberOfQueuedActions
+                // This queue is disposed after running, like the instances in GetNumberOfQueuedActions
                 // and ClearQueue.
-                new JobQueue(false).RunQueue(progressDelegate);
+                using (JobQueue rwjq = new JobQueue(false))
+                {
+                    rwjq.RunQueue(progressDelegate);
+                }
             }
             catch (GalraliaOnlineBackupException)
             {
