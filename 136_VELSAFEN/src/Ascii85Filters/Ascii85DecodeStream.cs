@@ -40,14 +40,17 @@ namespace Ascii85Filters
             int written = 0;
             while (written < count && this.BufferPosition < this.BufferLength)
             {
-                while (data[this.BufferPosition] == 32)
+                while (this.BufferPosition < this.BufferLength && data[this.BufferPosition] <= 32)
                     this.BufferPosition++;
+                if (this.BufferPosition >= this.BufferLength)
+                    break;
                 if (data[this.BufferPosition] == 126)
                 {
                     if (this.BufferPosition + 1 < this.BufferLength)
                     {
                         if (data[++this.BufferPosition] != 62)
                             throw new PDFParseException("Bad byte in Base85 filter.");
+                        this.BufferPosition = this.BufferLength;
                     }
                     break;
                 }
@@ -69,7 +72,7 @@ namespace Ascii85Filters
                     int value = data[this.BufferPosition] - 33;
                     while (digits < 4 && ++this.BufferPosition < this.BufferLength)
                     {
-                        if (data[this.BufferPosition] == 32)
+                        if (data[this.BufferPosition] <= 32)
                             continue;
                         if (data[this.BufferPosition] == 122)
                             throw new PDFParseException("Error in Base85 filter. Unexpeced value \"z\"");
@@ -88,19 +91,28 @@ namespace Ascii85Filters
                     // A short group is rewound and retried with more input; only the final group
                     // may legitimately be short.
                     if (digits != 4)
-                        this.BufferPosition = groupStart;
+                    {
+                        if (this.BufferPosition >= this.BufferLength || data[this.BufferPosition] == 126)
+                        {
+                            this.BufferPosition = groupStart;
+                            break;
+                        }
+                        this.BufferPosition = this.BufferLength;
+                    }
                     else
                         this.BufferPosition++;
-                    // A group of n+1 digits yields n bytes. For example three digits give shift 8
-                    // and 0, which is two bytes.
-                    int shift = (digits - 1) * 8;
-                    while (shift >= 0)
+                    // A group of n+1 digits yields n bytes. It is padded with 'u' to five digits
+                    // and the top n bytes are taken, so three digits give shift 24 and 16.
+                    for (int j = digits; j < 4; j++)
+                        value = value * 85 + 84;
+                    int shift = 24;
+                    while (shift > 24 - digits * 8)
                     {
                         buffer[offset++] = (byte)(value >> shift);
                         shift -= 8;
                     }
-                    // Counts four even for a short final group.
-                    written += 4;
+                    // Counts the bytes actually produced.
+                    written += digits;
                 }
             }
             this.Buffer = data;
@@ -109,9 +121,9 @@ namespace Ascii85Filters
 
         public override void Write(byte[] buffer, int offset, int count)
         {
-            int value;
-            int divisor;
-            int digit;
+            uint value;
+            uint divisor;
+            uint digit;
             byte[] encoded = new byte[5];
             int processed = 0;
             // Encodes full four-byte groups only while more input follows the group, so a group
