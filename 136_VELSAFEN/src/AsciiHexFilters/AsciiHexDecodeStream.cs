@@ -88,6 +88,7 @@ namespace AsciiHexFilters
         {
             // Each input byte needs two output characters. For example 3 bytes become "xxyyzz".
             int maxLength = (buffer.Length - offset) * 2;
+            count *= 2;
             if (count > maxLength)
                 count = maxLength;
             byte[] target = new byte[count];
