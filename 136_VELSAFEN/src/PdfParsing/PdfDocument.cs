@@ -584,7 +584,9 @@ namespace PdfParsing
                 }
                 if (this.Revision == 2)
                 {
-                    using (Rc4Encryption.Rc4Stream rc4 = new Rc4Encryption.Rc4Stream(new MemoryStream(PasswordPadding), this.FileKey))
+                    byte[] rc4Key = new byte[keyLength];
+                    Array.Copy(this.FileKey, rc4Key, keyLength);
+                    using (Rc4Encryption.Rc4Stream rc4 = new Rc4Encryption.Rc4Stream(new MemoryStream(PasswordPadding), rc4Key))
                     {
                         buffer = new byte[PasswordPadding.Length];
                         if (buffer.Length != rc4.Read(buffer, 0, buffer.Length))
@@ -620,7 +622,7 @@ namespace PdfParsing
                     }
                 }
                 byte[] expected = HexEncoding.HexCodec.HexToBytes(this.UserEntry);
-                if ((expected.Length != 0x20) || (buffer.Length != 0x10))
+                if ((expected.Length != 0x20) || ((buffer.Length != 0x10) && (buffer.Length != 0x20)))
                 {
                     throw new PDFParseException(StringLookup.Get(42344));
                 }
@@ -636,7 +638,7 @@ namespace PdfParsing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override Stream CreateDecryptionStream(Stream input, PdfObject encryptedObject)
             {
-                int index = this.KeyLength / 8;
+                int index = this.FileKey.Length - 5;
                 this.FileKey[index] = (byte) encryptedObject.Number;
                 this.FileKey[++index] = (byte) (encryptedObject.Number >> 8);
                 this.FileKey[++index] = (byte) (encryptedObject.Number >> 0x10);
@@ -893,6 +895,31 @@ namespace PdfParsing
                     this.Position++;
                     return this.ReadHexString();
                 }
+                if (IsLetter(ahead[0]))
+                {
+                    int wordStart = this.Position + 1;
+                    int wordEnd = wordStart;
+                    while ((wordEnd < this.Data.Length) && IsLetter(this.Data[wordEnd]))
+                    {
+                        wordEnd++;
+                    }
+                    string keyword = Encoding.ASCII.GetString(this.Data, wordStart, wordEnd - wordStart);
+                    if (keyword == "true")
+                    {
+                        this.Position = wordEnd - 1;
+                        return true;
+                    }
+                    if (keyword == "false")
+                    {
+                        this.Position = wordEnd - 1;
+                        return false;
+                    }
+                    if (keyword == "null")
+                    {
+                        this.Position = wordEnd - 1;
+                        return null;
+                    }
+                }
                 return null;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -987,6 +1014,7 @@ namespace PdfParsing
                 }
                 this.Position = start;
                 Stream stream = this.OpenStream(length);
+                this.Position = start + length + skip + PdfDocument.EndStreamKeyword.Length;
                 try
                 {
                     string[] filters;
