@@ -44,11 +44,12 @@ namespace RunLengthFilters
                         this.isRepeatRun = true;
                         // For example 254 gives 257 - 254 = 3 copies.
                         this.runLength = 257 - this.runLength;
+                        this.repeatByte = -1;
                     }
                 }
                 if (this.isRepeatRun)
                 {
-                    if (steps++ < count)
+                    if (this.repeatByte < 0 && steps++ < count)
                     {
                         this.repeatByte = this.BaseStream.ReadByte();
                         steps++;
@@ -110,7 +111,7 @@ namespace RunLengthFilters
                     {
                         if (length > 0)
                         {
-                            literal[0] = (byte)length;
+                            literal[0] = (byte)(length - 1);
                             this.BaseStream.Write(literal, 0, length + 1);
                         }
                         // Length 2 counts the previous byte and the current byte as a run.
@@ -140,15 +141,15 @@ namespace RunLengthFilters
                 }
                 if (length > 0)
                 {
-                    // A leftover single byte is written as a one-byte literal with header 1.
-                    this.BaseStream.WriteByte(1);
+                    // A leftover single byte is written as a one-byte literal with header 0.
+                    this.BaseStream.WriteByte(0);
                     this.BaseStream.WriteByte((byte)previous);
                 }
             }
             else
             {
                 literal[++length] = (byte)previous;
-                literal[0] = (byte)length;
+                literal[0] = (byte)(length - 1);
                 this.BaseStream.Write(literal, 0, length + 1);
             }
         }
