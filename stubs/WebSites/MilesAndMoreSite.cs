@@ -42,7 +42,7 @@ namespace Stubs.WebSites
                         "<input type='submit' name='login:loginButton' value=''/></form>");
                 customer = Customers.FirstOrDefault(c => c.Login == Field(request, "username") && c.Pin == Field(request, "password"));
                 if (customer == null)
-                    return Page("<section class='block-content'><h2 class='content-headline'>login fehlgeschlagen</h2></section>");
+                    return Page("<div class='block-content'><div class='content-headline'>login fehlgeschlagen</div></div>");
                 request.Session["login"] = customer.Login;
                 return Overview(customer);
             }
@@ -105,7 +105,7 @@ namespace Stubs.WebSites
             foreach (Card card in customer.Cards)
             {
                 string last = card.Number.Substring(card.Number.Length - 4);
-                cards.AppendFormat(German, "<a id='opToggle{0}' href='#'><span>Miles &amp; More Gold {1:N2} EUR</span><span>Kreditkarte</span><span>{2} **** {0}</span></a>",
+                cards.AppendFormat(German, "<a id='opToggle{0}' href='#'><span>Miles &amp; More Gold Kreditkarte</span><span>{1:N2} EUR</span><span>{2} **** {0}</span></a>",
                     last, card.Balance, card.Number.Substring(0, 4));
                 rows.AppendFormat(German, "<tr><td><div class='cell-label'>Karte {0}</div></td><td>Stand\nVerf&uuml;gbarer Betrag: {1:N2} EUR\n{2:dd.MM.yyyy}</td><td>{3:N2} EUR</td></tr>" +
                     "<a href='{4}karte/{0}/uebersicht.jsf'>Ums&auml;tze</a>", last, Limit + card.Balance, DateTime.Today, Limit, Portal);

@@ -163,7 +163,7 @@ namespace VELSAFEN.Web.Scraper
 
         // Only the currency is kept from this value. The amount is parsed only to reject a balance
         // that cannot be read.
-        string plainAccountBalance = kreditkartenNode.SafeSelectSingleNode(".//span").InnerText;
+        string plainAccountBalance = kreditkartenNode.SafeSelectSingleNode(".//span[2]").InnerText;
         
         // try to normalize balance
         string currency = "";
@@ -582,8 +582,8 @@ namespace VELSAFEN.Web.Scraper
         document = Load (xMessage.SafeSelectSingleNode ("//input[@id='closePageButton']"));
       }
 
-      // Any content block with a headline is reported as this error.
-      HtmlNode errorHeaderNode = document.DocumentNode.SelectSingleNode ("//div[@class='block-content'][./div[@class='content-headline']]");
+      // Any content block with a headline, other than the login errors checked by the caller, is reported as this error.
+      HtmlNode errorHeaderNode = document.DocumentNode.SelectSingleNode ("//div[@class='block-content'][./div[@class='content-headline']][not(contains(./div[@class='content-headline']/text(),'login fehlgeschlagen')) and not(contains(./div[@class='content-headline']/text(),'Onlinezugang nicht freigegeben'))]");
       if (errorHeaderNode != null)
       {
         throw new KeyValueException(message.GetBankingErrorCode(), BACErrorTexts.GetErrorMessage(BACErrorTexts.ErrorMsgTooFewTANsAvailable));
