@@ -329,6 +329,9 @@ namespace Tests
             Assert.Equal(56.0, ops[1].Argument<double>(0));
             Assert.Equal("Kontostand 1.234,56 EUR", ops[2].Argument<string>(0));
             Assert.Equal("Tank stelle", ops[3].Argument<string>(0));
+            // A from marker that is not on the page reads from the start, up to the to marker.
+            ops = VELSAFEN.Web.Scraper.PDF.PDFContentReader.ParseContent(page, "Kein Marker", "ET");
+            Assert.Equal(new[] { "q", "BT", "Tf", "Td", "Tj", "TJ", "ET" }, ops.Select(o => o.Operator).ToArray());
         }
     }
 }

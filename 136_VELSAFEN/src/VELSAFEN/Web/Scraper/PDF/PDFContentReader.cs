@@ -85,6 +85,8 @@ namespace VELSAFEN.Web.Scraper.PDF
             // occur after from.
             if (!String.IsNullOrEmpty(from) && opsReader.SkipPastString(from))
                 parser.Position = opsReader.ptr;
+            else
+                opsReader.ptr = 0;
 
             // Stops one byte short of the end, so a trailing single byte is never read as an
             // operator.
