@@ -79,6 +79,7 @@ namespace Tests
                     key.SetValue("Name", "Programm");
                     key.SetValue("LocalUrl", "");
                     key.SetValue("Push", "1");
+                    key.Flush();
                 }
 
                 var config = (ConfigManager)ConfigManager.Instance;

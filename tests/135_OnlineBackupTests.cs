@@ -123,6 +123,11 @@ namespace Tests
             // The user has agreed to the data processing (the facade signs in only then).
             new Lannetra.Components.AVVApprovement.AVVApprovementPersistence(new Uri("http://download.example/pub/service/dsgvo/DatensicherungOnline.html"))
                 .SetApprovementValue(Lannetra.Components.AVVApprovement.AVVApprovement.AvvId);
+            // Mono writes a registry change to its file only seconds later; the host's process reads the file.
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Tallatix\AVVApprovement"))
+            {
+                key.Flush();
+            }
             string output = ServiceCloudComWrapperTests.RunHost("onlinebackup com " + Port + " " + _storagePort
                 + " anna@example.org geheim Kennwort1 restore Lohn.dat " + restore, Path.Combine(_folder, "host"));
 
