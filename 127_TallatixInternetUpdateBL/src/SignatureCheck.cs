@@ -70,30 +70,12 @@ namespace Tallatix.InternetUpdate.BL
             string certSubject = cert.Subject.ToUpperInvariant();
             string certIssuer = cert.Issuer.ToUpperInvariant();
 
-            // The CN must equal the listed name as a whole relative distinguished name.
-            bool validSubject = ContainsWholeRdn(certSubject, $"CN={subject}") ||
-                                ContainsWholeRdn(certSubject, $"CN=\"{subject}\"");
+            // The CN must equal the listed name as a whole relative distinguished name; the subject
+            // separates them with ", " (and the values of a multi-valued one with " + ").
+            string[] rdns = certSubject.Split(new[] { ", ", " + " }, StringSplitOptions.None);
+            bool validSubject = rdns.Contains($"CN={subject}") || rdns.Contains($"CN=\"{subject}\"");
             bool validIssuer = certIssuer.Contains(issuer);
             return validSubject && validIssuer;
-        }
-
-        private static bool ContainsWholeRdn(string dn, string rdn)
-        {
-            int index = dn.IndexOf(rdn, StringComparison.Ordinal);
-            while (index >= 0)
-            {
-                int end = index + rdn.Length;
-                bool startOk = index == 0 ||
-                               (index >= 2 && dn[index - 1] == ' ' && (dn[index - 2] == ',' || dn[index - 2] == '+'));
-                bool endOk = end == dn.Length || dn[end] == ',' ||
-                             (dn[end] == ' ' && end + 1 < dn.Length && dn[end + 1] == '+');
-                if (startOk && endOk)
-                {
-                    return true;
-                }
-                index = dn.IndexOf(rdn, index + 1, StringComparison.Ordinal);
-            }
-            return false;
         }
     }
 }
