@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The broker scraper dorteTia (issue 7, part 140), run as its caller runs it (BACScrapers, log-in with
+    /// <summary>The broker scraper dorteTia (part 140), run as its caller runs it (BACScrapers, log-in with
     /// user ID and customer ID, accounts, statement, holdings, SEPA transfer with TAN, end) against the site's stand-in, one
     /// wrong customer ID and one TAN that is no number.</summary>
     public class DorteTiaTests

@@ -24,7 +24,7 @@ using MenuItem = Tallatix.ApplicationFrame.Infrastructure.MenuItem;
 namespace Tests
 {
     /// <summary>
-    /// The frame's core (issue 25): modules, event broker, commands and workspaces, through 106's and 109's classes.
+    /// The frame's core: modules, event broker, commands and workspaces, through 106's and 109's classes.
     /// </summary>
     public class ApplicationFrameCoreTests
     {

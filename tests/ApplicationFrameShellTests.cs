@@ -21,7 +21,7 @@ using MenuItem = Tallatix.ApplicationFrame.Infrastructure.MenuItem;
 namespace Tests
 {
     /// <summary>
-    /// The frame's shells and modules (issue 26): 108's shells over 110's application bases, the profile catalog,
+    /// The frame's shells and modules: 108's shells over 110's application bases, the profile catalog,
     /// the menu, help.
     /// </summary>
     public class ApplicationFrameShellTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The credit-card scrapers (issue 6), each run as its caller runs it (BACScrapers, then log-in, card balance
+    /// <summary>The credit-card scrapers, each run as its caller runs it (BACScrapers, then log-in, card balance
     /// DKKKS, card turnover DKKKU, end) against its site's stand-in, and one wrong PIN each.</summary>
     public class CardScrapersTests
     {

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The invoicing product's GDPR helpers (125, issue 30).
+    /// The invoicing product's GDPR helpers (125).
     /// </summary>
     public class GdprHelpersTests
     {

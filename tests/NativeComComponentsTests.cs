@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// COM components that the native product calls (issue 29).
+    /// COM components that the native product calls.
     /// </summary>
     public class NativeComComponentsTests
     {

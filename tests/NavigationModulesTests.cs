@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The launcher's navigation modules (129, 130, 131) fill the navigation bar (issue 30).
+    /// The launcher's navigation modules (129, 130, 131) fill the navigation bar.
     /// </summary>
     public class NavigationModulesTests
     {

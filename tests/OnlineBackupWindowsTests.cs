@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The online-backup windows (issue 22): the administration control 098 as the native frame hosts it, and the
+    /// The online-backup windows: the administration control 098 as the native frame hosts it, and the
     /// transfer manager 132, against the cloud and storage stand-ins (see OnlineBackupTests).
     /// </summary>
     public class OnlineBackupWindowsTests : ServiceCloudStandIn, IDisposable

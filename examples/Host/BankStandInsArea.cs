@@ -8,8 +8,8 @@ using Stubs.WebSites;
 namespace Host
 {
     /// <summary>
-    /// Host.exe bankstandins [bankPort] [webPort] [payPalPort]: runs the stand-ins that LoyaltyConsole talks to (issues 4,
-    /// 5, 10) on 127.0.0.1: the bank's FinTS server (default port 18091, path /fints; TAN "SMS" lines on standard output),
+    /// Host.exe bankstandins [bankPort] [webPort] [payPalPort]: runs the stand-ins that LoyaltyConsole talks to
+    /// on 127.0.0.1: the bank's FinTS server (default port 18091, path /fints; TAN "SMS" lines on standard output),
     /// the loyalty/bank web sites of stubs/WebSites (default port 18090) and PayPal's SOAP API (default port 18092), until the process is ended.
     /// </summary>
     public static class BankStandInsArea

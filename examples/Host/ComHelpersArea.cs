@@ -9,7 +9,7 @@ using Lannetra.Components.SysInfo.XmlSigning;
 namespace Host
 {
     /// <summary>
-    /// Host.exe comhelpers &lt;command&gt; ...: calls the small COM classes (issue 35) as the native
+    /// Host.exe comhelpers &lt;command&gt; ...: calls the small COM classes as the native
     /// product does:
     ///   encrypt|decrypt &lt;passphrase&gt; &lt;text&gt;     CryptorCom
     ///   sign|verify &lt;rsa-key.xml&gt; &lt;file.xml&gt;      SignXml

@@ -11,7 +11,7 @@ using Tallatix.Common.UI.ABCControl;
 namespace Host
 {
     /// <summary>
-    /// Host.exe smallcontrols [screenshot.png]: the small library controls (issue 35) in one form,
+    /// Host.exe smallcontrols [screenshot.png]: the small library controls in one form,
     /// as a host program places them. With a file name, the form is drawn into that PNG and closed.
     /// </summary>
     public static class SmallControlsArea
