@@ -59,7 +59,7 @@ namespace VELSAFEN.Web.Scraper
             postFields["auftragswaehrung"] = studom.currencyCode;
             postFields["gueltigZahlungsweg"] = studom.branchCode;
             postFields["kundenbezugsreferenz"] = PeriodSelector;
-            currentDoc = this.Post(postFields, PMCTI86MUM + "/mbp/ctrl_dauerauftrag/loescheDauerauftrag.json");
+            currentDoc = this.Post(postFields, BaseUrl + "/mbp/ctrl_dauerauftrag/loescheDauerauftrag.json");
             String jsonHKCDRequest = this.ExtractJsonPayload();
 
             JObject json = JObject.Parse(jsonHKCDRequest);
@@ -76,11 +76,11 @@ namespace VELSAFEN.Web.Scraper
             // deletion response had no result.sourceType.
             String updatedSO = Newtonsoft.Json.JsonConvert.SerializeObject(new UpdateStandingData() { processContextId = ProcessContextId });
 
-            HtmlAgilityPack.HtmlWeb.PreRequestHandler preRequestHandler = new HtmlAgilityPack.HtmlWeb.PreRequestHandler(this.f0FTsEScmH);
+            HtmlAgilityPack.HtmlWeb.PreRequestHandler preRequestHandler = new HtmlAgilityPack.HtmlWeb.PreRequestHandler(this.AddBearerToken);
             // The handler stays attached for every request that follows, including the challenge
             // and the two-step confirmation, until it is removed at the end.
             this.PreRequest += preRequestHandler;
-            String loeschungResponse = PostJson(updatedSO, PMCTI86MUM + "/mbp/ctrl_dauerauftrag/ruecknehmen.json");
+            String loeschungResponse = PostJson(updatedSO, BaseUrl + "/mbp/ctrl_dauerauftrag/ruecknehmen.json");
 
             Boolean oneStepSCORequestTransaction = false;
 
@@ -94,7 +94,7 @@ namespace VELSAFEN.Web.Scraper
 
             // Set before ObtainTan so the TAN requests that follow are sent to the challenge
             // endpoint.
-            this.NextStepUrl = PMCTI86MUM + "/mbp/ctrl_dauerauftrag/challenge.json";
+            this.NextStepUrl = BaseUrl + "/mbp/ctrl_dauerauftrag/challenge.json";
             //challenge
             BACSecureString tan = this.ObtainTan(loeschungResponse, transaction, oneStepSCORequestTransaction);
 

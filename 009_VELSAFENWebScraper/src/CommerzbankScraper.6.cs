@@ -61,15 +61,15 @@ namespace VELSAFEN.Web.Scraper
                 JObject cmo = JObject.Parse(ExtractJsonPayload());
                 // The field is cleared first so that a token from an earlier call is not reused
                 // when the current payload has none.
-                WE5THLI4Ye = null;
+                _processId = null;
                 var sessionTokenValue = cmo.SelectToken(StringLookup.Lookup.GetScraperCaption(35450));
                 if (sessionTokenValue != null)
                 {
-                    WE5THLI4Ye = sessionTokenValue.ToString();
+                    _processId = sessionTokenValue.ToString();
                 }
 
 
-                if (WE5THLI4Ye != null)
+                if (_processId != null)
                 {
                     HtmlWeb.PreRequestHandler mtanHandler = new HtmlWeb.PreRequestHandler(secondStepTan.SetPrimaryHeader);
 
@@ -77,7 +77,7 @@ namespace VELSAFEN.Web.Scraper
                     // challenge request carries that header.
                     this.PreRequest += mtanHandler;
 
-                    String strMTanChallengeUrl = StringLookup.Lookup.GetScraperCaption(35492) + WE5THLI4Ye
+                    String strMTanChallengeUrl = StringLookup.Lookup.GetScraperCaption(35492) + _processId
                         + StringLookup.Lookup.GetScraperCaption(34532);
 
                     String strJsonSendTanChallengeInfo = PostJson(strMTanChallengeUrl, BaseUrl
@@ -96,20 +96,20 @@ namespace VELSAFEN.Web.Scraper
             else if (mode == StringLookup.Lookup.GetScraperCaption(35300))
             {
                 JObject cpo = JObject.Parse(ExtractJsonPayload());
-                WE5THLI4Ye = null;
+                _processId = null;
                 var sessionTokenValue_PTAN = cpo.SelectToken(StringLookup.Lookup.GetScraperCaption(35450));
                 if (sessionTokenValue_PTAN != null)
                 {
-                    WE5THLI4Ye = sessionTokenValue_PTAN.ToString();
+                    _processId = sessionTokenValue_PTAN.ToString();
                 }
 
-                if (WE5THLI4Ye != null)
+                if (_processId != null)
                 {
                     HtmlWeb.PreRequestHandler ptanHandler = new HtmlWeb.PreRequestHandler(secondStepTan.SetSecondaryHeader);
 
                     this.PreRequest += ptanHandler;
 
-                    String strPTanChallengeUrl = StringLookup.Lookup.GetScraperCaption(35492) + WE5THLI4Ye
+                    String strPTanChallengeUrl = StringLookup.Lookup.GetScraperCaption(35492) + _processId
                         + StringLookup.Lookup.GetScraperCaption(34532);
 
                     String strJsonGeneratePTanChallengeInfo = PostJson(strPTanChallengeUrl, BaseUrl
@@ -124,20 +124,20 @@ namespace VELSAFEN.Web.Scraper
             else if (mode == StringLookup.Lookup.GetScraperCaption(34638))
             {
                 JObject cqo = JObject.Parse(ExtractJsonPayload());
-                WE5THLI4Ye = null;
+                _processId = null;
                 var sessionTokenValue_PHOTOTAN = cqo.SelectToken(StringLookup.Lookup.GetScraperCaption(35450));
                 if (sessionTokenValue_PHOTOTAN != null)
                 {
-                    WE5THLI4Ye = sessionTokenValue_PHOTOTAN.ToString();
+                    _processId = sessionTokenValue_PHOTOTAN.ToString();
                 }
 
-                if (WE5THLI4Ye != null)
+                if (_processId != null)
                 {
                     HtmlWeb.PreRequestHandler ptanHandler = new HtmlWeb.PreRequestHandler(secondStepTan.SetTertiaryHeader);
 
                     this.PreRequest += ptanHandler;
 
-                    String strPTanChallengeUrl = StringLookup.Lookup.GetScraperCaption(35492) + WE5THLI4Ye
+                    String strPTanChallengeUrl = StringLookup.Lookup.GetScraperCaption(35492) + _processId
                         + StringLookup.Lookup.GetScraperCaption(34532);
 
                     String strJsonGeneratePTanChallengeInfo = PostJson(strPTanChallengeUrl, BaseUrl

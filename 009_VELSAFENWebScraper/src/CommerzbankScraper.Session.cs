@@ -27,8 +27,6 @@ namespace VELSAFEN.Web.Scraper
 
         private string CommerzbankBaseUrl { get { return rootUrl; } }
 
-        private string PMCTI86MUM { get { return rootUrl; } }
-
         /// <summary>The balance segments that FetchAccountInfo reads for each account, by account id.</summary>
         private Dictionary<string, BACSegment> AccountSegments { get { return directDebitMandates; } }
 
@@ -44,13 +42,11 @@ namespace VELSAFEN.Web.Scraper
         /// <summary>The process of a transfer in progress, read from the TAN page's data.</summary>
         private string _processId;
 
-        private string WE5THLI4Ye { get { return _processId; } set { _processId = value; } }
-
         /// <summary>The bearer token of the site's JSON services.</summary>
         private string AccessToken;
 
         /// <summary>Sends the service's bearer token with a request.</summary>
-        private bool f0FTsEScmH(BACHttpWebRequest request)
+        private bool AddBearerToken(BACHttpWebRequest request)
         {
             request.Headers.Add("Authorization", "Bearer " + AccessToken);
             return true;
