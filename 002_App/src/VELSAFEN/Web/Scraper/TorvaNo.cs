@@ -192,7 +192,7 @@ namespace VELSAFEN.Web.Scraper
                 if (contact.GetActiveSecurityFunction().Id == "902")
                 {
                     contact["Optical.StepNumber"] = "1";
-                    sKm5sDJ21v(message, Dialog.DialogType);
+                    RequestQueryMessage(message, Dialog.DialogType);
                     return;
                 }
                 else
@@ -307,7 +307,7 @@ namespace VELSAFEN.Web.Scraper
         /// </summary>
         public override BACMessage FinishTwoStepTransactionImpl(BACMessage message, BACSecureString secureAnswer)
         {
-            var dialogType = MIr5TaSZ1u(message);
+            var dialogType = GetRequestedQuestion(message);
             if (dialogType == "OPTICAL_TAN_IMAGE")
             {
                 RequestSecureAnswer(message, securityCodePrompt, "ANTWORT", "METHODENAUSWAHL");
