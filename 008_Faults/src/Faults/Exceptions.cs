@@ -9,8 +9,8 @@ namespace Faults
     internal class TrackedException : ApplicationException
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TrackedException(string c)
-            : base(c)
+        public TrackedException(string message)
+            : base(message)
         {
             // Runs after the base constructor, so every construction reports to the tracker.
             ExceptionTracker.Track();
@@ -25,26 +25,26 @@ internal class PairedMessageException : ApplicationException
     private string label;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void SetEntry(string c, string o)
+    private void SetEntry(string key, string value)
     {
         // Replaces any existing entries with a single row.
-        entries = new string[1, 2] { { c, o } };
+        entries = new string[1, 2] { { key, value } };
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static string FormatEntries(string[,] c)
+    private static string FormatEntries(string[,] rows)
     {
         // Null or zero-length input yields null rather than an empty string.
-        if (c == null || c.Length == 0)
+        if (rows == null || rows.Length == 0)
         {
             return null;
         }
         // Seeds the builder with the first pair so that only later rows get a leading separator,
         // giving key,sep,value then sep2,key,sep,value per extra row with no trailing separator.
-        StringBuilder stringBuilder = new StringBuilder(c[0, 0] + StringLookup.Get(6634) + c[0, 1]);
-        for (int i = 1; i < c.GetLength(0); i++)
+        StringBuilder stringBuilder = new StringBuilder(rows[0, 0] + StringLookup.Get(6634) + rows[0, 1]);
+        for (int i = 1; i < rows.GetLength(0); i++)
         {
-            stringBuilder.Append(StringLookup.Get(5088) + c[i, 0] + StringLookup.Get(6634) + c[i, 1]);
+            stringBuilder.Append(StringLookup.Get(5088) + rows[i, 0] + StringLookup.Get(6634) + rows[i, 1]);
         }
         return stringBuilder.ToString();
     }
