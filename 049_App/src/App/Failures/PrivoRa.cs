@@ -9,7 +9,7 @@ namespace App.Failures
     /// </summary>
     class InitializationException : ApplicationException
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public InitializationException(string c) : base(c) { Bootstrap.Initializer.i924E3Pzuwk2W(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public InitializationException(string message) : base(message) { Bootstrap.Initializer.i924E3Pzuwk2W(); }
     }
 }
 namespace App.Lookup
@@ -20,27 +20,27 @@ namespace App.Lookup
         int index = 0;
         string details;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        void SetPair(string c, string n)
+        void SetPair(string key, string value)
         {
             // Replaces any earlier table, so the exception holds at most one pair.
             pairs = new string[1, 2];
-            pairs[0, 0] = c;
-            pairs[0, 1] = n;
+            pairs[0, 0] = key;
+            pairs[0, 1] = value;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static string JoinPairs(string[,] c)
+        static string JoinPairs(string[,] rows)
         {
             // A null or empty table yields null rather than an empty string, so callers must
             // handle null.
-            if (c == null || c.Length == 0) return null;
+            if (rows == null || rows.Length == 0) return null;
             // The first pair is written without a leading separator; later pairs each prepend the
             // separator from resource 5088.
-            StringBuilder n = new StringBuilder(c[0, 0] + Strings.ResourceStrings.rwVABG025s(6634) + c[0, 1]);
-            for (int o = 1; o < c.GetLength(0); o++)
+            StringBuilder builder = new StringBuilder(rows[0, 0] + Strings.ResourceStrings.rwVABG025s(6634) + rows[0, 1]);
+            for (int i = 1; i < rows.GetLength(0); i++)
             {
-                n.Append(Strings.ResourceStrings.rwVABG025s(5088) + c[o, 0] + Strings.ResourceStrings.rwVABG025s(6634) + c[o, 1]);
+                builder.Append(Strings.ResourceStrings.rwVABG025s(5088) + rows[i, 0] + Strings.ResourceStrings.rwVABG025s(6634) + rows[i, 1]);
             }
-            return n.ToString();
+            return builder.ToString();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string Value()
