@@ -18,9 +18,9 @@ public string CurrentKey(){return (pairs == null || pairs.Length == 0) ? null : 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public string CurrentValue(){return (pairs == null || pairs.Length == 0) ? null : pairs[index, 1];}
 [MethodImpl(MethodImplOptions.NoInlining)]
-private void SetPair(string c, string o) {pairs = new string[,] {{c, o}};}
+private void SetPair(string key, string value) {pairs = new string[,] {{key, value}};}
 [MethodImpl(MethodImplOptions.NoInlining)]
-private static string JoinPairs(string[,] c) {if (c == null || c.Length == 0) return null; StringBuilder o = new StringBuilder(c[0, 0] + StringTable.kj4oLccvdX(6634) + c[0, 1]); for (int s = 1; s < c.GetLength(0); s++) o.Append(StringTable.kj4oLccvdX(5088) + c[s, 0] + StringTable.kj4oLccvdX(6634) + c[s, 1]); return o.ToString();}
+private static string JoinPairs(string[,] rows) {if (rows == null || rows.Length == 0) return null; StringBuilder builder = new StringBuilder(rows[0, 0] + StringTable.kj4oLccvdX(6634) + rows[0, 1]); for (int i = 1; i < rows.GetLength(0); i++) builder.Append(StringTable.kj4oLccvdX(5088) + rows[i, 0] + StringTable.kj4oLccvdX(6634) + rows[i, 1]); return builder.ToString();}
 	}
 	
 }
