@@ -9,7 +9,7 @@ namespace Errors
     class PairException 
         : System.ApplicationException
     {
-        public PairException(string c)
-            : base(c) { }
+        public PairException(string message)
+            : base(message) { }
     }
 }

@@ -23,41 +23,41 @@ namespace XmlNameCache
 		/// result, since NameTable.Add also returns an existing entry.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal string GetOrAdd(string c)
+		internal string GetOrAdd(string name)
 		{
-            string n = Get(c);
-            if(n == null)
+            string stored = Get(name);
+            if(stored == null)
             {
-                return Add(c);
+                return Add(name);
             }
-            return n;
+            return stored;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public override string Add(string c)
+		public override string Add(string name)
 		{
-			return nameTable.Add(c);
+			return nameTable.Add(name);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public override string Get(string c)
+		public override string Get(string name)
 		{
-			return nameTable.Get(c);
+			return nameTable.Get(name);
 		}
 
         /// <summary>
-        /// Looks up only the n-length run of c starting at offset n.
+        /// Looks up only the length-long run of array starting at offset.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public override string Get(char[] c, int n, int o)
+		public override string Get(char[] array, int offset, int length)
 		{
-			return nameTable.Get(c, n, o);
+			return nameTable.Get(array, offset, length);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public override string Add(char[] c, int n, int o)
+		public override string Add(char[] array, int offset, int length)
 		{
-			return nameTable.Add(c, n, o);
+			return nameTable.Add(array, offset, length);
 		}
 
 		#region Private Fields
