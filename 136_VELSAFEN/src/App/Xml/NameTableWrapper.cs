@@ -20,36 +20,36 @@ namespace App.Xml
             nameTable = new NameTable();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string GetOrAdd(string c)
+        internal string GetOrAdd(string name)
         {
             // Get returns null when the name is absent, which is the only case that falls through
             // to Add.
-            var i = Get(c);
-            if (i == null)
+            var stored = Get(name);
+            if (stored == null)
             {
-                return Add(c);
+                return Add(name);
             }
-            return i;
+            return stored;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Add(string c)
+        public override string Add(string name)
         {
-            return nameTable.Add(c);
+            return nameTable.Add(name);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Get(string c)
+        public override string Get(string name)
         {
-            return nameTable.Get(c);
+            return nameTable.Get(name);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Get(char[] c, int i, int n)
+        public override string Get(char[] array, int offset, int length)
         {
-            return nameTable.Get(c, i, n);
+            return nameTable.Get(array, offset, length);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string Add(char[] c, int i, int n)
+        public override string Add(char[] array, int offset, int length)
         {
-            return nameTable.Add(c, i, n);
+            return nameTable.Add(array, offset, length);
         }
     }
 }
