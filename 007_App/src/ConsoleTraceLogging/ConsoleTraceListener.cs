@@ -3,27 +3,27 @@ namespace ConsoleTraceLogging
 	internal class ConsoleTraceListener : System.Diagnostics.TraceListener
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void WriteLine(string b)
+		public override void WriteLine(string message)
 		{
-			Write(b + EncodedStrings.Get(1458));
+			Write(message + EncodedStrings.Get(1458));
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void Write(string b)
+		public override void Write(string message)
 		{
 			// Messages without a category still get the prefix, with an empty category.
-			Write(b, "");
+			Write(message, "");
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void Write(string b, string c)
+		public override void Write(string message, string category)
 		{
 			// Every overload ends here, so each message gets exactly one category prefix.
-			System.Console.Write(EncodedStrings.Get(1464) + c + EncodedStrings.Get(1472) + b);
+			System.Console.Write(EncodedStrings.Get(1464) + category + EncodedStrings.Get(1472) + message);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override void WriteLine(string b, string c)
+		public override void WriteLine(string message, string category)
 		{
 			// The suffix is appended before delegating, so the prefix stays at the start.
-			Write(b + EncodedStrings.Get(1458), c);
+			Write(message + EncodedStrings.Get(1458), category);
 		}
 	}
 }
