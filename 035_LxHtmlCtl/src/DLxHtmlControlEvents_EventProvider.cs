@@ -62,7 +62,7 @@ namespace LxHtmlCtl {
                 // If Advise throws, the sink never reaches the list, so remove never tries to
                 // unadvise a cookie that was not issued.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
@@ -74,7 +74,7 @@ namespace LxHtmlCtl {
                 tmpSinkHelper.m_ShowContextMenuDelegate = h;
                 // Adding the same handler twice gives two sinks and two advises, and each remove
                 // call takes away only one of them.
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -143,7 +143,7 @@ namespace LxHtmlCtl {
                 // Advise runs even when other sinks are connected, so this GetHostInfo handler
                 // gets a cookie of its own. If Advise throws, nothing is stored.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
@@ -151,7 +151,7 @@ namespace LxHtmlCtl {
                 // Only m_GetHostInfoDelegate is set; remove_GetHostInfo matches on this field
                 // alone.
                 tmpSinkHelper.m_GetHostInfoDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -205,14 +205,14 @@ namespace LxHtmlCtl {
                 // A ShowUI handler gets a separate advise and cookie. A failed Advise leaves the
                 // list unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_ShowUI compares this field to find the sink.
                 tmpSinkHelper.m_ShowUIDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -266,14 +266,14 @@ namespace LxHtmlCtl {
                 // Each HideUI subscription is advised separately. The cookie is stored only after
                 // Advise succeeds.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field ties the sink to HideUI; remove_HideUI looks only at it.
                 tmpSinkHelper.m_HideUIDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -327,14 +327,14 @@ namespace LxHtmlCtl {
                 // An UpdateUI handler is given its own advise cookie, which is what lets
                 // remove_UpdateUI unadvise it without touching other sinks.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_UpdateUI finds this sink through m_UpdateUIDelegate.
                 tmpSinkHelper.m_UpdateUIDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -387,7 +387,7 @@ namespace LxHtmlCtl {
                 // Each EnableModeless handler is advised on its own. A throw here leaves nothing
                 // recorded.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
@@ -395,7 +395,7 @@ namespace LxHtmlCtl {
                 // Setting only this field keeps the sink matched by remove_EnableModeless and no
                 // other remove.
                 tmpSinkHelper.m_EnableModelessDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -447,7 +447,7 @@ namespace LxHtmlCtl {
                 // The OnDocWindowActivate handler gets its own sink and cookie through this
                 // Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
@@ -455,7 +455,7 @@ namespace LxHtmlCtl {
                 // remove_OnDocWindowActivate compares m_OnDocWindowActivateDelegate to find this
                 // sink.
                 tmpSinkHelper.m_OnDocWindowActivateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -508,14 +508,14 @@ namespace LxHtmlCtl {
                 // Advise is called once for every OnFrameWindowActivate add, never shared with
                 // earlier sinks.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is what remove_OnFrameWindowActivate looks for.
                 tmpSinkHelper.m_OnFrameWindowActivateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -567,14 +567,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // A ResizeBorder handler is advised separately and keeps its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_ResizeBorder matches sinks on m_ResizeBorderDelegate only.
                 tmpSinkHelper.m_ResizeBorderDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -626,14 +626,14 @@ namespace LxHtmlCtl {
                 // Each TranslateAccelerator add issues its own Advise. If Advise throws, the list
                 // does not change.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_TranslateAccelerator locates this sink through this field.
                 tmpSinkHelper.m_TranslateAcceleratorDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -685,14 +685,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // A GetOptionKeyPath handler is advised on its own and receives its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_GetOptionKeyPath compares only m_GetOptionKeyPathDelegate.
                 tmpSinkHelper.m_GetOptionKeyPathDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -744,14 +744,14 @@ namespace LxHtmlCtl {
                 // Each GetDropTarget subscription gets a separate Advise, so it can be unadvised
                 // independently.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This is the field remove_GetDropTarget checks.
                 tmpSinkHelper.m_GetDropTargetDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -803,14 +803,14 @@ namespace LxHtmlCtl {
                 // The GetExternal handler receives its own cookie from this Advise. A failure
                 // stores nothing.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_GetExternal finds the sink by m_GetExternalDelegate.
                 tmpSinkHelper.m_GetExternalDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -861,14 +861,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Advise is issued per TranslateUrl handler rather than once for all of them.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field alone links the sink to remove_TranslateUrl.
                 tmpSinkHelper.m_TranslateUrlDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -919,14 +919,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // A FilterDataObject handler gets its own advise cookie here.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_FilterDataObject matches on this field.
                 tmpSinkHelper.m_FilterDataObjectDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -978,14 +978,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each ShowHelp add advises a new sink. If Advise throws, no sink is kept.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_ShowHelp looks only at m_ShowHelpDelegate.
                 tmpSinkHelper.m_ShowHelpDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1037,14 +1037,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The ShowMessage handler is advised with a sink and cookie of its own.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is the key remove_ShowMessage searches on.
                 tmpSinkHelper.m_ShowMessageDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1096,14 +1096,14 @@ namespace LxHtmlCtl {
                 // Each OnBeforeNavigate2 handler gets a separate Advise, so the cookie identifies
                 // just this subscription.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnBeforeNavigate2 finds this sink through m_OnBeforeNavigate2Delegate.
                 tmpSinkHelper.m_OnBeforeNavigate2Delegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1155,14 +1155,14 @@ namespace LxHtmlCtl {
                 // An OnClientToHostWindow handler is advised separately; a failed Advise records
                 // nothing.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // Only this field is set, and remove_OnClientToHostWindow checks only this field.
                 tmpSinkHelper.m_OnClientToHostWindowDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1214,14 +1214,14 @@ namespace LxHtmlCtl {
                 // Each OnCommandStateChange add makes its own Advise call and keeps the cookie it
                 // returns.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnCommandStateChange searches on this field.
                 tmpSinkHelper.m_OnCommandStateChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1272,14 +1272,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnDocumentComplete handler gets its own sink and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDocumentComplete compares m_OnDocumentCompleteDelegate to find it.
                 tmpSinkHelper.m_OnDocumentCompleteDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1331,14 +1331,14 @@ namespace LxHtmlCtl {
                 // Each OnDownloadBegin subscription is advised separately. If Advise throws, the
                 // list is unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field links the sink to remove_OnDownloadBegin.
                 tmpSinkHelper.m_OnDownloadBeginDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1388,14 +1388,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnDownloadComplete handler receives its own cookie here.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDownloadComplete checks only this field.
                 tmpSinkHelper.m_OnDownloadCompleteDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1447,14 +1447,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Advise runs for every OnFileDownload add, giving each handler a separate cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnFileDownload finds this sink through m_OnFileDownloadDelegate.
                 tmpSinkHelper.m_OnFileDownloadDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1506,14 +1506,14 @@ namespace LxHtmlCtl {
                 // The OnNavigateComplete2 handler is advised alone; nothing is stored if Advise
                 // throws.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field alone is what remove_OnNavigateComplete2 compares.
                 tmpSinkHelper.m_OnNavigateComplete2Delegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1564,14 +1564,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnNavigateError handler gets its own Advise and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnNavigateError matches on this field.
                 tmpSinkHelper.m_OnNavigateErrorDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1621,14 +1621,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnNewWindow2 subscription is advised separately from all others.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnNewWindow2 searches for m_OnNewWindow2Delegate.
                 tmpSinkHelper.m_OnNewWindow2Delegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1679,14 +1679,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnFullScreen handler is given its own sink and cookie by this Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This is the field remove_OnFullScreen looks at.
                 tmpSinkHelper.m_OnFullScreenDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1738,14 +1738,14 @@ namespace LxHtmlCtl {
                 // Each OnMenuBar add advises a fresh sink. If Advise throws, the list is
                 // untouched.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnMenuBar finds the sink by this field.
                 tmpSinkHelper.m_OnMenuBarDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1796,14 +1796,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnQuit handler gets a separate Advise and keeps its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnQuit compares only m_OnQuitDelegate.
                 tmpSinkHelper.m_OnQuitDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1854,14 +1854,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnStatusBar subscription receives its own cookie here.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field links the sink to remove_OnStatusBar.
                 tmpSinkHelper.m_OnStatusBarDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1913,14 +1913,14 @@ namespace LxHtmlCtl {
                 // The OnTheaterMode handler is advised on its own; a failed Advise leaves nothing
                 // behind.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnTheaterMode matches on this field.
                 tmpSinkHelper.m_OnTheaterModeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -1971,14 +1971,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnToolBar add issues its own Advise and keeps the returned cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnToolBar searches on m_OnToolBarDelegate.
                 tmpSinkHelper.m_OnToolBarDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2029,14 +2029,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnVisible handler is advised separately with its own sink.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is the one remove_OnVisible compares.
                 tmpSinkHelper.m_OnVisibleDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2087,14 +2087,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnPrivacyImpactedStateChange handler gets its own Advise call and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnPrivacyImpactedStateChange looks only at this field.
                 tmpSinkHelper.m_OnPrivacyImpactedStateChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2147,14 +2147,14 @@ namespace LxHtmlCtl {
                 // An OnProgressChange subscription is advised alone. If Advise throws, nothing is
                 // kept.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnProgressChange finds this sink through this field.
                 tmpSinkHelper.m_OnProgressChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2205,14 +2205,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnWBPropertyChange handler receives a separate cookie from this Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnWBPropertyChange compares m_OnWBPropertyChangeDelegate.
                 tmpSinkHelper.m_OnWBPropertyChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2263,14 +2263,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnStatusTextChange handler gets its own sink and Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field ties the sink to remove_OnStatusTextChange.
                 tmpSinkHelper.m_OnStatusTextChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2321,14 +2321,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnTitleChange add advises a new sink; a throw leaves the list unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnTitleChange matches on this field.
                 tmpSinkHelper.m_OnTitleChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2379,14 +2379,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnWindowClosing handler is advised separately and keeps its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnWindowClosing searches on this field.
                 tmpSinkHelper.m_OnWindowClosingDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2437,14 +2437,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnWindowSetHeight subscription gets its own Advise and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnWindowSetHeight compares only m_OnWindowSetHeightDelegate.
                 tmpSinkHelper.m_OnWindowSetHeightDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2496,14 +2496,14 @@ namespace LxHtmlCtl {
                 // The OnWindowSetLeft handler is advised alone; if Advise fails, nothing is
                 // stored.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is what remove_OnWindowSetLeft looks for.
                 tmpSinkHelper.m_OnWindowSetLeftDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2555,14 +2555,14 @@ namespace LxHtmlCtl {
                 // Each OnWindowSetResizable add issues its own Advise and keeps the returned
                 // cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnWindowSetResizable finds the sink by this field.
                 tmpSinkHelper.m_OnWindowSetResizableDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2613,14 +2613,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnWindowSetTop handler gets a separate sink and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnWindowSetTop matches on m_OnWindowSetTopDelegate.
                 tmpSinkHelper.m_OnWindowSetTopDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2671,14 +2671,14 @@ namespace LxHtmlCtl {
                 // Each OnWindowSetWidth subscription is advised on its own. A throw from Advise
                 // stores nothing.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field links the sink to remove_OnWindowSetWidth.
                 tmpSinkHelper.m_OnWindowSetWidthDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2729,14 +2729,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnNewWindow3 handler gets its own Advise call and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnNewWindow3 compares this field.
                 tmpSinkHelper.m_OnNewWindow3Delegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2786,14 +2786,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnHelp add advises a separate sink and stores its cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnHelp searches on m_OnHelpDelegate.
                 tmpSinkHelper.m_OnHelpDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2845,14 +2845,14 @@ namespace LxHtmlCtl {
                 // An OnClick handler is advised separately. If Advise throws, the list stays as it
                 // was.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnClick finds the sink by this field only.
                 tmpSinkHelper.m_OnClickDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2903,14 +2903,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnDblClick handler receives its own cookie here.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is what remove_OnDblClick compares.
                 tmpSinkHelper.m_OnDblClickDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -2962,14 +2962,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnKeyDown handler gets a separate Advise and sink.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnKeyDown matches on m_OnKeyDownDelegate.
                 tmpSinkHelper.m_OnKeyDownDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3020,14 +3020,14 @@ namespace LxHtmlCtl {
                 // Each OnKeyUp subscription is advised alone, so it can be unadvised without
                 // affecting others.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnKeyUp looks for this field.
                 tmpSinkHelper.m_OnKeyUpDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3078,14 +3078,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnKeyPress handler gets its own cookie. A throw from Advise stores nothing.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field ties the sink to remove_OnKeyPress.
                 tmpSinkHelper.m_OnKeyPressDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3135,14 +3135,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnMouseDown add issues its own Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnMouseDown searches on this field.
                 tmpSinkHelper.m_OnMouseDownDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3193,14 +3193,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnMouseMove handler is advised separately with its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnMouseMove compares only m_OnMouseMoveDelegate.
                 tmpSinkHelper.m_OnMouseMoveDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3251,14 +3251,14 @@ namespace LxHtmlCtl {
                 // Each OnMouseUp subscription gets its own Advise; a failure leaves the list
                 // unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnMouseUp finds the sink through this field.
                 tmpSinkHelper.m_OnMouseUpDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3309,14 +3309,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnMouseOut handler is advised alone and keeps its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is the one remove_OnMouseOut matches.
                 tmpSinkHelper.m_OnMouseOutDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3366,14 +3366,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnMouseOver add advises a fresh sink.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnMouseOver compares m_OnMouseOverDelegate.
                 tmpSinkHelper.m_OnMouseOverDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3425,14 +3425,14 @@ namespace LxHtmlCtl {
                 // The OnReadyStateChange handler gets a separate Advise and cookie. If Advise
                 // throws, nothing is kept.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnReadyStateChange searches on this field.
                 tmpSinkHelper.m_OnReadyStateChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3482,14 +3482,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnBeforeUpdate subscription is advised on its own.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field links the sink to remove_OnBeforeUpdate.
                 tmpSinkHelper.m_OnBeforeUpdateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3540,14 +3540,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnAfterUpdate handler receives its own cookie from this Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnAfterUpdate finds the sink by m_OnAfterUpdateDelegate.
                 tmpSinkHelper.m_OnAfterUpdateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3598,14 +3598,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnRowExit add makes its own Advise call. A throw leaves the list unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnRowExit compares only this field.
                 tmpSinkHelper.m_OnRowExitDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3656,14 +3656,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnRowEnter handler gets a separate sink and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is what remove_OnRowEnter searches on.
                 tmpSinkHelper.m_OnRowEnterDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3713,14 +3713,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnDragStart subscription is advised alone.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDragStart matches on m_OnDragStartDelegate.
                 tmpSinkHelper.m_OnDragStartDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3772,14 +3772,14 @@ namespace LxHtmlCtl {
                 // An OnSelectStart handler gets its own Advise and cookie. If Advise throws,
                 // nothing is stored.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnSelectStart looks only at this field.
                 tmpSinkHelper.m_OnSelectStartDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3829,14 +3829,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnErrorUpdate add advises a separate sink.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field ties the sink to remove_OnErrorUpdate.
                 tmpSinkHelper.m_OnErrorUpdateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3887,14 +3887,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnContextMenu handler is advised alone with its own cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnContextMenu compares m_OnContextMenuDelegate.
                 tmpSinkHelper.m_OnContextMenuDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -3945,14 +3945,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnStop subscription gets its own Advise. A failure records nothing.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnStop searches on this field.
                 tmpSinkHelper.m_OnStopDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4003,14 +4003,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnRowsDelete handler receives a separate cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnRowsDelete finds the sink through this field.
                 tmpSinkHelper.m_OnRowsDeleteDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4060,14 +4060,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnRowsInserted add issues its own Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is what remove_OnRowsInserted compares.
                 tmpSinkHelper.m_OnRowsInsertedDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4119,14 +4119,14 @@ namespace LxHtmlCtl {
                 // The OnCellChange handler is advised separately. If Advise throws, the list is
                 // unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnCellChange matches on m_OnCellChangeDelegate.
                 tmpSinkHelper.m_OnCellChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4176,14 +4176,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnDocPropertyChange subscription gets its own sink and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDocPropertyChange looks for this field.
                 tmpSinkHelper.m_OnDocPropertyChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4234,14 +4234,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnDataSetChanged handler is advised alone.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field links the sink to remove_OnDataSetChanged.
                 tmpSinkHelper.m_OnDataSetChangedDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4291,14 +4291,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnDataAvailable add makes its own Advise call. A throw stores nothing.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDataAvailable compares only this field.
                 tmpSinkHelper.m_OnDataAvailableDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4349,14 +4349,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnDataSetComplete handler gets a separate Advise and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDataSetComplete searches on m_OnDataSetCompleteDelegate.
                 tmpSinkHelper.m_OnDataSetCompleteDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4407,14 +4407,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnBeforeEditFocus subscription is advised on its own.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is the one remove_OnBeforeEditFocus matches.
                 tmpSinkHelper.m_OnBeforeEditFocusDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4465,14 +4465,14 @@ namespace LxHtmlCtl {
                 // An OnSelectionChange handler receives its own cookie. If Advise throws, nothing
                 // is kept.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnSelectionChange finds the sink by this field.
                 tmpSinkHelper.m_OnSelectionChangeDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4523,14 +4523,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnControlSelect add advises a separate sink.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnControlSelect compares m_OnControlSelectDelegate.
                 tmpSinkHelper.m_OnControlSelectDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4580,14 +4580,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // The OnMouseWheel handler gets its own Advise and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field ties the sink to remove_OnMouseWheel.
                 tmpSinkHelper.m_OnMouseWheelDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4639,14 +4639,14 @@ namespace LxHtmlCtl {
                 // Each OnFocusIn subscription is advised alone. A failed Advise leaves the list
                 // unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnFocusIn searches on this field.
                 tmpSinkHelper.m_OnFocusInDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4697,14 +4697,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnFocusOut handler gets a separate sink and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnFocusOut matches on m_OnFocusOutDelegate.
                 tmpSinkHelper.m_OnFocusOutDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4755,14 +4755,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnActivate add issues its own Advise.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field is what remove_OnActivate compares.
                 tmpSinkHelper.m_OnActivateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4813,14 +4813,14 @@ namespace LxHtmlCtl {
                 // The OnDeactivate handler is advised separately. If Advise throws, nothing is
                 // stored.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDeactivate finds the sink through this field.
                 tmpSinkHelper.m_OnDeactivateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4871,14 +4871,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // Each OnBeforeActivate subscription gets its own Advise and cookie.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnBeforeActivate looks only at m_OnBeforeActivateDelegate.
                 tmpSinkHelper.m_OnBeforeActivateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4928,14 +4928,14 @@ namespace LxHtmlCtl {
                 tmpCookie = 0;
                 // An OnBeforeDeactivate handler is advised alone.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // This field links the sink to remove_OnBeforeDeactivate.
                 tmpSinkHelper.m_OnBeforeDeactivateDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
@@ -4987,14 +4987,14 @@ namespace LxHtmlCtl {
                 // Each OnDestroy add advises a fresh sink and keeps its cookie. A throw leaves the
                 // list unchanged.
                 m_ConnectionPoint.Advise(
-                        (object)tmpSinkHelper, 
+                        tmpSinkHelper, 
                         out tmpCookie
                     );
 
                 tmpSinkHelper.m_dwCookie = tmpCookie;
                 // remove_OnDestroy compares only this field.
                 tmpSinkHelper.m_OnDestroyDelegate = h;
-                m_aEventSinkHelpers.Add((object)tmpSinkHelper);
+                m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
         }
 
