@@ -27,7 +27,7 @@ namespace PLZLib {
                 new byte[] { 0x78, 0x6D, 0xAA, 0x7, 0x86, 0x16, 0xEE, 0x44, 0xAC, 0x4A, 0x75, 0x4D, 0x68, 0x61, 0xE6, 0xAD });
 
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp_guid, out tmp_ConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp_ConnectionPoint;
+            m_ConnectionPoint = tmp_ConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
