@@ -32,7 +32,7 @@ namespace SysaLor
             Guid IID_IDToolBarEvents = new Guid(0x4E03ABA1, 0xA22D, 0x4741, 0xA9, 0x59, 0x27, 0x44, 0x92, 0x04, 0x9E, 0xEC);
             ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(
                 ref IID_IDToolBarEvents, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
