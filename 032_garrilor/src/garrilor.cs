@@ -31,7 +31,7 @@ namespace garrilor
             // IID of the event source interface that the connection point is looked up by.
             global::System.Guid tmp_guid = new global::System.Guid(new byte[] { 31, 82, 128, 84, 235, 78, 211, 17, 178, 140, 0, 160, 36, 168, 19, 30 });
             ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmp_guid, out pCP);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 
@@ -247,7 +247,7 @@ namespace garrilor
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             global::System.Guid tmp_guid = new global::System.Guid(new byte[] { 132, 39, 13, 155, 137, 10, 65, 70, 185, 181, 123, 189, 172, 150, 23, 134 });
             ((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmp_guid, out pCP);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 
