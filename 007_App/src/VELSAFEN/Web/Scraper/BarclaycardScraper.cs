@@ -130,10 +130,10 @@ namespace VELSAFEN.Web.Scraper
 						}
 					}
 				}
-				fFields.Add((FormField) new SecretFormField("j_password", qbPassword));
+				fFields.Add(new SecretFormField("j_password", qbPassword));
 			}
 			else if (m_aTransport != null) {
-				fFields.Add((FormField) new SecretFormField("j_password", ""));
+				fFields.Add(new SecretFormField("j_password", ""));
 				m_aTransport.AppendFormField("PASSWORD", Tools.UrlEncode("j_password"), "PASSWORD", "PIN", 0, 40);
 			}
 			fFields.Add(new FormField("loginForm:checkAgree", SafeSelectSingleNode(currentDoc, "//input[@name=\"loginForm:checkAgree\"]").GetAttributeValue("value", "")));
@@ -162,7 +162,7 @@ namespace VELSAFEN.Web.Scraper
 				// transport to supply.
 				if (m_aTransport != null)
 				{
-					fFields.Add((FormField) new SecretFormField("j_password_crypt", ""));
+					fFields.Add(new SecretFormField("j_password_crypt", ""));
 					m_aTransport.AppendFormField("TAN", Tools.UrlEncode("j_password_crypt"), "TAN", tanLabel, 0, 40);
 				}
 				else
@@ -188,9 +188,9 @@ namespace VELSAFEN.Web.Scraper
 						BACSecurityField field = new BACSecurityField(Tools.UrlEncode("j_password_crypt"), "CHIPTAN_OPTIC_TOKEN", tanLabel, 1, 99);
 						List<BACSecurityField> aFields = new List<BACSecurityField>();
 						aFields.Add(field);
-						BACBanking.DialogDataProvider.RunInMainThread((BACDialogDataProvider.Action)delegate() {
+						BACBanking.DialogDataProvider.RunInMainThread(delegate() {
 							if (BACBanking.DialogDataProvider.QuerySecurityQuestion(Dialog == null ? IntPtr.Zero : Dialog.ParentHandle, contact,
-										 (IEnumerable<BACSecurityField>)aFields) == BACDialogResults.DialogCancel) {
+										 aFields) == BACDialogResults.DialogCancel) {
 								throw new KeyValueException("BadLogin", "No security questions");
 							}
 						}, new object[0]);
