@@ -427,7 +427,7 @@ namespace VELSAFEN.Web.Scraper
             else
             {
                 // Ask User for TAN via GUI Dialog (prompts the user to enter their TAN)
-                BACBanking.DialogDataProvider.RunInMainThread((BACDialogDataProvider.Action)delegate () { PromptUserForPhotoTan(data); });
+                BACBanking.DialogDataProvider.RunInMainThread(delegate () { PromptUserForPhotoTan(data); });
 
                 // Parse any value that was entered as TAN, we will use this as the secure TAN to authenticate the complete transaction (standing order)
                 int parsedTan;

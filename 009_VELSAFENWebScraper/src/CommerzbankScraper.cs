@@ -14,7 +14,7 @@ namespace VELSAFEN.Web.Scraper
 	{
 		private string rootUrl;
 
-		internal static string pbTan = (string)null;
+		internal static string pbTan = null;
 
 		private static readonly char[] SEPARATOR_PIPE = new char[1] { '|' };
 
@@ -406,12 +406,12 @@ namespace VELSAFEN.Web.Scraper
 					if (num2.HasValue)
 					{
 						BACSegment bACSegment = new BACSegment("IDD", 7);
-						bACSegment["kt", (object)"iban"] = bACAccount.IBAN;
-						bACSegment["kt", (object)"bic"] = bACAccount.BIC;
-						bACSegment["kt", (object)"number"] = bACAccount.AccountNumber;
-						bACSegment["kt", (object)"subnumber"] = bACAccount.SubAccountNumber;
-						bACSegment["kt", (object)"countrycode"] = bACAccount.CountryCode;
-						bACSegment["kt", (object)"bankcode"] = bACAccount.BankCode;
+						bACSegment["kt", "iban"] = bACAccount.IBAN;
+						bACSegment["kt", "bic"] = bACAccount.BIC;
+						bACSegment["kt", "number"] = bACAccount.AccountNumber;
+						bACSegment["kt", "subnumber"] = bACAccount.SubAccountNumber;
+						bACSegment["kt", "countrycode"] = bACAccount.CountryCode;
+						bACSegment["kt", "bankcode"] = bACAccount.BankCode;
 						bACSegment["acctype", 1] = bACAccount.AcctName;
 						bACSegment["curr", 1] = bACAccount.Currency;
 						// The sign is carried as C/D and the amount is unsigned, e.g. -12.50 gives
@@ -430,10 +430,10 @@ namespace VELSAFEN.Web.Scraper
 						directDebitMandates.Add(bACAccount.AccountId, bACSegment);
 					}
 					BACSegment bACSegment2 = new BACSegment("HIUPD", 6);
-					bACSegment2["kt", (object)"number"] = bACAccount.AccountNumber;
-					bACSegment2["kt", (object)"subnumber"] = bACAccount.SubAccountNumber;
-					bACSegment2["kt", (object)"countrycode"] = bACAccount.CountryCode;
-					bACSegment2["kt", (object)"bankcode"] = bACAccount.BankCode;
+					bACSegment2["kt", "number"] = bACAccount.AccountNumber;
+					bACSegment2["kt", "subnumber"] = bACAccount.SubAccountNumber;
+					bACSegment2["kt", "countrycode"] = bACAccount.CountryCode;
+					bACSegment2["kt", "bankcode"] = bACAccount.BankCode;
 					bACSegment2["iban", 1] = bACAccount.IBAN;
 					// The customer ID is the user ID without spaces, cut to 30 characters.
 					string text9 = contact.UserID.Replace(" ", "");
