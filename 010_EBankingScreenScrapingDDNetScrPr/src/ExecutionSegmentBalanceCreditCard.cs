@@ -37,7 +37,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             if ((segement) != null)
             {
                 segement.InsertOrderingAccount(account);
-                segement["Kreditkartennummer1", "1"] = ((object)(account.AccountNumber));
+                segement["Kreditkartennummer1", "1"] = account.AccountNumber;
             }
 
             return segement;

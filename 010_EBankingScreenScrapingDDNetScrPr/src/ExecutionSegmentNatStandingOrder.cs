@@ -65,46 +65,46 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             if ((segment) != null)
             {
                 segment.InsertOrderingAccount(account);
-                segment["EmpfaengerKontoverbindung1", "Kontonummer1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/RECEIVER/ACCOUNT/ACCOUNTID", "")));
-                segment["EmpfaengerKontoverbindung1", "Kreditinstitutcode1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/RECEIVER/ACCOUNT/FI", "")));
-                segment["EmpfaengerNameEins1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/RECEIVER/ACCOUNT/ACCOUNTHOLDER", "")));
+                segment["EmpfaengerKontoverbindung1", "Kontonummer1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/RECEIVER/ACCOUNT/ACCOUNTID", "");
+                segment["EmpfaengerKontoverbindung1", "Kreditinstitutcode1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/RECEIVER/ACCOUNT/FI", "");
+                segment["EmpfaengerNameEins1", "1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/RECEIVER/ACCOUNT/ACCOUNTHOLDER", "");
                 var currency = "";
                 // A missing amount becomes 0; the currency read alongside it is written through
                 // the ref argument.
                 decimal amount = XmlDataHelper.GetNodeAmount(XmlRequest.DocumentElement, "//STANDING_ORDER/AMOUNT/VALUE", 0m, ref currency);
-                segment["Zahlungsbetrag1", "Wert1"] = ((object)amount);
-                segment["Zahlungsbetrag1", "Waehrung1"] = ((object)currency);
-                segment["Textschluessel1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY", "")));
-                segment["Textschluesselergaenzung1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY_SUPPLEMENT", "")));
+                segment["Zahlungsbetrag1", "Wert1"] = amount;
+                segment["Zahlungsbetrag1", "Waehrung1"] = currency;
+                segment["Textschluessel1", "1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY", "");
+                segment["Textschluesselergaenzung1", "1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/TRANSACTION_KEY_SUPPLEMENT", "");
                 // Only the first four PURPOSE/TEXT nodes are used; any further lines are dropped,
                 // and missing ones become empty strings.
-                segment["Verwendungszweck1", "Zeile1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[1]", "")));
-                segment["Verwendungszweck1", "Zeile2"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[2]", "")));
-                segment["Verwendungszweck1", "Zeile3"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[3]", "")));
-                segment["Verwendungszweck1", "Zeile4"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[4]", "")));
+                segment["Verwendungszweck1", "Zeile1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[1]", "");
+                segment["Verwendungszweck1", "Zeile2"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[2]", "");
+                segment["Verwendungszweck1", "Zeile3"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[3]", "");
+                segment["Verwendungszweck1", "Zeile4"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/PURPOSE/TEXT[4]", "");
                 // A new order has no bank-side id yet, so the id from SO_BANK_ID is set only for
                 // change and delete.
                 if (standingOrderState != ExecutionSegment.StandingOrderState.sostatCreate)
                 {
-                    segment["Auftragsidentifikation1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/SO_BANK_ID", "")));
+                    segment["Auftragsidentifikation1", "1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/SO_BANK_ID", "");
                 }
                 var today = System.DateTime.Now;
                 // Without a first-execution date in the request, the current local date and time
                 // is used.
                 var firstExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/FIRST_EXECUTION/DATE", today);
-                segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] = ((object)firstExecution);
+                segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] = firstExecution;
                 // An empty or missing DISPOSITION attribute falls back to "M".
-                segment["Dauerauftragdetails1", "Zeiteinheit1"] = ((object)(XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSITION", "M")));
+                segment["Dauerauftragdetails1", "Zeiteinheit1"] = XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSITION", "M");
                 // PERIODE text is the interval and POINTOFTIME the execution day; both default to
                 // 1 when absent.
-                segment["Dauerauftragdetails1", "Turnus1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE", 1)));
-                segment["Dauerauftragdetails1", "Ausfuehrungstag1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@POINTOFTIME", 1)));
+                segment["Dauerauftragdetails1", "Turnus1"] = XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE", 1);
+                segment["Dauerauftragdetails1", "Ausfuehrungstag1"] = XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@POINTOFTIME", 1);
                 var lastExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/LAST_EXECUTION/DATE", DateTime.MinValue);
                 // DateTime.MinValue marks "no last execution", so the end date is left out and the
                 // order stays open-ended.
                 if (lastExecution != DateTime.MinValue)
                 {
-                    segment["Dauerauftragdetails1", "LetztmalsAusfuehrenAm1"] = ((object)lastExecution);
+                    segment["Dauerauftragdetails1", "LetztmalsAusfuehrenAm1"] = lastExecution;
                 }
             }
 

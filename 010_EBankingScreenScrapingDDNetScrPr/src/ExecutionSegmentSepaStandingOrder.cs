@@ -85,22 +85,22 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
                 {
                     // For example, with 2 lead days, a change made today gets an execution date
                     // two days from now.
-                    bacsepaMessage.ExecutionDate = ((DateTime)(System.DateTime.Now.AddDays(GetMinVorlaufDays(account, segmentId))));
-                    segment["Auftragsidentifikation1", "1"] = ((object)(XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/SO_BANK_ID", "")));
+                    bacsepaMessage.ExecutionDate = System.DateTime.Now.AddDays(GetMinVorlaufDays(account, segmentId));
+                    segment["Auftragsidentifikation1", "1"] = XmlDataHelper.GetNodeText(XmlRequest.DocumentElement, "//STANDING_ORDER/SO_BANK_ID", "");
                 }
 
                 // The first-execution detail is written for every state, defaulting to now when
                 // absent.
                 var firstExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/FIRST_EXECUTION/DATE", System.DateTime.Now);
-                segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] = ((object)firstExecution);
-                segment["Dauerauftragdetails1", "Zeiteinheit1"] = ((object)(XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSITION", "M")));
-                segment["Dauerauftragdetails1", "Turnus1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE", 1)));
-                segment["Dauerauftragdetails1", "Ausfuehrungstag1"] = ((object)(XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@POINTOFTIME", 1)));
+                segment["Dauerauftragdetails1", "ErstmalsAusfuehrenAm1"] = firstExecution;
+                segment["Dauerauftragdetails1", "Zeiteinheit1"] = XmlDataHelper.GetNodeTextNoEmpty(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@DISPOSITION", "M");
+                segment["Dauerauftragdetails1", "Turnus1"] = XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE", 1);
+                segment["Dauerauftragdetails1", "Ausfuehrungstag1"] = XmlDataHelper.GetNodeInt32(XmlRequest.DocumentElement, "//STANDING_ORDER/PERIODE/@POINTOFTIME", 1);
                 var lastExecution = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//STANDING_ORDER/LAST_EXECUTION/DATE", DateTime.MinValue);
                 // DateTime.MinValue means no end date is sent.
                 if (lastExecution != DateTime.MinValue)
                 {
-                    segment["Dauerauftragdetails1", "LetztmalsAusfuehrenAm1"] = ((object)lastExecution);
+                    segment["Dauerauftragdetails1", "LetztmalsAusfuehrenAm1"] = lastExecution;
                 }
             }
 

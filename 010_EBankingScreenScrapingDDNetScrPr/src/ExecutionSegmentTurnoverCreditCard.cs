@@ -37,19 +37,19 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             if ((segment) != null)
             {
                 segment.InsertOrderingAccount(account);
-                segment["Kreditkartennummer1", "1"] = ((object)(account.AccountNumber));
+                segment["Kreditkartennummer1", "1"] = account.AccountNumber;
                 // A zero-tick DateTime marks a missing date. A missing FROM date is still sent as
                 // that value.
                 var counterZero = new DateTime(0L);
                 var from = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//TRANSACTION/FROM/DATE", counterZero);
-                segment["DatumVon1", "1"] = ((object)from);
+                segment["DatumVon1", "1"] = from;
                 var counterZero_1 = new DateTime(0L);
                 var to = XmlDataHelper.GetNodeDate(XmlRequest.DocumentElement, "//TRANSACTION/TO/DATE", counterZero_1);
                 var counterZero_2 = new DateTime(0L);
                 // A missing TO date leaves DatumBis unset, so the range has no end date.
-                if ((to) != ((DateTime)counterZero_2))
+                if ((to) != counterZero_2)
                 {
-                    segment["DatumBis1", "1"] = ((object)to);
+                    segment["DatumBis1", "1"] = to;
                 }
             }
 
