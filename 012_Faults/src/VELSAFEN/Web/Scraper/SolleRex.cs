@@ -298,7 +298,7 @@ namespace VELSAFEN.Web.Scraper
                     }
                     else
                     {
-                        BACAccount account = contact.Accounts.FindAccount((string)null, (string)null, accountNumber, (string)null, contact.BankCode, stopLink);
+                        BACAccount account = contact.Accounts.FindAccount(null, null, accountNumber, null, contact.BankCode, stopLink);
                         if (account == null)
                         {
                             account = new BACAccount(contact, upd);
