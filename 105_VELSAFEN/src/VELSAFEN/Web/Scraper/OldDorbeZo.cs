@@ -96,7 +96,7 @@ namespace VELSAFEN.Web.Scraper
                     throw new DetailedException("DorbeZo", "HandleUmsaetze", "Illegal entry id " + this.uniqueKey + ".");
                 // This radio value is later passed to SelectRadioButton to pick the row on the
                 // page. It is null when the link has no "value" attribute.
-                this.selectionValue = row.SafeSelectSingleNode("td[@headers='umsatztabelleSaldo']/a").GetAttributeValue("value", (string)null);
+                this.selectionValue = row.SafeSelectSingleNode("td[@headers='umsatztabelleSaldo']/a").GetAttributeValue("value", null);
             }
 
             public static string BuildKey(string baseId, EntryMark mark)
@@ -193,7 +193,7 @@ namespace VELSAFEN.Web.Scraper
             private static string Normalize(string text)
             {
                 if (text == null)
-                    return (string)null;
+                    return null;
                 return Utilities.HtmlDecode(text.Replace("|", "").Replace("\n", "")).Trim();
             }
         }
@@ -273,7 +273,7 @@ namespace VELSAFEN.Web.Scraper
                     case MarkCode.DirectDebit:
                         return "Überweisung";
                     default:
-                        return (string)null;
+                        return null;
                 }
             }
         }
