@@ -34,7 +34,7 @@ namespace Tallatix.LexCheck.LexCheckContainer
         /// Starts as a boxed 0 and not null, so the property gives COM callers a value before
         /// anything is assigned.
         /// </summary>
-        private object m_vDataSetId2 = (object)0;
+        private object m_vDataSetId2 = 0;
         public object vDataSetId2 { get { return m_vDataSetId2; } set { m_vDataSetId2 = value; } }
 
         private string m_strName = "";
@@ -52,7 +52,7 @@ namespace Tallatix.LexCheck.LexCheckContainer
         private string m_strControlId = "";
         public string strControlId { get { return m_strControlId; } set { m_strControlId = value; } }
 
-        private object m_vData = (object)0;
+        private object m_vData = 0;
         public object vData { get { return m_vData; } set { m_vData = value; } }
 
         private bool m_bActive = true;

@@ -75,7 +75,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                     if (item == null)
                         continue;
 
-                    if (lst.ContainsKey((ILexCheckItem40)item)) continue;
+                    if (lst.ContainsKey(item)) continue;
 
                     if (!item.WarningLevelMatches(eLevel))
                         continue;
@@ -108,7 +108,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             if (subitem == null)
                                 continue;
 
-                            if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
+                            if (lst.ContainsKey(subitem)) continue;
 
                             if (!subitem.WarningLevelMatches(eLevel))
                                 continue;
@@ -141,7 +141,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                                     myWriter.WriteElementString("LongText", subitem.strLongText);
 
                                     myWriter.WriteEndElement();
-                                    lst.Add((ILexCheckItem40)subitem, (ILexCheckItem40)subitem);
+                                    lst.Add(subitem, subitem);
                                 }
                             }
                         }

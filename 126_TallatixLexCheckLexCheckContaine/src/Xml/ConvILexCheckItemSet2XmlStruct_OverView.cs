@@ -59,7 +59,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                     if (item == null)
                         continue;
 
-                    if (lst.ContainsKey((ILexCheckItem40)item)) continue;
+                    if (lst.ContainsKey(item)) continue;
 
                     if (!item.WarningLevelMatches(eLevel))
                         continue;
@@ -104,7 +104,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             if (subitem == null)
                                 continue;
 
-                            if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
+                            if (lst.ContainsKey(subitem)) continue;
 
                             if (!subitem.WarningLevelMatches(eLevel))
                                 continue;
@@ -130,7 +130,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                                     }
 
                                     myWriter.WriteEndElement();
-                                    lst.Add((ILexCheckItem40)subitem, (ILexCheckItem40)subitem);
+                                    lst.Add(subitem, subitem);
                                 }
                             }
                         }

@@ -57,7 +57,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                     if (item == null)
                         continue;
 
-                    if (lst.ContainsKey((ILexCheckItem40)item)) continue;
+                    if (lst.ContainsKey(item)) continue;
 
                     if (!item.WarningLevelMatches(eLevel))
                         continue;
@@ -70,7 +70,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             if (subitem == null)
                                 continue;
 
-                            if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
+                            if (lst.ContainsKey(subitem)) continue;
 
                             if (!subitem.WarningLevelMatches(eLevel))
                                 continue;
@@ -80,7 +80,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                                 if (subitem.lId == item.lId && subitem.lObjectType == item.lObjectType)
                                 {
                                     iMaxResults++;
-                                    lst.Add((ILexCheckItem40)subitem, (ILexCheckItem40)subitem);
+                                    lst.Add(subitem, subitem);
                                 }
                             }
                         }
@@ -109,7 +109,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                     if (item == null)
                         continue;
 
-                    if (lst.ContainsKey((ILexCheckItem40)item)) continue;
+                    if (lst.ContainsKey(item)) continue;
 
                     if (!item.WarningLevelMatches(eLevel))
                         continue;
@@ -157,7 +157,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                         if (subitem == null)
                             continue;
 
-                        if (lst.ContainsKey((ILexCheckItem40)subitem)) continue;
+                        if (lst.ContainsKey(subitem)) continue;
 
                         if (!subitem.WarningLevelMatches(eLevel))
                             continue;
@@ -173,7 +173,7 @@ namespace Tallatix.LexCheck.LexCheckContainer.Xml
                             myWriter.WriteAttributeString("ItemIndex", System.Xml.XmlConvert.ToString(j));
 
                             myWriter.WriteEndElement();
-                            lst.Add((ILexCheckItem40)subitem, (ILexCheckItem40)subitem);
+                            lst.Add(subitem, subitem);
 
                             // At most three DataSets are written in total across all Items. For
                             // example, with five matching items the output shows three while
