@@ -735,12 +735,12 @@ namespace Galralia.Internal
 				ch.FileList.RSync();
 
 				string meta = RemFile.GenerateEntry(nf3._ch, (uint)nf3.CrcEncryptedContent,
-					(uint)(ValueProviderStream)nf3.CrcRawContent, true);
+					(uint)nf3.CrcRawContent, true);
 
 				try
 				{
 					Int64 commitId = AzCommitSvc.CommitFile(AccountId, _folderId,
-						(Guid)ch.PathId, ch.RefId, (uint)nf3.CrcEncryptedContent, meta);
+						ch.PathId, ch.RefId, (uint)nf3.CrcEncryptedContent, meta);
 
 					Trace.WriteLine("Upload " + filename + " Id " + commitId);
 
@@ -907,7 +907,7 @@ namespace Galralia.Internal
 				// Entry built with zero CRCs and the false flag for a removal.
 				string meta = RemFile.GenerateEntry(ch, 0, 0, false);
 
-				AzCommitSvc.RemoveFile(ch.FInfo.FolderId, (Guid)ch.PathId, ch.RefId,
+				AzCommitSvc.RemoveFile(ch.FInfo.FolderId, ch.PathId, ch.RefId,
 					meta);
             }
 			catch (Exception ex)

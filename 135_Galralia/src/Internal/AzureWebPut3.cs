@@ -509,7 +509,7 @@ namespace Galralia.Internal
             if (_srvDeltaHashes == null) return false;
 
             #region calc commands
-            int startblock = (int)(offset / DeltaBlockSize);
+            int startblock = offset / DeltaBlockSize;
             int maxpos = offset + maxLength;
 
             // Block size must be a multiple of 1 KiB, because runs are counted in KiB units.

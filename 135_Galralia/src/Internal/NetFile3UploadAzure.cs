@@ -160,7 +160,7 @@ namespace Galralia.Internal
 
                 if (_customOutput == null && _len > SmallFileLimit)
                 {
-                    _servMd5s = AzCommitSvc.InitDeltaGetMd5s(_finfo.AccountId, _finfo.FolderId, (Guid)_ch.PathId, ch.RefId);
+                    _servMd5s = AzCommitSvc.InitDeltaGetMd5s(_finfo.AccountId, _finfo.FolderId, _ch.PathId, ch.RefId);
 
                     // Delta is only possible when the server knows an earlier version; with no
                     // MD5s, _deltaStreamer stays null.
@@ -171,7 +171,7 @@ namespace Galralia.Internal
                             DeltaBlockSize = _deltaBlockSize,
                             AccountId = _finfo.AccountId,
                             FolderId = _finfo.FolderId,
-                            PathId = (Guid)_ch.PathId,
+                            PathId = _ch.PathId,
                         };
 
                         _deltaStreamer.StartAsync(0);
@@ -181,7 +181,7 @@ namespace Galralia.Internal
                 #endregion
 
                 long putRefId = 0;
-                _put = new AzureWebPut3(_url, refLen, putRefId, ChunkSize, _ch.FInfo.AccountId, _ch.FInfo.FolderId, (Guid)_ch.PathId);
+                _put = new AzureWebPut3(_url, refLen, putRefId, ChunkSize, _ch.FInfo.AccountId, _ch.FInfo.FolderId, _ch.PathId);
 
                 _put._customOutput = _customOutput;
 
