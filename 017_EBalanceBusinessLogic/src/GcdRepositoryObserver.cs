@@ -226,7 +226,7 @@ namespace EBalanceBusinessLogic
                         break;
 
                     case "de-gcd_genInfo.company.id.idNo.type.companyId.ST13":
-                        TaxNumberChanged((GcdElement)baseTreeNode);
+                        TaxNumberChanged(baseTreeNode);
                         break;
 
                     case "de-gcd_genInfo.report.id.transitionProfitsLosses":
@@ -238,7 +238,7 @@ namespace EBalanceBusinessLogic
                         break;
 
                     case "de-gcd_genInfo.company.id.shareholder.group":
-                        ShareholderGroupChanged((GcdElement)baseTreeNode);
+                        ShareholderGroupChanged(baseTreeNode);
                         break;
 
                     default:
