@@ -306,7 +306,7 @@ namespace EBalanceData.Repositories
                 FilesManager.SetSubmitProofOfAccountsData(xDocument);
             }
 
-            var xRootSection2 = XmlHelper.GetElement((XContainer) xDocument, "EBalanceSubmitProofOfAccounts");
+            var xRootSection2 = XmlHelper.GetElement(xDocument, "EBalanceSubmitProofOfAccounts");
             var xSection = XmlHelper.GetElement(xDocument, "SubmitProofOfAccounts", "AmountType", amountType.GetDescription());
             if (xSection == null)
             {

@@ -71,7 +71,7 @@ namespace EBalanceData.Repositories
                 gaapElement.Footnote = supplementBalanceElement.Footnote;
                 // Value holds the HTML body without its tags around it; Footnote keeps the full
                 // formatted source.
-                gaapElement.Value = GetFootnoteAsText((string) supplementBalanceElement.Footnote);
+                gaapElement.Value = GetFootnoteAsText(supplementBalanceElement.Footnote);
                 SaveInFile(gaapElement);
             }
         }
