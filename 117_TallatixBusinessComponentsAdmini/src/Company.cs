@@ -141,7 +141,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 			// Reading the Address property first loads or returns the existing child, so the copy
 			// goes into the object the company already owns rather than the caller's object.
 			Address newValue = (Address)this.Address;
-			( (BusinessObjectBase)newValue ).DeepCopyFrom( addressSource );
+			newValue.DeepCopyFrom( addressSource );
 			return newValue;
 		}
 		#endregion

@@ -40,7 +40,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 
         public Valvavel.Core.Persistence.IEntityHandle Handle
         {
-            get { return ((Valvavel.Core.Persistence.IEntityHandleProvider)this._data).Handle; }
+            get { return this._data.Handle; }
         }
 
         public System.Int32 Id

@@ -166,7 +166,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 		/// <returns></returns>
 		private IAddress GetAddress()
 		{
-			return _manager.GetAddress((ITaxOffice)this);
+			return _manager.GetAddress(this);
 		}
 		
 		/// <summary>
@@ -179,7 +179,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 			// Reading Address here may trigger the lazy load, so the copy target always exists
 			// before DeepCopyFrom runs.
 			Address a = (Address)Address;
-			a.DeepCopyFrom((IBusinessObject)addressSource);
+			a.DeepCopyFrom(addressSource);
 			return a;
 		}
 
