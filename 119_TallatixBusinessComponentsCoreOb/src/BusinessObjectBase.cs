@@ -1296,7 +1296,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
 			}
 
 			// propertyInfos mit NoSave & NoChild werden nicht beachtet (propertyInfo.CanWrite = false für Prop.)
-			foreach (PropertyInfo propertyInfo in ((object)source).GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+			foreach (PropertyInfo propertyInfo in source.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 			{
 				// exceptions
 				bool skip = !propertyInfo.CanWrite;

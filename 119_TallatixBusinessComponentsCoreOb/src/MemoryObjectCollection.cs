@@ -39,7 +39,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
                 // Reading past the end returns a fresh detached item and never grows the
                 // collection; a negative index is not caught here.
                 if (index < Count)
-                    return ((IList<C>)this).ElementAt(index); 
+                    return this.ElementAt(index); 
                 else
                 {
                     C ret = new C();

@@ -387,7 +387,7 @@ namespace Tallatix.BusinessComponents.Core.Objects
 			// The flag is set last. From here on, Dispose on the child keeps the shared kernel and
 			// context.
 			session.SetDependentSession(true);
-			return (ISessionInstance)session;
+			return session;
 		}
         /// <summary>
         /// Gibt an, ob es sich um eine abhängige Sitzung handelt.
