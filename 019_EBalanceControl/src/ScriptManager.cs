@@ -603,7 +603,7 @@ namespace EBalanceControl
 
       // The filter value 0 is passed so the full tree is filtered against the element and
       // reconciliation type before being returned.
-      var gaapData = GaapElementsRepository.Instance.GetGaapData(sectionType, (TaxonomyFilterTypes)0);
+      var gaapData = GaapElementsRepository.Instance.GetGaapData(sectionType, TaxonomyFilterTypes.None);
 
       GaapUtils.FilterElementsReconciliationAgainstPosition(gaapData, GaapElementsRepository.Instance.GetGaapElementById(id), (ReconciliationType)reconciliationType);
 
