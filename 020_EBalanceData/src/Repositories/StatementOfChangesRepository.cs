@@ -315,7 +315,7 @@ namespace EBalanceData.Repositories
                     // Each invalid element also marks all of its presentation ancestors up to, but
                     // not including, the first element of the schedule. Contains prevents
                     // duplicates when two invalid children share a parent.
-                    for (var parent = ((BaseTreeNode)statementOfChangesElement).PresentationParent; parent != null && parent.Id != idOfFirstStatementOfChangesElement; parent = parent.PresentationParent)
+                    for (var parent = statementOfChangesElement.PresentationParent; parent != null && parent.Id != idOfFirstStatementOfChangesElement; parent = parent.PresentationParent)
                     {
                         if (!invalidStatementOfChangesGross.Contains(parent))
                         {
