@@ -248,7 +248,7 @@ namespace Lannetra.Buchhalter.DigitalVoucher.Viewer
             // pdfViewerControl
             // 
             this.pdfViewerControl.AutoShowHideSeparators = true;
-            ((UserControl)this.pdfViewerControl).BorderStyle = BorderStyle.FixedSingle;
+            this.pdfViewerControl.BorderStyle = BorderStyle.FixedSingle;
             this.pdfViewerControl.BrowsingControlVisibilityMode = BrowsingControlsVisibility.Auto;
             this.pdfViewerControl.Dock = DockStyle.Fill;
             this.pdfViewerControl.FileToOpenIndex = 0;
