@@ -112,7 +112,7 @@ namespace Lannetra.Components.OfficeExport.Word
             // Default constructor gives an expandable stream, so the package can grow as edits are
             // written into it; the file on disk is only read here and stays unlocked.
             MemoryStream stream = new MemoryStream();
-            stream.Write(explorerFile, 0, (int)explorerFile.Length);
+            stream.Write(explorerFile, 0, explorerFile.Length);
             WordprocessingDocument document = WordprocessingDocument.Open(stream, true);
             return new Document(stream, document, fileName);
         }
