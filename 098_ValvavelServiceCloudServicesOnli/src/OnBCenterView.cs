@@ -416,7 +416,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration {
 			// previous one verified. Keep the order.
 			ErrorDetector.Requires(AdministrationApi != null);
 			ErrorDetector.Requires(AdministrationApi.OnlineBackupService != null);
-			ErrorDetector.Requires(((IService)AdministrationApi.OnlineBackupService).BusinessPlatform != null);
+			ErrorDetector.Requires(AdministrationApi.OnlineBackupService.BusinessPlatform != null);
 
 			Cursor oldCur = this.Cursor;
             Cursor = Cursors.WaitCursor;

@@ -261,7 +261,7 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.Administration.Services
             // here.
             if (_galraliaApi != null)
             {
-                ((IDisposable)_galraliaApi).Dispose();
+                _galraliaApi.Dispose();
             }
         }
 
