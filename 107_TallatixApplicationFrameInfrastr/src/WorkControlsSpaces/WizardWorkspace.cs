@@ -68,9 +68,9 @@ namespace Tallatix.ApplicationFrame.Infrastructure.WorkControlsSpaces
 
             // The list order (selector, buttons, description) is the order in which every show,
             // activate, hide and info change reaches the children.
-            _workspaces.Add(wpsWorkspace as IWorkspace);
-            _workspaces.Add(wpbbWorkspace as IWorkspace);
-            _workspaces.Add(wpWorkspace as IWorkspace);
+            _workspaces.Add(wpsWorkspace);
+            _workspaces.Add(wpbbWorkspace);
+            _workspaces.Add(wpWorkspace);
 
             this.SmartPartsSortedList = new Tallatix.ApplicationFrame.Infrastructure.WizardWorkspace.SortedList();        
         }
@@ -253,7 +253,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.WorkControlsSpaces
         {
             foreach (IWorkspace workspace in _workspaces)
             {
-                workspace.Show(control, smartPartInfo as ISmartPartInfo);
+                workspace.Show(control, smartPartInfo);
             }
         }
 
@@ -274,7 +274,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.WorkControlsSpaces
         {
             foreach (IWorkspace workspace in _workspaces)
             {
-                workspace.ApplySmartPartInfo(smartPart, smartPartInfo as ISmartPartInfo);
+                workspace.ApplySmartPartInfo(smartPart, smartPartInfo);
             }
         }
 
