@@ -184,7 +184,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.PF
 
       if (_workspacePresenter != null)
       {
-        ((IViewBase) this.View).DataBindingComponent.Dispose();
+        this.View.DataBindingComponent.Dispose();
         _workspacePresenter.Close(this);
       }
     }
@@ -626,7 +626,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.PF
       {
         throw new InvalidOperationException("No View set");
       }
-      DataBindingComponent dataBindingComponent = ((IViewBase) View).DataBindingComponent;
+      DataBindingComponent dataBindingComponent = View.DataBindingComponent;
       if (dataBindingComponent == null)
       {
         // The view must implement IViewBase; otherwise the cast fails before these checks run.
