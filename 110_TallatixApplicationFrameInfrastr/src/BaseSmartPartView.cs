@@ -603,7 +603,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure
                 // The dialog is registered under the view's runtime type name; OnViewReady runs
                 // after the parent form and binding component are wired.
                 RegisterDialog(this.GetType().ToString());
-                ((PresenterBase)_presenter).OnViewReady();
+                _presenter.OnViewReady();
             }
         }
 

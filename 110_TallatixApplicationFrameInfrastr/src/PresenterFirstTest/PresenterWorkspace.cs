@@ -22,14 +22,14 @@ namespace PresenterFirstTest
             {
                 // The cast to ISmartPartInfoProvider is unchecked, so a presenter that does not
                 // implement it throws InvalidCastException here.
-                ISmartPartInfo sPartInfo = ((ISmartPartInfoProvider)iPresenter).GetSmartPartInfo(typeof(WindowSmartPartInfo));
+                ISmartPartInfo sPartInfo = iPresenter.GetSmartPartInfo(typeof(WindowSmartPartInfo));
 
                 // Without window info from the presenter, the view is shown with the workspace's
                 // default settings.
                 if (sPartInfo != null)
-                    base.Show((object)iPresenter.View, sPartInfo);
+                    base.Show(iPresenter.View, sPartInfo);
                 else
-                    base.Show((object)iPresenter.View);
+                    base.Show(iPresenter.View);
             }
             return;
         }
