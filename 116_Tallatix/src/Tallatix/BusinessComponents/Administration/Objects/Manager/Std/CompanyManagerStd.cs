@@ -588,7 +588,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Std
                 // The lower-case "lfo" is passed as is; the name match elsewhere ignores case.
                 lxInfo = Information.CreateLxInformationComObject("lfo");
 
-                dynamic obj = (dynamic)lxInfo.GetService("LFOStdCompany");
+                dynamic obj = lxInfo.GetService("LFOStdCompany");
                 // Assigning the dynamic value makes the runtime binder convert it to
                 // ILXDataProvider, and it throws if the service does not expose that interface.
                 ILXDataProvider il = obj;
