@@ -60,7 +60,7 @@ namespace Tallatix.Common.UI.PortalWindow
 		/// </summary>
 		public void OpenUrl(Int32 parentwindow, string url)
 		{
-			object objurl = url as object;
+			object objurl = url;
 
 			// Navigation is started before ShowDialog, because ShowDialog blocks until the dialog
 			// is closed.
