@@ -1079,7 +1079,7 @@ namespace Tallatix.Components.UI.Startpage
         private void _headerControl_SelectionChanged(object sender, ViewHeaderEventArgs e)
         {
             if (SelectionChangedEvent != null)
-                SelectionChangedEvent((int)e.Type, e.SelectedValue);
+                SelectionChangedEvent(e.Type, e.SelectedValue);
         }
 
         /// <summary>
