@@ -1351,8 +1351,7 @@ namespace Valvavel.ServiceCloud.Core
         /// <retruns>Proxy object as <see cref="Object"/></retruns>
         public object GetIDispatchService(string service)
         {
-            object retVal = ServiceCloudKernel.GetComponent(service);
-            return retVal;
+            return ServiceCloudKernel.GetComponent(service);
         }
 
 
