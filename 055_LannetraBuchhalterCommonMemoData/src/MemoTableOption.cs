@@ -172,8 +172,7 @@ namespace Lannetra.BuchhalterCommon.Memo.DataProvider
         public static string CreateLockId(string memoId)
         {
             // The prefix keeps lock ids apart from ordinary option ids in the shared table.
-            var result = "Lock." + memoId;
-            return result;
+            return "Lock." + memoId;
         }
 
         /// <summary>
