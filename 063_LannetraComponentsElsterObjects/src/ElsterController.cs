@@ -39,8 +39,7 @@ namespace Lannetra.Components.Elster.Objects
         /// </summary>
         public IEnumerable<ITaxCase> Send(IEnumerable<ITaxCase> taxCases, Version expectedElsterVersion, IntPtr parentWindow)
         {
-            var y = ElsterWrapper.SendTaxCases(taxCases, expectedElsterVersion, parentWindow);
-            return y;
+            return ElsterWrapper.SendTaxCases(taxCases, expectedElsterVersion, parentWindow);
         }
 
         /// <summary>
