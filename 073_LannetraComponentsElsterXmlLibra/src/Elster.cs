@@ -295,8 +295,7 @@ namespace Lannetra.Components.ElsterXmlLibrary.Usta2014
                 {
                     if (DatenTeil != null && DatenTeil.Length > 0)
                     {
-                        var result = DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Mandant.MandantenNr;
-                        return result;
+                        return DatenTeil[0].Nutzdaten.Anmeldungssteuern.Steuerfall.Mandant.MandantenNr;
                     }
 
                     //// everything else not supported yet
