@@ -47,8 +47,7 @@ namespace Valvavel.ServiceCloud.Core.UI
             // releases it once the result has been read.
             using (var offlineDialog = new OfflineDialog(servicename))
             {
-                DialogResult result = offlineDialog.ShowDialog();
-                return result;
+                return offlineDialog.ShowDialog();
             }
         }
 
