@@ -636,8 +636,7 @@ namespace Tallatix.ApplicationFrame.Infrastructure.PF
       {
         throw new InvalidOperationException("DataBindingComponent has no BindingDictionary");
       }
-      IBindingDictionary result = dataBindingComponent.BindingDictionary;
-      return result;
+      return dataBindingComponent.BindingDictionary;
     }
 
     private bool FindPlausiError(string bindingName, string[] propertyNames, bool clearWhenFocus, out string propertyPath, out int[] indexArray, out RuleSeverity severity)
