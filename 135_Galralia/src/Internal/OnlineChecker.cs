@@ -49,8 +49,7 @@ namespace Galralia.Internal
         public static bool IsServerOutOfMemory()
         {
             // True only during the 30 s window set by ServerOutOfMemory.
-            bool b = _serverOutOfMemoryTime > DateTime.Now;
-            return b;
+            return _serverOutOfMemoryTime > DateTime.Now;
         }
 
         /* -------------------------------------------------------------------- */

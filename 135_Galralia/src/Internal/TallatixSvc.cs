@@ -92,8 +92,7 @@ namespace Galralia.Internal
         /// </summary>
         public static DateTime GetServerLocalTime()
         {
-            var ret = new DateTime(GetServerTimeUTC()).ToLocalTime();
-            return ret;
+            return new DateTime(GetServerTimeUTC()).ToLocalTime();
         }
 
         static I1.Tallatix lexAccApi;
