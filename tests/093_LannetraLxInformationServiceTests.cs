@@ -83,7 +83,7 @@ namespace Tests
             get
             {
                 string bin = Path.GetDirectoryName(typeof(InformationServiceFixture).Assembly.Location);
-                return Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "093_LannetraLxInformationService", "bin", "Release", "net48", "Lannetra.LxInformationService.exe"));
+                return Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "Lannetra", "LxInformationService", "bin", "Release", "net48", "Lannetra.LxInformationService.exe"));
             }
         }
 
