@@ -12,13 +12,13 @@ namespace VELSAFEN.Web.Scraper
         /// <summary>The query of a dialog step (photo-TAN).</summary>
         protected void RequestQueryMessage(BACMessage message, BACDialogTypes dialogType)
         {
-            throw new NotSupportedException("Hidden member RequestQueryMessage is not available.");
+            throw new NotSupportedException("The scraper base's RequestQueryMessage is not in the sources.");
         }
 
         /// <summary>The question that a two-step message waits on.</summary>
         protected string GetRequestedQuestion(BACMessage message)
         {
-            throw new NotSupportedException("Hidden member GetRequestedQuestion is not available.");
+            throw new NotSupportedException("The scraper base's GetRequestedQuestion is not in the sources.");
         }
     }
 }
