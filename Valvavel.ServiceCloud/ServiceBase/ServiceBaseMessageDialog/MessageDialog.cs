@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using Valvavel.ServiceCloud.Core;
 
@@ -15,6 +16,10 @@ namespace Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog
         private readonly MessageDialogViewModel _viewModel = new MessageDialogViewModel();
         private MessageType _messageType;
         private volatile bool _hideRequested;
+        private readonly Thread _uiThread = Thread.CurrentThread;
+        private readonly object _handleLock = new object();
+        private bool _handleReady;
+        private Action _pendingRefresh;
 
         public MessageDialog()
         {
@@ -59,9 +64,19 @@ namespace Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog
         /// </summary>
         public void RefreshDialogContent(IServiceInfo serviceInfo, MessageType messageType)
         {
-            if (InvokeRequired)
+            if (Thread.CurrentThread != _uiThread)
             {
-                BeginInvoke(new Action(() => RefreshDialogContent(serviceInfo, messageType)));
+                Action refresh = () => RefreshDialogContent(serviceInfo, messageType);
+                lock (_handleLock)
+                {
+                    if (!_handleReady)
+                    {
+                        // An answer that comes before the window is made is shown once it is (OnHandleCreated).
+                        _pendingRefresh += refresh;
+                        return;
+                    }
+                }
+                BeginInvoke(refresh);
                 return;
             }
             _messageType = messageType;
@@ -127,6 +142,31 @@ namespace Valvavel.ServiceCloud.ServiceBase.ServiceBaseMessageDialog
             {
                 Finish(DialogResult.OK);
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Action pending;
+            lock (_handleLock)
+            {
+                _handleReady = true;
+                pending = _pendingRefresh;
+                _pendingRefresh = null;
+            }
+            if (pending != null)
+            {
+                BeginInvoke(pending);
+            }
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            lock (_handleLock)
+            {
+                _handleReady = false;
+            }
+            base.OnHandleDestroyed(e);
         }
 
         protected override void OnShown(EventArgs e)
