@@ -7,7 +7,10 @@ using Galralia.Tallatix;
 using Valvavel.ServiceCloud.Services.OnlineBackup.Administration;
 using Valvavel.ServiceCloud.Services.OnlineBackup.Administration.Forms;
 using Valvavel.ServiceCloud.Services.OnlineBackup.Administration.Services;
+using Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary;
+using Valvavel.ServiceCloud.Services.OnlineBackup.CommonLibrary.StatePattern;
 using Valvavel.ServiceCloud.Services.OnlineBackup.Interfaces;
+using Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.ApplicationStates;
 using Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Forms;
 using Xunit;
 
@@ -275,6 +278,21 @@ namespace Tests
                     && Application.OpenForms.OfType<MainForm>().SelectMany(f => All(f)).Any(c => c.Text == "Warte auf Aufträge");
             }, null));
             Assert.Equal(new[] { "Jahr.dat", "Mai.dat" }, _service.CurrentGalraliaApi.GetListOfCompletedBackups().Select(b => b.FileName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void TransferManagerInBetweenRefusesConnectAndStaysInBetween()
+        {
+            // The state that holds the window while the worker takes a button's command (MainFormPauseAction).
+            using (var mainForm = new MainForm(true))
+            {
+                var context = (OnlineBackupApplicationContext)typeof(MainForm).GetField("_applicationContext", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(mainForm);
+                var intermediate = (ApplicationState)typeof(LazySingleton<>).MakeGenericType(typeof(ApplicationState).Assembly.GetType(typeof(ApplicationState).Namespace + ".IntermediateState")).GetProperty("Instance").GetValue(null);
+                context.CurrentState = intermediate;
+
+                Assert.Throws<ProhibitedTransitionException>(() => context.Connect(true));
+                Assert.Same(intermediate, context.CurrentState);
+            }
         }
 
         // Runs the transfer manager (as started with "/force") until the file is backed up; what is given is queued

@@ -37,13 +37,11 @@ namespace Valvavel.ServiceCloud.Services.OnlineBackup.TransferManager.Applicatio
 		}
 
 		/// <summary>
-		/// CurrentState is switched to ConnectingState before the exception is thrown, so the
-		/// caller still sees the exception after the state has already changed.
+		/// The transition is refused, and CurrentState stays as it is.
 		/// </summary>
 		public override void Connect()
 		{
             Logger.Error("Connect");
-			ApplicationContext.CurrentState = LazySingleton<ConnectingState>.Instance;
 			throw new ProhibitedTransitionException();
 		}
 
