@@ -119,6 +119,22 @@ namespace Tests
         }
 
         [Fact]
+        public void MelraRixBalanceKeepsBookedAndPendingAmountApart()
+        {
+            var site = new MelraRixSite();
+            site.Customers[0].Cards[0].Pending = -15.50m;
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("MelraRix", "70050000", "kunde7", "4711081512345678", "geheim12", out dialog, "password", "geheim12").Evaluate().Success());
+                BACSegment balance = Answer(dialog, Order(Tools.HKSAL, "4711081512345678"));
+                Assert.Equal(-123.45m, balance["booked", "amount"]);
+                Assert.Equal(-15.50m, balance["pending", "amount"]);
+            }
+        }
+
+        [Fact]
         public void MelraRixWrongPassword()
         {
             using (var server = new WebSiteServer(Port, new MelraRixSite()))

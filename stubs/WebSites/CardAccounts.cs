@@ -20,6 +20,8 @@ namespace Stubs.WebSites
         public string Number;
         public string Name;
         public decimal Balance;
+        /// <summary>The amount of payments made with the card that are not booked yet.</summary>
+        public decimal Pending;
         public List<CardBooking> Bookings = new List<CardBooking>();
 
         /// <summary>The bookings from <paramref name="from"/> to <paramref name="to"/> (either may be null), latest first.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the Visa card portal www.cynolin-visa.de (scraper MelraRix, 001), branch "sparkasse": log-in with
-// user ID and password, the card overview (holder, balance, statement date), the card's transactions, log-out.
+// user ID and password, the card overview (holder, balance, statement date, booked and pending amount), the card's
+// transactions, log-out.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -59,8 +60,9 @@ namespace Stubs.WebSites
                 case "units.do":
                     return Page(string.Format(German, "<div class='app-panel-header-content'>{0}</div><span id='saldo'>{1}</span>" +
                         "<span id='dateoutputblock1'>{2:N2} EUR</span><p id='outstandingdate'>{3:dd.MM.yyyy}</p>" +
+                        "<p id='balanceaddsupp1'>{2:N2} EUR</p><p id='balanceaddsupp2'>{5:N2} EUR</p>" +
                         "<a class='transactions-view-transactionsview-open button small' href='transactions.do'>Ums&auml;tze</a>{4}",
-                        WebSiteServer.Escape(card.Name), string.Join(" ", Enumerable.Range(0, 4).Select(i => card.Number.Substring(i * 4, 4))), card.Balance, DateTime.Today, logout));
+                        WebSiteServer.Escape(card.Name), string.Join(" ", Enumerable.Range(0, 4).Select(i => card.Number.Substring(i * 4, 4))), card.Balance, DateTime.Today, logout, card.Pending));
                 case "transactions.do":
                     StringBuilder rows = new StringBuilder();
                     foreach (CardBooking b in card.Between(DateTime.Today.AddDays(-30), null))

@@ -332,7 +332,7 @@ namespace VELSAFEN.Web.Scraper
 				hisal["booked", "amount"] = num.Value;
 				hisal["booked", "currency"] = currency;
 			}
-			HtmlNode htmlNode3 = currentDoc.DocumentNode.SelectSingleNode("//p[@id='balanceaddsupp1']");
+			HtmlNode htmlNode3 = currentDoc.DocumentNode.SelectSingleNode("//p[@id='balanceaddsupp2']");
 			if (htmlNode3 != null)
 			{
 				decimal? num2 = Utilities.ParseDecimal(htmlNode3.InnerText, ref currency);
