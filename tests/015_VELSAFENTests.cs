@@ -57,6 +57,21 @@ namespace Tests
         }
 
         [Fact]
+        public void HoldingsAreNotAnsweredAsMissing()
+        {
+            using (var server = new WebSiteServer(Port, new SolleBexSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Begin("87654321", out dialog);
+                var order = new BACSegment(Tools.HKWPD, 5);
+                order.InsertOrderingAccount(new BACAccount("00000000", "1234567"));
+                BACMessage answer = dialog.Execute(order);
+                Assert.DoesNotContain(answer.Evaluate().Codes, c => c.Key == 6010);
+            }
+        }
+
+        [Fact]
         public void WrongPin()
         {
             using (var server = new WebSiteServer(Port, new SolleBexSite()))

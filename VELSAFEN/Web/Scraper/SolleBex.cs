@@ -231,7 +231,7 @@ namespace VELSAFEN.Web.Scraper
             }
             else
             {
-                transaction.Acknowledgement = BACWebScraper.Acknowledgement(ACK_Warning, "6010", "The account has no holdings.");
+                transaction.Acknowledgement = BACWebScraper.Acknowledgement(Tools.HIRMG3_SUCCESS, Tools.HIRMG6_SUCCESS, Tools.HS_SUCCESS);
             }
         }
 
