@@ -111,9 +111,7 @@ namespace VELSAFEN.Web.Scraper
       var kundennummer1 = kundennummer.Substring(0, 10).TrimStart('0');
       var kundennummer2 = kundennummer.Substring(10, 2).TrimStart('0');
       loginFormNode.SafeSelectSingleNode("//input[@name='alias']").SetAttributeValue(StringTable.StringTable.TpI6LFRCPI(10), kundennummer1);
-      // The PIN field is filled from the parameter with ID "BLZ", the only parameter this class
-      // declares.
-      loginFormNode.SafeSelectSingleNode("//input[@name='PIN']").SetAttributeValue(StringTable.StringTable.TpI6LFRCPI(10), security.getParameter("BLZ"));
+      loginFormNode.SafeSelectSingleNode("//input[@name='PIN']").SetAttributeValue(StringTable.StringTable.TpI6LFRCPI(10), security.getParameter("PIN"));
       loginFormNode.SafeSelectSingleNode(StringTable.StringTable.TpI6LFRCPI(20514)).SetAttributeValue(StringTable.StringTable.TpI6LFRCPI(10), kundennummer2);
       var pin_tan = new HtmlSelectBox(loginFormNode.SafeSelectSingleNode(StringTable.StringTable.TpI6LFRCPI(20562)));
       pin_tan.SelectOptionByText(StringTable.StringTable.TpI6LFRCPI(20618));
