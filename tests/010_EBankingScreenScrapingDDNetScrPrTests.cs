@@ -203,7 +203,9 @@ namespace Tests
         [Fact]
         public void SignOnListsTheAccountsAndAWrongPinIsAnError()
         {
-            XmlDocument info = Xml(proxy.GetBankInformation(BankCode, false));
+            bool found = false;
+            XmlDocument info = Xml(proxy.GetBankInformation(BankCode, ref found));
+            Assert.True(found);
             Assert.Equal("Testbank Online", info.DocumentElement.GetAttribute("NAME"));
             Assert.NotNull(info.SelectSingleNode("//SEGMENT[@TYPE='HICCSS']"));
 

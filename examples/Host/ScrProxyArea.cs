@@ -59,7 +59,8 @@ namespace Host
                         Console.WriteLine(e.GetType().Name + ": " + e.Message);
                         return 1;
                     }
-                    Console.WriteLine(proxy.GetBankInformation(info.SelectSingleNode("//FI").InnerText, false));
+                    bool found = false;
+                    Console.WriteLine(proxy.GetBankInformation(info.SelectSingleNode("//FI").InnerText, ref found));
                     try
                     {
                         Console.WriteLine(proxy.SignOnDialog(IntPtr.Zero, accountInfo));

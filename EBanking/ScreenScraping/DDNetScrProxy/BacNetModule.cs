@@ -170,7 +170,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
     } // GetWebScraperForBLZ
     // @@@100 end
 
-    public string GetBankInformation(string sBankCode, ValueType bResult)
+    public string GetBankInformation(string sBankCode, ref bool bResult)
     {
       XmlElement xmlElemParams;
       XmlDocument xmlBankInfo = new System.Xml.XmlDocument();

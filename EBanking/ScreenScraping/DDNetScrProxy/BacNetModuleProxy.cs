@@ -59,9 +59,9 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
             return m_bacNetModule.GetWebScraperForBLZ(sBankCode);
         }
 
-        public String GetBankInformation(String sBankCode, ValueType bResult)
+        public String GetBankInformation(String sBankCode, ref Boolean bResult)
         {
-            return m_bacNetModule.GetBankInformation(sBankCode, bResult);
+            return m_bacNetModule.GetBankInformation(sBankCode, ref bResult);
         }
 
         public String SignOnDialog(IntPtr iParentWnd, String sXmlAccountInfo)
