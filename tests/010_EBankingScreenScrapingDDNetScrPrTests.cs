@@ -266,6 +266,14 @@ namespace Tests
             Assert.Equal(new[] { "45.10", "78.35" }, turnover.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
         }
 
+        /// <summary>A card statement that the card's scraper refuses (a card it does not know) is answered as a statement.</summary>
+        [Fact]
+        public void RefusedCardStatementIsAnsweredAsAStatement()
+        {
+            SignOnAt("02016000", "12345678", "654321");
+            Assert.Equal("TRANSACTION_LIST", Order("TRANSACTION_LIST", "<ACCOUNTID>4711000000000000</ACCOUNTID>", "02016000", From(30)).DocumentElement.GetAttribute("TYPE"));
+        }
+
         private static decimal Amount(XmlNode value)
         {
             return decimal.Parse(value.Attributes["PREFIX"].Value + value.InnerText, CultureInfo.InvariantCulture);

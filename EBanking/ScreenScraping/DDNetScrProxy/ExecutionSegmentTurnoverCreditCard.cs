@@ -27,7 +27,7 @@ namespace EBanking.ScreenScraping.DDNetScrProxy
 
         public sealed override string GetResponseTypeAttr()
         {
-            return "BALANCE";
+            return "TRANSACTION_LIST";
         }
 
         public sealed override BACSegment CreateBacSegment(BACContact bacContact)
