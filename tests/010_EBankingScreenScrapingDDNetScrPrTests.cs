@@ -203,7 +203,9 @@ namespace Tests
         [Fact]
         public void SignOnListsTheAccountsAndAWrongPinIsAnError()
         {
-            XmlDocument info = Xml(proxy.GetBankInformation(BankCode, false));
+            bool found = false;
+            XmlDocument info = Xml(proxy.GetBankInformation(BankCode, ref found));
+            Assert.True(found);
             Assert.Equal("Testbank Online", info.DocumentElement.GetAttribute("NAME"));
             Assert.NotNull(info.SelectSingleNode("//SEGMENT[@TYPE='HICCSS']"));
 
@@ -262,6 +264,14 @@ namespace Tests
             XmlDocument turnover = Xml(proxy.ExecuteDialog("<TRANSACTION TYPE='TRANSACTION_LIST'>" + card + string.Format(CultureInfo.InvariantCulture,
                 "<FROM><DATE YEAR='{0:yyyy}' MONTH='{0:MM}' DAY='{0:dd}'/></FROM></TRANSACTION>", DateTime.Today.AddDays(-30))));
             Assert.Equal(new[] { "45.10", "78.35" }, turnover.SelectNodes("//TRANSACTIONS/TRANSACTION/AMOUNT/VALUE").Cast<XmlNode>().Select(n => n.InnerText));
+        }
+
+        /// <summary>A card statement that the card's scraper refuses (a card it does not know) is answered as a statement.</summary>
+        [Fact]
+        public void RefusedCardStatementIsAnsweredAsAStatement()
+        {
+            SignOnAt("02016000", "12345678", "654321");
+            Assert.Equal("TRANSACTION_LIST", Order("TRANSACTION_LIST", "<ACCOUNTID>4711000000000000</ACCOUNTID>", "02016000", From(30)).DocumentElement.GetAttribute("TYPE"));
         }
 
         private static decimal Amount(XmlNode value)
