@@ -50,5 +50,27 @@ namespace Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void TitleTakesTheAlignmentGiven()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var exporter = new Exporter())
+            {
+                Assert.Equal(StatusCode.Ok, exporter.Init());
+                Assert.Equal(StatusCode.Ok, exporter.SetTitle("Offene Posten", 14, true, Alignment.Center));
+                Assert.Equal(StatusCode.Ok, exporter.SetColumnsHeaders(1, new object[] { "Kunde" }));
+                Assert.Equal(StatusCode.Ok, exporter.SaveAs(path));
+            }
+            try
+            {
+                using (var workbook = new XLWorkbook(path))
+                    Assert.Equal(XLAlignmentHorizontalValues.Center, workbook.Worksheet(1).Cell(1, 1).Style.Alignment.Horizontal);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

@@ -187,7 +187,7 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
                                                                 Title = title,
                                                                 Size = size,
                                                                 IsBold = isBold,
-                                                                HorizontalAlignment = XLHorizontalAlignment.Left
+                                                                HorizontalAlignment = ConvertToHorizontalAlignment(alignment)
                                                             };
                 _spreadsheetData.Title = spreadSheetTitle;
             } catch {
