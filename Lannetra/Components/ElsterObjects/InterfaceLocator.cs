@@ -32,12 +32,10 @@ namespace Lannetra.Components.ElsterObjects
         {
             get
             {
-                // This runs on first access only. It sets _elsterPath and _kernel, which
+                // This runs until it first succeeds. It sets _elsterPath and _kernel, which
                 // LoadInterface relies on afterwards.
                 if (_interfaceDict == null)
                 {
-                    _interfaceDict = new Dictionary<String, object>();
-
                     // The registry view follows the process bitness, so 32-bit and 64-bit hosts
                     // read different hives.
                     using (var elsterKey = Registry.LocalMachine)
@@ -71,6 +69,7 @@ namespace Lannetra.Components.ElsterObjects
                     // Only files matching *.Elster.frg in the Fragments subfolder are registered.
                     var filter = new ConfigurationFileFilter { FileWildcard = "*.Elster.frg" };
                     _kernel.GetService<IConfigReader>().RegisterFragments(elsterFragmentsPath, filter);
+                    _interfaceDict = new Dictionary<String, object>();
                 }
                 return _interfaceDict;
             }
