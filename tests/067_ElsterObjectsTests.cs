@@ -32,6 +32,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AppIdAcceptsOnlyAWholeAppIdOfTheList()
+        {
+            var product = new ProductInfo { PgmId = "12", MaterialNumber = "123456", AppId = "LG" };
+            product.Validate();
+            product.AppId = "L";
+            Assert.ThrowsAny<Exception>(() => product.Validate());
+            product.AppId = "";
+            Assert.ThrowsAny<Exception>(() => product.Validate());
+        }
+
+        [Fact]
         public void TestmerkerFollowsTaxTypeUnderEverySpelling()
         {
             Assert.Equal("700000001", Helper.GetTestmerker(ElsterTaxType.Lssta));
@@ -88,6 +99,34 @@ namespace Tests
                 finally
                 {
                     if (before == null) key.DeleteValue("Prog"); else key.SetValue("Prog", before);
+                    Directory.Delete(prog, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void InterfaceLocatorReportsTheSameSetupErrorOnASecondCall()
+        {
+            string prog = Path.Combine(Path.GetTempPath(), "Elster" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(prog);
+            var cache = typeof(InterfaceLocator).GetField("_interfaceDict", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Tallatix\Elektronische Steueranmeldung\Verzeichnisse"))
+            {
+                object before = key.GetValue("Prog");
+                key.SetValue("Prog", prog);
+                cache.SetValue(null, null);
+                try
+                {
+                    Exception first = Assert.ThrowsAny<Exception>(() => InterfaceLocator.LoadInterface<IElsterSchema>());
+                    Exception second = Assert.ThrowsAny<Exception>(() => InterfaceLocator.LoadInterface<IElsterSchema>());
+                    Assert.IsType<DirectoryNotFoundException>(first);
+                    Assert.Equal(first.GetType(), second.GetType());
+                    Assert.Equal(first.Message, second.Message);
+                }
+                finally
+                {
+                    if (before == null) key.DeleteValue("Prog"); else key.SetValue("Prog", before);
+                    cache.SetValue(null, null);
                     Directory.Delete(prog, true);
                 }
             }

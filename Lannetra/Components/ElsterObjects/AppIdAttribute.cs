@@ -31,9 +31,9 @@ namespace Lannetra.Components.ElsterObjects
                 return false;
             }
 
-            // This is a case-insensitive substring test. With the list "lg", the values "L", "g",
-            // "lg" and "" all pass, and null never does.
-            return AppIdList.Contains((value).ToString().ToLower(CultureInfo.CurrentCulture));
+            // This is a case-insensitive test against the comma-separated ids of the list. With the
+            // list "lg", only "lg" in any case passes, and null never does.
+            return Array.IndexOf(AppIdList.Split(','), (value).ToString().ToLower(CultureInfo.CurrentCulture)) >= 0;
         }
 
         public override string FormatErrorMessage(string name)

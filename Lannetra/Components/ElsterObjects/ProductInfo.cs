@@ -30,7 +30,7 @@ namespace Lannetra.Components.ElsterObjects
         public string AppId
         {
             // AppIdAttribute rejects null, so Validate fails while AppId is unset even without
-            // Required. The check is a case-insensitive substring test against "LG".
+            // Required. The check is a case-insensitive test against the whole id "LG".
             get { return _appId; }
             set
             {
