@@ -23,14 +23,14 @@ namespace Lannetra.Components.BalloonControls.MarkdownLabel
 
         public MarkdownLabel()
         {
+            InitializeComponent();
+
             // This handler is attached before the first MarkdownText assignment so that the first
             // conversion's resize is seen.
             ContentsResized += MarkdownControl_ContentsResized;
             AutoSizeEx = true;
             MarkdownText = "MarkdownLabel";
             UnsortedListBulletStyle = MarkdownToRtf.UnsortedListBulletStyles.MediumDot;
-
-            InitializeComponent();
         }
 
         public List<string> MarkdownLines
