@@ -13,6 +13,13 @@ namespace Lannetra.Components.BalloonControls {
 
         [DllImport("user32.dll")]
         public static extern int GetDlgCtrlID(IntPtr hwndCtl);
+
+
+        /// <summary>
+        /// True while the window procedure handles a message sent from another thread or program.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern bool InSendMessage();
     
 
         /// <summary>

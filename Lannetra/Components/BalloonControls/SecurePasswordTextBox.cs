@@ -275,7 +275,7 @@ namespace Lannetra.Components.BalloonControls {
 
       private bool IsCalledFromManagedCode() {
           NativeMethods.GetParent(Handle);
-          return Parent != null;
+          return Parent != null && !NativeMethods.InSendMessage();
       }
 
         private void SetDummyText() {
