@@ -42,11 +42,11 @@ namespace Tallatix.ApplicationFrame.Infrastructure.WizardWorkspace
                 // Values are compared by reference.
                 if (kvp.Value == obj)
                 {
-                    break;
+                    return index;
                 }
             }
 
-            return index;
+            return -1;
         }
 
         public bool Contains(object obj)
