@@ -1120,8 +1120,8 @@ namespace Tallatix.InternetUpdate.BL
                 {
                     if (downloadItem.Cancel == CancelMode.none)
                     {
-                        this.StartAsyncDownload(downloadItem);
                         downloadItem.SetState(DOWNLOAD_ITEM_STATE.STATE_DOWNLOADING);
+                        this.StartAsyncDownload(downloadItem);
                     }
                 }
             }
