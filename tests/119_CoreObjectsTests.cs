@@ -103,6 +103,19 @@ namespace Tests
         }
 
         [Fact]
+        public void RefusedDeleteKeepsTheObjectsStoredProperties()
+        {
+            CostCentre centre = (CostCentre)StandardSession.Open().GetManager<IAdministrationManager>().CreateCostCentre();
+            centre.PropertyStoreIdPropertyName = "Id";
+            PropertyStore.Instance.SetPropertyGeneric(centre, "Memo", "kept");
+            PropertyStore.Instance.Save(centre, centre.Id);
+            centre.ApproveDeleteEvent += (sender, e) => e.Approval = Approval.NotApproved;
+            centre.Delete();
+
+            Assert.Equal("kept", PropertyStore.Instance.GetPropertyGeneric<string>(centre, "Memo"));
+        }
+
+        [Fact]
         public void LockHeldByOneUserBlocksAnother()
         {
             InProcEntityLockingManager locking = new InProcEntityLockingManager();

@@ -414,16 +414,6 @@ namespace Tallatix.BusinessComponents.Core.Objects
         /// </summary>
         public virtual void Delete()
         {
-            if (!string.IsNullOrEmpty(this.PropertyStoreIdPropertyName))
-            {
-                PropertyInfo idProp = this.GetType().GetProperty(this.PropertyStoreIdPropertyName);
-                if (idProp != null)
-                {
-                    object id = idProp.GetValue(this, null);
-                    PropertyStore.Instance.Delete(this, id);
-                }
-            }
-
             // Kept in DeleteApproved so callers can see why a delete did nothing.
             this._deleteApproved = this.ApproveDelete();
             switch (this._deleteApproved)
@@ -468,6 +458,16 @@ namespace Tallatix.BusinessComponents.Core.Objects
                             this.Persister.Commit();
 
                             ts.Complete();
+
+                            if (!string.IsNullOrEmpty(this.PropertyStoreIdPropertyName))
+                            {
+                                PropertyInfo idProp = this.GetType().GetProperty(this.PropertyStoreIdPropertyName);
+                                if (idProp != null)
+                                {
+                                    object id = idProp.GetValue(this, null);
+                                    PropertyStore.Instance.Delete(this, id);
+                                }
+                            }
 
                         }
                     }
