@@ -38,7 +38,7 @@ namespace Valvavel.BtrValidation.Core {
 
 		internal XmlManager(string validationInfo, string appShort)
         {
-            _fileListSerializationPath = Paths.GetSerializationFullPath(appShort, true);
+            _fileListSerializationPath = Paths.GetFileListSerializationFullPath(appShort);
             _resultListSerializationPath = Paths.GetSerializationFullPath(appShort, false);
             _resultListWithCompanyNamesSerializationPath = Paths.GetSerializationFullPath(appShort, true);
             _appShort = appShort;
