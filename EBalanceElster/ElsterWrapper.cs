@@ -66,8 +66,8 @@ namespace EBalanceElster
     {
       get
       {
-        // The object is cached on first use and never reset. Later reads return the first
-        // deserialized report, even after _xmlElsterReport is replaced.
+        // The object is cached on first use; CreateElsterReportData resets it when it loads the
+        // report again.
         if (_elster != null)
         {
           return _elster;
@@ -155,6 +155,7 @@ namespace EBalanceElster
 
       // Daten aus Lannetra.vast-ElsterReport.xml holen
       _xmlElsterReport = FilesManager.GetElsterReportData();
+      _elster = null;
       if (_xmlElsterReport == null)
       {
         ShowMessage("Die Datei\n" + FilesManager.GetElsterReportDataFileName() + "\nist nicht vorhanden.", true);

@@ -157,5 +157,30 @@ namespace Tests
             Assert.Contains("Bilanzstichtag: 20181231", protocol);
             Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(sent, "PdfInfoProtocol")));
         }
+
+        [Fact]
+        public void SendsDirectlyTheReportOfTheSecondSending()
+        {
+            string outbox = Path.Combine(ElsterFolder, "Outbox");
+            EBalanceCommon.Tools.RegistryTool.SetEntry(true, @"EBilanz\Optionen", "UseElsterAppAdapter", "0");
+            try
+            {
+                CompanyReadyToSend("5133081508159");
+                EBalanceTestFolder.Answering(() => ElsterWrapper.SendReportToElster(IntPtr.Zero));
+                CompanyReadyToSend("5133081508159");
+                EBalanceTestFolder.SetGcd("de-gcd_genInfo.company.id.name", "Zweite GmbH");
+                if (Directory.Exists(outbox)) Directory.Delete(outbox, true);
+                EBalanceTestFolder.Answering(() => ElsterWrapper.SendReportToElster(IntPtr.Zero));
+            }
+            finally
+            {
+                using (RegistryKey options = Registry.LocalMachine.OpenSubKey(@"Software\Tallatix\EBilanz\Optionen", true))
+                    options.DeleteValue("UseElsterAppAdapter", false);
+            }
+
+            // The second sending carries the report prepared for it, not the one of the first.
+            string protocol = File.ReadAllText(Path.Combine(Directory.GetDirectories(outbox).Single(), "protocol.txt"));
+            Assert.Contains("Unternehmen: Zweite GmbH", protocol);
+        }
     }
 }
