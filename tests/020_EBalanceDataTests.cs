@@ -174,6 +174,14 @@ namespace Tests
         }
 
         [Fact]
+        public void NetScheduleExportsEachColumnUnderTheNetTablesIds()
+        {
+            var net = new StatementOfChangesNet { Addition = new StatementOfChangesValue { TaxValue = 800 }, Depreciation = new StatementOfChangesValue { TaxValue = 300 } };
+            string[] ids = net.GetValuesAsXml(AccountingType.Tax).Elements("Column").Select(c => (string)c.Attribute("Id")).ToArray();
+            Assert.Equal(new[] { "de-gaap-ci_net_addition", "de-gaap-ci_net_depreciation" }, ids);
+        }
+
+        [Fact]
         public void ChosenTaxReconciliationOffersItsSection()
         {
             OpenNew();

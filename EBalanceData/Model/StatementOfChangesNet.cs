@@ -105,7 +105,7 @@ namespace EBalanceData.Model
         /// <summary>
         ///     Depreciation (Abschreibungen)
         /// </summary>
-        [Id("de-gaap-ci_depreciation")]
+        [Id("de-gaap-ci_net_depreciation")]
         public StatementOfChangesValue Depreciation { get; set; }
 
         /// <summary>
