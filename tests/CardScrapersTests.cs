@@ -180,6 +180,18 @@ namespace Tests
         }
 
         [Fact]
+        public void MilesAndMoreLogsInWithThePinWhenItsUserParameterHoldsTheUserName()
+        {
+            using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("MilesAndMoreKKScraper", "00000000", "mmkunde", "5678", "geheim9", out dialog, ParameterInfo.ParameterUserID, "mmkunde");
+                Assert.True(init.Evaluate().Success(), init.ToString());
+            }
+        }
+
+        [Fact]
         public void MilesAndMoreWrongPassword()
         {
             using (var server = new WebSiteServer(Port, new MilesAndMoreSite()))

@@ -72,7 +72,7 @@ namespace VELSAFEN.Web.Scraper
       // fill out form and submit
       HtmlNode theForm = currentDoc.SafeGetElementById("loginForm");
       theForm.SafeSelectSingleNode(".//*[@name='username']").SetAttributeValue ("value", contact.UserID);
-      theForm.SafeSelectSingleNode(".//*[@name='password']").SetAttributeValue ("value", security.getParameter(ParameterInfo.ParameterUserID));
+      theForm.SafeSelectSingleNode(".//*[@name='password']").SetAttributeValue ("value", security.getParameter("PIN"));
       theForm.SafeSelectSingleNode(".//*[@name='login:loginButton']").SetAttributeValue ("value", "loginForm");
 
       // Posting with the button node submits its name and value along with the form.
