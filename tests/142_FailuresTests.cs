@@ -13,17 +13,27 @@ namespace Tests
     {
         private const int Port = 18132;
 
-        /// <summary>The scraper puts the contact's user ID into the password field and the parameter "username" into the user field.</summary>
+        /// <summary>The scraper puts the contact's user ID into the user field and the PIN into the password field.</summary>
         private static BACMessage Begin(string password, out IDialog dialog)
         {
             BACConfig.SetOption("WebScraperBaseAddress", "http://127.0.0.1:" + Port);
             dialog = BACScrapers.GetWebScraper("MelleRix");
             dialog.Ticket = new BACTicket();
-            var contact = new BACContact { BankCode = "00000000", UserID = password };
+            var contact = new BACContact { BankCode = "00000000", UserID = "albekunde" };
             contact.Accounts.Add(new BACAccount("00000000", "1"));
-            var security = (BACSecurityPinTan)contact.Authenticate(new BACSecureString(password));
-            security.Parameters["username"] = "albekunde";
-            return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, security, null, null);
+            return dialog.BeginDialog(BACDialogTypes.blzDebit, contact, contact.Authenticate(new BACSecureString(password)), null, null);
+        }
+
+        [Fact]
+        public void LogInWithUserIdAndPin()
+        {
+            using (var server = new WebSiteServer(Port, new MelleRixSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("geheim77", out dialog);
+                Assert.True(init.Evaluate().Success(), init.ToString());
+            }
         }
 
         [Fact]

@@ -175,8 +175,8 @@ namespace VELSAFEN.Web.Scraper
 
             // Fill in inputs
             HtmlNode loginFormNode = currentDoc.SafeSelectSingleNode("//div[@id='login']");
-            loginFormNode.SafeSelectSingleNode("//input[@type='password' and @id='_id1515_password']").SetAttributeValue("value", contact.UserID);
-            loginFormNode.SafeSelectSingleNode("//input[@type='text' and @id='_id1515_username']").SetAttributeValue("value", security.getParameter("username"));
+            loginFormNode.SafeSelectSingleNode("//input[@type='password' and @id='_id1515_password']").SetAttributeValue("value", security.getParameter("PIN"));
+            loginFormNode.SafeSelectSingleNode("//input[@type='text' and @id='_id1515_username']").SetAttributeValue("value", contact.UserID);
 
             // The token comes from the login page's script and is sent back as an extra hidden
             // input in the posted form.
