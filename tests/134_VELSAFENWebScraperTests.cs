@@ -172,6 +172,17 @@ namespace Tests
         }
 
         [Fact]
+        public void FlyingBlueLogInSendsTheStateOfItsForm()
+        {
+            using (StartSites())
+            {
+                var doc = new XmlDocument();
+                doc.LoadXml(Run("FlyingBlueTarget", "Balance", "cardNumber", "1234567890", "password", "654321"));
+                Assert.Equal(Target.STATUS_OK, doc.SelectSingleNode("//StatusCode").InnerText);
+            }
+        }
+
+        [Fact]
         public void FlyingBlueWrongPasswordIsAWrongLogin()
         {
             using (StartSites())

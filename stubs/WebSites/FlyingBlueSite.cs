@@ -53,10 +53,11 @@ namespace Stubs.WebSites
                         "<input id=\"username\" name=\"username\" value=\"\"/><input id=\"password\" name=\"password\" type=\"password\" value=\"\"/>" +
                         "<input type=\"hidden\" name=\"state\" value=\"login\"/></form></body></html>");
                 case "authenticate":
-                    string name, password;
+                    string name, password, state;
                     request.Form.TryGetValue("username", out name);
                     request.Form.TryGetValue("password", out password);
-                    if (name == null || !Members.TryGetValue(name, out member) || member.Password != password)
+                    request.Form.TryGetValue("state", out state);
+                    if (name == null || !Members.TryGetValue(name, out member) || member.Password != password || state != "login")
                         return SiteResponse.Json("{\"status\":\"FAILED\"}");
                     request.Session["card"] = name;
                     return SiteResponse.Json("{\"status\":\"SUCCESS\"}");
