@@ -72,6 +72,18 @@ namespace Tests
         }
 
         [Fact]
+        public void DepotValueIsListedInEuro()
+        {
+            using (var server = new WebSiteServer(Port, new SolleBexSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("87654321", out dialog);
+                Assert.Equal("EUR", init.Transactions[1].ResponseSegments.Find(s => s.Type == "HIWPA")["portfolioValueCurrency", 1]);
+            }
+        }
+
+        [Fact]
         public void WrongPin()
         {
             using (var server = new WebSiteServer(Port, new SolleBexSite()))

@@ -177,7 +177,7 @@ namespace VELSAFEN.Web.Scraper
                     BACSegment seg = new BACSegment("HIWPA", 3);
                     seg["accountNumber", "accountNumber"] = accountNumber;
                     seg["accountNumber", "countryCode"] = "280";
-                    seg["portfolioValueCurrency", 1] = contact.UserID;
+                    seg["portfolioValueCurrency", 1] = "EUR";
                     seg["specialCurrency", 1] = "EUR";
                     BACWebScraper.SetAccountOwner(seg, accountOwner);
                     seg["accountType", 1] = "1";
