@@ -131,7 +131,7 @@ namespace VELSAFEN.Web.Scraper
 
                 string className = this.ToString();
                 if (className.StartsWith("VELSAFEN.Scraper."))
-                    className = className.Substring(18);
+                    className = className.Substring(17);
 
                 string securityMedia = "PT" + className;
 
