@@ -37,6 +37,29 @@ namespace Tests
         }
 
         [Fact]
+        public void HoldingsOfAStockInSeveralCurrencies()
+        {
+            var site = new MelleRixSite();
+            site.PanelPositions.Add(new MelleRixSite.CurrencyPosition { Isin = "US0378331005", Name = "Apple Inc.", Quantity = 5m, Value = 900m, Price = 180m, Currency = "EUR" });
+            site.PanelPositions.Add(new MelleRixSite.CurrencyPosition { Isin = "US0378331005", Name = "Apple Inc.", Quantity = 3m, Value = 585m, Price = 195m, Currency = "USD" });
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("geheim77", out dialog).Evaluate().Success());
+                var order = new BACSegment(Tools.HKWPD, 5);
+                order.InsertOrderingAccount(new BACAccount("00000000", "1"));
+                BACMessage answer = dialog.Execute(order);
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                var holdings = (BACSwiftStatementOfHoldings)Assert.Single(answer.Transactions[0].ResponseSegments).NativeContent;
+                Assert.Equal(4, holdings.StatementOfHoldingsEntries.Count);
+                Assert.Equal("US0378331005", holdings.StatementOfHoldingsEntries[3].ISIN);
+                Assert.Equal(195m, holdings.StatementOfHoldingsEntries[3].PricePerUnitAmount);
+                Assert.Equal("USD", holdings.StatementOfHoldingsEntries[3].PricePerUnitCurrencyCode);
+            }
+        }
+
+        [Fact]
         public void HoldingsOfTheDepot()
         {
             var site = new MelleRixSite();

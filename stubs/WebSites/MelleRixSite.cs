@@ -21,6 +21,8 @@ namespace Stubs.WebSites
         public string Owner = "Mustermann";
         public DateTime Date = new DateTime(2026, 12, 15);
         public readonly List<DepotPosition> Positions = new List<DepotPosition>();
+        /// <summary>A stock held in several currencies, shown after the positions as one row with a panel heading and a row per currency.</summary>
+        public readonly List<CurrencyPosition> PanelPositions = new List<CurrencyPosition>();
         public int LogOuts;
 
         /// <summary>One depot (number 1 in the list) of user albekunde (password geheim77) with two positions.</summary>
@@ -82,6 +84,17 @@ namespace Stubs.WebSites
                     "<div><div></div><div></div><div><div><div><span>{0}</span></div><div><a href='/kurs.do?ISIN:{1}'>{1}</a></div></div></div></div>" +
                     "<div>{2:N2} EUR</div><div>{3:N2} EUR<br />{4:dd.MM.yyyy}</div><div>{5:N3}</div><div></div><div>+0,00</div></div></div>",
                     WebSiteServer.Escape(p.Name), p.Isin, p.Value, p.Price, Date, p.Quantity);
+            if (PanelPositions.Count > 0)
+            {
+                StringBuilder cells = new StringBuilder();
+                foreach (CurrencyPosition p in PanelPositions)
+                    cells.AppendFormat(German, "<div><div></div><div></div><div>" +
+                        "<div><div></div><div></div><div><div><div>{0}</div><div><a href='/kurs.do?ISIN:{1}'>{1}</a></div></div></div></div>" +
+                        "<div><span>{2:N2}</span><span>{6}</span></div><div>{3:N2} {6}</div><div>{5:N3}</div><div><span>{4:dd.MM.yyyy}</span></div></div></div>",
+                        WebSiteServer.Escape(p.Name), p.Isin, p.Value, p.Price, Date, p.Quantity, p.Currency);
+                rows.Append("<div><div></div><div></div><div><div class='panel-heading'>" + WebSiteServer.Escape(PanelPositions[0].Name) + "</div>" +
+                    "<div><div></div><div>" + cells + "</div></div></div></div>");
+            }
             string html = rows.ToString();
             // Wraps the rows in the layout's divisions, each step with the siblings before it.
             foreach (string step in RowsPath.Split('/').Skip(2).Reverse())
@@ -95,6 +108,12 @@ namespace Stubs.WebSites
                 "<p class='sammelbestand-bemerkung'>Stand</p><p class='sammelbestand-bemerkung'>Portfolio-Summe in EUR</p><span class='sammelbestand-wert'>{2:N2}</span>",
                 Date, WebSiteServer.Escape(Owner), Positions.Sum(p => p.Value));
             return SiteResponse.Html("<html><body>" + html + "</body></html>");
+        }
+
+        /// <summary>A position of a stock held in several currencies, in one of them.</summary>
+        public class CurrencyPosition : DepotPosition
+        {
+            public string Currency;
         }
 
         private static SiteResponse Page(string body, SiteRequest request)

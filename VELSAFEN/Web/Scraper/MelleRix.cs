@@ -436,7 +436,7 @@ namespace VELSAFEN.Web.Scraper
                 if (row.SelectSingleNode("div[@class='panel-heading']") != null)
                 {
                     var panelHead = row.SafeSelectSingleNode("div[@class='panel-heading']");
-                    var sCells = this.loadCustomerNames(panelHead).SafeSelectNodes("div[2]/div[2]/div/div[3]");
+                    var sCells = row.SafeSelectNodes("div[2]/div[2]/div/div[3]");
                     // More than one cell is treated as a set of security subrows. Exactly one cell
                     // is treated as a cash position.
                     if (sCells.Count > 1)
