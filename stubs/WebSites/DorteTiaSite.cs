@@ -1,7 +1,7 @@
 // Stand-in for the broker service www.draratia-brokerservice.de (scraper dorteTia, 140): log-in with user ID and
 // customer ID, the selected account, the accounts page (depot rows and the cash accounts with their balances), log-out;
 // the SEPA transfer from a cash account to a registered recipient (sender, recipient and amount, purpose, then the
-// summary with a challenge that the confirmation sends back), which moves the balance and adds a booking.
+// summary with a challenge that the confirmation sends back with the TAN), which moves the balance and adds a booking.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,6 +31,8 @@ namespace Stubs.WebSites
         };
         /// <summary>The recipients a transfer may go to (IBAN).</summary>
         public readonly List<string> Recipients = new List<string> { "DE89370400440532013000" };
+        /// <summary>The TAN that confirms a transfer.</summary>
+        public string Tan = "123456";
         public int LogOuts;
 
         private const string SenderField = "ueberweisung:ctlupkontokorrentform7:ctlseldepotauswahlform7_hiddenSelect";
@@ -120,16 +122,17 @@ namespace Stubs.WebSites
         }
 
         /// <summary>The transfer form (re-drawn with what was posted), the summary with its challenge once the purpose
-        /// is given, and the booking when the confirmation sends the challenge back.</summary>
+        /// is given, and the booking when the confirmation sends the challenge back with the TAN.</summary>
         private SiteResponse Transfer(SiteRequest request)
         {
-            string sender, recipient, amountText, purpose1, purpose2, security, challenge;
+            string sender, recipient, amountText, purpose1, purpose2, security, challenge, challengeId;
             request.Form.TryGetValue(SenderField, out sender);
             request.Form.TryGetValue(RecipientField, out recipient);
             request.Form.TryGetValue("betragsfeld", out amountText);
             request.Form.TryGetValue("dbuvz01", out purpose1);
             request.Form.TryGetValue("dbuvz02", out purpose2);
             request.Form.TryGetValue("sicherheitsdaten", out security);
+            request.Form.TryGetValue("challengeId", out challengeId);
             int account = CashAccounts.FindIndex(a => a.Item1 == sender);
             decimal amount = 0;
             bool hasAmount = !string.IsNullOrEmpty(amountText) && decimal.TryParse(amountText.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out amount);
@@ -139,7 +142,7 @@ namespace Stubs.WebSites
             else if (!string.IsNullOrEmpty(security) && request.Session.TryGetValue("challenge", out challenge))
             {
                 request.Session.Remove("challenge");
-                if (security != challenge || !hasAmount)
+                if (challengeId != challenge || security != Tan || !hasAmount)
                     return Main("<span class='error-msg'>Die Überweisung wurde abgelehnt.</span>");
                 var from = CashAccounts[account];
                 CashAccounts[account] = Tuple.Create(from.Item1, from.Item2, from.Item3 - amount);

@@ -776,9 +776,9 @@ namespace VELSAFEN.Web.Scraper
             string challengeId = currentDoc.DocumentNode.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/form[@id='ueberweisung_summary']/input[@type='hidden']").GetAttributeValue("value", "");
             /////
             HtmlNode node = currentDoc.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/div[@id='navi']/form[@id='ueberweisung']/div[@class='inlinenavi']/div[@class='auswahlklappmenu_outer']/ul/li[@id='auswahlklappmenu_ursprungskonto']/ul[@class='auswahlklappmenu_ausgeklappt']");
-            // The challenge ID is posted back in the security-data input together with the
-            // postback script of the purpose button.
-            node.SafeSelectSingleNode("span[@class='sicherheitsdaten']/input").SetAttributeValue("value", challengeId);
+            // The TAN is posted in the security-data input (the summary's challenge ID goes with
+            // the page's fields) together with the postback script of the purpose button.
+            node.SafeSelectSingleNode("span[@class='sicherheitsdaten']/input").SetAttributeValue("value", sTan.GetPlainString());
             string postBackId = currentDoc.DocumentNode.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/div[@id='navi']/form[@id='ueberweisung']/div[@id='verwendungszweckzeile1']/div[@class='EingabeVerwendungszweck']/ul/li[@class='auswahlklappmenu_button']").GetAttributeValue("onclick", "");
             node.SetAttributeValue("onchange", postBackId);
             currentDoc = Post(currentDoc);
