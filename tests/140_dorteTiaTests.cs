@@ -10,7 +10,7 @@ namespace Tests
 {
     /// <summary>The broker scraper dorteTia (part 140), run as its caller runs it (BACScrapers, log-in with
     /// user ID and customer ID, accounts, statement, holdings, SEPA transfer with TAN, end) against the site's stand-in, one
-    /// wrong customer ID and one TAN that is no number.</summary>
+    /// wrong customer ID, one wrong TAN and one TAN that is no number.</summary>
     public class DorteTiaTests
     {
         private const int Port = 18107;
@@ -117,6 +117,21 @@ namespace Tests
                 Assert.True(answer.Evaluate().Success(), answer.ToString());
                 Assert.Equal(2250.75m, site.CashAccounts[0].Item3);
                 Assert.Equal(Tuple.Create(DateTime.Today, "Überweisung", "Auszahlung", -250m), site.Bookings.Last());
+            }
+        }
+
+        [Fact]
+        public void DorteTiaTransferWithWrongTanIsRefused()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "999999").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer());
+                Assert.Contains("Die Überweisung wurde abgelehnt.", answer.ToString());
+                Assert.Equal(2500.75m, site.CashAccounts[0].Item3);
             }
         }
 

@@ -783,6 +783,12 @@ namespace VELSAFEN.Web.Scraper
             node.SetAttributeValue("onchange", postBackId);
             currentDoc = Post(currentDoc);
             string sToken = "Ihre Überweisung wurde erfolgreich ausgeführt";
+            // Without this text on the answer the bank has not carried out the transfer.
+            if (!currentDoc.DocumentNode.InnerText.Contains(sToken))
+            {
+                CheckError(currentDoc);
+                throw new KeyValueException(scraperExceptionDescription, "Die Transaktion wurde nicht ausgeführt.");
+            }
             aMessage.Transactions[0].Acknowledgement = Acknowledgement("0010", "0010", sToken);
             BACEvaluateResult evaluateResult = aMessage.Evaluate();
             if (evaluateResult.GetStatusCode() < 3000)
