@@ -121,6 +121,19 @@ namespace Tests
         }
 
         [Fact]
+        public void DorteTiaExecutedTransferIsAcknowledgedAsSuccessful()
+        {
+            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "123456").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer());
+                Assert.Contains("Vorgang erfolgreich abgeschlossen", answer.Acknowledgement.ToString());
+            }
+        }
+
+        [Fact]
         public void DorteTiaTransferWithWrongTanIsRefused()
         {
             var site = new DorteTiaSite();

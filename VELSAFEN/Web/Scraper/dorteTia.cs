@@ -793,7 +793,7 @@ namespace VELSAFEN.Web.Scraper
             BACEvaluateResult evaluateResult = aMessage.Evaluate();
             if (evaluateResult.GetStatusCode() < 3000)
             {
-                aMessage.Acknowledgement = Acknowledgement("9000", "0010", "Transaktion erfolglos");
+                aMessage.Acknowledgement = Acknowledgement("9000", "0010", "Vorgang erfolgreich abgeschlossen");
             }
             else if (evaluateResult.GetStatusCode() < 9000)
             {
@@ -801,7 +801,7 @@ namespace VELSAFEN.Web.Scraper
             }
             else
             {
-                aMessage.Acknowledgement = Acknowledgement("9000", "PayPortfHS_Sepa_Out_B", "Vorgang erfolgreich abgeschlossen");
+                aMessage.Acknowledgement = Acknowledgement("9000", "PayPortfHS_Sepa_Out_B", "Transaktion erfolglos");
             }
             return aMessage;
         }
