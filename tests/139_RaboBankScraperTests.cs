@@ -51,6 +51,23 @@ namespace Tests
         }
 
         [Fact]
+        public void LogInListsEachAccountWithItsOwnNumberAndName()
+        {
+            var site = new RaboBankSite();
+            site.MoreAccounts.Add(Tuple.Create("DE12300606010007654321", "Festgeld Rabo", 500.00m));
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                BACMessage init = Begin("rabokunde", "24680", out dialog);
+                Assert.True(init.Evaluate().Success(), init.ToString());
+                var accounts = init.Transactions.SelectMany(t => t.ResponseSegments).Where(s => s.Type == "DKKKU2").ToList();
+                Assert.Equal(new[] { "0001234567", "0007654321" }, accounts.Select(a => (string)a[2, 1]));
+                Assert.Equal(new[] { "Tagesgeld Rabo", "Festgeld Rabo" }, accounts.Select(a => (string)a[1, 1]));
+            }
+        }
+
+        [Fact]
         public void StatementOfThePeriod()
         {
             using (var server = new WebSiteServer(Port, new RaboBankSite()))

@@ -1,5 +1,5 @@
 // Stand-in for the online banking of www.rabo-direkt.de (scraper RaboBankScraper, 139): log-in with user name and PIN,
-// the overview with the customer's account (IBAN, balance), log-out; on meine.rabo-direkt.de the statement (period
+// the overview with the customer's accounts (IBAN, balance), log-out; on meine.rabo-direkt.de the statement (period
 // form, the bookings of the period as the tab-separated export) and the SEPA transfer to the reference account with a
 // TAN of the customer's TAN list, which moves the balance and adds a booking.
 using System;
@@ -18,6 +18,8 @@ namespace Stubs.WebSites
         public string Iban = "DE12300606010001234567";
         public string AccountName = "Tagesgeld Rabo";
         public decimal Balance = 1234.56m;
+        /// <summary>Further accounts the overview lists below the first: IBAN, name, balance.</summary>
+        public readonly List<Tuple<string, string, decimal>> MoreAccounts = new List<Tuple<string, string, decimal>>();
         /// <summary>The only account a transfer may go to (the customer's reference account).</summary>
         public string ReferenceIban = "DE89370400440532013000";
         /// <summary>The customer's TAN list; a transfer asks for the first unused one by its number.</summary>
@@ -55,11 +57,16 @@ namespace Stubs.WebSites
                         return Page(request, "<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
                     request.Session["login"] = user;
                     request.Session["token"] = Guid.NewGuid().ToString("N");
+                    StringBuilder rows = new StringBuilder();
+                    for (int i = 0; i < MoreAccounts.Count; i++)
+                        rows.AppendFormat(German, "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode{0}'>{2}</div>" +
+                            "<div id='moneyField{0}'>{3:N2} EUR</div><div id='saldoField{0}'>{3:N2} EUR</div></div>",
+                            i + 1, WebSiteServer.Escape(MoreAccounts[i].Item2), MoreAccounts[i].Item1, MoreAccounts[i].Item3);
                     return Page(request, string.Format(German,
                         "<select id='kontoselect' name='konto'><option selected='selected' value='1'>{0}</option></select>" +
                         "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode0'>{2}</div>" +
                         "<div id='moneyField0'>{3:N2} EUR</div><div id='saldoField0'>{3:N2} EUR</div></div>",
-                        Iban, WebSiteServer.Escape(AccountName), Iban, Balance));
+                        Iban, WebSiteServer.Escape(AccountName), Iban, Balance) + rows);
                 case "banking.jsp":
                 case "meine_zahlungen_ausbuchung.jsp":
                 case "meine_zahlungen.jsp":

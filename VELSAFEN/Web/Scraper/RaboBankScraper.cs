@@ -235,7 +235,7 @@ namespace VELSAFEN.Web.Scraper
                 foreach (HtmlNode node in nodes)
                 {
                     BACSegment account = new BACSegment("DKKKU2", 6);
-                    string banoDecoded = node.SafeSelectSingleNode("//div[contains(@id,'numberNode')]").InnerText.Trim();
+                    string banoDecoded = node.SafeSelectSingleNode(".//div[contains(@id,'numberNode')]").InnerText.Trim();
                     banoDecoded = banoDecoded.Replace(" ", "");
                     if (banoDecoded.StartsWith("BIC:"))
                         account[1, 3] = banoDecoded;
@@ -249,7 +249,7 @@ namespace VELSAFEN.Web.Scraper
                     else
                         account[2, 1] = banoDecoded;
                     // Name of the account[0-27] [an27]
-                    string customerProductName = Utilities.HtmlDecode(node.SafeSelectSingleNode("//div[@class='column partner overview']").InnerText.Trim()).Replace('\u0080'.ToString(), "");
+                    string customerProductName = Utilities.HtmlDecode(node.SafeSelectSingleNode(".//div[@class='column partner overview']").InnerText.Trim()).Replace('\u0080'.ToString(), "");
                     if (customerProductName.Length > 27)
                         customerProductName = customerProductName.Substring(0, 27);
                     account[1, 1] = customerProductName;
