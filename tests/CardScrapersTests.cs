@@ -79,6 +79,21 @@ namespace Tests
         }
 
         [Fact]
+        public void PrivoRaTurnoverOfATenDigitAccount()
+        {
+            var site = new PrivoRaSite();
+            site.Customers[0].Cards[0].Number = "1234567890";
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("PrivoRa", "00000000", "12345678", "1234 7890", "654321", out dialog, "password", "654321").Evaluate().Success());
+                BACSegment turnover = Answer(dialog, Order(Tools.DKKKU, "1234 7890", DateTime.Today.AddDays(-30)));
+                Assert.Equal(45.10m, turnover["buchung1", "betrag"]);
+            }
+        }
+
+        [Fact]
         public void PrivoRaWrongPin()
         {
             using (var server = new WebSiteServer(Port, new PrivoRaSite()))

@@ -69,7 +69,7 @@ namespace Stubs.WebSites
         /// <summary>The button id of a card: its number's first and last four digits.</summary>
         private static string Short(Card card)
         {
-            return card.Number.Substring(0, 4) + card.Number.Substring(12);
+            return card.Number.Substring(0, 4) + card.Number.Substring(card.Number.Length - 4);
         }
 
         private static SiteResponse Overview(CardCustomer customer)

@@ -197,10 +197,9 @@ namespace VELSAFEN.Web.Scraper
 			hikau[2, 2] = temp[2, 2];
 			hikau[2, 1] = temp[2, 1];
 			
-			// The button id is built from the first four characters and everything from index 12
-			// onward, so the account number must be at least 12 characters long or Substring
-			// throws.
-			currentDoc = Load(currentDoc.SafeSelectSingleNode("//input[@id='umsaetze_" + executingAccount.AccountNumber.Substring(0, 4) + executingAccount.AccountNumber.Substring(12) + "']"));
+			// The button id is built from the first four and the last four characters of the
+			// account number (a shortened 10-character number "1234 7890" gives "12347890").
+			currentDoc = Load(currentDoc.SafeSelectSingleNode("//input[@id='umsaetze_" + executingAccount.AccountNumber.Substring(0, 4) + executingAccount.AccountNumber.Substring(executingAccount.AccountNumber.Length - 4) + "']"));
 			HandleErrors(currentDoc);
 			HtmlNodeCollection trans = currentDoc.DocumentNode.SelectNodes("//table[@class='tabelleanzeige']/tbody/tr[not(contains(@id, 'blank')) and not(contains(@id, 'footer'))]");
 			// A missing table is always reported as an error, so an empty statement is never
