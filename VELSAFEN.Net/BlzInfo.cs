@@ -102,5 +102,11 @@ namespace VELSAFEN.Net
             date.isVirtual = date.Month < 1 || date.Month > 12 || date.Day < 1 || date.Day > DateTime.DaysInMonth(date.Year, date.Month);
             return date;
         }
+
+        /// <summary>The date as yyyyMMdd, as it was parsed.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0:0000}{1:00}{2:00}", Year, Month, Day);
+        }
     }
 }

@@ -341,6 +341,22 @@ namespace Tests
         }
 
         [Fact]
+        public void OldDorbeZoTurnoverRowsCarryBookingAndValueDate()
+        {
+            // The rows are read without the scraper's state (its constructor loads BPDs that are not shipped).
+            var scraper = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(OldDorbeZo));
+            var page = new HtmlDocument();
+            page.LoadHtml("<div><a><span>Buchungstag</span><span>Wertstellung</span><span>Umsatz</span><span>Buchungstext</span></a>" +
+                "<a><td headers='umsatztabelleUmsatz'>-12,50 EUR</td><td headers='umsatztabelleBuchungstag'>15.03.2024</td>" +
+                "<td headers='umsatztabelleWertstellung'>16.03.2024</td><td headers='umsatztabelleBuchungstext'>Miete</td></a></div>");
+            var turnover = new BACSegment("KAZ", 2);
+            var fill = typeof(OldDorbeZo).GetMethod("FillTransactions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.Equal(1, fill.Invoke(scraper, new object[] { turnover, page.DocumentNode.SelectNodes("//div/a") }));
+            Assert.Equal("20240315", turnover["Umsatz1", "Datum"]);
+            Assert.Equal("20240316", turnover["Umsatz1", "Valuta"]);
+        }
+
+        [Fact]
         public void WrongPinFailsTheDialogStart()
         {
             using (var server = new WebSiteServer(new Uri(VelsafenWebScraperTests.ConsoleSetting("WebScraperBaseAddress")).Port, new TestBankSite()))

@@ -19,7 +19,7 @@ namespace VELSAFEN.Web.Scraper
         /// </summary>
         private static Dictionary<string, StatementEntry> entries = new Dictionary<string, StatementEntry>(1);
         private string startUrl;
-        private static readonly Regex dateRegex = new Regex("MMM(\\d+)");
+        private static readonly Regex dateRegex = new Regex("(\\d{2})\\.(\\d{2})\\.(\\d{4})");
         private BACSegments bpdSegments;
         /// <summary>The segments of the listed entries that are kept beside the order's answer.</summary>
         private BACSegments pendingSegments = new BACSegments();
@@ -514,14 +514,14 @@ namespace VELSAFEN.Web.Scraper
                     Match match1 = OldDorbeZo.dateRegex.Match(s);
                     if (match1.Success)
                     {
-                        VirtualDate virtualDate = VirtualDate.Parse(match1.Groups[1].Value + match1.Groups[2].Value + match1.Groups[3].Value);
+                        VirtualDate virtualDate = VirtualDate.Parse(match1.Groups[3].Value + match1.Groups[2].Value + match1.Groups[1].Value);
                         bacSegment["Umsatz" + countMissingEntries, "Datum"] = virtualDate.ToString();
                     }
                     string input1 = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[@headers='umsatztabelleWertstellung']").InnerText).Trim();
                     Match match2 = OldDorbeZo.dateRegex.Match(input1);
                     if (match2.Success)
                     {
-                        VirtualDate virtualDate = VirtualDate.Parse(match2.Groups[1].Value + match2.Groups[2].Value + match2.Groups[3].Value);
+                        VirtualDate virtualDate = VirtualDate.Parse(match2.Groups[3].Value + match2.Groups[2].Value + match2.Groups[1].Value);
                         bacSegment["Umsatz" + countMissingEntries, "Valuta"] = virtualDate.ToString();
                     }
                     string str = Utilities.HtmlDecode(row.SafeSelectSingleNode("td[@headers='umsatztabelleBuchungstext']").InnerText).Trim();
