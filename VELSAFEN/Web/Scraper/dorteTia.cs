@@ -776,18 +776,24 @@ namespace VELSAFEN.Web.Scraper
             string challengeId = currentDoc.DocumentNode.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/form[@id='ueberweisung_summary']/input[@type='hidden']").GetAttributeValue("value", "");
             /////
             HtmlNode node = currentDoc.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/div[@id='navi']/form[@id='ueberweisung']/div[@class='inlinenavi']/div[@class='auswahlklappmenu_outer']/ul/li[@id='auswahlklappmenu_ursprungskonto']/ul[@class='auswahlklappmenu_ausgeklappt']");
-            // The challenge ID is posted back in the security-data input together with the
-            // postback script of the purpose button.
-            node.SafeSelectSingleNode("span[@class='sicherheitsdaten']/input").SetAttributeValue("value", challengeId);
+            // The TAN is posted in the security-data input (the summary's challenge ID goes with
+            // the page's fields) together with the postback script of the purpose button.
+            node.SafeSelectSingleNode("span[@class='sicherheitsdaten']/input").SetAttributeValue("value", sTan.GetPlainString());
             string postBackId = currentDoc.DocumentNode.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/div[@id='navi']/form[@id='ueberweisung']/div[@id='verwendungszweckzeile1']/div[@class='EingabeVerwendungszweck']/ul/li[@class='auswahlklappmenu_button']").GetAttributeValue("onclick", "");
             node.SetAttributeValue("onchange", postBackId);
             currentDoc = Post(currentDoc);
             string sToken = "Ihre Überweisung wurde erfolgreich ausgeführt";
+            // Without this text on the answer the bank has not carried out the transfer.
+            if (!currentDoc.DocumentNode.InnerText.Contains(sToken))
+            {
+                CheckError(currentDoc);
+                throw new KeyValueException(scraperExceptionDescription, "Die Transaktion wurde nicht ausgeführt.");
+            }
             aMessage.Transactions[0].Acknowledgement = Acknowledgement("0010", "0010", sToken);
             BACEvaluateResult evaluateResult = aMessage.Evaluate();
             if (evaluateResult.GetStatusCode() < 3000)
             {
-                aMessage.Acknowledgement = Acknowledgement("9000", "0010", "Transaktion erfolglos");
+                aMessage.Acknowledgement = Acknowledgement("9000", "0010", "Vorgang erfolgreich abgeschlossen");
             }
             else if (evaluateResult.GetStatusCode() < 9000)
             {
@@ -795,7 +801,7 @@ namespace VELSAFEN.Web.Scraper
             }
             else
             {
-                aMessage.Acknowledgement = Acknowledgement("9000", "PayPortfHS_Sepa_Out_B", "Vorgang erfolgreich abgeschlossen");
+                aMessage.Acknowledgement = Acknowledgement("9000", "PayPortfHS_Sepa_Out_B", "Transaktion erfolglos");
             }
             return aMessage;
         }
