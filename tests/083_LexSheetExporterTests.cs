@@ -72,5 +72,13 @@ namespace Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void TemporaryCopyThatCantBeSavedIsNotOpened()
+        {
+            // Without Init the sheet can't be written, so no program is started on the missing copy.
+            using (var exporter = new Exporter())
+                Assert.Equal(StatusCode.NotOk, exporter.OpenInTemporaryMode());
+        }
     }
 }

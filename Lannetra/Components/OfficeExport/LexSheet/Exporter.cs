@@ -563,7 +563,8 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
                     Resources.Exporter_ExcelFiles_Extension);
             //Delete original temp file in order to use changed name for saving
             System.IO.File.Delete(tempPathWithoutExtension);
-            SaveAs(tempPathWithExtension);
+            if (StatusCode.Ok != SaveAs(tempPathWithExtension))
+                return StatusCode.NotOk;
             // Passing true sends the path undecorated, so the purger may delete the copy later.
             return StartAssociatedProgramForFile(tempPathWithExtension, true);
         }
