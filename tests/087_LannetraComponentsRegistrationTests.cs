@@ -130,5 +130,19 @@ namespace Tests
                 Assert.Contains("Registered=\"false\"", File.ReadAllText(Path.Combine(_folder, "Registration.xml")));
             }
         }
+
+        [Fact]
+        public void WizardGoesOnWhenTheClientDataCantBeStored()
+        {
+            // A folder stands where the client data file goes, so storing the posted data fails.
+            Directory.CreateDirectory(Path.Combine(_folder, "Tallatix", "Registration"));
+            using (new Stubs.RegistrationServer.RegistrationServer(18743))
+            {
+                string output = ServiceCloudComWrapperTests.RunHost("registration wizard \"" + _folder + "\" clientLastName=Muster clientEmail=max@firma.de", _folder);
+
+                Assert.Contains("click idClose on Registrierung abgelehnt", output);
+                Assert.Contains("outcome: Unknown", output);
+            }
+        }
     }
 }

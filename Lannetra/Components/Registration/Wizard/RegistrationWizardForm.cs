@@ -111,7 +111,7 @@ namespace Lannetra.Components.Registration.Wizard
                     }
                 }
             }
-            finally
+            catch (Exception)
             {
             }
 
