@@ -80,5 +80,17 @@ namespace Tests
             using (var exporter = new Exporter())
                 Assert.Equal(StatusCode.NotOk, exporter.OpenInTemporaryMode());
         }
+
+        [Fact]
+        public void TemporaryCopyThatNoProgramOpensReturnsNotOk()
+        {
+            // No purger runs here and no program opens an .xlsx, so the shell start fails.
+            using (var exporter = new Exporter())
+            {
+                Assert.Equal(StatusCode.Ok, exporter.Init());
+                Assert.Equal(StatusCode.Ok, exporter.SetColumnsHeaders(1, new object[] { "Kunde" }));
+                Assert.Equal(StatusCode.NotOk, exporter.OpenInTemporaryMode());
+            }
+        }
     }
 }

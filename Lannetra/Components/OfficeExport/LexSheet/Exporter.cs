@@ -640,6 +640,8 @@ namespace Lannetra.Components.OfficeExport.LexSheet {
                 _withoutTempFile = true;
             } catch (InvalidOperationException) {
                 _currentProcess = null;
+            } catch (System.ComponentModel.Win32Exception) {
+                _currentProcess = null;
             }
         }
 
