@@ -275,7 +275,9 @@ internal class CommandBuilder : IDisposable
     #region Private methods
     /// <summary>
     /// Appends "col = ?" and a parameter bound to the row's Original version, so a row still
-    /// matches after its key value has been edited.
+    /// matches after its key value has been edited. A column that allows NULL is matched as
+    /// "((? = 1 AND col IS NULL) OR col = ?)", the first parameter being 1 for an original NULL,
+    /// as "col = NULL" matches no row.
     /// </summary>
     private void AddColumn(ref DbCommand command, ref StringBuilder whereClause, DataColumn column)
     {
@@ -284,9 +286,23 @@ internal class CommandBuilder : IDisposable
             whereClause.Append(" AND ");
         }
         string field = SqlName(column.ColumnName);
+        if (column.AllowDBNull)
+        {
+            whereClause.Append("((? = 1 AND ");
+            whereClause.Append(field);
+            whereClause.Append(" IS NULL) OR ");
+            DbParameter isNull = CreateOldParam(column.ColumnName, null);
+            isNull.DbType = DbType.Int32;
+            isNull.SourceColumnNullMapping = true;
+            command.Parameters.Add(isNull);
+        }
         whereClause.Append(field);
         whereClause.Append(" = ?");
         command.Parameters.Add(CreateOldParam(column.ColumnName, null));
+        if (column.AllowDBNull)
+        {
+            whereClause.Append(")");
+        }
     }
 
     /// <summary>
