@@ -485,7 +485,7 @@ namespace EBalanceElster
         IElsterController controller = InterfaceLocator.LoadInterface<IElsterController>();
 
         // Client-Info aus den Metadaten erstellen
-        IClientInfo clientInfo = GetClientInfoFromMetadata(FilesManager.GetElsterMetaData());
+        IClientInfo clientInfo = GetClientInfoFromMetadata(_xmlElsterMetaData);
         // The manufacturer id is taken from the deserialized report header, so the report must
         // already be loaded here.
         clientInfo.ProductInfo.HerstellerId = Elster.TransferHeader.HerstellerId;

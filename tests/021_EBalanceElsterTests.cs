@@ -159,6 +159,29 @@ namespace Tests
         }
 
         [Fact]
+        public void SendsDirectlyTheBusinessYearOfTheBalance()
+        {
+            CompanyReadyToSend("5133081508159");
+            string outbox = Path.Combine(ElsterFolder, "Outbox");
+            if (Directory.Exists(outbox)) Directory.Delete(outbox, true);
+            EBalanceCommon.Tools.RegistryTool.SetEntry(true, @"EBilanz\Optionen", "UseElsterAppAdapter", "0");
+            try
+            {
+                EBalanceTestFolder.Answering(() => ElsterWrapper.SendReportToElster(IntPtr.Zero));
+            }
+            finally
+            {
+                using (RegistryKey options = Registry.LocalMachine.OpenSubKey(@"Software\Tallatix\EBilanz\Optionen", true))
+                    options.DeleteValue("UseElsterAppAdapter", false);
+            }
+
+            // The client data come from the metadata as the balance updated them, not from the file as the host left it (empty dates).
+            XElement client = XElement.Load(Path.Combine(Directory.GetDirectories(outbox).Single(), "meta.xml"));
+            Assert.Equal(new DateTime(2018, 1, 1), (DateTime)client.Element("WirtschaftsjahrVon"));
+            Assert.Equal(new DateTime(2018, 12, 31), (DateTime)client.Element("WirtschaftsjahrBis"));
+        }
+
+        [Fact]
         public void SendsDirectlyTheReportOfTheSecondSending()
         {
             string outbox = Path.Combine(ElsterFolder, "Outbox");

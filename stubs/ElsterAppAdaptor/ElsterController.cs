@@ -1,7 +1,7 @@
 // Stand-in for the ELSTER program's controller of the direct way of sending (021's ElsterWrapper.SendData, registry
 // EBilanz\Optionen\UseElsterAppAdapter=0), which the wrapper asks through the program's fragment (Fragments/Eric.Elster.frg)
 // for the V2 IElsterController: it builds the envelope of a sending from the schema and the cases it is handed and keeps
-// it in the outbox as the adaptor does (see Outbox.cs). Nothing is sent anywhere.
+// it in the outbox as the adaptor does (see Outbox.cs), with the client's data it was handed in meta.xml. Nothing is sent anywhere.
 using System;
 using System.Linq;
 using System.Xml;
@@ -54,7 +54,8 @@ namespace Lannetra.Components.ElsterAppAdaptor
             public Guid Commit(bool sendViaElsterExe)
             {
                 var client = new XElement("ClientInfo", new XElement("FirmaGuid", _clientInfo.FirmaGuid),
-                    new XElement("DatenLieferant", _clientInfo.DatenLieferant), new XElement("Empfaenger", _block.NutzdatenHeader.Empfaenger.Value));
+                    new XElement("DatenLieferant", _clientInfo.DatenLieferant), new XElement("Empfaenger", _block.NutzdatenHeader.Empfaenger.Value),
+                    new XElement("WirtschaftsjahrVon", _clientInfo.WirtschaftsjahrVon), new XElement("WirtschaftsjahrBis", _clientInfo.WirtschaftsjahrBis));
                 return Guid.Parse(Outbox.Store(client.ToString(), _schema.SerializeSending(false)));
             }
 
