@@ -182,6 +182,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ChoiceElementNamesItsOccurrenceOnceInItsPresentationId()
+        {
+            var parent = new GcdElement { Id = "de-gcd_genInfo.company.id" };
+            var choice = new GcdElementWithOptions { Id = LegalStatus, Occurrence = 1, PresentationParent = parent };
+            Assert.Equal("de-gcd_genInfo.company.id_" + LegalStatus + "_1", choice.UniquePresentationId);
+        }
+
+        [Fact]
         public void ChosenTaxReconciliationOffersItsSection()
         {
             OpenNew();

@@ -23,9 +23,8 @@ namespace EBalanceData.Model
 
         public override string UniquePresentationId
         {
-            // The occurrence is added here on top of the base, which already adds it, so for
-            // Occurrence 1 the id ends in "_1_1".
-            get { return base.UniquePresentationId + "_" + Occurrence; }
+            // The base already adds the occurrence, so for Occurrence 1 the id ends in "_1".
+            get { return base.UniquePresentationId; }
         }
 
         #region Interface Clonable
