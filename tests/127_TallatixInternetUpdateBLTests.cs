@@ -196,6 +196,19 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void DownloadEndsInAnErrorWhenTheInstallationServiceCannotReadTheUnpackedUpdate()
+        {
+            // The package's update.xml is no well-formed XML (a '<' in an attribute).
+            using (var site = new UpdateSite(manifestSection: "Update<2"))
+            {
+                DownloadManager manager = site.SearchUpdates();
+                IDownloadItem item = site.Download(manager, expectError: true);
+
+                Assert.Equal(DOWNLOAD_ITEM_STATE.STATE_DOWNLOAD_ERROR, item.State);
+            }
+        }
+
         private static InstallationFinishedEventArgs Install(DownloadManager manager, IDownloadItem item)
         {
             InstallationFinishedEventArgs finished = null;

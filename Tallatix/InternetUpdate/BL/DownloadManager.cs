@@ -724,6 +724,7 @@ namespace Tallatix.InternetUpdate.BL
                     throw;
                 }
 
+                OnDownloadError(new DownloadErrorEventArgs(item, ex.Message));
                 return (false);
             }
 
