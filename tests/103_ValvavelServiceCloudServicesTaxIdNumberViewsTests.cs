@@ -29,6 +29,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ResultPageReportsNoErrorForAValidNumber()
+        {
+            Platform.LogOn(new Credentials { Mode = Credentials.LogonMode.UsePersonalAccount });
+            Server.Subscribe("SIDN0024");
+            var service = (TaxIdNumberService)Platform.GetService("SIDN0024");
+            service.OwnTaxId = "DE136695976";
+            service.RequestTaxId = "DE123456788";
+            service.CompanyName = "Muster";
+            service.City = "Berlin";
+            using (var viewModel = new Valvavel.ServiceCloud.Services.TaxIdNumber.ViewModel.ResultInfoTaxIdErrorViewModel(
+                new Valvavel.ServiceCloud.Services.TaxIdNumber.Model.Repository(service), null))
+            {
+                Assert.Equal(TaxIdResultCode.Valid, service.QualifiedRequest());
+                Assert.Equal("", ((System.ComponentModel.IDataErrorInfo)viewModel)["OwnTaxId"]);
+                Assert.Equal("", ((System.ComponentModel.IDataErrorInfo)viewModel)["RequestTaxId"]);
+                // The verdict is still shown, as a result and not as an error.
+                Assert.Equal("Die USt-IdNr. ist gültig.", viewModel.ResultRequestTaxId);
+            }
+        }
+
+        [Fact]
         public void WizardOffersActivationWithoutOrder()
         {
             TaxIdResultCode result;

@@ -116,8 +116,7 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.ViewModel
                 {
                   // A qualified-particle error is shown as valid too, with the green state mark
                   // and default colours.
-                  _lastError = Resources.ResultState_UStId_Valid;
-                  ResultOwnTaxId = _lastError;
+                  ResultOwnTaxId = Resources.ResultState_UStId_Valid;
                   BackColorOwnTaxId = Color.Empty;
                   ColorOwnTaxId = Color.Empty;
                   StateColorOwnTaxId = StateColorValid;
@@ -157,8 +156,7 @@ namespace Valvavel.ServiceCloud.Services.TaxIdNumber.ViewModel
                 else if ( ( Repository.ResultData.ResultCode == TaxIdResultCode.Valid )
                   || Repository.IsQualifiedParticleResultError )
                 {
-                  _lastError = Resources.ResultState_UStId_Valid;
-                  ResultRequestTaxId = _lastError;
+                  ResultRequestTaxId = Resources.ResultState_UStId_Valid;
                   BackColorRequestTaxId = Color.Empty;
                   ColorRequestTaxId = Color.Empty;
                   StateColorRequestTaxId = StateColorValid; ;
