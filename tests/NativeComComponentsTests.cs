@@ -230,6 +230,23 @@ namespace Tests
         }
 
         [Fact]
+        public void StartPageShowsAShortLisaTextWhole()
+        {
+            using (System.Windows.Forms.Form hostWindow = new System.Windows.Forms.Form())
+            {
+                Tallatix.Components.UI.Startpage.MainWorkflow40 workflow = new Tallatix.Components.UI.Startpage.MainWorkflow40();
+                hostWindow.Controls.Add(workflow);
+                hostWindow.Show();
+                workflow.SVGFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Startpage", "MainWorkflow.svg");
+                workflow.SetLisaText("Neu", "Kurze Nachricht");
+
+                AxRenesisXLib.AxRenesisCtrlSpecial player = (AxRenesisXLib.AxRenesisCtrlSpecial)workflow.SvgPanel;
+                Assert.Contains(player.Expressions, x => x.Contains("SetLisaText('idInfo','Kurze Nachricht<br>')"));
+                hostWindow.Close();
+            }
+        }
+
+        [Fact]
         public void StartPageControlShowsItsWorkflowPageAndPassesAClickedStepToTheHost()
         {
             using (System.Windows.Forms.Form hostWindow = new System.Windows.Forms.Form())

@@ -657,17 +657,17 @@ namespace Tallatix.Components.UI.Startpage
 		}
 
 		/// <summary>
-		/// Returns the index of the last space at or before the given index, or the index itself if there is none; for shorter texts the last index of the text.
+		/// Returns the index of the last space at or before the given index, or the index itself if there is none; for shorter texts the text's length.
 		/// </summary>
 		/// <param name="text">the field's text</param>
 		/// <param name="index">number of allowed characters per line</param>
 		/// <returns>location of the breaking point</returns>
 		private static int FindBreakingPointReverse(string text, int index)
 		{
-			// An empty text returns -1.
+			// An empty text returns 0.
 			if (index >= text.Length)
 			{
-				return text.Length - 1;
+				return text.Length;
 			}
 			// The search runs backward from index inclusive, so a space exactly at index counts.
 			int lastSpace = text.LastIndexOf(" ", index);
@@ -737,15 +737,15 @@ namespace Tallatix.Components.UI.Startpage
 			// index 90 is at 85, the line is characters 0 to 84 and the rest starts at 86. With no
 			// space in characters 0 to 90, the line is 0 to 89 and the rest starts at 90.
 			int wordWrapIndex = FindBreakingPointReverse(lisaText, 90);
-			// -1 comes only from an empty text, which yields an empty line.
-			if (wordWrapIndex == -1)
+			// An empty text yields an empty line.
+			if (lisaText.Length == 0)
 			{
 				return "";
 			}
 
 			// A space at the break point is dropped from both parts. Otherwise the break is hard
-			// and the next part starts at that character.
-			bool cutOnWhiteSpace = lisaText[wordWrapIndex] == ' ';
+			// and the next part starts at that character; a text within the limit is taken whole.
+			bool cutOnWhiteSpace = wordWrapIndex < lisaText.Length && lisaText[wordWrapIndex] == ' ';
 
 			string result = GetSubstringExcludingLast(lisaText, 0, wordWrapIndex);
 			int msgStartIndex = (cutOnWhiteSpace) ? wordWrapIndex + 1 : wordWrapIndex;
