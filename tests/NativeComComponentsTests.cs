@@ -247,6 +247,30 @@ namespace Tests
         }
 
         [Fact]
+        public void StartPageTakesTheScriptsScrollSizesWithADecimalPointUnderAGermanCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (System.Windows.Forms.Form hostWindow = new System.Windows.Forms.Form())
+            {
+                Tallatix.Components.UI.Startpage.MainWorkflow40 workflow = new Tallatix.Components.UI.Startpage.MainWorkflow40();
+                hostWindow.Controls.Add(workflow);
+                hostWindow.Show();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    workflow.SetSVGScrollSizeFromJS("812.5", "600.25");
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+
+                Assert.Equal(new System.Drawing.Size(812, 600), ((System.Windows.Forms.Panel)workflow.Controls.Find("panelScroll", true)[0]).AutoScrollMinSize);
+                hostWindow.Close();
+            }
+        }
+
+        [Fact]
         public void StartPageControlShowsItsWorkflowPageAndPassesAClickedStepToTheHost()
         {
             using (System.Windows.Forms.Form hostWindow = new System.Windows.Forms.Form())

@@ -537,7 +537,7 @@ namespace Tallatix.Components.UI.Startpage
 			if (panelScroll != null)
 			{
 				// Vermeidung von Loops
-				Size newSize = new Size((int)double.Parse(cx), (int)double.Parse(cy));
+				Size newSize = new Size((int)double.Parse(cx, CultureInfo.InvariantCulture), (int)double.Parse(cy, CultureInfo.InvariantCulture));
 				// Assigning only a changed size avoids a layout pass when the same size is
 				// reported again. Fractional values are truncated toward zero.
 				if (newSize != panelScroll.AutoScrollMinSize)
