@@ -42,6 +42,10 @@ namespace Stubs.WebSites
         private string BankCode { get { return Iban.Substring(4, 8); } }
         private string Account { get { return Iban.Substring(12); } }
 
+        /// <summary>An account's row of the overview: its index, name, IBAN and balance.</summary>
+        private const string AccountRow = "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode{0}'>{2}</div>" +
+            "<div id='moneyField{0}'>{3:N2} EUR</div><div id='saldoField{0}'>{3:N2} EUR</div></div>";
+
         public SiteResponse Handle(SiteRequest request)
         {
             switch (request.Path)
@@ -57,16 +61,11 @@ namespace Stubs.WebSites
                         return Page(request, "<p class='fehlermeldung'>Der eingegebene Nutzungscode und/oder die Geheimzahl (PIN) existiert nicht im Online-Banking.</p>");
                     request.Session["login"] = user;
                     request.Session["token"] = Guid.NewGuid().ToString("N");
-                    StringBuilder rows = new StringBuilder();
+                    StringBuilder rows = new StringBuilder(string.Format("<select id='kontoselect' name='konto'><option selected='selected' value='1'>{0}</option></select>", Iban));
+                    rows.AppendFormat(German, AccountRow, 0, WebSiteServer.Escape(AccountName), Iban, Balance);
                     for (int i = 0; i < MoreAccounts.Count; i++)
-                        rows.AppendFormat(German, "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode{0}'>{2}</div>" +
-                            "<div id='moneyField{0}'>{3:N2} EUR</div><div id='saldoField{0}'>{3:N2} EUR</div></div>",
-                            i + 1, WebSiteServer.Escape(MoreAccounts[i].Item2), MoreAccounts[i].Item1, MoreAccounts[i].Item3);
-                    return Page(request, string.Format(German,
-                        "<select id='kontoselect' name='konto'><option selected='selected' value='1'>{0}</option></select>" +
-                        "<div class='row detail accountrow'><div class='column partner overview'>{1}</div><div id='numberNode0'>{2}</div>" +
-                        "<div id='moneyField0'>{3:N2} EUR</div><div id='saldoField0'>{3:N2} EUR</div></div>",
-                        Iban, WebSiteServer.Escape(AccountName), Iban, Balance) + rows);
+                        rows.AppendFormat(German, AccountRow, i + 1, WebSiteServer.Escape(MoreAccounts[i].Item2), MoreAccounts[i].Item1, MoreAccounts[i].Item3);
+                    return Page(request, rows.ToString());
                 case "banking.jsp":
                 case "meine_zahlungen_ausbuchung.jsp":
                 case "meine_zahlungen.jsp":

@@ -435,7 +435,6 @@ namespace VELSAFEN.Web.Scraper
                 // Panel headers appear when a stock has multiple currencies
                 if (row.SelectSingleNode("div[@class='panel-heading']") != null)
                 {
-                    var panelHead = row.SafeSelectSingleNode("div[@class='panel-heading']");
                     var sCells = row.SafeSelectNodes("div[2]/div[2]/div/div[3]");
                     // More than one cell is treated as a set of security subrows. Exactly one cell
                     // is treated as a cash position.
