@@ -183,6 +183,35 @@ namespace Tests
         }
 
         [Fact]
+        public void FlyingBlueLogInSendsTheNonceOfItsPage()
+        {
+            using (StartSites())
+            {
+                var doc = new XmlDocument();
+                doc.LoadXml(Run("FlyingBlueTarget", "Turnover", "cardNumber", "1234567890", "password", "654321"));
+                Assert.Equal(Target.STATUS_OK, doc.SelectSingleNode("//StatusCode").InnerText);
+                Assert.Equal(2, doc.SelectNodes("//" + Target.LPXP_TRANSACTION).Count);
+            }
+        }
+
+        [Fact]
+        public void FlyingBlueTurnoverListsABookingWithoutComment()
+        {
+            var site = new FlyingBlueSite();
+            site.Members["1234567890"].Bookings.Add(new FlyingBlueSite.Booking { Date = DateTime.Today.AddDays(-5), Description = "Miles transfer", Comment = "", Miles = 100 });
+            using (var server = new WebSiteServer(new Uri(ConsoleSetting("WebScraperBaseAddress")).Port, site))
+            {
+                server.Start();
+                var doc = new XmlDocument();
+                doc.LoadXml(Run("FlyingBlueTarget", "Turnover", "cardNumber", "1234567890", "password", "654321"));
+                var rows = doc.SelectNodes("//" + Target.LPXP_TRANSACTION).Cast<XmlNode>().ToArray();
+                Assert.Equal(new[] { "Miles transfer", "Flight AF1234 Paris", "Hotel partner" }, rows.Select(r => r[Target.LPXP_DESCRIPTION].InnerText).ToArray());
+                Assert.Equal("", rows[0][Target.LPXP_COMMENTS1].InnerText);
+                Assert.Equal("Miles earned", rows[1][Target.LPXP_COMMENTS1].InnerText);
+            }
+        }
+
+        [Fact]
         public void FlyingBlueWrongPasswordIsAWrongLogin()
         {
             using (StartSites())

@@ -49,15 +49,21 @@ namespace Stubs.WebSites
             switch (request.Path)
             {
                 case "login":
-                    return SiteResponse.Html("<html><body><h1>Log in</h1><form id=\"loginForm\" action=\"authenticate\" method=\"post\">" +
-                        "<input id=\"username\" name=\"username\" value=\"\"/><input id=\"password\" name=\"password\" type=\"password\" value=\"\"/>" +
-                        "<input type=\"hidden\" name=\"state\" value=\"login\"/></form></body></html>");
+                    // The page's script writes the nonce field as escaped markup.
+                    request.Session["nonce"] = Guid.NewGuid().ToString("N");
+                    return SiteResponse.Html("<html><head><script>var nonceField = '\\x3c input type=\\x27hidden\\x27 name=\\x27csrfNonce\\x27 value=\\x27 " +
+                        request.Session["nonce"] + " \\x27/\\x3e';</script></head><body><h1>Log in</h1><form id=\"loginForm\" action=\"authenticate\" method=\"post\">\n" +
+                        "<input id=\"username\" name=\"username\" value=\"\"/>\n<input id=\"password\" name=\"password\" type=\"password\" value=\"\"/>\n" +
+                        "<input type=\"hidden\" name=\"state\" value=\"login\"/>\n</form></body></html>");
                 case "authenticate":
-                    string name, password, state;
+                    string name, password, state, nonce, issued;
                     request.Form.TryGetValue("username", out name);
                     request.Form.TryGetValue("password", out password);
                     request.Form.TryGetValue("state", out state);
-                    if (name == null || !Members.TryGetValue(name, out member) || member.Password != password || state != "login")
+                    request.Form.TryGetValue("csrfNonce", out nonce);
+                    request.Session.TryGetValue("nonce", out issued);
+                    if (name == null || !Members.TryGetValue(name, out member) || member.Password != password || state != "login" ||
+                        issued == null || nonce != issued)
                         return SiteResponse.Json("{\"status\":\"FAILED\"}");
                     request.Session["card"] = name;
                     return SiteResponse.Json("{\"status\":\"SUCCESS\"}");
