@@ -76,6 +76,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DorteTiaStatementOpensAtTheOldBalanceAndClosesAtTheAccountBalance()
+        {
+            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog).Evaluate().Success());
+                var order = new BACSegment(Tools.HKKAZ, 5);
+                order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
+                BACMessage answer = dialog.Execute(order);
+                var statement = (VELSAFEN.Net.Swift.BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
+                Assert.Equal(655.65m, statement.OpeningBalanceAmount);
+                Assert.Equal(2500.75m, statement.ClosingBalanceAmount);
+            }
+        }
+
+        [Fact]
         public void DorteTiaHoldings()
         {
             using (var server = new WebSiteServer(Port, new DorteTiaSite()))
@@ -95,10 +112,10 @@ namespace Tests
             }
         }
 
-        private static BACSegment Transfer()
+        private static BACSegment Transfer(string amount = "250", string purpose = "Auszahlung")
         {
-            const string pain = "<Document xmlns='urn:iso:std:iso:20022:tech:xsd:pain.001.001.03'><CstmrCdtTrfInitn><PmtInf><CdtTrfTxInf><Amt><InstdAmt Ccy='EUR'>250</InstdAmt></Amt>" +
-                "<Cdtr><Nm>Max Muster</Nm></Cdtr><CdtrAcct><Id><IBAN>DE89370400440532013000</IBAN></Id></CdtrAcct><RmtInf><Ustrd>Auszahlung</Ustrd></RmtInf></CdtTrfTxInf></PmtInf></CstmrCdtTrfInitn></Document>";
+            string pain = "<Document xmlns='urn:iso:std:iso:20022:tech:xsd:pain.001.001.03'><CstmrCdtTrfInitn><PmtInf><CdtTrfTxInf><Amt><InstdAmt Ccy='EUR'>" + amount + "</InstdAmt></Amt>" +
+                "<Cdtr><Nm>Max Muster</Nm></Cdtr><CdtrAcct><Id><IBAN>DE89370400440532013000</IBAN></Id></CdtrAcct><RmtInf><Ustrd>" + purpose + "</Ustrd></RmtInf></CdtTrfTxInf></PmtInf></CstmrCdtTrfInitn></Document>";
             var order = new BACSegment(Tools.HKCCS, 1) { ["SEPADescriptor1", 1] = "urn:iso:std:iso:20022:tech:xsd:pain.001.001.03", ["SEPApainMessage1", 1] = Encoding.UTF8.GetBytes(pain) };
             order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
             return order;
@@ -117,6 +134,51 @@ namespace Tests
                 Assert.True(answer.Evaluate().Success(), answer.ToString());
                 Assert.Equal(2250.75m, site.CashAccounts[0].Item3);
                 Assert.Equal(Tuple.Create(DateTime.Today, "Überweisung", "Auszahlung", -250m), site.Bookings.Last());
+            }
+        }
+
+        [Fact]
+        public void DorteTiaTransferAboveTheBalanceShowsTheSitesMessage()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "123456").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer("3000"));
+                Assert.Contains("Der Betrag übersteigt den Kontostand", answer.Transactions[0].Acknowledgement.ToString());
+                Assert.Equal(2500.75m, site.CashAccounts[0].Item3);
+            }
+        }
+
+        [Fact]
+        public void DorteTiaTransferGoesToTheRecipientBesideAnEmptyPlaceholder()
+        {
+            var site = new DorteTiaSite { RecipientPlaceholder = "Bitte wählen" };
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "123456").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer());
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                Assert.Equal(2250.75m, site.CashAccounts[0].Item3);
+            }
+        }
+
+        [Fact]
+        public void DorteTiaShortPurposeAfterALongOneIsBookedAlone()
+        {
+            var site = new DorteTiaSite();
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("K123456", out dialog, "123456").Evaluate().Success());
+                Assert.True(dialog.Execute(Transfer("10", "Rechnung 4711 vom Januar und Februar")).Evaluate().Success());
+                Assert.True(dialog.Execute(Transfer("20", "Miete")).Evaluate().Success());
+                Assert.Equal(Tuple.Create(DateTime.Today, "Überweisung", "Miete", -20m), site.Bookings.Last());
             }
         }
 

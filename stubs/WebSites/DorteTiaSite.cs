@@ -31,6 +31,8 @@ namespace Stubs.WebSites
         };
         /// <summary>The recipients a transfer may go to (IBAN).</summary>
         public readonly List<string> Recipients = new List<string> { "DE89370400440532013000" };
+        /// <summary>The text of an empty first recipient option (a placeholder); none if null.</summary>
+        public string RecipientPlaceholder;
         /// <summary>The TAN that confirms a transfer.</summary>
         public string Tan = "123456";
         public int LogOuts;
@@ -97,17 +99,20 @@ namespace Stubs.WebSites
                     if (login == null || !request.Session.TryGetValue("von", out von) || !request.Session.TryGetValue("bis", out bis))
                         return Page("<div><span class='error-msg'>Bitte melden Sie sich an.</span></div>");
                     DateTime start = DateTime.ParseExact(von, "dd.MM.yyyy", German), end = DateTime.ParseExact(bis, "dd.MM.yyyy", German);
-                    // rows end with "|"; a header, three lines about the export, the bookings, then the balance line (the
-                    // scraper takes its amount as the balance after the bookings)
+                    // rows end with "|"; a header, three lines about the export, the bookings, then the old balance (the
+                    // balance before the bookings from the start on)
                     StringBuilder csv = new StringBuilder("Valuta;Buchungstag;Buchungstext;Verwendungszweck;Betrag;Waehrung|");
                     csv.Append("Konto;" + CashAccounts[0].Item1 + "|Zeitraum;" + von + " - " + bis + "|Export;Umsaetze|");
+                    decimal oldBalance = CashAccounts[0].Item3;
                     foreach (var b in Bookings)
                     {
+                        if (b.Item1 >= start)
+                            oldBalance -= b.Item4;
                         if (b.Item1 < start || b.Item1 > end)
                             continue;
                         csv.AppendFormat(German, "{0:dd.MM.yyyy};{0:dd.MM.yyyy};{1};{2};{3:N2};EUR|", b.Item1, b.Item2, b.Item3, b.Item4);
                     }
-                    csv.AppendFormat(German, "Alter Kontostand:;{0:N2} EUR|", CashAccounts[0].Item3);
+                    csv.AppendFormat(German, "Alter Kontostand:;{0:N2} EUR|", oldBalance);
                     return new SiteResponse { ContentType = "text/csv", Body = csv.ToString() };
                 case "dbbrokerservice/kontouebersicht.do":
                     if (login == null)
@@ -154,6 +159,8 @@ namespace Stubs.WebSites
             {
                 if (amount <= 0 || amount > CashAccounts[account].Item3)
                     summary = "<ol><li><span>Eingabe ungültig: Der Betrag übersteigt den Kontostand.</span></li></ol>";
+                else if (!Recipients.Contains(recipient))
+                    summary = "<ol><li><span>Eingabe ungültig: Kein Empfänger gewählt.</span></li></ol>";
                 else
                 {
                     challenge = new Random().Next(100000, 999999).ToString(CultureInfo.InvariantCulture);
@@ -167,6 +174,11 @@ namespace Stubs.WebSites
             {
                 senders.AppendFormat("<option value='{0}'{1}>{0}</option>", a.Item1, a.Item1 == sender ? " selected='selected'" : "");
                 senderItems.AppendFormat("<li value='{0}'>{1}</li>", a.Item1, WebSiteServer.Escape(a.Item2));
+            }
+            if (RecipientPlaceholder != null)
+            {
+                recipients.AppendFormat("<option value=''>{0}</option>", WebSiteServer.Escape(RecipientPlaceholder));
+                recipientItems.AppendFormat("<li value=''>{0}</li>", WebSiteServer.Escape(RecipientPlaceholder));
             }
             foreach (string iban in Recipients)
             {

@@ -373,7 +373,13 @@ namespace VELSAFEN.Web.Scraper
                 if (Line[0].ToString().Contains("Alter Kontostand:"))
                 {
                     decimal? OldBalanceAmount = Utilities.ParseDecimal(Line[1].ToString(), ref CurrencyCode);
+                    // The old balance is the last row, the balance before the movements read
+                    // above, so the closing balance is the old balance plus their amounts.
                     swiftStatement.ClosingBalanceAmount = OldBalanceAmount.Value;
+                    foreach (BACSwiftStatementLine movement in result)
+                    {
+                        swiftStatement.ClosingBalanceAmount += movement.Amount;
+                    }
                     swiftStatement.ClosingBalanceCurrencyCode = CurrencyCode;
                     break;
                 }
@@ -664,8 +670,9 @@ namespace VELSAFEN.Web.Scraper
             {
                 string optionIBAN = option.GetAttributeValue("value", "");
                 // Site options are matched by suffix of the order IBAN, so an option that holds
-                // only the trailing account number still matches.
-                if (accRecipient.EndsWith(option.GetAttributeValue("value", "")))
+                // only the trailing account number still matches. An option without a value (a
+                // placeholder) matches no IBAN.
+                if (optionIBAN.Length > 0 && accRecipient.EndsWith(optionIBAN))
                 {
                     empfaengerAuswahl.SelectOption(optionIBAN);
                     result = true;
@@ -690,6 +697,7 @@ namespace VELSAFEN.Web.Scraper
             node = currentDoc.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/div[@id='navi']/form[@id='ueberweisung']/div[@class='inlinenavi']/div[@class='auswahlklappmenu_outer']/ul/li[@id='auswahlklappmenu_ursprungskonto']/ul[@class='auswahlklappmenu_ausgeklappt']");
             postBackId = currentDoc.DocumentNode.SafeSelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/div[@id='navi']/form[@id='ueberweisung']/div[@id='verwendungszweckzeile1']/div[@class='EingabeVerwendungszweck']/ul/li[@class='auswahlklappmenu_button']").GetAttributeValue("onclick", "");
             purpose1 = order.Purpose;
+            purpose2 = "";
             // The site has two purpose lines of 27 characters each, so 54 is the limit. A
             // 60-character purpose is rejected, and a 40-character one splits into 27 and 13.
             if (purpose1.Length > 54)
@@ -709,7 +717,7 @@ namespace VELSAFEN.Web.Scraper
             currentDoc = Post(currentDoc);
             // Check for eventual error message
             HtmlNode errorNode = currentDoc.DocumentNode.SelectSingleNode("/html/body/div[@id='main']/div[@id='densomain']/form[@id='ueberweisung_summary']/ol/li/span");
-            string errorMessage = errorNode != null ? errorNode.GetAttributeValue("innerText", "") : "";
+            string errorMessage = errorNode != null ? errorNode.InnerText : "";
             if (!string.IsNullOrEmpty(errorMessage))
             {
                 string extErrMsg = extractErrMsg(errorMessage);
