@@ -371,7 +371,7 @@ namespace Tests
                 "<RECEIVER><ADDRESS><NAME>Max Muster</NAME></ADDRESS><ACCOUNT><IBAN>DE89370400440532013000</IBAN><BIC>COBADEFFXXX</BIC></ACCOUNT></RECEIVER>" +
                 "<AMOUNT><VALUE CURRENCY='EUR' PREFIX='+'>250</VALUE></AMOUNT><PURPOSE><TEXT>Umbuchung</TEXT></PURPOSE></TRANSACTION>";
             host.Tan = () => "471100";
-            // The scraper writes the amount in the culture of the machine, as the product's German ones.
+            // The scraper runs under the culture of the product's German machines.
             TrustedDomain.DoCallBack(GermanCulture);
             try
             {

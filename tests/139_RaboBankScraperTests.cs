@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Stubs.WebSites;
 using VELSAFEN.Net;
 using VELSAFEN.Web.Scraper;
@@ -89,10 +91,10 @@ namespace Tests
             }
         }
 
-        private static BACSegment Transfer(string type, string date)
+        private static BACSegment Transfer(string type, string date, string amount = "250")
         {
             string pain = "<Document xmlns='urn:iso:std:iso:20022:tech:xsd:pain.001.001.03'><CstmrCdtTrfInitn><PmtInf>" + date +
-                "<CdtTrfTxInf><Amt><InstdAmt Ccy='EUR'>250</InstdAmt></Amt><CdtrAgt><FinInstnId><BIC>COBADEFFXXX</BIC></FinInstnId></CdtrAgt>" +
+                "<CdtTrfTxInf><Amt><InstdAmt Ccy='EUR'>" + amount + "</InstdAmt></Amt><CdtrAgt><FinInstnId><BIC>COBADEFFXXX</BIC></FinInstnId></CdtrAgt>" +
                 "<Cdtr><Nm>Max Muster</Nm></Cdtr><CdtrAcct><Id><IBAN>DE89370400440532013000</IBAN></Id></CdtrAcct><RmtInf><Ustrd>Umbuchung</Ustrd></RmtInf></CdtTrfTxInf></PmtInf></CstmrCdtTrfInitn></Document>";
             var order = new BACSegment(type, 1) { ["SEPADescriptor1", 1] = "urn:iso:std:iso:20022:tech:xsd:pain.001.001.03", ["SEPApainMessage1", 1] = Encoding.UTF8.GetBytes(pain) };
             order.InsertOrderingAccount(new BACAccount("30060601", "0001234567"));
@@ -120,6 +122,50 @@ namespace Tests
                 Assert.True(answer.Evaluate().Success(), answer.ToString());
                 Assert.Equal(date, site.Bookings.Last().Item1);
                 Assert.Equal(734.56m, site.Balance);
+            }
+        }
+
+        [Fact]
+        public void SepaTransferFromTheAccountListedBelowADepot()
+        {
+            var site = new RaboBankSite { Depot = "7654321" };
+            using (var server = new WebSiteServer(Port, site))
+            {
+                server.Start();
+                IDialog dialog;
+                Assert.True(Begin("rabokunde", "24680", out dialog, "471100").Evaluate().Success());
+                BACMessage answer = dialog.Execute(Transfer(Tools.HKCCS, ""));
+                Assert.True(answer.Evaluate().Success(), answer.ToString());
+                Assert.Equal(984.56m, site.Balance);
+            }
+        }
+
+        [Fact]
+        public void SepaTransferWithCentsUnderACultureWithADecimalPoint()
+        {
+            var site = new RaboBankSite();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+            try
+            {
+                using (var server = new WebSiteServer(Port, site))
+                {
+                    server.Start();
+                    IDialog dialog;
+                    Assert.True(Begin("rabokunde", "24680", out dialog, "471100").Evaluate().Success());
+                    BACMessage answer = dialog.Execute(Transfer(Tools.HKCCS, "", "10.5"));
+                    Assert.True(answer.Evaluate().Success(), answer.ToString());
+                    Assert.Equal(1224.06m, site.Balance);
+
+                    site.Tans[1] = "471100";
+                    answer = dialog.Execute(Transfer(Tools.HKCSE, "<ReqdExctnDt>" + DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "</ReqdExctnDt>", "0.25"));
+                    Assert.True(answer.Evaluate().Success(), answer.ToString());
+                    Assert.Equal(1223.81m, site.Balance);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

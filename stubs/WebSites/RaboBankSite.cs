@@ -1,7 +1,8 @@
 // Stand-in for the online banking of www.rabo-direkt.de (scraper RaboBankScraper, 139): log-in with user name and PIN,
 // the overview with the customer's accounts (IBAN, balance), log-out; on meine.rabo-direkt.de the statement (period
-// form, the bookings of the period as the tab-separated export) and the SEPA transfer to the reference account with a
-// TAN of the customer's TAN list, which moves the balance and adds a booking.
+// form, the bookings of the period as the tab-separated export) and the SEPA transfer from the account (chosen on the
+// transfer page, which may list a depot above it) to the reference account with a TAN of the customer's TAN list,
+// which moves the balance and adds a booking.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +21,8 @@ namespace Stubs.WebSites
         public decimal Balance = 1234.56m;
         /// <summary>Further accounts the overview lists below the first: IBAN, name, balance.</summary>
         public readonly List<Tuple<string, string, decimal>> MoreAccounts = new List<Tuple<string, string, decimal>>();
+        /// <summary>A securities account the transfer page lists above the account (its number), if any.</summary>
+        public string Depot;
         /// <summary>The only account a transfer may go to (the customer's reference account).</summary>
         public string ReferenceIban = "DE89370400440532013000";
         /// <summary>The customer's TAN list; a transfer asks for the first unused one by its number.</summary>
@@ -141,10 +144,12 @@ namespace Stubs.WebSites
             switch (knoten)
             {
                 case "eingabeRc":
-                    return Page(request, string.Format(German, "<div style='padding:1px;'><div class='column label'>Konto</div><div class='column partner'>{0}</div>" +
+                    return Page(request, (Depot == null ? "" : "<div style='padding:1px;'><div class='column label'>Depot</div><div class='column value'>" + Depot + "</div></div>") + string.Format(German, "<div style='padding:1px;'><div class='column label'>Konto</div><div class='column partner'>{0}</div>" +
                         "<div class='column value'>{1}</div><div class='column accountNumber'>{2}</div><div class='column moneyField'>{3:N2} EUR</div></div>",
                         WebSiteServer.Escape(AccountName), Iban, Account, Balance));
                 case "maskeEU":
+                    if (!request.Form.TryGetValue("url", out value) || !value.Contains(Iban))
+                        return Page(request, "<span id='errormessage'>Bitte wählen Sie ein Auftraggeberkonto.</span>");
                     return Page(request, "<form id='formSTEP3' method='post' action='meine_zahlungen.jsp?knoten=tan'>" +
                         "<div class='radio-button-group remote-bank-select'><div><input type='radio' id='beguenstigtebank_Ja' name='UeberweisungDetailsKonto_dropdown' value='Ja' checked='checked'/>" +
                         "<label for='beguenstigtebank_Ja'>Eigenes Konto</label></div><div><input type='radio' id='beguenstigtebank_Nein' name='UeberweisungDetailsKonto_dropdown' value='Nein'/>" +

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -400,9 +401,9 @@ namespace VELSAFEN.Web.Scraper
         protected override void ExecuteHKCCS(BACSegment bpdSegment, Net.BACAccount executingAccount, BACTransaction transaction, BACSepaMessage sepaMessage)
         {
             BACSepaOrder order = sepaMessage.Orders[0];
-            // Convert.ToString uses the current culture. ConvertStringParameter only appends
+            // The amount is written in German format. ConvertStringParameter only appends
             // digits, so "10" becomes "10.00", "10,5" becomes "10,50", and "10,50" stays the same.
-            string strOrderAmount = ConvertStringParameter(Convert.ToString(order.Amount));
+            string strOrderAmount = ConvertStringParameter(Convert.ToString(order.Amount, CultureInfo.GetCultureInfo("de-DE")));
             string toAccount = order.ToAccount.IBAN;
             string toBankCode =  order.ToAccount.BIC;
             string purpose = order.Purpose;
@@ -422,7 +423,7 @@ namespace VELSAFEN.Web.Scraper
         protected override void ExecuteHKCSE(BACSegment bpdSegment, BACAccount executingAccount, BACTransaction transaction, BACSepaMessage sepaMessage)
         {
             BACSepaOrder order = sepaMessage.Orders[0];
-            string strOrderAmount  = ConvertStringParameter(Convert.ToString(order.Amount));
+            string strOrderAmount  = ConvertStringParameter(Convert.ToString(order.Amount, CultureInfo.GetCultureInfo("de-DE")));
             string toAccount = order.ToAccount.IBAN;
             string toBankCode  = order.ToAccount.BIC;
             string purpose = order.Purpose;
@@ -974,19 +975,19 @@ namespace VELSAFEN.Web.Scraper
         {
             // Only blocks labelled "Konto" qualify. For any other block the method returns null,
             // and the caller moves on to the next one.
-            if (!"Konto".Equals(Utilities.HtmlDecode(node.SafeSelectSingleNode("//div[@class='column label']")
+            if (!"Konto".Equals(Utilities.HtmlDecode(node.SafeSelectSingleNode(".//div[@class='column label']")
                                                                           .InnerText).Trim())) 
             {
                 return null;
             }
-            string customerProductName = node.SafeSelectSingleNode("//div[@class='column partner']")
+            string customerProductName = node.SafeSelectSingleNode(".//div[@class='column partner']")
                                              .InnerText;
             
-            string iban = node.SafeSelectSingleNode("//div[@class='column value']")
+            string iban = node.SafeSelectSingleNode(".//div[@class='column value']")
                                              .InnerText;
-            string accno = node.SafeSelectSingleNode("//div[@class='column accountNumber']")
+            string accno = node.SafeSelectSingleNode(".//div[@class='column accountNumber']")
                                              .InnerText;
-            string amount = node.SafeSelectSingleNode("//div[@class='column moneyField']")
+            string amount = node.SafeSelectSingleNode(".//div[@class='column moneyField']")
                                            .InnerText;
             // Returns the partner, IBAN, account number and amount joined into one descriptive
             // line ending in "\n".
