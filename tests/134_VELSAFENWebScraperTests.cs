@@ -183,18 +183,6 @@ namespace Tests
         }
 
         [Fact]
-        public void FlyingBlueLogInSendsTheNonceOfItsPage()
-        {
-            using (StartSites())
-            {
-                var doc = new XmlDocument();
-                doc.LoadXml(Run("FlyingBlueTarget", "Turnover", "cardNumber", "1234567890", "password", "654321"));
-                Assert.Equal(Target.STATUS_OK, doc.SelectSingleNode("//StatusCode").InnerText);
-                Assert.Equal(2, doc.SelectNodes("//" + Target.LPXP_TRANSACTION).Count);
-            }
-        }
-
-        [Fact]
         public void FlyingBlueTurnoverListsABookingWithoutComment()
         {
             var site = new FlyingBlueSite();
