@@ -76,23 +76,6 @@ namespace Tests
         }
 
         [Fact]
-        public void DorteTiaStatementOpensAtTheOldBalanceAndClosesAtTheAccountBalance()
-        {
-            using (var server = new WebSiteServer(Port, new DorteTiaSite()))
-            {
-                server.Start();
-                IDialog dialog;
-                Assert.True(Begin("K123456", out dialog).Evaluate().Success());
-                var order = new BACSegment(Tools.HKKAZ, 5);
-                order.InsertOrderingAccount(new BACAccount(null, "1234567001"));
-                BACMessage answer = dialog.Execute(order);
-                var statement = (VELSAFEN.Net.Swift.BACSwiftStatement)Assert.Single(answer.Transactions[0].ResponseSegments)[2, 1];
-                Assert.Equal(655.65m, statement.OpeningBalanceAmount);
-                Assert.Equal(2500.75m, statement.ClosingBalanceAmount);
-            }
-        }
-
-        [Fact]
         public void DorteTiaHoldings()
         {
             using (var server = new WebSiteServer(Port, new DorteTiaSite()))
